@@ -1,0 +1,15 @@
+namespace SolriNia.Controls {
+  partial class CplNameLabel {
+    private System.ComponentModel.IContainer components = null;
+
+    protected override void Dispose(bool disposing) {
+      if (disposing && (components != null)) {
+        components.Dispose();
+      }
+      base.Dispose(disposing);
+    }
+
+    private void InitializeComponent() {
+    }
+  }
+}

@@ -1,0 +1,1686 @@
+using SolriNia.Basics;
+using Cpl_Net;
+using System;
+using System.Collections;
+
+namespace SolriNia.Dialoge
+{
+	public partial class FrontDlg : CplForm
+	{
+		/// <summary>
+		/// Merges spanned cells of the elevation and rebuilds the affected geometry in erg. It
+		/// works in this order: FIELD cells, then KNEWALL cells, then HEADWALL cells, then the sill
+		/// and the head members, and finally the mullion corrections. Each later stage reads the
+		/// FIELD, MULLION and TRANSOM entries that the earlier stages have already rewritten, so
+		/// the stages must not be reordered. If either argument is null the method returns and
+		/// nothing is changed.
+		/// </summary>
+		public static void cpl_front_calc_union(DtaFilePointer obj, ref DataItem erg)
+		{
+			if(obj == null || erg == null) return;
+			bool haveLeftRec = false;
+			// In this method "Left" stands for the sill and "Right" for the head. haveLeftRec
+			// comes from TRANSOM/SILL/NBR and haveRightRec from TRANSOM/HEAD/NBR, and both stay
+			// false when the key is missing.
+			bool haveLeftRec2 = obj.lobjGet(new Object[] { "TRANSOM", "SILL", "NBR" }, ref haveLeftRec);
+			bool haveRightRec = false;
+			bool haveRightRec2 = obj.lobjGet(new Object[] { "TRANSOM", "HEAD", "NBR" }, ref haveRightRec);
+			bool isDiffHeadInset = false;
+			bool isDiffSillInset = false;
+			double headZE = 0.0;
+			double headZL = 0.0;
+			double headGl = 0.0;
+			double sillZE = 0.0;
+			double sillZL = 0.0;
+			double sillGl = 0.0;
+			// Head values are read only when a head member exists. Without one, headZE, headZL and
+			// headGl all stay 0, and every offset that uses them adds nothing.
+			if(haveRightRec)
+			{
+				string stringHeadStyle = "";
+				bool stringHeadStyle2 = obj.lobjGet(new Object[] { "TRANSOM", "HEAD", "STYLE" }, ref stringHeadStyle);
+				// A "STORE" head style turns on the separate inset handling. In that case the head
+				// INSET is never read, so headZE stays 0 for STORE heads.
+				isDiffHeadInset = (stringHeadStyle == "STORE");
+				if(!isDiffHeadInset)
+				{
+					bool headInset = obj.lobjGet(new Object[] { "TRANSOM", "HEAD", "INSET" }, ref headZE);
+				}
+				bool headR = erg.@get(new Object[] { "HEAD", 0, "WIDTH" }, ref headZL);
+				bool headGlI = erg.@get(new Object[] { "HEAD", 0, "GLASS" }, ref headGl);
+			}
+			if(haveLeftRec)
+			{
+				string stringSillStyle = "";
+				bool stringSillStyle2 = obj.lobjGet(new Object[] { "TRANSOM", "SILL", "STYLE" }, ref stringSillStyle);
+				isDiffSillInset = (stringSillStyle == "STORE");
+				// Unlike the head, the sill INSET is read whatever the sill style is, so sillZE
+				// can be non-zero even when the sill style is STORE.
+				bool sillInset = obj.lobjGet(new Object[] { "TRANSOM", "SILL", "INSET" }, ref sillZE);
+				bool sillR = erg.@get(new Object[] { "SILL", 0, "WIDTH" }, ref sillZL);
+				bool sillGlI = erg.@get(new Object[] { "SILL", 0, "GLASS" }, ref sillGl);
+			}
+			// num ends up as the largest integer key under MULLION, which is the index of the last
+			// mullion; it stays 0 when there are none. Right-hand mullion indices are capped at
+			// num. For example, a cell at column 3 that spans 2 columns with num = 4 gives
+			// Math.Min(5, 4) = 4, the frame-side mullion.
+			int num = 0;
+			DataKey numKey = new DataKey();
+			numKey.set("MULLION");
+			DataItem numDir = erg.get(numKey);
+			object[] numKeyL = new object[0];
+			if(numDir != null && numDir.isDir())
+			{
+				numDir.getKeyList(ref numKeyL);
+				object[] numKeyLArray = numKeyL;
+				for(int i = 0; i < (int)numKeyLArray.Length; i++)
+				{
+					object numKeyLArrayI = numKeyLArray[i];
+					if(numKeyLArrayI.GetType() == typeof(int) && num < (int)numKeyLArrayI)
+					{
+						num = (int)numKeyLArrayI;
+					}
+				}
+			}
+			// sillDivi is the number of intermediate transoms. Row indices below it sit under an
+			// intermediate transom, and rows at or above it reach the head.
+			int sillDivi = 0;
+			bool sillDivi2 = obj.lobjGet(new Object[] { "TRANSOM", "INT", "NBR" }, ref sillDivi);
+			double gapHeadFrame = 0.0;
+			double gapSillFrame = 0.0;
+			double gapLeftFrame = 0.0;
+			double gapRightFrame = 0.0;
+			bool gapHeadFrame2 = obj.lobjGet(new Object[] { "GAP", "HEAD" }, ref gapHeadFrame);
+			bool gapSillFrame2 = obj.lobjGet(new Object[] { "GAP", "SILL" }, ref gapSillFrame);
+			bool gapLeftFrame2 = obj.lobjGet(new Object[] { "GAP", "LEFT" }, ref gapLeftFrame);
+			bool gapRightFrame2 = obj.lobjGet(new Object[] { "GAP", "RIGHT" }, ref gapRightFrame);
+			bool recHead = false;
+			bool recSill = false;
+			bool recLeft = false;
+			bool recRight = false;
+			double recHeadZ = 0.0;
+			double recSillZ = 0.0;
+			double recLeftZ = 0.0;
+			double recRightZ = 0.0;
+			bool recHead2 = obj.lobjGet(new Object[] { "RECEPTOR", "HEAD", "NBR" }, ref recHead);
+			bool recSill2 = obj.lobjGet(new Object[] { "RECEPTOR", "SILL", "NBR" }, ref recSill);
+			bool recLeft2 = obj.lobjGet(new Object[] { "RECEPTOR", "LEFT", "NBR" }, ref recLeft);
+			bool recRight2 = obj.lobjGet(new Object[] { "RECEPTOR", "RIGHT", "NBR" }, ref recRight);
+			// A receptor deduction is read only when that side's receptor flag is set. Otherwise
+			// it stays 0, so adding it to an offset has no effect.
+			if(recHead)
+			{
+				bool recHead3 = obj.lobjGet(new Object[] { "RECEPTOR", "HEAD", "DEDUCTION" }, ref recHeadZ);
+			}
+			if(recSill)
+			{
+				bool recSill3 = obj.lobjGet(new Object[] { "RECEPTOR", "SILL", "DEDUCTION" }, ref recSillZ);
+			}
+			if(recLeft)
+			{
+				bool recLeft3 = obj.lobjGet(new Object[] { "RECEPTOR", "LEFT", "DEDUCTION" }, ref recLeftZ);
+			}
+			if(recRight)
+			{
+				bool recRight3 = obj.lobjGet(new Object[] { "RECEPTOR", "RIGHT", "DEDUCTION" }, ref recRightZ);
+			}
+			numKey.set("FIELD");
+			DataItem numDir2 = obj.get(numKey);
+			object[] numKeyL2 = new object[0];
+			if(numDir2 != null && numDir2.isDir())
+			{
+				numDir2.getKeyList(ref numKeyL2);
+			}
+			// Walks every FIELD cell by column key and then by row key. Keys that are not ints,
+			// and entries that are not directories, are skipped rather than treated as errors.
+			for(int numKeyL2I = 0; numKeyL2I < numKeyL2.Length; numKeyL2I++)
+			{
+				if(numKeyL2[numKeyL2I].GetType() != typeof(int))
+				{
+					continue;
+				}
+				int numKeyVertI = (int)numKeyL2[numKeyL2I];
+				numKey.set(numKeyL2[numKeyL2I]);
+				DataItem numDir3 = numDir2.get(numKey);
+				if(numDir3 == null || !numDir3.isDir())
+				{
+					continue;
+				}
+				object[] numKeyHorzL = new object[0];
+				numDir3.getKeyList(ref numKeyHorzL);
+				for(int numKeyHorzLI = 0; numKeyHorzLI < numKeyHorzL.Length; numKeyHorzLI++)
+				{
+					if(numKeyHorzL[numKeyHorzLI].GetType() != typeof(int))
+					{
+						continue;
+					}
+					int numKeyHorzI = (int)numKeyHorzL[numKeyHorzLI];
+					numKey.set(numKeyHorzL[numKeyHorzLI]);
+					DataItem numDir4 = numDir3.get(numKey);
+					if(numDir4 == null || !numDir4.isDir())
+					{
+						continue;
+					}
+					int numHz = 0;
+					int numVr = 0;
+					numDir4.get("HOR", ref numHz);
+					numDir4.get("VER", ref numVr);
+					bool isSill = false;
+					bool isHead = false;
+					numDir4.get("IS_SILL", ref isSill);
+					numDir4.get("IS_HEAD", ref isHead);
+					bool isEx = false;
+					bool isExFull = false;
+					int isMullionIntVar = 1;
+					// A missing IS_TRANSOM_CONT counts as continuous; only an explicit 0 makes
+					// isTransomCont false.
+					bool isTransomCont = (!numDir4.get("IS_TRANSOM_CONT", ref isMullionIntVar) || isMullionIntVar != 0);
+					int numMulNbr = Math.Min(numKeyVertI + numHz, num);
+					numDir4.get("IS_EXTEND", ref isEx);
+					if(isEx)
+					{
+						numDir4.get("IS_EXTEND_FULL", ref isExFull);
+					}
+					// numHoriMaxNbr is the top row the cell covers, and numHoriNbrBefore is the
+					// row below it, clamped at 0. For example, row 2 spanning 3 rows gives a top
+					// row of 4 and a row below of 1.
+					int numHoriMaxNbr = numKeyHorzI + numVr - 1;
+					int numHoriNbrBefore = (numKeyHorzI == 0 ? 0 : numKeyHorzI - 1);
+					Vertex2Array unionV2a = new Vertex2Array();
+					// Joins the VL outlines of all covered cells into one region and clears VL,
+					// PX, DLO and PANEL on every covered cell, the base cell included. The base
+					// cell is written again below only if the union is non-empty. If a union
+					// fails, the region built so far is kept and the failing cell is simply left
+					// out.
+					for(int numHzI = 0; numHzI < numHz; numHzI++)
+					{
+						for(int numVrJ = 0; numVrJ < numVr; numVrJ++)
+						{
+							VertexArray vaTmp = new VertexArray();
+							if(erg.@get(new Object[] { "FIELD", numKeyVertI + numHzI, numKeyHorzI + numVrJ, "VL" }, ref vaTmp))
+							{
+								if(unionV2a.len() == 0)
+								{
+									unionV2a.append(vaTmp);
+								}
+								else
+								{
+									Vertex3Array unionV3a = new Vertex3Array();
+									if(Main.gRegionUnion(unionV2a, new Vertex2Array(vaTmp), ref unionV3a))
+									{
+										unionV2a = unionV3a.getVertex2Array(0);
+									}
+								}
+							}
+							erg.set(new Object[] { "FIELD", numKeyVertI + numHzI, numKeyHorzI + numVrJ, "VL" }, null);
+							erg.set(new Object[] { "FIELD", numKeyVertI + numHzI, numKeyHorzI + numVrJ, "PX" }, null);
+							erg.set(new Object[] { "FIELD", numKeyVertI + numHzI, numKeyHorzI + numVrJ, "DLO" }, null);
+							erg.set(new Object[] { "FIELD", numKeyVertI + numHzI, numKeyHorzI + numVrJ, "PANEL" }, null);
+						}
+					}
+					// When none of the covered cells had a VL, the whole span is left empty, and
+					// its mullions and transoms are not trimmed here.
+					if(unionV2a.len() > 0 && unionV2a.getVertexArray(0).len() > 0)
+					{
+						VertexArray numVla2 = unionV2a.getVertexArray(0);
+						numVla2 = Main.gVlNormal(numVla2);
+						erg.set(new Object[] { "FIELD", numKeyVertI, numKeyHorzI, "VL" }, numVla2);
+						// The top edge of the merged cell meets an intermediate transom when its
+						// top row is below sillDivi, and otherwise meets the head. Its width and
+						// glass values are taken from that member.
+						string stringSillX = (numHoriMaxNbr < sillDivi ? "INT" : "HEAD");
+						double numSillLa = 0.0;
+						double numSillGl = 0.0;
+						if(stringSillX == "INT")
+						{
+							erg.get(new Object[] { "TRANSOM", 0, numHoriMaxNbr, "WIDTH" }, ref numSillLa);
+							erg.get(new Object[] { "TRANSOM", 0, numHoriMaxNbr, "GLASS" }, ref numSillGl);
+						}
+						else
+						{
+							// Head values are used only for cells flagged IS_HEAD while a head
+							// member exists. Otherwise the top member width stays 0.
+							if(isHead && haveRightRec)
+							{
+								numSillLa = headZL;
+								numSillGl = headGl;
+							}
+						}
+						// Only row 0 sits on the sill. Any higher starting row takes its bottom
+						// member from the transom directly below, numHoriNbrBefore.
+						string stringSillY = (numKeyHorzI == 0 ? "SILL" : "INT");
+						double numSillX1 = 0.0;
+						double numSillX2 = 0.0;
+						if(stringSillY == "INT")
+						{
+							erg.get(new Object[] { "TRANSOM", 0, numHoriNbrBefore, "WIDTH" }, ref numSillX1);
+							erg.get(new Object[] { "TRANSOM", 0, numHoriNbrBefore, "GLASS" }, ref numSillX2);
+						}
+						else
+						{
+							if(isSill && haveLeftRec)
+							{
+								numSillX1 = sillZL;
+								numSillX2 = sillGl;
+							}
+						}
+						double numMulAxis1 = 0.0;
+						double numMulAxis2 = 0.0;
+						double numMulAxis3 = 0.0;
+						double numMulAxis4 = 0.0;
+						erg.get(new Object[] { "MULLION", numKeyVertI, "WIDTH" }, ref numMulAxis1);
+						erg.get(new Object[] { "MULLION", numKeyVertI, "GLASS" }, ref numMulAxis2);
+						// numMulNbr is the mullion on the right edge of the span, while
+						// numKeyVertI is the one on the left edge.
+						erg.get(new Object[] { "MULLION", numMulNbr, "WIDTH" }, ref numMulAxis3);
+						erg.get(new Object[] { "MULLION", numMulNbr, "GLASS" }, ref numMulAxis4);
+						// A null value here means the edge meets a member, and the offset falls
+						// back to half that member's width. 0.0 means there is no member on that
+						// side, so no offset is applied. The sill value is set only for row 0; a
+						// sill cell that is not flagged IS_SILL is offset by half the sill width
+						// plus the sill inset.
+						double? isLeftRecZ = new Nullable<double>();
+						double? isYRightIni = new Nullable<double>();
+						if(numKeyHorzI == 0)
+						{
+							if(!haveLeftRec)
+							{
+								isLeftRecZ = new Nullable<double>(0.0);
+							}
+							else
+							{
+								if(!isSill)
+								{
+									// For example, a sill width of 50 with an inset of 10 gives
+									// 0.5 * 50 + 10 = 35.
+									isLeftRecZ = new Nullable<double>(0.5 * sillZL + sillZE);
+								}
+							}
+						}
+						// The head value is computed for every cell, but it is used in the
+						// top-edge term only when numHoriMaxNbr >= sillDivi. In the last argument
+						// it is used whenever it is set.
+						if(!haveRightRec)
+						{
+							isYRightIni = new Nullable<double>(0.0);
+						}
+						else
+						{
+							if(!isHead)
+							{
+								isYRightIni = new Nullable<double>(0.5 * headZL + headZE);
+							}
+						}
+						// The bottom and top edges are pushed out by half a member instead of
+						// being pulled in when the transom is continuous. They are also pushed out
+						// for a multi-column span sitting on a non-STORE sill or head with no
+						// inset, because that member is rejoined across the span further down.
+						bool isLeftRectPlus = (isTransomCont || (numKeyHorzI == 0 && numHz > 1 && haveLeftRec && isSill && !isDiffSillInset && sillZE == 0.0));
+						bool isYRectPlus = (isTransomCont || (numHoriMaxNbr >= sillDivi && numHz > 1 && haveRightRec && isHead && !isDiffHeadInset && headZE == 0.0));
+						double isZLeftX = 0.0;
+						double isZRightX = 0.0;
+						// The receptor deduction is added only on frame edges that have no sill or
+						// head of their own.
+						if(recSill && numKeyHorzI == 0 && !isSill)
+						{
+							isZLeftX = recSillZ;
+						}
+						if(recHead && numHoriMaxNbr >= sillDivi && !isHead)
+						{
+							isZRightX = recHeadZ;
+						}
+						// numVla2Plus is the outline enlarged over the bottom and top members. It
+						// is used further down to cut the interior mullion outlines of the span.
+						VertexArray numVla2Plus = apply_offset(numVla2, (isLeftRecZ.HasValue ? isLeftRecZ.Value : (isLeftRectPlus ? 0.5 * numSillX1 : -0.5 * numSillX1)) + isZLeftX, 0.0, ((numHoriMaxNbr >= sillDivi && isYRightIni.HasValue) ? isYRightIni.Value : (isYRectPlus ? 0.5 * numSillLa : -0.5 * numSillLa)) + isZRightX, 0.0, (isYRightIni.HasValue ? isYRightIni.Value : (isYRectPlus ? 0.5 * headZL : -0.5 * headZL)) + isZRightX);
+						// The DLO is inset by half the member width on all four sides. The right
+						// side uses the right-edge mullion (numMulAxis3) and the left side uses
+						// the left one (numMulAxis1).
+						VertexArray numVla2Minu = apply_offset(numVla2, (isLeftRecZ.HasValue ? isLeftRecZ.Value : -0.5 * numSillX1) + isZLeftX, -0.5 * numMulAxis3, (numHoriMaxNbr >= sillDivi ? (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headZL) : -0.5 * numSillLa) + isZRightX, -0.5 * numMulAxis1, (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headZL) + isZRightX);
+						// PANEL uses the same edge rules as the DLO, but with the members' GLASS
+						// values instead of WIDTH.
+						VertexArray vaTmp2MinuBig = apply_offset(numVla2, (isLeftRecZ.HasValue ? isLeftRecZ.Value : -0.5 * numSillX2) + isZLeftX, -0.5 * numMulAxis4, (numHoriMaxNbr >= sillDivi ? (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headGl) : -0.5 * numSillGl) + isZRightX, -0.5 * numMulAxis2, (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headGl) + isZRightX);
+						erg.set(new Object[] { "FIELD", numKeyVertI, numKeyHorzI, "DLO" }, numVla2Minu);
+						erg.set(new Object[] { "FIELD", numKeyVertI, numKeyHorzI, "PANEL" }, vaTmp2MinuBig);
+						Point3d numPt3d = new Point3d();
+						Statics rspStx = new Statics();
+						// PX is the centroid of the panel, with arcs sampled at a tolerance of
+						// 0.01. If the statics calculation fails, PX stays at the default point.
+						Point3dArray rspP3a = vaTmp2MinuBig.pts(true, 0.01);
+						if(Main.gPlStatics(rspP3a, ref rspStx))
+						{
+							numPt3d = new Point3d(rspStx.ps);
+						}
+						erg.set(new Object[] { "FIELD", numKeyVertI, numKeyHorzI, "PX" }, numPt3d);
+						// numVla2 becomes the outline used to clip the inner mullions. It is
+						// enlarged on the bottom and top edges only where those members run
+						// continuously, and is left on the axis otherwise.
+						numVla2 = apply_offset(numVla2, isLeftRecZ.HasValue ? isLeftRecZ.Value : (isLeftRectPlus ? 0.0 : -0.5 * numSillX1), 0.0, (numHoriMaxNbr >= sillDivi && isYRightIni.HasValue) ? isYRightIni.Value : (isYRectPlus ? 0.0 : -0.5 * numSillLa), 0.0, isYRightIni.HasValue ? isYRightIni.Value : 0.0);
+						// For a continuous transom across several columns, the transom pieces
+						// below and above the span are joined. A STORE sill or head is left out
+						// because it is rebuilt separately further down.
+						if(isTransomCont && numHz > 1)
+						{
+							if(stringSillY != "SILL" || !isDiffSillInset)
+							{
+								cpl_front_calc_transom_union(ref erg, stringSillY, numHoriNbrBefore, numKeyVertI, numHz);
+							}
+							if(stringSillX != "HEAD" || !isDiffHeadInset)
+							{
+								cpl_front_calc_transom_union(ref erg, stringSillX, numHoriMaxNbr, numKeyVertI, numHz);
+							}
+						}
+						// Handles the mullions inside the span, that is indices 1 to numHz - 1.
+						// Edge mullions are not touched here.
+						for(int numVertsJ = 1; numVertsJ < numHz; numVertsJ++)
+						{
+							bool isMullion = false;
+							// Looks up the cell above the span in that column. If that cell covers
+							// the mullion and its IS_TRANSOM_CONT differs from this cell's, the
+							// mullion keeps running above the span, and the clip outline is grown
+							// over the top member so the mullion is cut back to that member.
+							int[] mulNbrA = cpl_front_cell_base(obj, "FIELD", numKeyVertI + numVertsJ - 1, numHoriMaxNbr + 1);
+							if(mulNbrA != null && (int)mulNbrA.Length == 2)
+							{
+								int mulHz = 1;
+								bool mulArr0 = obj.lobjGet(new Object[] { "FIELD", mulNbrA[0], mulNbrA[1], "HOR" }, ref mulHz);
+								if(mulArr0)
+								{
+									if(mulNbrA[0] + mulHz - 1 >= numKeyVertI + numVertsJ)
+									{
+										bool recLeftMinu = (!obj.lobjGet(new Object[] { "FIELD", mulNbrA[0], mulNbrA[1], "IS_TRANSOM_CONT" }, ref isMullionIntVar) || isMullionIntVar != 0);
+										isMullion = ((isTransomCont && !recLeftMinu) || (!isTransomCont && recLeftMinu));
+									}
+								}
+							}
+							VertexArray numAxisMulFloat = (isMullion ? apply_offset(numVla2, 0.0, 0.0, 0.5 * numSillLa, 0.0, 0.5 * headZL) : numVla2);
+							VertexArray axis1Mull = new VertexArray();
+							erg.@get(new Object[] { "MULLION", numKeyVertI + numVertsJ, "AXIS" }, ref axis1Mull);
+							Point3dArray splitV2a = numAxisMulFloat.intersectWith(axis1Mull, VertexIntFlag.e);
+							if(splitV2a.len() > 0)
+							{
+								// Sorting along pi/2 orders the crossing points from bottom to
+								// top, so the first point lies on the bottom edge and the last on
+								// the top edge.
+								splitV2a.sort(0.5 * Math.PI);
+								// In row 0, the mullion start is moved onto the outline unless an
+								// inset non-STORE sill carries it. In the top row the end is moved
+								// the same way.
+								if(numKeyHorzI == 0 && (!haveLeftRec || isDiffSillInset || !(sillZE > 0.0)))
+								{
+									Vertex outV1 = axis1Mull.getVertex(0);
+									outV1.setStartPoint(splitV2a.getPt(0));
+									axis1Mull.setVertexAt(0, outV1);
+								}
+								if(numHoriMaxNbr >= sillDivi && (!haveRightRec || isDiffHeadInset || !(headZE > 0.0)))
+								{
+									int numSetVer1 = axis1Mull.len() - 1;
+									Vertex outV2 = axis1Mull.getVertex(numSetVer1);
+									outV2.setEndPoint(splitV2a.getPt(splitV2a.len() - 1));
+									axis1Mull.setVertexAt(numSetVer1, outV2);
+								}
+							}
+							axis1Mull = Main.gVlSplit(axis1Mull, splitV2a);
+							// Removes the axis pieces whose midpoints lie inside the merged cell.
+							// The index is decremented after remove so that the element shifted
+							// into this slot is checked too.
+							for(int numAxisI = 0; numAxisI < axis1Mull.len(); numAxisI++)
+							{
+								if(Main.gVlPtInside(numAxisMulFloat, axis1Mull.getVertex(numAxisI).mid()))
+								{
+									axis1Mull.remove(numAxisI--);
+								}
+							}
+							erg.set(new Object[] { "MULLION", numKeyVertI + numVertsJ, "AXIS" }, axis1Mull);
+							Vertex2Array mulVla = new Vertex2Array();
+							Vertex2Array mulVlaDiff = new Vertex2Array();
+							erg.@get(new Object[] { "MULLION", numKeyVertI + numVertsJ, "VLL" }, ref mulVla);
+							for(int numAxisI = 0; numAxisI < mulVla.len(); numAxisI++)
+							{
+								VertexArray mulVlaAtI = mulVla.getVertexArray(numAxisI);
+								// Only mullion outlines that cross the merged region, or start
+								// inside it, are cut. Every other outline is copied unchanged.
+								if(mulVlaAtI.intersectWith(numAxisMulFloat, VertexIntFlag.e).len() > 0 || Main.gVlPtInside(numAxisMulFloat, mulVlaAtI.getVertex(0).p1))
+								{
+									Vertex3Array mulVla3 = new Vertex3Array();
+									Main.gRegionDiff(new Vertex2Array(mulVlaAtI), new Vertex2Array(numVla2Plus), ref mulVla3);
+									for(int mulVlaDiffI = 0; mulVlaDiffI < mulVla3.len(); mulVlaDiffI++)
+									{
+										mulVlaDiff.append(mulVla3.getVertex2Array(mulVlaDiffI));
+									}
+								}
+								else
+								{
+									mulVlaDiff.append(mulVlaAtI);
+								}
+							}
+							erg.set(new Object[] { "MULLION", numKeyVertI + numVertsJ, "VLL" }, mulVlaDiff);
+						}
+						// For extended cells in row 0, the two edge mullions (offsets 0 and numHz)
+						// are pulled down to the frame's first edge. With IS_EXTEND_FULL that edge
+						// is first moved to the sill gap height.
+						if(numKeyHorzI == 0 && isEx && ((haveLeftRec && isDiffSillInset) || (isExFull && recSillZ > 0.0)))
+						{
+							VertexArray numFrameV1 = new VertexArray();
+							erg.get(new Object[] { "FRAME", "VL" }, ref numFrameV1);
+							Vertex outFrameVFar = numFrameV1.getVertex(0);
+							if(isExFull)
+							{
+								outFrameVFar.p1.y = (outFrameVFar.p2.y = gapSillFrame);
+							}
+							int[] numX2I = new int[] { 0, numHz };
+							for(int numX2I2I = 0; numX2I2I < numX2I.Length; numX2I2I++)
+							{
+								int numX2IJ = numX2I[numX2I2I];
+								VertexArray axis1Mull2 = new VertexArray();
+								Point3d numPt3d2 = new Point3d();
+								if(erg.@get(new Object[] { "MULLION", numKeyVertI + numX2IJ, "AXIS" }, ref axis1Mull2) && axis1Mull2.len() > 0)
+								{
+									Vertex va1 = axis1Mull2.getVertex(0);
+									// An edge mullion whose first segment does not meet the frame
+									// edge is left as it is, and its outline is not grown either.
+									if(!outFrameVFar.intNear(va1, va1.p1, ref numPt3d2))
+									{
+										continue;
+									}
+									va1.setStartPoint(numPt3d2);
+									axis1Mull2.setVertexAt(0, va1);
+									erg.set(new Object[] { "MULLION", numKeyVertI + numX2IJ, "AXIS" }, axis1Mull2);
+								}
+								Vertex2Array frameMulVll = new Vertex2Array();
+								if(erg.@get(new Object[] { "MULLION", numKeyVertI + numX2IJ, "VLL" }, ref frameMulVll) && frameMulVll.len() > 0)
+								{
+									Point3d numPt3d3 = new Point3d(numPt3d2);
+									// The edge mullion outline is extended downward by sill width
+									// plus sill inset, plus the sill receptor deduction when the
+									// extension is full. The left edge uses the left mullion's
+									// width and the right edge uses the right mullion's width.
+									numPt3d3.y += sillZL + sillZE;
+									if(isExFull)
+									{
+										numPt3d3.y += recSillZ;
+									}
+									Vertex VaBigTmp = new Vertex(numPt3d2, numPt3d3);
+									VertexArray numAxisMulBig = Main.gVlThick(new VertexArray(VaBigTmp), numX2IJ == 0 ? numMulAxis1 : numMulAxis3).getVertexArray(0);
+									for(int numI = 0; numI < frameMulVll.len(); numI++)
+									{
+										VertexArray numAxisMulInt = frameMulVll.getVertexArray(numI);
+										if(numAxisMulBig.intersectWith(numAxisMulInt, VertexIntFlag.e).len() > 0)
+										{
+											Vertex3Array outFrameVaDiff = new Vertex3Array();
+											if(Main.gRegionUnion(new Vertex2Array(numAxisMulBig), new Vertex2Array(numAxisMulInt), ref outFrameVaDiff))
+											{
+												frameMulVll.setVertexArrayAt(numI, outFrameVaDiff.getVertex2Array(0).getVertexArray(0));
+											}
+										}
+									}
+									erg.set(new Object[] { "MULLION", numKeyVertI + numX2IJ, "VLL" }, frameMulVll);
+								}
+							}
+						}
+					}
+					// Inside a merged span, each internal transom below sillDivi is marked
+					// IS_TRANSOM = 0. The top row's transom is left alone, because it bounds the
+					// span.
+					if(numHz != 1 || numVr != 1)
+					{
+						for(int numHzK = 0; numHzK < numHz; numHzK++)
+						{
+							for(int numVrL = 0; numVrL < numVr - 1; numVrL++)
+							{
+								if(numKeyHorzI + numVrL < sillDivi)
+								{
+									erg.set(new Object[] { "TRANSOM", numKeyVertI + numHzK, numKeyHorzI + numVrL, "IS_TRANSOM" }, 0);
+								}
+							}
+						}
+					}
+					// A non-continuous span on a flush, non-STORE sill or head still needs that
+					// member joined across the span, because the continuous case above did not do
+					// it.
+					if(numKeyHorzI == 0 && numHz > 1 && haveLeftRec && isSill && !isTransomCont && !isDiffSillInset && sillZE == 0.0)
+					{
+						cpl_front_calc_transom_union(ref erg, "SILL", 0, numKeyVertI, numHz);
+					}
+					if(sillDivi <= numHoriMaxNbr && numHz > 1 && haveRightRec && isHead && !isTransomCont && !isDiffHeadInset && headZE == 0.0)
+					{
+						cpl_front_calc_transom_union(ref erg, "HEAD", numHoriMaxNbr, numKeyVertI, numHz);
+					}
+				}
+			}
+			// KNEWALL cells are merged the same way as FIELD cells, but the bottom edge is offset
+			// from the sill line by the sill, the gap and the receptor. On the frame sides the
+			// offset also covers half the mullion, the frame gap and the receptor.
+			numKey.set("KNEWALL");
+			DataItem headDataItem1 = obj.get(numKey);
+			object[] headDataKeys1 = new object[0];
+			if(headDataItem1 != null && headDataItem1.isDir())
+			{
+				headDataItem1.getKeyList(ref headDataKeys1);
+			}
+			for(int i = 0; i < headDataKeys1.Length; i++)
+			{
+				if(headDataKeys1[i].GetType() != typeof(int))
+				{
+					continue;
+				}
+				int numKeyVertI1 = (int)headDataKeys1[i];
+				numKey.set(headDataKeys1[i]);
+				DataItem numDir6 = headDataItem1.get(numKey);
+				if(numDir6 == null || !numDir6.isDir())
+				{
+					continue;
+				}
+				Object[] numKeyHorzL2 = new object[0];
+				numDir6.getKeyList(ref numKeyHorzL2);
+				for(int numKeyHorzL2I = 0; numKeyHorzL2I < numKeyHorzL2.Length; numKeyHorzL2I++)
+				{
+					if(numKeyHorzL2[numKeyHorzL2I].GetType() != typeof(int))
+					{
+						continue;
+					}
+					int numKeyHorzI1J = (int)numKeyHorzL2[numKeyHorzL2I];
+					numKey.set(numKeyHorzL2[numKeyHorzL2I]);
+					DataItem numDir7 = numDir6.get(numKey);
+					if(numDir7 == null || !numDir7.isDir())
+					{
+						continue;
+					}
+					int numHzK1 = 0;
+					int numVrL1 = 0;
+					numDir7.get("HOR", ref numHzK1);
+					numDir7.get("VER", ref numVrL1);
+					// For example, a knewall at row 0 spanning 2 rows has its top at row 1. That
+					// row then takes its width from TRANSOM row 1 if 1 < sillDivi, and from the
+					// head otherwise.
+					int numHoriMaxNbr1 = numKeyHorzI1J + numVrL1 - 1;
+					int numMulNbr1O = Math.Min(numKeyVertI1 + numHzK1, num);
+					Vertex2Array unionV2a1 = new Vertex2Array();
+					for(int numHzM = 0; numHzM < numHzK1; numHzM++)
+					{
+						for(int numVrL2 = 0; numVrL2 < numVrL1; numVrL2++)
+						{
+							VertexArray numVla3 = new VertexArray();
+							if(erg.@get(new Object[] { "FIELD", numKeyVertI1 + numHzM, numKeyHorzI1J + numVrL2, "VL" }, ref numVla3))
+							{
+								if(unionV2a1.len() == 0)
+								{
+									unionV2a1.append(numVla3);
+								}
+								else
+								{
+									Vertex3Array unionV3a1 = new Vertex3Array();
+									if(Main.gRegionUnion(unionV2a1, new Vertex2Array(numVla3), ref unionV3a1))
+									{
+										unionV2a1 = unionV3a1.getVertex2Array(0);
+									}
+								}
+							}
+							erg.set(new Object[] { "FIELD", numKeyVertI1 + numHzM, numKeyHorzI1J + numVrL2, "VL" }, null);
+							erg.set(new Object[] { "FIELD", numKeyVertI1 + numHzM, numKeyHorzI1J + numVrL2, "PX" }, null);
+							erg.set(new Object[] { "FIELD", numKeyVertI1 + numHzM, numKeyHorzI1J + numVrL2, "DLO" }, null);
+							erg.set(new Object[] { "FIELD", numKeyVertI1 + numHzM, numKeyHorzI1J + numVrL2, "PANEL" }, null);
+						}
+					}
+					if(unionV2a1.len() > 0 && unionV2a1.getVertexArray(0).len() > 0)
+					{
+						VertexArray numVla4 = unionV2a1.getVertexArray(0);
+						numVla4 = Main.gVlNormal(numVla4);
+						erg.set(new Object[] { "FIELD", numKeyVertI1, numKeyHorzI1J, "VL" }, numVla4);
+						erg.set(new Object[] { "FIELD", numKeyVertI1, numKeyHorzI1J, "PX" }, null);
+						double numSillLa1 = 0.0;
+						if(numHoriMaxNbr1 < sillDivi)
+						{
+							erg.get(new Object[] { "TRANSOM", 0, numHoriMaxNbr1, "WIDTH" }, ref numSillLa1);
+						}
+						else
+						{
+							numSillLa1 = headZL;
+						}
+						// For example, sill width 50, inset 10, gap 5 and receptor 3 give 25 + 10
+						// + 5 + 3 = 43.
+						double numKnewallY = (haveLeftRec ? (0.5 * sillZL + sillZE) : 0.0);
+						numKnewallY += gapSillFrame + recSillZ;
+						double numMulAxis12 = 0.0;
+						erg.get(new Object[] { "MULLION", numKeyVertI1, "WIDTH" }, ref numMulAxis12);
+						double numMulAxis31 = 0.0;
+						erg.get(new Object[] { "MULLION", numMulNbr1O, "WIDTH" }, ref numMulAxis31);
+						// numVla5 is open at interior mullions (offset 0), while numVla6 is inset
+						// by half a mullion there. On the frame sides both are pushed out by the
+						// mullion, the gap and the receptor.
+						VertexArray numVla5 = apply_offset(numVla4, numKnewallY, (numMulNbr1O == num) ? (0.5 * numMulAxis31 + gapRightFrame + recRightZ) : 0.0, -0.5 * numSillLa1, (numKeyVertI1 == 0) ? (0.5 * numMulAxis12 + gapLeftFrame + recLeftZ) : 0.0, -0.5 * headZL);
+						VertexArray numVla6 = apply_offset(numVla4, numKnewallY, (numMulNbr1O == num) ? (0.5 * numMulAxis31 + gapRightFrame + recRightZ) : (-0.5 * numMulAxis31), -0.5 * numSillLa1, (numKeyVertI1 == 0) ? (0.5 * numMulAxis12 + gapLeftFrame + recLeftZ) : (-0.5 * numMulAxis12), -0.5 * headZL);
+						numVla4 = apply_offset(numVla4, numKnewallY, 0.5 * numMulAxis31, -0.5 * numSillLa1, 0.5 * numMulAxis12, -0.5 * headZL);
+						int? numMulLeftI = null;
+						int? numMulRightI = null;
+						// The VER of the neighbouring knewall on the left, and of the knewall that
+						// starts at the right edge mullion, decide whether the piece of mullion
+						// between the two is given to this DLO.
+						if(numKeyVertI1 > 0)
+						{
+							int[] vla2Frame = cpl_front_cell_base(obj, "KNEWALL", numKeyVertI1 - 1, 0);
+							if(vla2Frame != null && vla2Frame.Length > 0)
+							{
+								headDataItem1.@get(new Object[] { vla2Frame[0], 0, "VER" }, ref numMulLeftI);
+							}
+						}
+						headDataItem1.@get(new Object[] { numMulNbr1O, 0, "VER" }, ref numMulRightI);
+						if(numMulLeftI.HasValue)
+						{
+							Vertex vaMulLeft = new Vertex();
+							if(erg.@get(new Object[] { "MULLION", numKeyVertI1, "AXIS0" }, ref vaMulLeft))
+							{
+								// The mullion axis is dropped to y = 0 and thickened, so that its
+								// overlap with numVla5 gives the strip of mullion next to the
+								// knewall.
+								vaMulLeft.p1.y = 0.0;
+								Vertex2Array getVertexListOut = Main.gVlThick(new VertexArray(vaMulLeft), numMulAxis12);
+								Vertex3Array getVertexList3 = new Vertex3Array();
+								if(Main.gRegionSect(getVertexListOut, new Vertex2Array(numVla5), ref getVertexList3) && getVertexList3.len() > 0)
+								{
+									VertexArray getVertexList2 = getVertexList3.getVertex2Array(0).getVertexArray(0);
+									// If the neighbour is lower than this knewall, the strip is
+									// cut at the underside of the neighbour's top transom. The
+									// transom axis is shifted down by half the transom width for
+									// this cut.
+									if(numMulLeftI.Value < numVrL1)
+									{
+										Vertex integerPathVector = new Vertex();
+										if(erg.@get(new Object[] { "TRANSOM", numKeyVertI1, numMulLeftI.Value - 1, "AXIS0" }, ref integerPathVector))
+										{
+											double valueMulLeft = 0.0;
+											erg.@get(new Object[] { "TRANSOM", numKeyVertI1, numMulLeftI.Value - 1, "WIDTH" }, ref valueMulLeft);
+											integerPathVector.p1.y -= 0.5 * valueMulLeft;
+											integerPathVector.p2.y -= 0.5 * valueMulLeft;
+											getVertexList2 = Main.gRegionSlice(getVertexList3.getVertex2Array(0), integerPathVector).getVertexArray(0);
+										}
+									}
+									getVertexList3 = new Vertex3Array();
+									if(Main.gRegionUnion(new Vertex2Array(numVla6), new Vertex2Array(getVertexList2), ref getVertexList3) && getVertexList3.len() > 0)
+									{
+										numVla6 = getVertexList3.getVertex2Array(0).getVertexArray(0);
+									}
+								}
+							}
+						}
+						if(numMulRightI.HasValue)
+						{
+							Vertex vaMulRight = new Vertex();
+							if(erg.@get(new Object[] { "MULLION", numMulNbr1O, "AXIS0" }, ref vaMulRight))
+							{
+								vaMulRight.p1.y = 0.0;
+								Vertex2Array getVertexList4 = Main.gVlThick(new VertexArray(vaMulRight), numMulAxis31);
+								Vertex3Array getVertexList5 = new Vertex3Array();
+								if(Main.gRegionSect(getVertexList4, new Vertex2Array(numVla5), ref getVertexList5) && getVertexList5.len() > 0)
+								{
+									VertexArray getVertexList6 = getVertexList5.getVertex2Array(0).getVertexArray(0);
+									if(numMulRightI.Value < numVrL1)
+									{
+										Vertex tmpVaPt2 = new Vertex();
+										if(erg.@get(new Object[] { "TRANSOM", numMulNbr1O - 1, numMulRightI.Value - 1, "AXIS0" }, ref tmpVaPt2))
+										{
+											double tmpF = 0.0;
+											erg.@get(new Object[] { "TRANSOM", numMulNbr1O - 1, numMulRightI.Value - 1, "WIDTH" }, ref tmpF);
+											tmpVaPt2.p1.y -= 0.5 * tmpF;
+											tmpVaPt2.p2.y -= 0.5 * tmpF;
+											getVertexList6 = Main.gRegionSlice(getVertexList5.getVertex2Array(0), tmpVaPt2).getVertexArray(0);
+										}
+									}
+									getVertexList5 = new Vertex3Array();
+									if(Main.gRegionUnion(new Vertex2Array(numVla6), new Vertex2Array(getVertexList6), ref getVertexList5) && getVertexList5.len() > 0)
+									{
+										numVla6 = getVertexList5.getVertex2Array(0).getVertexArray(0);
+									}
+								}
+							}
+						}
+						erg.set(new Object[] { "FIELD", numKeyVertI1, numKeyHorzI1J, "DLO" }, numVla6);
+						// The left edge mullion is trimmed only when it is interior and the
+						// neighbour is no taller. The right edge mullion is trimmed when it is the
+						// frame mullion or when the neighbour is at least as tall.
+						int numHMidI = (numKeyVertI1 != 0 && (!numMulLeftI.HasValue || numMulLeftI.Value <= numVrL1)) ? 1 : 0;
+						int numVSideI = (numMulNbr1O != num && (!numMulRightI.HasValue || numMulRightI.Value < numVrL1)) ? (numHzK1 - 1) : numHzK1;
+						for(int numHMidJ = numHMidI; numHMidJ <= numVSideI; numHMidJ++)
+						{
+							bool recRight1 = false;
+							// Where the transom above this column exists but has no AXIS, the clip
+							// outline is grown over that member, so that the mullion is cut back
+							// to the next transom that is drawn.
+							if(erg.get(new DataKey(new Object[] { "TRANSOM", numKeyVertI1 + numHMidJ, numHoriMaxNbr1 })) != null)
+							{
+								recRight1 = (erg.get(new DataKey(new Object[] { "TRANSOM", numKeyVertI1 + numHMidJ, numHoriMaxNbr1, "AXIS" })) == null);
+							}
+							VertexArray numV1 = (recRight1 ? apply_offset(numVla4, 0.0, 0.0, 0.5 * numSillLa1, 0.0, 0.5 * headZL) : numVla4);
+							VertexArray numVlMulls = new VertexArray();
+							erg.@get(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "AXIS" }, ref numVlMulls);
+							Point3dArray vto = numV1.intersectWith(numVlMulls, VertexIntFlag.e);
+							numVlMulls = Main.gVlSplit(numVlMulls, vto);
+							for(int numVlMullsJ = 0; numVlMullsJ < numVlMulls.len(); numVlMullsJ++)
+							{
+								if(Main.gVlPtInside(numV1, numVlMulls.getVertex(numVlMullsJ).mid()))
+								{
+									numVlMulls.remove(numVlMullsJ--);
+								}
+							}
+							erg.set(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "AXIS" }, numVlMulls);
+							Vertex2Array v2a2 = new Vertex2Array();
+							Vertex2Array v2a3 = new Vertex2Array();
+							erg.@get(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "VLL" }, ref v2a2);
+							for(int numMullsI = 0; numMullsI < v2a2.len(); numMullsI++)
+							{
+								VertexArray numMullVA = v2a2.getVertexArray(numMullsI);
+								if(numMullVA.intersectWith(numV1, VertexIntFlag.e).len() > 0 || Main.gVlPtInside(numV1, numMullVA.getVertex(0).p1))
+								{
+									Vertex3Array numMullVA3 = new Vertex3Array();
+									Main.gRegionDiff(new Vertex2Array(numMullVA), new Vertex2Array(numV1), ref numMullVA3);
+									for(int numMullsIk = 0; numMullsIk < numMullVA3.len(); numMullsIk++)
+									{
+										v2a3.append(numMullVA3.getVertex2Array(numMullsIk));
+									}
+								}
+								else
+								{
+									v2a3.append(numMullVA);
+								}
+							}
+							erg.set(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "VLL" }, v2a3);
+						}
+					}
+					// Internal transoms of a knewall span are cleared with the same rule as for
+					// FIELD spans.
+					if(numHzK1 != 1 || numVrL1 != 1)
+					{
+						for(int numHzN = 0; numHzN < numHzK1; numHzN++)
+						{
+							for(int numVlO = 0; numVlO < numVrL1 - 1; numVlO++)
+							{
+								if(numKeyHorzI1J + numVlO < sillDivi)
+								{
+									erg.set(new Object[] { "TRANSOM", numKeyVertI1 + numHzN, numKeyHorzI1J + numVlO, "IS_TRANSOM" }, 0);
+								}
+							}
+						}
+					}
+				}
+			}
+			numKey.set("HEADWALL");
+			DataItem headwallDir = obj.get(numKey);
+			object[] headwallKeys = new object[0];
+			if(headwallDir != null && headwallDir.isDir())
+			{
+				headwallDir.getKeyList(ref headwallKeys);
+			}
+			for(int headwallI = 0; headwallI < headwallKeys.Length; headwallI++)
+			{
+				if(headwallKeys[headwallI].GetType() != typeof(int))
+				{
+					continue;
+				}
+				int numKeyVertI2 = (int)headwallKeys[headwallI];
+				numKey.set(headwallKeys[headwallI]);
+				DataItem headwallVertDir = headwallDir.get(numKey);
+				if(headwallVertDir == null || !headwallVertDir.isDir())
+				{
+					continue;
+				}
+				object[] headwallHorzKeys = new object[0];
+				headwallVertDir.getKeyList(ref headwallHorzKeys);
+				for(int headwallHorzI = 0; headwallHorzI < headwallHorzKeys.Length; headwallHorzI++)
+				{
+					if(headwallHorzKeys[headwallHorzI].GetType() != typeof(int))
+					{
+						continue;
+					}
+					numKey.set(headwallHorzKeys[headwallHorzI]);
+					DataItem headwallCell = headwallVertDir.get(numKey);
+					if(headwallCell == null || !headwallCell.isDir())
+					{
+						continue;
+					}
+					int numHzHw = 0;
+					int numVrHw = 0;
+					headwallCell.get("HOR", ref numHzHw);
+					headwallCell.get("VER", ref numVrHw);
+					// A headwall is anchored at the top. Its first row is sillDivi - (VER - 1),
+					// clamped at 0; for example, sillDivi 3 and VER 2 give row 2.
+					int numKeyHorzHw = Math.Max(sillDivi - (numVrHw - 1), 0);
+					int numMulNbrHw = Math.Min(numKeyVertI2 + numHzHw, num);
+					Vertex2Array unionV2a2 = new Vertex2Array();
+					for(int numHzHwI = 0; numHzHwI < numHzHw; numHzHwI++)
+					{
+						for(int numVrHwJ = 0; numVrHwJ < numVrHw; numVrHwJ++)
+						{
+							VertexArray vaTmpHw = new VertexArray();
+							if(erg.@get(new Object[] { "FIELD", numKeyVertI2 + numHzHwI, numKeyHorzHw + numVrHwJ, "VL" }, ref vaTmpHw))
+							{
+								if(unionV2a2.len() == 0)
+								{
+									unionV2a2.append(vaTmpHw);
+								}
+								else
+								{
+									Vertex3Array unionV3a2 = new Vertex3Array();
+									if(Main.gRegionUnion(unionV2a2, new Vertex2Array(vaTmpHw), ref unionV3a2))
+									{
+										unionV2a2 = unionV3a2.getVertex2Array(0);
+									}
+								}
+							}
+							erg.set(new Object[] { "FIELD", numKeyVertI2 + numHzHwI, numKeyHorzHw + numVrHwJ, "VL" }, null);
+							erg.set(new Object[] { "FIELD", numKeyVertI2 + numHzHwI, numKeyHorzHw + numVrHwJ, "PX" }, null);
+							erg.set(new Object[] { "FIELD", numKeyVertI2 + numHzHwI, numKeyHorzHw + numVrHwJ, "DLO" }, null);
+							erg.set(new Object[] { "FIELD", numKeyVertI2 + numHzHwI, numKeyHorzHw + numVrHwJ, "PANEL" }, null);
+						}
+					}
+					if(unionV2a2.len() > 0 && unionV2a2.getVertexArray(0).len() > 0)
+					{
+						VertexArray numVlaHw = unionV2a2.getVertexArray(0);
+						numVlaHw = Main.gVlNormal(numVlaHw);
+						erg.set(new Object[] { "FIELD", numKeyVertI2, numKeyHorzHw, "VL" }, numVlaHw);
+						erg.set(new Object[] { "FIELD", numKeyVertI2, numKeyHorzHw, "PX" }, null);
+						// The headwall's top edge is moved past the head by half the head width,
+						// the inset, the gap and the receptor. The bottom edge is inset by half
+						// the transom below it, or by half the sill in row 0.
+						double numHeadwallY = (haveRightRec ? (0.5 * headZL + headZE) : 0.0);
+						numHeadwallY += gapHeadFrame + recHeadZ;
+						double numSillLaHw = 0.0;
+						if(numKeyHorzHw > 0)
+						{
+							erg.get(new Object[] { "TRANSOM", 0, numKeyHorzHw - 1, "WIDTH" }, ref numSillLaHw);
+						}
+						else
+						{
+							numSillLaHw = sillZL;
+						}
+						double numMulAxisHw1 = 0.0;
+						erg.get(new Object[] { "MULLION", numKeyVertI2, "WIDTH" }, ref numMulAxisHw1);
+						double numMulAxisHw2 = 0.0;
+						erg.get(new Object[] { "MULLION", numMulNbrHw, "WIDTH" }, ref numMulAxisHw2);
+						VertexArray numVlaHwPlus = apply_offset(numVlaHw, -0.5 * numSillLaHw, (numMulNbrHw == num) ? (0.5 * numMulAxisHw2 + gapRightFrame + recRightZ) : 0.0, numHeadwallY, (numKeyVertI2 == 0) ? (0.5 * numMulAxisHw1 + gapLeftFrame + recLeftZ) : 0.0, numHeadwallY);
+						VertexArray numVlaHwDlo = apply_offset(numVlaHw, -0.5 * numSillLaHw, (numMulNbrHw == num) ? (0.5 * numMulAxisHw2 + gapRightFrame + recRightZ) : (-0.5 * numMulAxisHw2), numHeadwallY, (numKeyVertI2 == 0) ? (0.5 * numMulAxisHw1 + gapLeftFrame + recLeftZ) : (-0.5 * numMulAxisHw1), numHeadwallY);
+						numVlaHw = apply_offset(numVlaHw, -0.5 * numSillLaHw, 0.5 * numMulAxisHw2, numHeadwallY, 0.5 * numMulAxisHw1, numHeadwallY);
+						int? numMulLeftHw = null;
+						int? numMulRightHw = null;
+						if(numKeyVertI2 > 0)
+						{
+							int[] cellLeftHw = cpl_front_cell_base(obj, "HEADWALL", numKeyVertI2 - 1, sillDivi);
+							if(cellLeftHw != null && cellLeftHw.Length > 0)
+							{
+								headwallDir.@get(new Object[] { cellLeftHw[0], 0, "VER" }, ref numMulLeftHw);
+							}
+						}
+						headwallDir.@get(new Object[] { numMulNbrHw, 0, "VER" }, ref numMulRightHw);
+						double roughHeight = 0.0;
+						// When a rough height is set, the mullion axis is stretched up to it, so
+						// that its thickened strip reaches the headwall's enlarged outline.
+						obj.lobjGet(new Object[] { "ROUGH", "HEIGHT" }, ref roughHeight);
+						if(numMulLeftHw.HasValue)
+						{
+							Vertex vaMulLeftHw = new Vertex();
+							if(erg.@get(new Object[] { "MULLION", numKeyVertI2, "AXIS0" }, ref vaMulLeftHw))
+							{
+								if(roughHeight > 0.0)
+								{
+									vaMulLeftHw.p2.y = roughHeight;
+								}
+								Vertex2Array thickLeftHw = Main.gVlThick(new VertexArray(vaMulLeftHw), numMulAxisHw1);
+								Vertex3Array sectLeftHw = new Vertex3Array();
+								if(Main.gRegionSect(thickLeftHw, new Vertex2Array(numVlaHwPlus), ref sectLeftHw) && sectLeftHw.len() > 0)
+								{
+									VertexArray partLeftHw = sectLeftHw.getVertex2Array(0).getVertexArray(0);
+									// The transom index sillDivi - VER selects the neighbour's
+									// bottom transom. Its axis is raised by half the transom width
+									// and reversed before the slice, so that the part above it is
+									// kept.
+									if(numMulLeftHw.Value < numVrHw && numMulLeftHw.Value <= sillDivi)
+									{
+										Vertex transomLeftHw = new Vertex();
+										if(erg.@get(new Object[] { "TRANSOM", numKeyVertI2, sillDivi - numMulLeftHw.Value, "AXIS0" }, ref transomLeftHw))
+										{
+											double transomLeftWidth = 0.0;
+											erg.@get(new Object[] { "TRANSOM", numKeyVertI2, sillDivi - numMulLeftHw.Value, "WIDTH" }, ref transomLeftWidth);
+											transomLeftHw.p1.y += 0.5 * transomLeftWidth;
+											transomLeftHw.p2.y += 0.5 * transomLeftWidth;
+											transomLeftHw.revert();
+											partLeftHw = Main.gRegionSlice(sectLeftHw.getVertex2Array(0), transomLeftHw).getVertexArray(0);
+										}
+									}
+									sectLeftHw = new Vertex3Array();
+									if(Main.gRegionUnion(new Vertex2Array(numVlaHwDlo), new Vertex2Array(partLeftHw), ref sectLeftHw) && sectLeftHw.len() > 0)
+									{
+										numVlaHwDlo = sectLeftHw.getVertex2Array(0).getVertexArray(0);
+									}
+								}
+							}
+						}
+						if(numMulRightHw.HasValue)
+						{
+							Vertex vaMulRightHw = new Vertex();
+							if(erg.@get(new Object[] { "MULLION", numMulNbrHw, "AXIS0" }, ref vaMulRightHw))
+							{
+								if(roughHeight > 0.0)
+								{
+									vaMulRightHw.p2.y = roughHeight;
+								}
+								Vertex2Array thickRightHw = Main.gVlThick(new VertexArray(vaMulRightHw), numMulAxisHw2);
+								Vertex3Array sectRightHw = new Vertex3Array();
+								if(Main.gRegionSect(thickRightHw, new Vertex2Array(numVlaHwPlus), ref sectRightHw) && sectRightHw.len() > 0)
+								{
+									VertexArray partRightHw = sectRightHw.getVertex2Array(0).getVertexArray(0);
+									if(numMulRightHw.Value < numVrHw && numMulRightHw.Value <= sillDivi)
+									{
+										Vertex transomRightHw = new Vertex();
+										if(erg.@get(new Object[] { "TRANSOM", numMulNbrHw - 1, sillDivi - numMulRightHw.Value, "AXIS0" }, ref transomRightHw))
+										{
+											double transomRightWidth = 0.0;
+											erg.@get(new Object[] { "TRANSOM", numMulNbrHw - 1, sillDivi - numMulRightHw.Value, "WIDTH" }, ref transomRightWidth);
+											transomRightHw.p1.y += 0.5 * transomRightWidth;
+											transomRightHw.p2.y += 0.5 * transomRightWidth;
+											transomRightHw.revert();
+											partRightHw = Main.gRegionSlice(sectRightHw.getVertex2Array(0), transomRightHw).getVertexArray(0);
+										}
+									}
+									sectRightHw = new Vertex3Array();
+									if(Main.gRegionUnion(new Vertex2Array(numVlaHwDlo), new Vertex2Array(partRightHw), ref sectRightHw) && sectRightHw.len() > 0)
+									{
+										numVlaHwDlo = sectRightHw.getVertex2Array(0).getVertexArray(0);
+									}
+								}
+							}
+						}
+						erg.set(new Object[] { "FIELD", numKeyVertI2, numKeyHorzHw, "DLO" }, numVlaHwDlo);
+						int numHMidHwI = (numKeyVertI2 != 0 && (!numMulLeftHw.HasValue || numMulLeftHw.Value <= numVrHw)) ? 1 : 0;
+						int numVSideHwI = (numMulNbrHw != num && (!numMulRightHw.HasValue || numMulRightHw.Value < numVrHw)) ? (numHzHw - 1) : numHzHw;
+						for(int numHMidHwJ = numHMidHwI; numHMidHwJ <= numVSideHwI; numHMidHwJ++)
+						{
+							bool isTransomOpen = false;
+							if(erg.get(new DataKey(new Object[] { "TRANSOM", numKeyVertI2 + numHMidHwJ, numKeyHorzHw - 1 })) != null)
+							{
+								isTransomOpen = (erg.get(new DataKey(new Object[] { "TRANSOM", numKeyVertI2 + numHMidHwJ, numKeyHorzHw - 1, "AXIS" })) == null);
+							}
+							// Where the transom below has no AXIS, the clip outline is grown over
+							// it downward instead.
+							VertexArray numVHw = (isTransomOpen ? apply_offset(numVlaHw, 0.5 * numSillLaHw, 0.0, 0.0, 0.0, 0.0) : numVlaHw);
+							VertexArray mullAxisHw = new VertexArray();
+							erg.@get(new Object[] { "MULLION", numKeyVertI2 + numHMidHwJ, "AXIS" }, ref mullAxisHw);
+							Point3dArray splitHw = numVHw.intersectWith(mullAxisHw, VertexIntFlag.e);
+							mullAxisHw = Main.gVlSplit(mullAxisHw, splitHw);
+							for(int mullAxisHwI = 0; mullAxisHwI < mullAxisHw.len(); mullAxisHwI++)
+							{
+								if(Main.gVlPtInside(numVHw, mullAxisHw.getVertex(mullAxisHwI).mid()))
+								{
+									mullAxisHw.remove(mullAxisHwI--);
+								}
+							}
+							erg.set(new Object[] { "MULLION", numKeyVertI2 + numHMidHwJ, "AXIS" }, mullAxisHw);
+							Vertex2Array mullVllHw = new Vertex2Array();
+							Vertex2Array mullVllHwDiff = new Vertex2Array();
+							erg.@get(new Object[] { "MULLION", numKeyVertI2 + numHMidHwJ, "VLL" }, ref mullVllHw);
+							for(int mullVllHwI = 0; mullVllHwI < mullVllHw.len(); mullVllHwI++)
+							{
+								VertexArray mullVaHw = mullVllHw.getVertexArray(mullVllHwI);
+								if(mullVaHw.intersectWith(numVHw, VertexIntFlag.e).len() > 0 || Main.gVlPtInside(numVHw, mullVaHw.getVertex(0).p1))
+								{
+									Vertex3Array mullDiffHw = new Vertex3Array();
+									Main.gRegionDiff(new Vertex2Array(mullVaHw), new Vertex2Array(numVHw), ref mullDiffHw);
+									for(int mullDiffHwI = 0; mullDiffHwI < mullDiffHw.len(); mullDiffHwI++)
+									{
+										mullVllHwDiff.append(mullDiffHw.getVertex2Array(mullDiffHwI));
+									}
+								}
+								else
+								{
+									mullVllHwDiff.append(mullVaHw);
+								}
+							}
+							erg.set(new Object[] { "MULLION", numKeyVertI2 + numHMidHwJ, "VLL" }, mullVllHwDiff);
+						}
+					}
+					if(numHzHw != 1 || numVrHw != 1)
+					{
+						for(int numHzHwK = 0; numHzHwK < numHzHw; numHzHwK++)
+						{
+							for(int numVrHwL = 0; numVrHwL < numVrHw - 1; numVrHwL++)
+							{
+								if(numKeyHorzHw + numVrHwL >= 0)
+								{
+									erg.set(new Object[] { "TRANSOM", numKeyVertI2 + numHzHwK, numKeyHorzHw + numVrHwL, "IS_TRANSOM" }, 0);
+								}
+							}
+						}
+					}
+				}
+			}
+			// Sill pass. Cells listed by cpl_front_cell_sill_not get either a rebuilt STORE sill
+			// or have their sill pieces switched off.
+			if(haveLeftRec)
+			{
+				ArrayList ayIntList3 = cpl_front_cell_sill_not(obj);
+				if(ayIntList3.Count > 0)
+				{
+					if(isDiffSillInset)
+					{
+						VertexArray numFrameV2 = new VertexArray();
+						bool lineBoolIsLeftMitre = false;
+						bool lineBoolIsRightMitre = false;
+						erg.get(new Object[] { "FRAME", "VL" }, ref numFrameV2);
+						obj.lobjGet(new Object[] { "TRANSOM", "SILL", "MITRE", "LEFT" }, ref lineBoolIsLeftMitre);
+						obj.lobjGet(new Object[] { "TRANSOM", "SILL", "MITRE", "RIGHT" }, ref lineBoolIsRightMitre);
+						Vertex rightMitreLine = null;
+						Vertex leftMitreLine = null;
+						VertexArray numFrameV3 = new VertexArray(numFrameV2);
+						// The frame outline is moved in by the sill inset before the mitre lines
+						// are computed.
+						numFrameV3.offset(new double[] { -sillZE, 0.0, 0.0, 0.0 });
+						if(lineBoolIsRightMitre)
+						{
+							cpl_front_sill_mitre(obj, numFrameV3, "RIGHT", ref rightMitreLine);
+						}
+						if(lineBoolIsLeftMitre)
+						{
+							cpl_front_sill_mitre(obj, numFrameV3, "LEFT", ref leftMitreLine);
+						}
+						numKey.set("FIELD");
+						DataItem numFieldDir = erg.get(numKey);
+						object[] HeadFieldKeysL = new object[0];
+						if(numFieldDir != null && numFieldDir.isDir())
+						{
+							numFieldDir.getKeyList(ref HeadFieldKeysL);
+						}
+						// Splits the field columns into runs, and each run becomes one sill piece
+						// between its outer mullions.
+						ArrayList headL2 = cpl_front_cell_segm(HeadFieldKeysL, ayIntList3);
+						Vertex va1Head = new Vertex();
+						double valueHead1 = 0.0;
+						erg.get(new Object[] { "SILL", 0, "AXIS0" }, ref va1Head);
+						erg.get(new Object[] { "SILL", 0, "WIDTH" }, ref valueHead1);
+						Vertex va1Minu = new Vertex(va1Head);
+						Vertex va1Plus = new Vertex(va1Head);
+						va1Minu.offset(-0.5 * valueHead1);
+						va1Plus.offset(0.5 * valueHead1);
+						VertexArray vaAxisNew = new VertexArray();
+						Vertex2Array vla = new Vertex2Array();
+						foreach(int[] headL3 in headL2)
+						{
+							int isFramePrev = headL3[0];
+							int isFrameNext = headL3[(int)headL3.Length - 1] + 1;
+							bool OOPsLeft = false;
+							bool OOPsRight = false;
+							if(isFramePrev > 0)
+							{
+								int[] isFrame0 = cpl_front_cell_base(obj, "FIELD", isFramePrev - 1, 0);
+								if((int)isFrame0.Length == 2)
+								{
+									bool zBool1 = obj.lobjGet(new Object[] { "FIELD", isFrame0[0], isFrame0[1], "IS_EXTEND" }, ref OOPsLeft);
+								}
+							}
+							if(isFrameNext < num)
+							{
+								int[] getValue = cpl_front_cell_base(obj, "FIELD", isFrameNext, 0);
+								if((int)getValue.Length == 2)
+								{
+									bool zBool2 = obj.lobjGet(new Object[] { "FIELD", getValue[0], getValue[1], "IS_EXTEND" }, ref OOPsRight);
+								}
+							}
+							Vertex vaMullPrev = new Vertex();
+							Vertex vaMullNext = new Vertex();
+							double valueMullPrev = 0.0;
+							double valueMullNext = 0.0;
+							erg.@get(new Object[] { "MULLION", isFramePrev, "AXIS0" }, ref vaMullPrev);
+							erg.@get(new Object[] { "MULLION", isFrameNext, "AXIS0" }, ref vaMullNext);
+							erg.@get(new Object[] { "MULLION", isFramePrev, "WIDTH" }, ref valueMullPrev);
+							erg.@get(new Object[] { "MULLION", isFrameNext, "WIDTH" }, ref valueMullNext);
+							Vertex va1Prev = new Vertex(vaMullPrev);
+							Vertex Va1Next = new Vertex(vaMullNext);
+							// Next to an extended neighbour, the sill end moves to that mullion's
+							// far face instead of its near face, so the sill runs under the
+							// mullion.
+							va1Prev.offset(OOPsLeft ? (0.5 * valueMullPrev) : (-0.5 * valueMullPrev));
+							Va1Next.offset(OOPsRight ? (-0.5 * valueMullNext) : (0.5 * valueMullNext));
+							Point3d retVa1Minu = new Point3d();
+							Point3d retVa1Plus = new Point3d();
+							Point3d retVa2Minu = new Point3d();
+							Point3d retVa2Plus = new Point3d();
+							// When a mullion face does not meet the offset sill line, its own
+							// start point is used as the corner.
+							if(!va1Prev.intNear(va1Minu, va1Prev.p1, ref retVa1Minu))
+							{
+								retVa1Minu = new Point3d(va1Prev.p1);
+							}
+							if(!va1Prev.intNear(va1Plus, va1Prev.p1, ref retVa1Plus))
+							{
+								retVa1Plus = new Point3d(va1Prev.p1);
+							}
+							if(!Va1Next.intNear(va1Plus, Va1Next.p1, ref retVa2Minu))
+							{
+								retVa2Minu = new Point3d(Va1Next.p1);
+							}
+							if(!Va1Next.intNear(va1Minu, Va1Next.p1, ref retVa2Plus))
+							{
+								retVa2Plus = new Point3d(Va1Next.p1);
+							}
+							Point3dArray p3aPts3 = new Point3dArray();
+							p3aPts3.append(retVa1Minu);
+							p3aPts3.append(retVa1Plus);
+							p3aPts3.append(retVa2Minu);
+							p3aPts3.append(retVa2Plus);
+							VertexArray vert2 = new VertexArray();
+							vert2.fromPoints(p3aPts3, true);
+							if(isFramePrev == 0 && leftMitreLine != null)
+							{
+								// The first piece is cut by the left mitre and the last by the
+								// right mitre. The mitre is reversed so that the inner side is
+								// kept.
+								vert2 = Main.gRegionSlice(new Vertex2Array(vert2), leftMitreLine.reverse()).getVertexArray(0);
+							}
+							if(num == isFrameNext && rightMitreLine != null)
+							{
+								vert2 = Main.gRegionSlice(new Vertex2Array(vert2), rightMitreLine.reverse()).getVertexArray(0);
+							}
+							Vertex va1Havenewpr = new Vertex(OOPsLeft ? vaMullPrev : va1Prev);
+							Vertex va1Havenewpl = new Vertex(OOPsRight ? vaMullNext : Va1Next);
+							if(!va1Havenewpr.intNear(va1Head, va1Havenewpr.p1, ref retVa1Minu))
+							{
+								retVa1Minu = new Point3d(va1Havenewpr.p1);
+							}
+							if(!va1Havenewpl.intNear(va1Head, va1Havenewpl.p1, ref retVa1Plus))
+							{
+								retVa1Plus = new Point3d(va1Havenewpl.p1);
+							}
+							Vertex va2Havenewbr = new Vertex(retVa1Minu, retVa1Plus);
+							vaAxisNew.append(va2Havenewbr);
+							vla.append(vert2);
+							if(isFramePrev == 0 && leftMitreLine != null)
+							{
+								Point3dArray tmpP3a = vaAxisNew.getVertex(0).intersectWith(leftMitreLine, VertexIntFlag.e);
+								if(tmpP3a.len() == 1)
+								{
+									vaAxisNew.setStartPoint(tmpP3a.getPt(0));
+								}
+							}
+							if(num == isFrameNext && rightMitreLine != null)
+							{
+								Point3dArray tmpP3a1 = vaAxisNew.getVertex(vaAxisNew.len() - 1).intersectWith(rightMitreLine, VertexIntFlag.e);
+								if(tmpP3a1.len() == 1)
+								{
+									vaAxisNew.setEndPoint(tmpP3a1.getPt(0));
+								}
+							}
+						}
+						DataItem numSpliceArray = erg.get(new DataKey(new Object[] { "ROUGH", "SPLICE", "SILL" }));
+						object[] numSpliceSpliceL = new object[0];
+						if(numSpliceArray != null && numSpliceArray.isDir())
+						{
+							numSpliceArray.getKeyList(ref numSpliceSpliceL);
+						}
+						// Each rough splice that falls strictly inside a piece's x extents splits
+						// both the axis and that piece in two. Only the first such piece is split.
+						for(int numSpliceSpliceLI = 0; numSpliceSpliceLI < numSpliceSpliceL.Length; numSpliceSpliceLI++)
+						{
+							Vertex numSpliceVa1 = new Vertex();
+							if(!erg.@get(new Object[] { "ROUGH", "SPLICE", "SILL", numSpliceSpliceL[numSpliceSpliceLI], "VX" }, ref numSpliceVa1))
+							{
+								continue;
+							}
+							for(int numSli1 = 0; numSli1 < vla.len(); numSli1++)
+							{
+								Point3d numSpliceV1 = new Point3d();
+								Point3d numSpliceV2 = new Point3d();
+								vla.getVertexArray(numSli1).extents(ref numSpliceV1, ref numSpliceV2);
+								if(numSpliceV1.x < numSpliceVa1.p1.x && numSpliceVa1.p1.x < numSpliceV2.x)
+								{
+									Point3dArray numSplicePts = vaAxisNew.intersectWith(new VertexArray(numSpliceVa1), VertexIntFlag.e);
+									vaAxisNew = Main.gVlSplit(vaAxisNew, numSplicePts);
+									Vertex2Array numSpliceVa2 = new Vertex2Array(vla.getVertexArray(numSli1));
+									vla.setVertexArrayAt(numSli1, Main.gRegionSlice(numSpliceVa2, numSpliceVa1.reverse()).getVertexArray(0));
+									vla.insertAt(numSli1 + 1, Main.gRegionSlice(numSpliceVa2, numSpliceVa1).getVertexArray(0));
+									break;
+								}
+							}
+						}
+						erg.set(new Object[] { "SILL", 0, "AXIS" }, vaAxisNew);
+						erg.set(new Object[] { "SILL", 0, "VLL" }, vla);
+						// Clearing IS_TRANSOM on sill 0 removes the flag, which is different from
+						// setting it to 0.
+						erg.set(new Object[] { "SILL", 0, "IS_TRANSOM" }, null);
+					}
+					else
+					{
+						foreach(int numTransX in ayIntList3)
+						{
+							erg.set(new Object[] { "SILL", numTransX, "IS_TRANSOM" }, 0);
+						}
+					}
+				}
+			}
+			if(haveRightRec)
+			{
+				ArrayList IntList4 = cpl_front_cell_head_not(obj);
+				int[][] cpl_front_cell_head_not_plusX = cpl_front_cell_head_not_plus(obj, erg);
+				if(IntList4.Count > 0 || cpl_front_cell_head_not_plusX.Length > 0)
+				{
+					// Headwall columns are added with their bottom row, sillDivi - VER + 1,
+					// clamped at 0. Columns without a headwall use their FIELD base cell.
+					// Duplicates are skipped.
+					foreach(int numX3 in IntList4)
+					{
+						int[] numperY1 = null;
+						int[] headDataValueOut2 = cpl_front_cell_base(obj, "HEADWALL", numX3, sillDivi);
+						numperY1 = headDataValueOut2;
+						if(headDataValueOut2 != null && (int)numperY1.Length == 2)
+						{
+							int zInt3 = 1;
+							obj.lobjGet(new Object[] { "HEADWALL", numperY1[0], 0, "VER" }, ref zInt3);
+							numperY1[1] = Math.Max(sillDivi - zInt3 + 1, 0);
+						}
+						else
+						{
+							numperY1 = cpl_front_cell_base(obj, "FIELD", numX3, sillDivi);
+						}
+						if(numperY1.Length == 2 && !CplArray.Contains(cpl_front_cell_head_not_plusX, numperY1))
+						{
+							cpl_front_cell_head_not_plusX = CplArray.Append(cpl_front_cell_head_not_plusX, numperY1);
+						}
+					}
+					if(isDiffHeadInset)
+					{
+						VertexArray numFrameV4 = new VertexArray();
+						bool lineHead0 = false;
+						bool lintRightTMP = false;
+						erg.get(new Object[] { "FRAME", "VL" }, ref numFrameV4);
+						obj.lobjGet(new Object[] { "TRANSOM", "HEAD", "MITRE", "LEFT" }, ref lineHead0);
+						obj.lobjGet(new Object[] { "TRANSOM", "HEAD", "MITRE", "RIGHT" }, ref lintRightTMP);
+						Vertex headVaLeftLine1 = null;
+						Vertex headVaLeftLine2 = null;
+						bool tmpRightMitre = false;
+						bool tmpLeftMitre = false;
+						cpl_front_head_mitre(obj, numFrameV4, "RIGHT", ref tmpRightMitre, ref headVaLeftLine2);
+						cpl_front_head_mitre(obj, numFrameV4, "LEFT", ref tmpLeftMitre, ref headVaLeftLine1);
+						numKey.set("FIELD");
+						DataItem headValue2 = erg.get(numKey);
+						object[] headKeyL1 = new object[0];
+						if(headValue2 != null && headValue2.isDir())
+						{
+							headValue2.getKeyList(ref headKeyL1);
+						}
+						ArrayList cpl_front_cell_segmRet = cpl_front_cell_segm(headKeyL1, null);
+						Vertex firstPtHeadValue = new Vertex();
+						VertexArray axisL2 = new VertexArray();
+						double valueHead1L2 = 0.0;
+						erg.get(new Object[] { "HEAD", 0, "AXIS0" }, ref firstPtHeadValue);
+						erg.get(new Object[] { "HEAD", 0, "AXIS" }, ref axisL2);
+						erg.get(new Object[] { "HEAD", 0, "WIDTH" }, ref valueHead1L2);
+						Vertex firstPtHeadMinu = axisL2.getVertex(0);
+						Vertex firstPtHeadPlus = axisL2.getVertex(0);
+						firstPtHeadMinu.offset(-0.5 * valueHead1L2);
+						firstPtHeadPlus.offset(0.5 * valueHead1L2);
+						foreach(int[] intIsWhile in cpl_front_cell_segmRet)
+						{
+							int intFramePrev = intIsWhile[0];
+							int intFrameNext = intIsWhile[(int)intIsWhile.Length - 1] + 1;
+							Vertex vaMullPrev1 = new Vertex();
+							Vertex vaMullNext1 = new Vertex();
+							double valueMullPrev1 = 0.0;
+							double valueMullNext1 = 0.0;
+							erg.@get(new Object[] { "MULLION", intFramePrev, "AXIS0" }, ref vaMullPrev1);
+							erg.@get(new Object[] { "MULLION", intFrameNext, "AXIS0" }, ref vaMullNext1);
+							erg.@get(new Object[] { "MULLION", intFramePrev, "WIDTH" }, ref valueMullPrev1);
+							erg.@get(new Object[] { "MULLION", intFrameNext, "WIDTH" }, ref valueMullNext1);
+							Vertex va1Prev1 = new Vertex(vaMullPrev1);
+							Vertex Va1Next1 = new Vertex(vaMullNext1);
+							va1Prev1.offset(-0.5 * valueMullPrev1);
+							Va1Next1.offset(0.5 * valueMullNext1);
+							Point3d retVa1Minu1 = new Point3d();
+							Point3d retVa1Plus1 = new Point3d();
+							Point3d retVa2Minu1 = new Point3d();
+							Point3d retVa2Plus1 = new Point3d();
+							// The head runs between the outer faces of the prev and next mullions.
+							// Their upper ends (p2) are the hint points for the intersection.
+							if(!va1Prev1.intNear(firstPtHeadMinu, va1Prev1.p2, ref retVa1Minu1))
+							{
+								retVa1Minu1 = new Point3d(va1Prev1.p1);
+							}
+							if(!va1Prev1.intNear(firstPtHeadPlus, va1Prev1.p2, ref retVa1Plus1))
+							{
+								retVa1Plus1 = new Point3d(firstPtHeadPlus.p1);
+							}
+							if(!Va1Next1.intNear(firstPtHeadPlus, Va1Next1.p2, ref retVa2Minu1))
+							{
+								retVa2Minu1 = new Point3d(firstPtHeadPlus.p2);
+							}
+							if(!Va1Next1.intNear(firstPtHeadMinu, Va1Next1.p2, ref retVa2Plus1))
+							{
+								retVa2Plus1 = new Point3d(Va1Next1.p1);
+							}
+							VertexArray m3dz = new VertexArray();
+							Vertex va2leftMinu = new Vertex(firstPtHeadMinu);
+							Vertex va2leftPlus = new Vertex(firstPtHeadPlus);
+							va2leftMinu.setStartPoint(retVa1Minu1);
+							va2leftMinu.setEndPoint(retVa2Plus1);
+							va2leftPlus.setStartPoint(retVa1Plus1);
+							va2leftPlus.setEndPoint(retVa2Minu1);
+							m3dz.append(va2leftMinu);
+							m3dz.append(new Vertex(va2leftMinu.p2, va2leftPlus.p2));
+							m3dz.append(va2leftPlus.reverse());
+							m3dz.append(new Vertex(va2leftPlus.p1, va2leftMinu.p1));
+							// The left mitre applies to a run starting at mullion 0, and the right
+							// mitre to a run ending at num, when the flag is set or
+							// cpl_front_cell_head_mitre reports one.
+							if(intFramePrev == 0 && (lineHead0 || tmpLeftMitre) && headVaLeftLine1 != null)
+							{
+								m3dz = Main.gRegionSlice(new Vertex2Array(m3dz), headVaLeftLine1.reverse()).getVertexArray(0);
+							}
+							if(num == intFrameNext && (lintRightTMP || tmpRightMitre) && headVaLeftLine2 != null)
+							{
+								m3dz = Main.gRegionSlice(new Vertex2Array(m3dz), headVaLeftLine2.reverse()).getVertexArray(0);
+							}
+							if(!va1Prev1.intNear(firstPtHeadValue, va1Prev1.p2, ref retVa1Minu1))
+							{
+								retVa1Minu1 = new Point3d(firstPtHeadValue.p1);
+							}
+							if(!Va1Next1.intNear(firstPtHeadValue, Va1Next1.p2, ref retVa1Plus1))
+							{
+								retVa1Plus1 = new Point3d(firstPtHeadValue.p2);
+							}
+							Vertex vaHeadAxis0 = new Vertex(retVa1Minu1, retVa1Plus1);
+							Vertex vaHeadAxis = axisL2.getVertex(0);
+							if(!va1Prev1.intNear(vaHeadAxis, va1Prev1.p2, ref retVa1Minu1))
+							{
+								retVa1Minu1 = new Point3d(vaHeadAxis.p1);
+							}
+							if(!Va1Next1.intNear(vaHeadAxis, Va1Next1.p2, ref retVa1Plus1))
+							{
+								retVa1Plus1 = new Point3d(vaHeadAxis.p2);
+							}
+							vaHeadAxis.setStartPoint(retVa1Minu1);
+							vaHeadAxis.setEndPoint(retVa1Plus1);
+							VertexArray intIsHeadInt = new VertexArray(vaHeadAxis);
+							Vertex2Array intVla2 = new Vertex2Array(m3dz);
+							// For each listed cell, the head outline and the head axis are cut
+							// away by the cell's DLO. The DLO is widened by a mullion width on the
+							// frame sides, and also next to a neighbour that is not itself listed.
+							for(int numCellI = 0; numCellI < cpl_front_cell_head_not_plusX.Length; numCellI++)
+							{
+								int numCellX = cpl_front_cell_head_not_plusX[numCellI][0];
+								int numCellY = cpl_front_cell_head_not_plusX[numCellI][1];
+								VertexArray cellDlo = new VertexArray();
+								if(!(erg.@get(new Object[] { "FIELD", numCellX, numCellY, "DLO" }, ref cellDlo) && cellDlo.len() > 0))
+								{
+									continue;
+								}
+								int numCellHor = 1;
+								int numCellVer = 1;
+								if(!obj.lobjGet(new Object[] { "FIELD", numCellX, numCellY, "HOR" }, ref numCellHor))
+								{
+									obj.lobjGet(new Object[] { "HEADWALL", numCellX, 0, "HOR" }, ref numCellHor);
+								}
+								if(!obj.lobjGet(new Object[] { "FIELD", numCellX, numCellY, "VER" }, ref numCellVer))
+								{
+									obj.lobjGet(new Object[] { "HEADWALL", numCellX, 0, "VER" }, ref numCellVer);
+								}
+								int numCellEndX = numCellX + numCellHor - 1;
+								VertexArray cellDloOffset = new VertexArray();
+								if(!erg.@get(new Object[] { "FIELD", numCellX, numCellY, "DLO" }, ref cellDloOffset) || cellDloOffset.len() <= 0)
+								{
+									continue;
+								}
+								if(numCellX == 0)
+								{
+									cellDloOffset = apply_offset(cellDloOffset, 0.0, 0.0, 0.0, valueMullPrev1, 0.0);
+								}
+								if(!(numCellEndX < num - 1))
+								{
+									cellDloOffset = apply_offset(cellDloOffset, 0.0, valueMullNext1, 0.0, 0.0, 0.0);
+								}
+								else
+								{
+									bool isNextOpen = (!IntList4.Contains(numCellEndX + 1) ? !CplArray.Contains(cpl_front_cell_head_not_plusX, new int[] { numCellEndX + 1, numCellY }) : false);
+									if(!isNextOpen)
+									{
+										double numNextMullWidth = 0.0;
+										erg.@get(new Object[] { "MULLION", numCellEndX + 1, "WIDTH" }, ref numNextMullWidth);
+										cellDloOffset = apply_offset(cellDloOffset, 0.0, numNextMullWidth, 0.0, 0.0, 0.0);
+									}
+								}
+								if(intVla2.len() > 0)
+								{
+									Vertex2Array headVllDiff = new Vertex2Array();
+									for(int headVllI = 0; headVllI < intVla2.len(); headVllI++)
+									{
+										VertexArray headVaI = intVla2.getVertexArray(headVllI);
+										Vertex3Array headDiff3 = new Vertex3Array();
+										if(Main.gRegionDiff(new Vertex2Array(headVaI), new Vertex2Array(cellDloOffset), ref headDiff3))
+										{
+											for(int headDiffI = 0; headDiffI < headDiff3.len(); headDiffI++)
+											{
+												headVllDiff.append(headDiff3.getVertex2Array(headDiffI).getVertexArray(0));
+											}
+										}
+										else
+										{
+											headVllDiff.append(headVaI);
+										}
+									}
+									intVla2 = new Vertex2Array(headVllDiff);
+								}
+								if(intIsHeadInt.len() > 0)
+								{
+									Point3dArray headAxisPts = intIsHeadInt.intersectWith(cellDloOffset, VertexIntFlag.e);
+									VertexArray headAxisNew = new VertexArray();
+									for(int headAxisI = 0; headAxisI < intIsHeadInt.len(); headAxisI++)
+									{
+										Vertex2Array headAxisParts = new Vertex2Array();
+										if(headAxisPts.len() > 0)
+										{
+											headAxisParts = Main.gVlBreak(new VertexArray(intIsHeadInt.getVertex(headAxisI)), headAxisPts);
+										}
+										else
+										{
+											headAxisParts = new Vertex2Array(new VertexArray(intIsHeadInt.getVertex(headAxisI)));
+										}
+										for(int headAxisPartI = 0; headAxisPartI < headAxisParts.len(); headAxisPartI++)
+										{
+											if(!Main.gVlPtInside(cellDloOffset, headAxisParts.getVertexArray(headAxisPartI).getVertex(0).mid()))
+											{
+												headAxisNew.append(headAxisParts.getVertexArray(headAxisPartI).getVertex(0));
+											}
+										}
+									}
+									intIsHeadInt = new VertexArray(headAxisNew);
+								}
+							}
+							DataItem DataItemHead = erg.get(new DataKey(new Object[] { "ROUGH", "SPLICE", "HEAD" }));
+							object[] Otypev = new object[0];
+							if(DataItemHead != null && DataItemHead.isDir())
+							{
+								DataItemHead.getKeyList(ref Otypev);
+							}
+							for(int DataItemHeadI = 0; DataItemHeadI < Otypev.Length; DataItemHeadI++)
+							{
+								Vertex vaRoughSplice = new Vertex();
+								if(!erg.@get(new Object[] { "ROUGH", "SPLICE", "HEAD", Otypev[DataItemHeadI], "VX" }, ref vaRoughSplice))
+								{
+									continue;
+								}
+								Point3dArray m3d1 = intIsHeadInt.intersectWith(new VertexArray(vaRoughSplice), VertexIntFlag.e);
+								if(m3d1.len() != 1)
+								{
+									continue;
+								}
+								// The splice line is turned to the axis tangent at the crossing
+								// point before it slices the head outline. Splices that do not
+								// cross the axis exactly once are ignored.
+								double isHeadInt2 = intIsHeadInt.getVertex(0).wTan(m3d1.getPt(0));
+								vaRoughSplice.rotate(isHeadInt2, m3d1.getPt(0));
+								for(int isHeadIntI = 0; isHeadIntI < intVla2.len(); isHeadIntI++)
+								{
+									if(intVla2.getVertexArray(isHeadIntI).intersectWith(new VertexArray(vaRoughSplice), VertexIntFlag.e).len() > 0)
+									{
+										Point3dArray intSize4 = vaHeadAxis0.intersectWith(vaRoughSplice, VertexIntFlag.e);
+										intIsHeadInt = Main.gVlSplit(intIsHeadInt, intSize4);
+										Vertex2Array intVlaSlice = new Vertex2Array(intVla2.getVertexArray(isHeadIntI));
+										intVla2.setVertexArrayAt(isHeadIntI, Main.gRegionSlice(intVlaSlice, vaRoughSplice.reverse()).getVertexArray(0));
+										intVla2.insertAt(isHeadIntI + 1, Main.gRegionSlice(intVlaSlice, vaRoughSplice).getVertexArray(0));
+										break;
+									}
+								}
+							}
+							if(intFramePrev == 0 && (lineHead0 || tmpLeftMitre) && headVaLeftLine1 != null)
+							{
+								Point3dArray intIsHeadInt2 = intIsHeadInt.getVertex(0).intersectWith(headVaLeftLine1, VertexIntFlag.e);
+								if(intIsHeadInt2.len() == 1)
+								{
+									intIsHeadInt.setStartPoint(intIsHeadInt2.getPt(0));
+								}
+							}
+							if(num == intFrameNext && (lintRightTMP || tmpRightMitre) && headVaLeftLine2 != null)
+							{
+								Point3dArray intIsHeadInt3 = intIsHeadInt.getVertex(intIsHeadInt.len() - 1).intersectWith(headVaLeftLine2, VertexIntFlag.e);
+								if(intIsHeadInt3.len() == 1)
+								{
+									intIsHeadInt.setEndPoint(intIsHeadInt3.getPt(0));
+								}
+							}
+							// numSelectKey is the same object as numKey, so this set also changes
+							// numKey.
+							DataKey numSelectKey = numKey;
+							numSelectKey.set(new Object[] { "HEAD", 0 });
+							// Copies HEAD 0 into this run's index, then replaces its geometry. A
+							// run that ends up with neither outline nor axis gets IS_TRANSOM = 0.
+							erg.set(new Object[] { "HEAD", intFramePrev }, erg.get(numSelectKey));
+							erg.set(new Object[] { "HEAD", intFramePrev, "AXIS" }, intIsHeadInt);
+							erg.set(new Object[] { "HEAD", intFramePrev, "AXIS0" }, vaHeadAxis0);
+							erg.set(new Object[] { "HEAD", intFramePrev, "VLL" }, intVla2);
+							erg.set(new Object[] { "HEAD", intFramePrev, "IS_TRANSOM" }, null);
+							if(intVla2.len() == 0 && intIsHeadInt.len() == 0)
+							{
+								erg.set(new Object[] { "HEAD", intFramePrev, "IS_TRANSOM" }, 0);
+							}
+						}
+					}
+					else
+					{
+						// For a head that is not STORE, each listed cell removes its DLO area from
+						// the head pieces above it, and removes the part of the head axis over its
+						// VL. A piece left with nothing gets IS_TRANSOM = 0.
+						for(int numDelX3 = 0; numDelX3 < (int)cpl_front_cell_head_not_plusX.Length; numDelX3++)
+						{
+							int[] numCellHeadCon4 = cpl_front_cell_head_not_plusX[numDelX3];
+							int numDelX4 = numCellHeadCon4[0];
+							int numDelY4 = numCellHeadCon4[1];
+							int numHor4 = 1;
+							int numVer4 = 1;
+							bool zBool3 = obj.lobjGet(new Object[] { "FIELD", numDelX4, numDelY4, "HOR" }, ref numHor4);
+							if(!zBool3)
+							{
+								obj.lobjGet(new Object[] { "HEADWALL", numDelX4, 0, "HOR" }, ref numHor4);
+							}
+							bool zBool4 = obj.lobjGet(new Object[] { "FIELD", numDelX4, numDelY4, "VER" }, ref numVer4);
+							if(!zBool4)
+							{
+								obj.lobjGet(new Object[] { "HEADWALL", numDelX4, 0, "VER" }, ref numVer4);
+							}
+							int numSilIY4 = numDelY4 + numVer4 - 1;
+							for(int numStpHorzX4 = numDelX4; numStpHorzX4 <= numDelX4 + numHor4 - 1; numStpHorzX4++)
+							{
+								Vertex2Array va21 = new Vertex2Array();
+								if(erg.@get(new Object[] { "HEAD", numStpHorzX4, "VLL" }, ref va21) && va21.len() > 0)
+								{
+									VertexArray fa = new VertexArray();
+									if(erg.@get(new Object[] { "FIELD", numDelX4, numDelY4, "DLO" }, ref fa) && fa.len() > 0)
+									{
+										double axisL3 = 0.0;
+										double valueABx = 0.0;
+										if(numDelX4 <= 0)
+										{
+											erg.@get(new Object[] { "MULLION", 0, "WIDTH" }, ref axisL3);
+										}
+										if(numDelX4 + numHor4 >= num)
+										{
+											erg.@get(new Object[] { "MULLION", num, "WIDTH" }, ref valueABx);
+										}
+										fa = apply_offset(fa, 0.0, valueABx, 0.0, axisL3, 0.0);
+										Vertex2Array va21Diff = new Vertex2Array();
+										for(int isDiffSillInset5 = 0; isDiffSillInset5 < va21.len(); isDiffSillInset5++)
+										{
+											VertexArray zBool3Ma = va21.getVertexArray(isDiffSillInset5);
+											Vertex3Array isDiffSillInset4 = new Vertex3Array();
+											if(Main.gRegionDiff(new Vertex2Array(zBool3Ma), new Vertex2Array(fa), ref isDiffSillInset4))
+											{
+												for(int isDiffSillInset6 = 0; isDiffSillInset6 < isDiffSillInset4.len(); isDiffSillInset6++)
+												{
+													va21Diff.append(isDiffSillInset4.getVertex2Array(isDiffSillInset6).getVertexArray(0));
+												}
+											}
+											else
+											{
+												va21Diff.append(zBool3Ma);
+											}
+										}
+										va21 = new Vertex2Array(va21Diff);
+									}
+								}
+								VertexArray va2MullAxix = new VertexArray();
+								if(erg.@get(new Object[] { "HEAD", numStpHorzX4, "AXIS" }, ref va2MullAxix) && va2MullAxix.len() > 0)
+								{
+									VertexArray va3Diff = new VertexArray();
+									if(erg.@get(new Object[] { "FIELD", numDelX4, numDelY4, "VL" }, ref va3Diff) && va3Diff.len() > 0)
+									{
+										double numDrawX1Draw1 = 0.0;
+										double va3BigText = 0.0;
+										if(numDelY4 - 1 >= 0)
+										{
+											erg.@get(new Object[] { "TRANSOM", numStpHorzX4, numDelY4 - 1, "WIDTH" }, ref numDrawX1Draw1);
+										}
+										if(numSilIY4 < sillDivi)
+										{
+											erg.@get(new Object[] { "TRANSOM", numStpHorzX4, numSilIY4, "WIDTH" }, ref va3BigText);
+										}
+										// The cell's VL is inset by half the transom below and
+										// half the transom above, so only the axis over the glass
+										// is removed.
+										va3Diff = apply_offset(va3Diff, -0.5 * numDrawX1Draw1, 0.0, -0.5 * va3BigText, 0.0, 0.0);
+										Point3dArray P3a = va2MullAxix.intersectWith(va3Diff, VertexIntFlag.e);
+										VertexArray va2MullAxixNew = new VertexArray();
+										for(int pt3d1 = 0; pt3d1 < va2MullAxix.len(); pt3d1++)
+										{
+											Vertex2Array v = new Vertex2Array();
+											if(P3a.len() > 0)
+											{
+												v = Main.gVlBreak(new VertexArray(va2MullAxix.getVertex(pt3d1)), P3a);
+											}
+											else
+											{
+												v = new Vertex2Array(new VertexArray(va2MullAxix.getVertex(pt3d1)));
+											}
+											for(int numHeadMu = 0; numHeadMu < v.len(); numHeadMu++)
+											{
+												if(!Main.gVlPtInside(va3Diff, v.getVertexArray(numHeadMu).getVertex(0).mid()))
+												{
+													va2MullAxixNew.append(v.getVertexArray(numHeadMu).getVertex(0));
+												}
+											}
+										}
+										va2MullAxix = new VertexArray(va2MullAxixNew);
+									}
+								}
+								if(va21.len() > 0 || va2MullAxix.len() > 0)
+								{
+									erg.set(new Object[] { "HEAD", numStpHorzX4, "VLL" }, va21);
+									erg.set(new Object[] { "HEAD", numStpHorzX4, "AXIS" }, va2MullAxix);
+								}
+								else
+								{
+									erg.set(new Object[] { "HEAD", numStpHorzX4, "IS_TRANSOM" }, 0);
+								}
+							}
+						}
+					}
+				}
+			}
+			// The mullion corrections for head and sill run last, after every member has been
+			// rebuilt.
+			cpl_front_mullion_head_korr(obj, ref erg);
+			cpl_front_mullion_sill_korr(obj, ref erg);
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace SolriNia.Controls
+{
+    /// <summary>
+    /// 当树节点点击
+    /// </summary>
+    public delegate void AthNodeClickEventHandler();
+}

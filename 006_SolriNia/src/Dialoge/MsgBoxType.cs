@@ -1,0 +1,25 @@
+namespace SolriNia.Dialoge
+{
+    /// <summary>
+    /// 消息框类型
+    /// </summary>
+    public enum MsgBoxType
+    { 
+        /// <summary>
+        /// “是”按钮
+        /// </summary>
+        Yes = 0x001,
+        /// <summary>
+        /// “否”按钮
+        /// </summary>
+        No = 0x002,
+        /// <summary>
+        /// “全是”按钮
+        /// </summary>
+        YesToAll = 0x004,
+        /// <summary>
+        /// “全否”按钮
+        /// </summary>
+        NoToAll = 0x008
+    }
+}

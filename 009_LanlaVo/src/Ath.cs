@@ -1,0 +1,18 @@
+using System;
+using System.Windows.Forms;
+using Cpl_Net;
+
+namespace LanlaVo
+{
+	public partial class Ath
+	{
+		/// <summary>
+		/// Labels pGen using "-1" as the index argument, passed as a string to the two-argument
+		/// overload.
+		/// </summary>
+		public static String ObjLabel(DataItem pGen) 
+		{
+			return ObjLabel(pGen, "-1");
+		}
+	}
+}

@@ -1,0 +1,26 @@
+using System.Runtime;
+using System.Runtime.InteropServices;
+using Cpl_Net;
+
+namespace LanlaVo
+{
+	public class LspDlg
+	{
+		/// <summary>
+		/// U1 makes the return marshal as a single byte, so it matches a one-byte native bool
+		/// rather than a four-byte BOOL.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		 public static bool ObjLib1(int intPtr)
+		{
+			 // The handle is passed as int, so it carries only 32 bits.
+			 return Module1.obj_lib1(intPtr);
+		}
+						
+		[return: MarshalAs(UnmanagedType.U1)]
+		public static bool AteSelect(int intPtr)
+		{
+			return Module1.ate_select(intPtr);
+		}
+	}
+}

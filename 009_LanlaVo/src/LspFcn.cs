@@ -1,0 +1,9 @@
+namespace LanlaVo
+{
+	/// <summary>
+	/// Has no members; it only declares the type.
+	/// </summary>
+	public class LspFcn
+	{
+	}
+}
