@@ -14,5 +14,10 @@ namespace LanlaVo
 		{
 			return ObjLabel(pGen, "-1");
 		}
+
+		public static String ObjLabel(DataItem pGen, String country)
+		{
+			return Main.objLabel(pGen, country);
+		}
 	}
 }

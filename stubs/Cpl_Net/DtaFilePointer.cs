@@ -1,0 +1,45 @@
+// Replacement of the core library's DtaFilePointer: an open handle on an object's data, read and
+// written by key paths. It opens an entity of the drawing (its data tree) or a DataItem in memory.
+using System;
+
+namespace Cpl_Net
+{
+	public partial class DtaFilePointer : IDisposable
+	{
+		public const int kRead = 0, kReadWrite = 1, kReadOnly = 2;
+
+		internal readonly DataItem Data;
+		internal readonly int Mode;
+
+		internal DtaFilePointer(DataItem data, int mode) { Data = data; Mode = mode; }
+
+		/// <summary>Opens the data of <paramref name="target"/> (an entity name or a DataItem); null where there is none.</summary>
+		public static DtaFilePointer open(DtaType type, int mode, object target, object extra = null)
+		{
+			DataItem data = null;
+			if (target is DataItem d) data = d;
+			else if (target is Ename e) data = Drawing.Current.Data(e);
+			return data == null ? null : new DtaFilePointer(data, mode);
+		}
+
+		public static void close(ref DtaFilePointer fp) { fp = null; }
+
+		public void Dispose() { }
+
+		public DataItem get(object path) { return Data.get(path); }
+		public bool get<T>(object path, ref T value) { return Data.get(path, ref value); }
+		public bool set(object path, object value) { return Mode != kRead && Mode != kReadOnly && Data.set(path, value); }
+
+		public bool lobjGet<T>(object path, ref T value) { return get(path, ref value); }
+		public bool lobjSet(object path, object value) { return set(path, value); }
+
+		/// <summary>The keys of the directory at <paramref name="path"/>; false where there is none.</summary>
+		public bool dir<T>(object path, ref T[] keys)
+		{
+			var node = Data.get(path);
+			return node != null && node.getKeyList(ref keys);
+		}
+
+		public bool lobjDir<T>(object path, ref T[] keys) { return dir(path, ref keys); }
+	}
+}

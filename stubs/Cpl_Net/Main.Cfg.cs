@@ -1,0 +1,50 @@
+// Replacement of the core library's configuration: one DataItem tree, read from a plain text file
+// (DataText form) on first use and written back to it when the process ends. The file is named by
+// the environment variable CPL_CFG, else it is cpl.cfg beside this assembly.
+using System;
+using System.IO;
+
+namespace Cpl_Net
+{
+	public static partial class Main
+	{
+		static DataItem _cfg;
+		static string _cfgFile;
+
+		internal static string FileBeside(string envVar, string name)
+		{
+			string path = Environment.GetEnvironmentVariable(envVar);
+			return string.IsNullOrEmpty(path) ? Path.Combine(Path.GetDirectoryName(typeof(Main).Assembly.Location), name) : path;
+		}
+
+		static DataItem Cfg
+		{
+			get
+			{
+				if (_cfg == null)
+				{
+					_cfgFile = FileBeside("CPL_CFG", "cpl.cfg");
+					_cfg = DataText.ReadFile(_cfgFile);
+					AppDomain.CurrentDomain.ProcessExit += (s, e) => File.WriteAllText(_cfgFile, DataText.Write(_cfg));
+				}
+				return _cfg;
+			}
+		}
+
+		/// <summary>The configuration's node at <paramref name="path"/>, or null.</summary>
+		public static DataItem cfgGet(object path) { return Cfg.get(path); }
+
+		/// <summary>Reads the configuration's value at <paramref name="path"/>; false where it is missing or of another kind.</summary>
+		public static bool cfgGet<T>(object path, ref T value) { return Cfg.get(path, ref value); }
+
+		/// <summary>Sets the configuration's value at <paramref name="path"/>; null removes it.</summary>
+		public static bool cfgSet(object path, object value) { return Cfg.set(path, value); }
+
+		/// <summary>The keys below <paramref name="path"/>; false where there is no directory.</summary>
+		public static bool cfgDir<T>(object path, ref T[] keys)
+		{
+			var node = Cfg.get(path);
+			return node != null && node.getKeyList(ref keys);
+		}
+	}
+}

@@ -1,0 +1,42 @@
+// Replacement of the core library's object labels. A label holds one text for every country, or one
+// text a country as "COUNTRY:text" parts joined by '|', e.g. "DE:Rohr|EN:Pipe".
+using System.Globalization;
+using System.Text;
+
+namespace Cpl_Net
+{
+	public static partial class Main
+	{
+		/// <summary>The text of <paramref name="label"/> for <paramref name="country"/> ("-1" or null: the first), "" where it has none.</summary>
+		public static string bezGet(string label, string country = "-1")
+		{
+			if (string.IsNullOrEmpty(label)) return "";
+			string[] parts = label.Split('|');
+			if (parts.Length == 1 && label.IndexOf(':') < 0) return label;
+			foreach (string p in parts)
+			{
+				int i = p.IndexOf(':');
+				if (i < 0) continue;
+				if (country == null || country == "-1" || p.Substring(0, i) == country) return p.Substring(i + 1);
+			}
+			return "";
+		}
+
+		/// <summary>
+		/// The label of an object's generic data: its LABEL for the country, else its TYPE followed by
+		/// its dimensions (the numeric values, joined by "x"), e.g. "PIPE 60.3x4".
+		/// </summary>
+		public static string objLabel(DataItem gen, string country)
+		{
+			if (gen == null || !gen.isDir()) return "";
+			string label = "";
+			if (gen.get("LABEL", ref label) && label.Length > 0) return bezGet(label, country);
+			var sb = new StringBuilder();
+			gen.get("TYPE", ref label);
+			foreach (var e in gen.Entries)
+				if (!e.Value.isDir() && DataItem.IsNumber(e.Value.Value))
+					sb.Append(sb.Length > 0 ? "x" : "").Append(System.Convert.ToDouble(e.Value.Value).ToString(CultureInfo.InvariantCulture));
+			return (label + " " + sb).Trim();
+		}
+	}
+}
