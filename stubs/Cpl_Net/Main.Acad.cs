@@ -1,0 +1,149 @@
+// Replacement of the CAD system's variables, annotation scale list and dimension styles, and of the
+// reading of a drawing file's information. They are kept in the configuration's "*ACAD*" section:
+// ("VAR" (NAME . value) …), ("SCALES" (i ("NAME" . "1:50") ("SCALE" . 50.0)) …) and
+// ("DIMSTYLE" (name (VAR . value) …) …). Where one is missing it starts with what the CAD system
+// gives a new metric drawing. CDATE is the clock; CANNOSCALEVALUE follows CANNOSCALE.
+using System;
+using System.Collections.Generic;
+
+namespace Cpl_Net
+{
+	public static partial class Main
+	{
+		/// <summary>The variables that a new drawing starts with, of those the plug-in reads.</summary>
+		static readonly Dictionary<string, object> AcadVarStart = new Dictionary<string, object>
+		{
+			{ "INSUNITS", 4 }, { "LUNITS", 2 }, { "DIMZIN", 8 }, { "DIMTXT", 2.5 }, { "DIMSCALE", 1.0 },
+			{ "CANNOSCALE", "1:1" }
+		};
+
+		/// <summary>The value of the CAD variable <paramref name="name"/> (any case); null for an unknown one.</summary>
+		public static object acadGetVar(string name)
+		{
+			name = name.ToUpper();
+			if (name == "CDATE")
+			{
+				DateTime t = DateTime.Now;
+				return t.Year * 10000 + t.Month * 100 + t.Day + (t.Hour * 10000 + t.Minute * 100 + t.Second + t.Millisecond / 1000.0) / 1e6;
+			}
+			if (name == "CANNOSCALEVALUE")
+			{
+				DataItem lst = acad_scale_list();
+				string cur = (string)acadGetVar("CANNOSCALE");
+				object[] keys = new object[0];
+				lst.getKeyList(ref keys);
+				foreach (object k in keys)
+				{
+					string n = ""; double scale = 0;
+					if (lst.get(new object[] { k, "NAME" }, ref n) && n == cur && lst.get(new object[] { k, "SCALE" }, ref scale) && scale != 0) return 1.0 / scale;
+				}
+				return null;
+			}
+			DataItem v = cfgGet(new object[] { "*ACAD*", "VAR", name });
+			if (v != null) return v.Value;
+			return AcadVarStart.TryGetValue(name, out object start) ? start : null;
+		}
+
+		/// <summary>Sets the CAD variable <paramref name="name"/>; false for the read-only CDATE and CANNOSCALEVALUE.</summary>
+		public static bool acadSetVar(string name, object value)
+		{
+			name = name.ToUpper();
+			return name != "CDATE" && name != "CANNOSCALEVALUE" && cfgSet(new object[] { "*ACAD*", "VAR", name }, value);
+		}
+
+		/// <summary>The configuration's "*ACAD*" section <paramref name="key"/>, first set to <paramref name="start"/> where missing.</summary>
+		static DataItem AcadSection(string key, Func<DataItem> start)
+		{
+			object[] path = { "*ACAD*", key };
+			if (cfgGet(path) == null) cfgSet(path, start());
+			return cfgGet(path);
+		}
+
+		/// <summary>
+		/// The drawing's annotation scales, keyed 0, 1, … in order, each with its NAME and its SCALE
+		/// (drawing units a paper unit: 50 for "1:50", 48 for 1/4" = 1'-0"). A new drawing has the
+		/// CAD system's metric list, then the imperial one.
+		/// </summary>
+		public static DataItem acad_scale_list()
+		{
+			return AcadSection("SCALES", () =>
+			{
+				var lst = new DataItem();
+				int i = 0;
+				foreach (int n in new[] { 1, 2, 4, 5, 8, 10, 16, 20, 30, 40, 50, 100 }) AddScale(lst, i++, "1:" + n, n);
+				foreach (int n in new[] { 2, 4, 8, 10, 100 }) AddScale(lst, i++, n + ":1", 1.0 / n);
+				string[] paper = { "1/128", "1/64", "1/32", "1/16", "3/32", "1/8", "3/16", "1/4", "3/8", "1/2", "3/4", "1", "1-1/2", "3", "6" };
+				double[] inch = { 1 / 128.0, 1 / 64.0, 1 / 32.0, 1 / 16.0, 3 / 32.0, 1 / 8.0, 3 / 16.0, 1 / 4.0, 3 / 8.0, 1 / 2.0, 3 / 4.0, 1, 1.5, 3, 6 };
+				for (int k = 0; k < paper.Length; k++) AddScale(lst, i++, paper[k] + "\" = 1'-0\"", 12 / inch[k]);
+				AddScale(lst, i, "1'-0\" = 1'-0\"", 1);
+				return lst;
+			});
+		}
+
+		static void AddScale(DataItem lst, int i, string name, double scale)
+		{
+			lst.set(new object[] { i, "NAME" }, name);
+			lst.set(new object[] { i, "SCALE" }, scale);
+		}
+
+		/// <summary>The drawing's annotation scales as NAME → SCALE, in the order of the list.</summary>
+		public static DataItem acad_scales()
+		{
+			DataItem lst = acad_scale_list(), scales = new DataItem();
+			object[] keys = new object[0];
+			lst.getKeyList(ref keys);
+			foreach (object k in keys)
+			{
+				string name = ""; double scale = 0;
+				if (lst.get(new object[] { k, "NAME" }, ref name) && lst.get(new object[] { k, "SCALE" }, ref scale)) scales.set(name, scale);
+			}
+			return scales;
+		}
+
+		/// <summary>The drawing's dimension styles; a new drawing has ISO-25.</summary>
+		static DataItem AcadDimstyles()
+		{
+			return AcadSection("DIMSTYLE", () =>
+			{
+				var st = new DataItem();
+				st.set(new object[] { "ISO-25", "DIMTXT" }, 2.5);
+				st.set(new object[] { "ISO-25", "DIMASZ" }, 2.5);
+				st.set(new object[] { "ISO-25", "DIMGAP" }, 0.625);
+				st.set(new object[] { "ISO-25", "DIMSCALE" }, 1.0);
+				return st;
+			});
+		}
+
+		/// <summary>The names of the drawing's dimension styles; the styles of one kind of dimension ("NAME$n") only with <paramref name="children"/>.</summary>
+		public static string[] acad_dimstyles(bool children = false)
+		{
+			string[] names = new string[0];
+			AcadDimstyles().getKeyList(ref names);
+			return children ? names : Array.FindAll(names, n => n.IndexOf('$') < 0);
+		}
+
+		/// <summary>
+		/// The dimension variable <paramref name="var"/> of the style <paramref name="style"/>; where
+		/// the style does not set it, the drawing's current value with <paramref name="cur"/>, else null.
+		/// </summary>
+		public static object acadDimstyleGet(string style, string var, bool cur = false)
+		{
+			DataItem v = AcadDimstyles().get(new object[] { style ?? "", var.ToUpper() });
+			return v != null ? v.Value : cur ? acadGetVar(var) : null;
+		}
+
+		/// <summary>
+		/// The information of the drawing file <paramref name="path"/> (DataText form): its tables,
+		/// the sections with a name rather than an entity's handle (LAYOUT, DIMENSION, …); null where
+		/// the file is missing.
+		/// </summary>
+		public static DataItem dwgInfo(string path)
+		{
+			if (!System.IO.File.Exists(path)) return null;
+			var info = new DataItem();
+			foreach (var e in DataText.ReadFile(path).Entries)
+				if (e.Key is string) info.set(new object[] { e.Key }, e.Value);
+			return info;
+		}
+	}
+}
