@@ -1,16 +1,16 @@
 // Replacement of the core library's object and type helpers. An entity of the drawing (Drawing.cs)
-// names its kind of CAD object (ATH_POLY, XRECORD, DICTIONARY, CPL_ELEVATION, …) under ENTITY, beside
-// its TYPE and its data. Labels of object types and leader subtypes come from the message catalog
+// names its kind of CAD object (ATH_POLY, CPL_ELEVATION, …) under ENTITY where that differs from its
+// TYPE (as for a poly whose TYPE is ELEM); records and dictionaries give it as TYPE. Labels of object types and leader subtypes come from the message catalog
 // (keys OBJ_TYPE_<type> and LDR_SUBTYPE_<subtype>), else from the defaults here.
 namespace Cpl_Net
 {
 	public static partial class Main
 	{
-		/// <summary>Reads into <paramref name="type"/> the kind of CAD object of entity <paramref name="e"/>; false where the drawing holds no such entity.</summary>
+		/// <summary>Reads into <paramref name="type"/> the kind of CAD object of entity <paramref name="e"/> (its ENTITY, else its TYPE); false where the drawing holds no such entity.</summary>
 		public static bool objectType(Ename e, ref string type)
 		{
 			DataItem d = Drawing.Current.Data(e);
-			return d != null && d.get("ENTITY", ref type);
+			return d != null && (d.get("ENTITY", ref type) || d.get("TYPE", ref type));
 		}
 
 		/// <summary>The label of the object type <paramref name="type"/>.</summary>
