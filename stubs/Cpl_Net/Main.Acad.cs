@@ -1,8 +1,8 @@
 // Replacement of the CAD system's variables, annotation scale list and dimension styles, and of the
 // reading of a drawing file's information. They are kept in the configuration's "*ACAD*" section:
 // ("VAR" (NAME . value) …), ("SCALES" (i ("NAME" . "1:50") ("SCALE" . 50.0)) …) and
-// ("DIMSTYLE" (name (VAR . value) …) …). Where one is missing it starts with what the CAD system
-// gives a new metric drawing. CDATE is the clock; CANNOSCALEVALUE follows CANNOSCALE.
+// ("DIMSTYLE" (name (VAR . value) …) …). Where one is missing, it is what the CAD system gives a new
+// metric drawing. CDATE is the clock; CANNOSCALEVALUE follows CANNOSCALE.
 using System;
 using System.Collections.Generic;
 
@@ -51,12 +51,10 @@ namespace Cpl_Net
 			return name != "CDATE" && name != "CANNOSCALEVALUE" && cfgSet(new object[] { "*ACAD*", "VAR", name }, value);
 		}
 
-		/// <summary>The configuration's "*ACAD*" section <paramref name="key"/>, first set to <paramref name="start"/> where missing.</summary>
+		/// <summary>The configuration's "*ACAD*" section <paramref name="key"/>, else <paramref name="start"/>.</summary>
 		static DataItem AcadSection(string key, Func<DataItem> start)
 		{
-			object[] path = { "*ACAD*", key };
-			if (cfgGet(path) == null) cfgSet(path, start());
-			return cfgGet(path);
+			return cfgGet(new object[] { "*ACAD*", key }) ?? start();
 		}
 
 		/// <summary>
