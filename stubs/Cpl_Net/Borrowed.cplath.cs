@@ -165,6 +165,57 @@ namespace Cpl_Net
 		public double bulg;
 		public Vertex(Point3d p1, Point3d p2, double bulg = 0) { this.p1 = p1; this.p2 = p2; this.bulg = bulg; }
 		public Vertex(Vertex v) : this(new Point3d(v.p1), new Point3d(v.p2), v.bulg) { }
+
+		double Chord => p1.distanceTo(p2);
+		double Ang => Main.gBulgAng(bulg);
+
+		/// <summary>The centre of the arc (the chord's middle for a straight segment).</summary>
+		public Point3d cen()
+		{
+			double c = Chord, off = bulg == 0 ? 0 : c * (1 - bulg * bulg) / (4 * bulg);
+			return Offset(off);
+		}
+
+		/// <summary>The point halfway along the segment.</summary>
+		public Point3d mid() { return Offset(-bulg * Chord / 2); }
+
+		/// <summary>The chord's middle moved by <paramref name="d"/> to the left of the chord.</summary>
+		Point3d Offset(double d)
+		{
+			double c = Chord, nx = c == 0 ? 0 : -(p2.y - p1.y) / c, ny = c == 0 ? 0 : (p2.x - p1.x) / c;
+			return new Point3d((p1.x + p2.x) / 2 + nx * d, (p1.y + p2.y) / 2 + ny * d, p1.z);
+		}
+
+		/// <summary>The length of the segment along the arc.</summary>
+		public double bulgLen() { return bulg == 0 ? Chord : Math.Abs(Ang) * cen().distanceTo(p1); }
+
+		/// <summary>The angle of the direction of the segment at its point <paramref name="p"/>.</summary>
+		public double wTan(Point3d p) { return bulg == 0 ? Main.angle(p1, p2) : Main.angle(cen(), p) + (bulg > 0 ? 1 : -1) * Math.PI / 2; }
+
+		/// <summary>Where <paramref name="p"/> lies along the segment, 0 at p1 to 1 at p2; NaN off the segment.</summary>
+		internal double At(Point3d p)
+		{
+			const double tol = Main.GTol;
+			double t;
+			if (bulg == 0)
+			{
+				double c = Chord;
+				if (c == 0) return p.distanceTo(p1) < tol ? 0 : double.NaN;
+				t = ((p.x - p1.x) * (p2.x - p1.x) + (p.y - p1.y) * (p2.y - p1.y)) / (c * c);
+				Point3d f = new Point3d(p1.x + t * (p2.x - p1.x), p1.y + t * (p2.y - p1.y));
+				return f.distanceTo(new Point3d(p.x, p.y)) < tol && t > -tol / c && t < 1 + tol / c ? Math.Max(0, Math.Min(1, t)) : double.NaN;
+			}
+			Point3d m = cen();
+			double r = m.distanceTo(p1), a = Ang, s = (Main.angle(m, p) - Main.angle(m, p1)) * Math.Sign(a);
+			s -= 2 * Math.PI * Math.Floor(s / (2 * Math.PI));
+			if (Math.Abs(new Point3d(p.x, p.y).distanceTo(new Point3d(m.x, m.y)) - r) > tol) return double.NaN;
+			if (s > Math.Abs(a) + tol / r) s -= 2 * Math.PI;
+			t = s / Math.Abs(a);
+			return t > -tol / r && t < 1 + tol / r ? Math.Max(0, Math.Min(1, t)) : double.NaN;
+		}
+
+		/// <summary>The part of the segment from <paramref name="t1"/> to <paramref name="t2"/> (see At), its ends <paramref name="q1"/> and <paramref name="q2"/>.</summary>
+		internal Vertex Part(double t1, double t2, Point3d q1, Point3d q2) { return new Vertex(new Point3d(q1), new Point3d(q2), bulg == 0 ? 0 : Main.gAngBulg(Ang * (t2 - t1))); }
 	}
 
 	// area: geometry
@@ -174,9 +225,59 @@ namespace Cpl_Net
 		internal readonly List<Vertex> Items = new List<Vertex>();
 		public VertexArray() { }
 		public VertexArray(VertexArray v) { foreach (Vertex x in v.Items) Items.Add(new Vertex(x)); }
+		public VertexArray(Vertex v) { Items.Add(v); }
 
 		/// <summary>Adds <paramref name="v"/> at the end; this chain.</summary>
 		public VertexArray append(Vertex v) { Items.Add(v); return this; }
+
+		public int len() { return Items.Count; }
+
+		/// <summary>The segment at <paramref name="i"/>; a negative index counts from the end (-1 the last).</summary>
+		public Vertex getVertex(int i) { return Items[i < 0 ? Items.Count + i : i]; }
+
+		/// <summary>The length of the chain.</summary>
+		public double geomLength() { double l = 0; foreach (Vertex v in Items) l += v.bulgLen(); return l; }
+
+		/// <summary>Moves the chain by <paramref name="v"/>; this chain.</summary>
+		public VertexArray move(Vector3d v)
+		{
+			var moved = new List<Point3d>();
+			foreach (Vertex x in Items)
+				foreach (Point3d p in new[] { x.p1, x.p2 })
+					if (!moved.Contains(p)) { p.x += v.x; p.y += v.y; p.z += v.z; moved.Add(p); }
+			return this;
+		}
+
+		/// <summary>Whether <paramref name="p"/> lies on the chain.</summary>
+		public bool isPoint(Point3d p) { return p != null && Items.Exists(v => !double.IsNaN(v.At(p))); }
+
+		/// <summary>The chain without its segments of no length.</summary>
+		public VertexArray norm()
+		{
+			var n = new VertexArray();
+			foreach (Vertex v in Items) if (v.p1.distanceTo(v.p2) >= Main.GTol) n.append(new Vertex(v));
+			return n;
+		}
+
+		/// <summary>The points where the chain meets <paramref name="other"/>, in the order of the chain.</summary>
+		public Point3dArray intersectWith(VertexArray other, VertexIntFlag flag)
+		{
+			var pts = new Point3dArray();
+			foreach (Vertex a in Items)
+			{
+				var hits = new List<KeyValuePair<double, Point3d>>();
+				foreach (Vertex b in other.Items)
+					foreach (Point3d p in Main.Carriers(a, b))
+					{
+						double t = a.At(p);
+						if (!double.IsNaN(t) && !double.IsNaN(b.At(p)) && !hits.Exists(h => h.Value.distanceTo(p) < Main.GTol)) hits.Add(new KeyValuePair<double, Point3d>(t, p));
+					}
+				hits.Sort((x, y) => x.Key.CompareTo(y.Key));
+				foreach (var h in hits)
+					if (pts.len() == 0 || pts.getPt(-1).distanceTo(h.Value) >= Main.GTol) pts.append(h.Value);
+			}
+			return pts;
+		}
 	}
 
 	// area: geometry
@@ -186,6 +287,7 @@ namespace Cpl_Net
 		internal readonly List<VertexArray> Items = new List<VertexArray>();
 		public Vertex2Array() { }
 		public Vertex2Array(Vertex2Array v) { foreach (VertexArray x in v.Items) Items.Add(new VertexArray(x)); }
+		public Vertex2Array(VertexArray v) { Items.Add(v); }
 
 		/// <summary>Adds <paramref name="v"/> at the end; this list.</summary>
 		public Vertex2Array append(VertexArray v) { Items.Add(v); return this; }
@@ -201,5 +303,140 @@ namespace Cpl_Net
 
 		/// <summary>Adds <paramref name="v"/> at the end; this list.</summary>
 		public Vertex3Array append(Vertex2Array v) { Items.Add(v); return this; }
+	}
+
+	// area: geometry
+	/// <summary>How intersections are taken; NONE: of the segments as they are.</summary>
+	public enum VertexIntFlag { NONE }
+
+	// area: geometry
+	/// <summary>A displacement in space.</summary>
+	public partial class Vector3d
+	{
+		public double x, y, z;
+		public Vector3d(double x, double y, double z) { this.x = x; this.y = y; this.z = z; }
+	}
+
+	// area: geometry
+	public partial class Point3d
+	{
+		public Vector3d asVector() { return new Vector3d(x, y, z); }
+		public double distanceTo(Point3d p) { return Math.Sqrt((p.x - x) * (p.x - x) + (p.y - y) * (p.y - y) + (p.z - z) * (p.z - z)); }
+	}
+
+	// area: geometry
+	public static partial class Main
+	{
+		internal const double GTol = 1e-6;
+
+		public static double disTance(Point3d p, Point3d q) { return p.distanceTo(q); }
+
+		/// <summary>The angle of the direction from <paramref name="p"/> to <paramref name="q"/> in the plane.</summary>
+		public static double angle(Point3d p, Point3d q) { return Math.Atan2(q.y - p.y, q.x - p.x); }
+
+		/// <summary>The point at <paramref name="d"/> from <paramref name="p"/> in the direction <paramref name="ang"/>.</summary>
+		public static Point3d polar(Point3d p, double ang, double d) { return new Point3d(p.x + d * Math.Cos(ang), p.y + d * Math.Sin(ang), p.z); }
+
+		/// <summary>The angle of an arc of bulge <paramref name="b"/>; the bulge of an arc of angle <paramref name="a"/>.</summary>
+		public static double gBulgAng(double b) { return 4 * Math.Atan(b); }
+		public static double gAngBulg(double a) { return Math.Tan(a / 4); }
+
+		/// <summary>
+		/// The direction of a segment from p1 to p2 in eighths: 0, 2, 4, 6 along +x, +y, -x, -y; 1, 3,
+		/// 5, 7 between them.
+		/// </summary>
+		public static int gVxOktant(Vertex vx)
+		{
+			double q = Math.Atan2(vx.p2.y - vx.p1.y, vx.p2.x - vx.p1.x) / (Math.PI / 2);
+			if (q < 0) q += 4;
+			double k = Math.Round(q);
+			return Math.Abs(q - k) * vx.p1.distanceTo(vx.p2) < GTol ? (int)(2 * k) % 8 : 2 * (int)Math.Floor(q) + 1;
+		}
+
+		/// <summary>The direction (see gVxOktant) of each segment of <paramref name="vl"/>.</summary>
+		public static int[] gVlOktant(VertexArray vl) { return vl.Items.ConvertAll(gVxOktant).ToArray(); }
+
+		/// <summary>An outline around the origin; kind 22: the circle of radius |p[0]|, from (r, 0), clockwise where p[0] is negative.</summary>
+		public static VertexArray gOutline(int kind, double[] p)
+		{
+			if (kind != 22) return null;
+			double r = Math.Abs(p[0]), b = p[0] < 0 ? -1 : 1;
+			return new VertexArray(new Vertex(new Point3d(r, 0), new Point3d(-r, 0), b)).append(new Vertex(new Point3d(-r, 0), new Point3d(r, 0), b));
+		}
+
+		/// <summary>The part of <paramref name="vl"/> from its point <paramref name="pa"/> to its later point <paramref name="pb"/>; empty where either is off it.</summary>
+		public static VertexArray gVlCut(VertexArray vl, Point3d pa, Point3d pb)
+		{
+			var cut = new VertexArray();
+			int ia = vl.Items.FindIndex(v => !double.IsNaN(v.At(pa))), ib = vl.Items.FindLastIndex(v => !double.IsNaN(v.At(pb)));
+			if (ia < 0 || ib < ia) return cut;
+			for (int i = ia; i <= ib; i++)
+			{
+				Vertex v = vl.Items[i];
+				double t1 = i == ia ? v.At(pa) : 0, t2 = i == ib ? v.At(pb) : 1;
+				cut.append(v.Part(t1, t2, i == ia ? pa : v.p1, i == ib ? pb : v.p2));
+			}
+			return cut;
+		}
+
+		/// <summary>Reads into <paramref name="vx"/> the segment of <paramref name="vl"/> on which <paramref name="px"/> lies; false where it is off the chain.</summary>
+		public static bool gVxSearch(VertexArray vl, Point3d px, ref Vertex vx)
+		{
+			Vertex found = vl.Items.Find(v => !double.IsNaN(v.At(px)));
+			if (found != null) vx = found;
+			return found != null;
+		}
+
+		/// <summary>The point where the line or circle of <paramref name="a"/> meets that of <paramref name="b"/> nearest <paramref name="px"/>; null where they do not meet.</summary>
+		public static Point3d gVxIntNear(Vertex a, Vertex b, Point3d px)
+		{
+			var pts = new Point3dArray();
+			foreach (Point3d p in Carriers(a, b)) pts.append(p);
+			return gNearP1(px, pts);
+		}
+
+		/// <summary>The point of <paramref name="pts"/> nearest <paramref name="p"/>; null for none.</summary>
+		public static Point3d gNearP1(Point3d p, Point3dArray pts)
+		{
+			Point3d near = null;
+			for (int i = 0; i < pts.len(); i++)
+				if (near == null || pts.getPt(i).distanceTo(p) < near.distanceTo(p)) near = pts.getPt(i);
+			return near;
+		}
+
+		/// <summary>The points where the line or circle that carries <paramref name="a"/> meets that of <paramref name="b"/>, in the plane of a.</summary>
+		internal static List<Point3d> Carriers(Vertex a, Vertex b)
+		{
+			var pts = new List<Point3d>();
+			if (a.bulg == 0 && b.bulg == 0)
+			{
+				double dx = a.p2.x - a.p1.x, dy = a.p2.y - a.p1.y, ex = b.p2.x - b.p1.x, ey = b.p2.y - b.p1.y, den = dx * ey - dy * ex;
+				if (Math.Abs(den) < 1e-12) return pts;
+				double t = ((b.p1.x - a.p1.x) * ey - (b.p1.y - a.p1.y) * ex) / den;
+				pts.Add(new Point3d(a.p1.x + t * dx, a.p1.y + t * dy, a.p1.z));
+			}
+			else if (a.bulg == 0 || b.bulg == 0)
+			{
+				Vertex l = a.bulg == 0 ? a : b, c = a.bulg == 0 ? b : a;
+				Point3d m = c.cen();
+				double r = m.distanceTo(c.p1), dx = l.p2.x - l.p1.x, dy = l.p2.y - l.p1.y, fx = l.p1.x - m.x, fy = l.p1.y - m.y;
+				double qa = dx * dx + dy * dy, qb = 2 * (fx * dx + fy * dy), qc = fx * fx + fy * fy - r * r, disc = qb * qb - 4 * qa * qc;
+				if (qa == 0 || disc < -GTol) return pts;
+				disc = Math.Sqrt(Math.Max(0, disc));
+				foreach (double t in disc == 0 ? new[] { -qb / (2 * qa) } : new[] { (-qb - disc) / (2 * qa), (-qb + disc) / (2 * qa) })
+					pts.Add(new Point3d(l.p1.x + t * dx, l.p1.y + t * dy, a.p1.z));
+			}
+			else
+			{
+				Point3d m1 = a.cen(), m2 = b.cen();
+				double r1 = m1.distanceTo(a.p1), r2 = m2.distanceTo(b.p1), d = Math.Sqrt((m2.x - m1.x) * (m2.x - m1.x) + (m2.y - m1.y) * (m2.y - m1.y));
+				if (d < 1e-12 || d > r1 + r2 + GTol || d < Math.Abs(r1 - r2) - GTol) return pts;
+				double k = (d * d + r1 * r1 - r2 * r2) / (2 * d), h = Math.Sqrt(Math.Max(0, r1 * r1 - k * k));
+				double ux = (m2.x - m1.x) / d, uy = (m2.y - m1.y) / d, bx = m1.x + k * ux, by = m1.y + k * uy;
+				pts.Add(new Point3d(bx - h * uy, by + h * ux, a.p1.z));
+				if (h > GTol) pts.Add(new Point3d(bx + h * uy, by - h * ux, a.p1.z));
+			}
+			return pts;
+		}
 	}
 }
