@@ -22,7 +22,7 @@ namespace Cpl_Net
 			return getMsg("OBJ_TYPE_" + type, def);
 		}
 
-		/// <summary>The subtypes of leaders, each with its LABEL.</summary>
+		/// <summary>The subtypes of leaders, each with its LABEL and what the configuration's "*LDR_SUBTYPES*" gives it (SOURCE, the section of its settings, …).</summary>
 		public static DataItem ldrSubtypes()
 		{
 			var st = new DataItem();
@@ -32,6 +32,7 @@ namespace Cpl_Net
 				string[] kv = p.Split('=');
 				st.set(new object[] { kv[0], "LABEL" }, getMsg("LDR_SUBTYPE_" + kv[0], kv[1]));
 			}
+			st.mergeFrom(cfgGet("*LDR_SUBTYPES*"), true);
 			return st;
 		}
 
