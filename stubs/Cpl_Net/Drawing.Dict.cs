@@ -1,6 +1,6 @@
 // The named objects of the drawing (AutoCAD's named object dictionary): dictionaries and records,
-// each an object of the drawing with a handle and a data tree whose TYPE is "DICTIONARY" or
-// "XRECORD". Which dictionary holds which object under which key is kept in the drawing file's
+// each an object of the drawing with a handle and a data tree whose ENTITY (the kind of CAD object)
+// is "DICTIONARY" or "XRECORD". Which dictionary holds which object under which key is kept in the drawing file's
 // entry "DICTS", one list a dictionary by its handle, 0 for the named object dictionary:
 //   ("DICTS" (0 ("CPL_OBJ" . #e5)) (5 ("FOLDER:Profiles" . #e6)))
 using System.Collections.Generic;
@@ -31,8 +31,8 @@ namespace Cpl_Net
 			return l;
 		}
 
-		/// <summary>The object at the key path below the named object dictionary, or null; with <paramref name="create"/>, missing dictionaries are made on the way and a missing last object gets the type <paramref name="type"/>.</summary>
-		public Ename Find(object[] path, bool create = false, string type = "XRECORD")
+		/// <summary>The object at the key path below the named object dictionary, or null; with <paramref name="create"/>, missing dictionaries are made on the way and a missing last object is a record.</summary>
+		public Ename Find(object[] path, bool create = false)
 		{
 			Ename cur = null;
 			for (int i = 0; i < path.Length; i++)
@@ -42,7 +42,7 @@ namespace Cpl_Net
 				if (next == null)
 				{
 					if (!create) return null;
-					next = NewObject(i < path.Length - 1 ? "DICTIONARY" : type);
+					next = NewObject(i < path.Length - 1 ? "DICTIONARY" : "XRECORD");
 					Dicts.set(new object[] { Handle(cur), key }, next);
 				}
 				cur = next;
@@ -50,13 +50,13 @@ namespace Cpl_Net
 			return cur;
 		}
 
-		/// <summary>A new object of the drawing with the given TYPE.</summary>
-		public Ename NewObject(string type)
+		/// <summary>A new object of the drawing of the kind <paramref name="entity"/>.</summary>
+		public Ename NewObject(string entity)
 		{
 			int h = 0;
 			foreach (var e in _root.Entries)
 				if (e.Key is int k && k > h) h = k;
-			_root.set(new object[] { h + 1, "TYPE" }, type);
+			_root.set(new object[] { h + 1, "ENTITY" }, entity);
 			return new Ename(h + 1);
 		}
 

@@ -10,14 +10,16 @@ namespace Cpl_Net
 
 		/// <summary>
 		/// Opens a library object ("LIB:…") or catalog object ("ATE:…") by its reference, else the
-		/// first object named <paramref name="name"/> in the drawing's dictionaries; null where there is none.
+		/// first object named <paramref name="name"/> in the drawing's dictionaries, else what the
+		/// general open makes of the name; null where there is none.
 		/// </summary>
 		public static DtaFilePointer open(DtaType type, int mode, string name, object extra = null)
 		{
 			string[] path = null;
 			if (Main.libPath(name, ref path) || Main.atePath(name, ref path))
 				return open(type, mode, Main.cfgGet(path), extra);
-			return open(type, mode, (object)Named(null, name), extra);
+			Ename e = Named(null, name);
+			return open(type, mode, e != null ? e : (object)name, extra);
 		}
 
 		static Ename Named(Ename dict, string name)

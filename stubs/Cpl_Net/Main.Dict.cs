@@ -47,9 +47,9 @@ namespace Cpl_Net
 		{
 			var d = Drawing.Current;
 			var l = new List<string>();
-			string type = "";
+			string entity = "";
 			Ename cur = obj;
-			if (!(d.Data(obj)?.get("TYPE", ref type) == true && type == "DICTIONARY") && !d.Owner(obj, out cur, out string k)) return false;
+			if (!(d.Data(obj)?.get("ENTITY", ref entity) == true && entity == "DICTIONARY") && !d.Owner(obj, out cur, out string k)) return false;
 			while (cur != null && d.Owner(cur, out Ename owner, out string key))
 			{
 				l.Insert(0, key);

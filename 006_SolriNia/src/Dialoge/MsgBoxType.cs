@@ -20,6 +20,14 @@ namespace SolriNia.Dialoge
         /// <summary>
         /// “全否”按钮
         /// </summary>
-        NoToAll = 0x008
+        NoToAll = 0x008,
+        /// <summary>
+        /// “是”和“否”按钮
+        /// </summary>
+        YESNO = Yes | No,
+        /// <summary>
+        /// “全是”和“全否”按钮
+        /// </summary>
+        IGNORE = YesToAll | NoToAll
     }
 }
