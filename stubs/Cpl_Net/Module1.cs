@@ -1,11 +1,13 @@
-// Plain stand-in of the native functions of the CAD side that LanlaVo.LspDlg calls (the native
-// object library and selection dialogs). The CAD side is not here: nothing is chosen, so both
-// answer false.
+// Plain stand-in of the native functions of the CAD side that LanlaVo.LspDlg and LanlaVo.Ath call
+// (the native object library, selection and favourites dialogs). The CAD side is not here: nothing
+// is chosen, so each answers false.
 namespace Cpl_Net
 {
 	public static class Module1
 	{
 		public static bool obj_lib1(int hWndParent) { return false; }
 		public static bool ate_select(int hWndParent) { return false; }
+		public static bool fav_save(string objType, int hWndParent) { return false; }
+		public static bool fav_restore(string objType, int hWndParent) { return false; }
 	}
 }

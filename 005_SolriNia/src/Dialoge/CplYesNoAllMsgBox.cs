@@ -24,14 +24,15 @@ namespace SolriNia.Dialoge
 			AddButton(MsgBoxResult.NoToAll, "Nein, alle");
 			AddButton(MsgBoxResult.YesToAll, "Ja, alle");
 			AddButton(MsgBoxResult.No, "Nein");
-			AddButton(MsgBoxResult.Yes, "Ja");
+			AcceptButton = AddButton(MsgBoxResult.Yes, "Ja");
 		}
 
-		void AddButton(MsgBoxResult result, string text)
+		Button AddButton(MsgBoxResult result, string text)
 		{
 			var b = new Button { Text = text, Width = 100 };
 			b.Click += (s, e) => { _result = result; Close(); };
 			_buttons.Controls.Add(b);
+			return b;
 		}
 
 		/// <summary>The text shown above the buttons.</summary>
