@@ -59,12 +59,13 @@ public static class CplArray
 	}
 
 	/// <summary>
-	/// The array without any entry equal to item, e.g. keys.Remove("") drops every empty key.
+	/// The array without any entry equal to item, e.g. keys.Remove("") drops every empty key; no
+	/// array (null) gives an empty one.
 	/// </summary>
 	public static T[] Remove<T>(this T[] arr, T item)
 	{
 		List<T> res = new List<T>();
-		foreach (T x in arr)
+		foreach (T x in arr ?? new T[0])
 			if (!same(x, item))
 				res.Add(x);
 		return res.ToArray();
