@@ -2,7 +2,8 @@
 // reading of a drawing file's information. They are kept in the configuration's "*ACAD*" section:
 // ("VAR" (NAME . value) …), ("SCALES" (i ("NAME" . "1:50") ("SCALE" . 50.0)) …) and
 // ("DIMSTYLE" (name (VAR . value) …) …). Where one is missing, it is what the CAD system gives a new
-// metric drawing. CDATE is the clock; CANNOSCALEVALUE follows CANNOSCALE.
+// metric drawing. CDATE is the clock, DWGPREFIX the folder of the active drawing; CANNOSCALEVALUE
+// follows CANNOSCALE.
 using System;
 using System.Collections.Generic;
 
@@ -26,6 +27,11 @@ namespace Cpl_Net
 				DateTime t = DateTime.Now;
 				return t.Year * 10000 + t.Month * 100 + t.Day + (t.Hour * 10000 + t.Minute * 100 + t.Second + t.Millisecond / 1000.0) / 1e6;
 			}
+			if (name == "DWGPREFIX")
+			{
+				var doc = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument;
+				return (doc == null ? System.IO.Directory.GetCurrentDirectory() : System.IO.Path.GetDirectoryName(doc.Name)) + System.IO.Path.DirectorySeparatorChar;
+			}
 			if (name == "CANNOSCALEVALUE")
 			{
 				DataItem lst = acad_scale_list();
@@ -44,11 +50,11 @@ namespace Cpl_Net
 			return AcadVarStart.TryGetValue(name, out object start) ? start : null;
 		}
 
-		/// <summary>Sets the CAD variable <paramref name="name"/>; false for the read-only CDATE and CANNOSCALEVALUE.</summary>
+		/// <summary>Sets the CAD variable <paramref name="name"/>; false for the read-only CDATE, DWGPREFIX and CANNOSCALEVALUE.</summary>
 		public static bool acadSetVar(string name, object value)
 		{
 			name = name.ToUpper();
-			return name != "CDATE" && name != "CANNOSCALEVALUE" && cfgSet(new object[] { "*ACAD*", "VAR", name }, value);
+			return name != "CDATE" && name != "DWGPREFIX" && name != "CANNOSCALEVALUE" && cfgSet(new object[] { "*ACAD*", "VAR", name }, value);
 		}
 
 		/// <summary>The configuration's "*ACAD*" section <paramref name="key"/>, else <paramref name="start"/>.</summary>
