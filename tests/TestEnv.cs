@@ -1,0 +1,48 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Autodesk.AutoCAD.ApplicationServices;
+
+namespace NetCommands.Tests
+{
+	/// <summary>What the tests share: a drawing to work on, and a dialog driven as a user would.</summary>
+	static class TestEnv
+	{
+		/// <summary>Opens a drawing of the given text (DataText form) as the host does; returns its file.</summary>
+		public static string OpenDrawing(string text)
+		{
+			string path = Path.Combine(Path.GetTempPath(), "test-" + Guid.NewGuid().ToString("N") + ".dwg");
+			File.WriteAllText(path, text);
+			Application.DocumentManager.Open(path);
+			return path;
+		}
+
+		/// <summary>Writes the open drawing to its file, as the host does on exit, and returns the file's text.</summary>
+		public static string SaveDrawing()
+		{
+			var doc = Application.DocumentManager.MdiActiveDocument;
+			doc.Database.SaveAs(doc.Name);
+			return File.ReadAllText(doc.Name);
+		}
+
+		/// <summary>The control of that name in the form.</summary>
+		public static T Ctl<T>(Form form, string name) where T : Control
+		{
+			return (T)form.Controls.Find(name, true)[0];
+		}
+
+		/// <summary>
+		/// Shows the dialog as the command does (ShowDialog) and, once it is up, runs the user's part;
+		/// where that leaves the dialog open, presses the named button (OK by default).
+		/// </summary>
+		public static DialogResult Run(Form dlg, Action user = null, string button = "btn_OK")
+		{
+			dlg.Shown += (s, e) =>
+			{
+				user?.Invoke();
+				if (dlg.Visible && button != null) Ctl<Button>(dlg, button).PerformClick();
+			};
+			return dlg.ShowDialog();
+		}
+	}
+}
