@@ -22,5 +22,11 @@ namespace LanlaVo
 		{
 			return Module1.ate_select(intPtr);
 		}
+
+		/// <summary>The library folder chosen in the CAD side's folder editor, starting at <paramref name="folder"/>; empty where none was chosen.</summary>
+		public static string[] LibFolderEdit(string[] folder, int intPtr)
+		{
+			return Module1.lib_folder_edit(folder, intPtr);
+		}
 	}
 }

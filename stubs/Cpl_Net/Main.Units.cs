@@ -6,11 +6,11 @@ using System.Globalization;
 
 namespace Cpl_Net
 {
-	/// <summary>Units of a drawing; FEET_INCH is inches shown as feet and inches.</summary>
-	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER }
+	/// <summary>Units of a drawing; FEET_INCH is inches shown as feet and inches; kNoUnit: a value without unit.</summary>
+	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, kNoUnit }
 
-	/// <summary>Forms of a real as text.</summary>
-	public enum lFormat { DECIMAL }
+	/// <summary>Forms of a real as text; kV, kE, kD, kS as the object library's lists name them.</summary>
+	public enum lFormat { DECIMAL, kV, kE, kD, kS }
 
 	public static partial class Main
 	{

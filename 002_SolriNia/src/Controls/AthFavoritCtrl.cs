@@ -7,10 +7,9 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
 using LanlaVo;
-using Cpl_CSharp.Controls;
-using Cpl_CSharp.Controls.Descriptors.UITypeEditors;
 using Cpl_Net;
 using Cpl_Main = Cpl_Net.Main;
+using Color = System.Drawing.Color;
 
 namespace SolriNia.Controls
 {

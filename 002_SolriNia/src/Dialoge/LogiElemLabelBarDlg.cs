@@ -1,7 +1,6 @@
 namespace SolriNia.Dialoge
 {
     using SolriNia.Basics;
-    using Cpl_CSharp;
     using Cpl_Net;
     using System;
     using System.ComponentModel;

@@ -13,9 +13,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
-using CplArr = Cpl_CSharp.Basics.CplArray;
-using CplStr = Cpl_CSharp.Basics.CplString;
-using CplFil = Cpl_CSharp.Basics.CplFile;
+using CplArr = CplArray;
 
 using SolriNia.Controls;
 using SolriNia.Basics;

@@ -1,0 +1,101 @@
+// Members of other areas of the core library's replacement that the object library's dialogs (branch
+// objlib) call, each marked with the area it belongs to; at a merge one copy of each member is kept.
+using System;
+using System.Globalization;
+
+namespace Cpl_Net
+{
+	// area: labels (the text generation flags of an object's TXTGEN)
+	/// <summary>Flags of an object's text generation (TXTGEN).</summary>
+	public static class StdId
+	{
+		/// <summary>Only the text of a tag, without its number.</summary>
+		public const int kTagText = 1 << 13;
+		/// <summary>Only the active tag.</summary>
+		public const int kTagActive = 1 << 14;
+	}
+
+	// area: object/type helpers (as ctl2's AttributeMgr.cs)
+	/// <summary>The attributes of an object type, kept in the configuration entry "*TYPE*"; a path is a key, keys joined by '\', or an object[] of keys.</summary>
+	public partial class AttributeMgr
+	{
+		readonly string _entry;
+
+		public AttributeMgr(string type) { _entry = "*" + type + "*"; }
+
+		object[] PathOf(object path)
+		{
+			var keys = path is string s ? s.Split('\\') : DataItem.PathOf(path);
+			var p = new object[keys.Length + 1];
+			p[0] = _entry;
+			keys.CopyTo(p, 1);
+			return p;
+		}
+
+		/// <summary>Reads the attribute at <paramref name="path"/>; false, and value unchanged, where it is missing or of another kind.</summary>
+		public bool att_get<T>(object path, ref T value) { return Main.cfgGet(PathOf(path), ref value); }
+
+		/// <summary>Sets the attribute at <paramref name="path"/>; null removes it.</summary>
+		public bool att_set(object path, object value) { return Main.cfgSet(PathOf(path), value); }
+	}
+
+	// area: data (DtaFilePointer)
+	public partial class DtaFilePointer
+	{
+		/// <summary>The whole data of the object.</summary>
+		public DataItem get() { return Data; }
+	}
+
+	public static partial class Main
+	{
+		// area: units and formats (cplath; as ctl1's Borrowed.ctl1.cs)
+		/// <summary>The precision to show a value of <paramref name="unit"/> with: <paramref name="prec"/> decimals; where the unit is -1 (automatic), the drawing's LUPREC.</summary>
+		public static int precision(int prec, lUnit unit, lFormat format)
+		{
+			if ((int)unit == -1) prec = Convert.ToInt32(acadGetVar("LUPREC"));
+			return Math.Max(0, prec);
+		}
+
+		// area: units and formats (dates)
+		/// <summary>Writes the date <paramref name="date"/>, given as the CAD variable CDATE gives it (yyyymmdd.hhmmss), into <paramref name="s"/> as "dd.MM.yyyy HH:mm"; false where it is no date.</summary>
+		public static bool strDate(ref string s, double date)
+		{
+			string t = date.ToString("00000000.000000", CultureInfo.InvariantCulture);
+			if (!DateTime.TryParseExact(t, "yyyyMMdd.HHmmss", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime d)) return false;
+			s = d.ToString("dd.MM.yyyy HH:mm", CultureInfo.InvariantCulture);
+			return true;
+		}
+
+		// area: object/type helpers (cplath)
+		/// <summary>The subtypes of half-finished objects, from the configuration's "*HALF_TYPES*"; empty where it has none.</summary>
+		public static string[] objHalfTypes() { return Keys(cfgGet("*HALF_TYPES*")); }
+
+		// area: object/type helpers (cplath)
+		/// <summary>The subtypes of single pieces, from the configuration's "*PIECE_TYPES*"; empty where it has none.</summary>
+		public static string[] objPieceTypes() { return Keys(cfgGet("*PIECE_TYPES*")); }
+
+		static string[] Keys(DataItem d)
+		{
+			string[] keys = new string[0];
+			d?.getKeyList(ref keys);
+			return keys;
+		}
+
+		// area: object/type helpers (leaders, cplath)
+		/// <summary>The settings that leaders of the subtype <paramref name="type"/> start with: a copy of the configuration section named by the subtype's SOURCE (see ldrSubtypes), empty where it has none.</summary>
+		public static DataItem ldrSubtypeInit(string type, string appl)
+		{
+			string src = "";
+			ldrSubtypes().get(new object[] { type, "SOURCE" }, ref src);
+			DataItem d = src.Length > 0 ? cfgGet(src) : null;
+			return d != null ? new DataItem(d) : new DataItem();
+		}
+
+		// area: logical elements
+		/// <summary>The bars of the logical element <paramref name="elem"/>: its data's "BAR" entry, one entry a bar (by its key) with its LABEL; null where it has none.</summary>
+		public static DataItem logiElemBars(Ename elem)
+		{
+			return Drawing.Current.Data(elem)?.get("BAR");
+		}
+	}
+}
