@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.Runtime;
-using Bravatec_Net;
+using Cpl_Net;
 using Xbim.IO;
 using Xbim.Ifc.Kernel;
 using Xbim.Ifc.RepresentationResource;
@@ -10,35 +10,15 @@ using Xbim.Ifc.TopologyResource;
 using Xbim.Ifc.ProductExtension;
 using Xbim.Ifc.GeometricConstraintResource;
 using Xbim.Ifc.SharedBldgElements;
-using Xbim.Ifc.SharedBldgServiceElements;
 using Xbim.Ifc.GeometryResource;
 using Xbim.Ifc.GeometricModelResource;
-using Xbim.Ifc.IO;
 using Xbim.Ifc.MeasureResource;
-using Xbim.Ifc;
 using Xbim.Ifc.SelectTypes;
 using Xbim.Ifc.PropertyResource;
-using Xbim.Ifc.SharedComponentElements;
-using Xbim.Ifc.CostResource;
-using Xbim.Ifc.ProcessExtension;
 using Xbim.Ifc.ActorResource;
-using Xbim.Ifc.ExternalReferenceResource;
-using Xbim.Ifc.ProductPropertyResource;
 using Xbim.Ifc.PresentationAppearanceResource;
 using Xbim.Ifc.PresentationResource;
-using Xbim.Ifc.ProfileResource;
-using Xbim.Ifc.QuantityResource;
-using Xbim.Ifc.SharedBldgElementTypes;
-using Xbim.Ifc.SharedComponentElementTypes;
-using Xbim.Ifc.StructuralLoadAndLoadCaseResource;
-using Xbim.Ifc.StructuralLoadResource;
-using Xbim.Ifc.RepresentationDefinition;
-using Xbim.Ifc.Interfaces;
 using Xbim.XbimExtensions;
-using Xbim.Ifc.TessellationTestResource;
-using Xbim.Ifc.ExternalReferenceCollaboration;
-using Xbim.Ifc.FloorplanRepresentationResource;
-using Xbim.Ifc.IndependentPropertyResource;
 using Xbim.DOM;
 using Xbim.Ifc.UtilityResource;
 
@@ -57,14 +37,14 @@ namespace NetBase.Ifc
         /// </summary>
         public class ObjectToExport
         {
-            public List<KeyValuePair<int, Bravatec_Net.Ename>> SolidAndColorIndexList;
+            public List<KeyValuePair<int, Cpl_Net.Ename>> SolidAndColorIndexList;
             public Dictionary<string, string> Attributes;
             public string ObjType;
             public string Name;
-            public Bravatec_Net.Matrix3d Matrix;
+            public Cpl_Net.Matrix3d Matrix;
             private XbimBuildingElement IfcObject;
 
-            public ObjectToExport(string objName, string objType, Dictionary<string, string> attributes, List<KeyValuePair<int, Bravatec_Net.Ename>> solidsAndColors, Bravatec_Net.Matrix3d matrix)
+            public ObjectToExport(string objName, string objType, Dictionary<string, string> attributes, List<KeyValuePair<int, Cpl_Net.Ename>> solidsAndColors, Cpl_Net.Matrix3d matrix)
             {
                 ObjType = objType;
                 Attributes = attributes;

@@ -1,4 +1,4 @@
-using Bravatec_Net;
+using Cpl_Net;
 
 namespace NetBase.Ifc
 {

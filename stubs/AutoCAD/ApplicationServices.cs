@@ -1,4 +1,5 @@
-// Stand-in of AutoCAD's application, document and drawing database types that the plug-in uses.
+// Stand-in of AutoCAD's application, document and drawing database types that the plug-in uses, and
+// its Lisp call from .NET (Application.Invoke, answered by the host stand-in).
 // AutoCAD is not rebuilt: a document here is a drawing file that the host stand-in opens; the
 // drawing's content is kept by the core library, which saves it when the database's BeginSave fires.
 using System;
@@ -10,6 +11,16 @@ namespace Autodesk.AutoCAD.ApplicationServices
 	{
 		public static DocumentCollection DocumentManager { get; } = new DocumentCollection();
 		public static Autodesk.AutoCAD.Windows.StatusBar StatusBar { get; } = new Autodesk.AutoCAD.Windows.StatusBar();
+
+		/// <summary>The host's Lisp: takes a call (the function's name first, then its arguments) and gives what the function returns. Set by the host program.</summary>
+		public static Func<ResultBuffer, ResultBuffer> LispHandler { get; set; }
+
+		/// <summary>Calls a Lisp function: the first value names it, the others are its arguments; gives what it returns (null for nil).</summary>
+		public static ResultBuffer Invoke(ResultBuffer args)
+		{
+			if (LispHandler == null) throw new InvalidOperationException("no host to call Lisp in");
+			return LispHandler(args);
+		}
 	}
 
 	public sealed class DocumentCollection

@@ -1,6 +1,7 @@
 // Stand-in of AutoCAD's Autodesk.AutoCAD.Runtime and DatabaseServices types that the plug-in uses:
-// the attributes by which the host finds the plug-in and its Lisp functions, and the typed values of
-// a Lisp call. AutoCAD is not rebuilt; the host stand-in (Host/acad.exe) uses these types.
+// the attributes by which the host finds the plug-in and its Lisp functions, the status bar's progress
+// meter, and the typed values of a Lisp call. AutoCAD is not rebuilt; the host stand-in
+// (Host/acad.exe) uses these types.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -29,6 +30,15 @@ namespace Autodesk.AutoCAD.Runtime
 	{
 		void Initialize();
 		void Terminate();
+	}
+
+	/// <summary>The progress bar of the status bar: the stand-in prints its caption when it starts.</summary>
+	public sealed class ProgressMeter
+	{
+		public void Start(string displayString) { Console.WriteLine(displayString); }
+		public void SetLimit(int max) { }
+		public void MeterProgress() { }
+		public void Stop() { }
 	}
 }
 

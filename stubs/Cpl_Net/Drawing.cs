@@ -6,7 +6,7 @@ using Autodesk.AutoCAD.ApplicationServices;
 
 namespace Cpl_Net
 {
-	internal sealed class Drawing
+	internal sealed partial class Drawing
 	{
 		static Drawing _current;
 		readonly Document _doc;

@@ -1,7 +1,8 @@
 // Stand-in of the AutoCAD host program (acad.exe). AutoCAD is not rebuilt; this does the host's part
 // and no more: it loads the plug-in, opens the drawing file, creates the plug-in's ExtensionApplication
 // and calls Initialize, then runs each call it is given (a Lisp call, a dialog class to open, or a public
-// static method, as the CAD side would), prints what comes back, and saves the drawing on exit.
+// static method, as the CAD side would), prints what comes back, and saves the drawing on exit. It
+// answers the plug-in's own Lisp calls (Application.Invoke).
 //   mono acad.exe <plugin.dll> [--drawing <file>] [call ...]     (no call given: one call a line on stdin)
 using System;
 using System.Collections.Generic;
@@ -62,6 +63,7 @@ namespace AcadHost
 					foreach (LispFunctionAttribute attr in method.GetCustomAttributes(typeof(LispFunctionAttribute), false))
 						if (!_lispFunctions.ContainsKey(attr.GlobalName)) _lispFunctions.Add(attr.GlobalName, method);
 
+			Application.LispHandler = InvokeLisp;
 			Document doc = drawing == null ? null : Application.DocumentManager.Open(drawing);
 
 			IExtensionApplication app = null;
@@ -143,11 +145,47 @@ namespace AcadHost
 				throw new MissingMethodException("no function definition: " + name.ToUpperInvariant());
 			foreach (var arg in args)
 				if (arg is Symbol s) throw new ArgumentException("bad argument: symbol " + s.Name + " (only strings, numbers, T, nil and lists are passed)");
+			object result = method.Invoke(Target(method), new object[] { LispReader.ToResultBuffer(args) });
+			return method.ReturnType == typeof(void) ? "nil" : LispPrinter.Format(result);
+		}
+
+		/// <summary>The instance of the method's class that its calls share (null for a static method).</summary>
+		static object Target(MethodInfo method)
+		{
 			object target = null;
 			if (!method.IsStatic && !_instances.TryGetValue(method.DeclaringType, out target))
 				_instances.Add(method.DeclaringType, target = Activator.CreateInstance(method.DeclaringType));
-			object result = method.Invoke(target, new object[] { LispReader.ToResultBuffer(args) });
-			return method.ReturnType == typeof(void) ? "nil" : LispPrinter.Format(result);
+			return target;
+		}
+
+		/// <summary>
+		/// A Lisp call from the plug-in (Application.Invoke): the plug-in's own [LispFunction]s, and the
+		/// CAD side's cpl_version, which gives the environment variable CPL_VERSION ("2015.3": main
+		/// version and release), nil where unset. Any other function gives nil.
+		/// </summary>
+		static ResultBuffer InvokeLisp(ResultBuffer call)
+		{
+			var values = call?.AsArray() ?? new TypedValue[0];
+			string name = values.Length > 0 ? values[0].Value as string : null;
+			if (string.Equals(name, "cpl_version", StringComparison.OrdinalIgnoreCase))
+			{
+				string version = Environment.GetEnvironmentVariable("CPL_VERSION");
+				return string.IsNullOrEmpty(version) ? null : new ResultBuffer(new TypedValue(LispReader.RTSTR, version));
+			}
+			if (name == null || !_lispFunctions.TryGetValue(name, out var method)) return null;
+			var args = values.Length > 1 ? new ResultBuffer(values.Skip(1).ToArray()) : null;
+			object r = method.Invoke(Target(method), new object[] { args });
+			switch (r)
+			{
+				case null: case false: return null;
+				case ResultBuffer rb: return rb;
+				case true: return new ResultBuffer(new TypedValue(LispReader.RTT, true));
+				case string s: return new ResultBuffer(new TypedValue(LispReader.RTSTR, s));
+				case double d: return new ResultBuffer(new TypedValue(LispReader.RTREAL, d));
+				case short n: return new ResultBuffer(new TypedValue(LispReader.RTSHORT, n));
+				case int i: return new ResultBuffer(new TypedValue(LispReader.RTLONG, i));
+				default: throw new ArgumentException("no Lisp value for " + r.GetType().Name);
+			}
 		}
 
 		/// <summary>As the CAD side: a dialog class is opened (new, then ShowDialog), a public static method is called.</summary>
