@@ -33,7 +33,21 @@ namespace SolriNia.Controls
 	{
 		Gdx g;
 		public Gdx gdx() { return g ?? (g = new Gdx()); }
-		public void zoomExtents() { }
+		public void zoomExtents() { Invalidate(); }
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			var gi = new GdxInterface();
+			gi.setDisplayList(gdx().getDisplayList());
+			Point3d a = null, b = null, lo = null, hi = null; Matrix3d m = null;
+			gi.getData(ref a, ref b, ref lo, ref hi, ref m);
+			double s = System.Math.Min((Width - 20) / System.Math.Max(hi.x - lo.x, 1e-9), (Height - 20) / System.Math.Max(hi.y - lo.y, 1e-9));
+			foreach (var it in gi.getDisplayList())
+				for (int i = 0; i < it.geomVl.len(); i++)
+				{
+					Vertex v = it.geomVl.getVertex(i);
+					e.Graphics.DrawLine(Pens.Black, (float)(10 + s * (v.p1.x - lo.x)), (float)(Height - 10 - s * (v.p1.y - lo.y)), (float)(10 + s * (v.p2.x - lo.x)), (float)(Height - 10 - s * (v.p2.y - lo.y)));
+				}
+		}
 	}
 	public class AthListboxProp { public CplListbox.type type; public lFormat format; public lUnit baseUnits = (lUnit)(-1), dispUnits = (lUnit)(-1); public int prec = 2; }
 }

@@ -58,13 +58,13 @@ namespace SolriNia
 			}
 			else if (n < 0) {
 				lst = lst.Reverse();
-				for (int i = 0; i < Math.Abs(n); i++) {
+				for (int i = 0; i < Math.Abs(n) && lst.Length > 0; i++) {
 					lst = lst.RemoveAt(0);
 				}
 				lst = lst.Reverse();
 			}
 			else {
-				for (int i = 0; i < Math.Abs(n); i++) {
+				for (int i = 0; i < Math.Abs(n) && lst.Length > 0; i++) {
 					lst = lst.RemoveAt(0);
 				}
 			}

@@ -60,7 +60,7 @@ namespace Cpl_Net
 		/// <summary>Writes the date <paramref name="date"/>, given as the CAD variable CDATE gives it (yyyymmdd.hhmmss), into <paramref name="s"/> as "dd.MM.yyyy HH:mm"; false where it is no date.</summary>
 		public static bool strDate(ref string s, double date)
 		{
-			string t = date.ToString("00000000.000000", CultureInfo.InvariantCulture);
+			string t = (Math.Floor(date * 1e6) / 1e6).ToString("00000000.000000", CultureInfo.InvariantCulture);
 			if (!DateTime.TryParseExact(t, "yyyyMMdd.HHmmss", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime d)) return false;
 			s = d.ToString("dd.MM.yyyy HH:mm", CultureInfo.InvariantCulture);
 			return true;

@@ -39,9 +39,10 @@ namespace Cpl_Net
 			return e == null ? new DtaFilePointer() : open(type, mode, (object)e, extra);
 		}
 
-		/// <summary>Opens a library object: an object of the drawing, a reference, or its data; null where there is none.</summary>
+		/// <summary>Opens a library object: an object of the drawing, a reference, or its data (a value holding the object or reference opens that); null where there is none.</summary>
 		public static DtaFilePointer lobjOpen(object obj)
 		{
+			if (obj is DataItem d && !d.isDir()) obj = d.Value;
 			if (obj is string s) return open(DtaType.LOBJ, kReadWrite, s);
 			return obj == null ? null : open(DtaType.LOBJ, kReadWrite, obj);
 		}

@@ -113,8 +113,8 @@ namespace Cpl_Net
 		/// The pieces of the object in "*PIECES*" OBJ: each entry of its part lists (BT, SN, … : the
 		/// directories below its data other than the header), one row each, indented by
 		/// <paramref name="level"/> tabs: the list and key, the article (ORDER, of the entry or its
-		/// GEN), the label (objLabel of its GEN, else of the entry); with FULL also the entry's other
-		/// plain values, "KEY=value".
+		/// GEN), the label (objLabel of its GEN, else of the entry); with FULL also the other numbers
+		/// (as cplRtoS writes them) and texts of its GEN (else of the entry), "KEY=value".
 		/// </summary>
 		static void Pieces(int level = 0)
 		{
@@ -132,9 +132,12 @@ namespace Cpl_Net
 						if (!part.Value.get("ORDER", ref order)) gen.get("ORDER", ref order);
 						string row = new string('\t', level) + list.Key + " " + part.Key + "\t" + order + "\t" + objLabel(gen, "-1");
 						if (full)
-							foreach (var v in part.Value.Entries)
-								if (!v.Value.isDir() && !"ORDER".Equals(v.Key) && !"LABEL".Equals(v.Key))
-									row += "\t" + v.Key + "=" + DataText.Write(v.Value);
+							foreach (var v in gen.Entries)
+							{
+								string t = v.Value.Value as string;
+								if (DataItem.IsNumber(v.Value.Value)) cplRtoS(ref t, System.Convert.ToDouble(v.Value.Value), lFormat.DECIMAL, 2);
+								if (t != null && !"ORDER".Equals(v.Key) && !"LABEL".Equals(v.Key)) row += "\t" + v.Key + "=" + t;
+							}
 						rows.Add(row);
 					}
 			cfgSet(new object[] { "*PIECES*", "LIST" }, rows.ToArray());

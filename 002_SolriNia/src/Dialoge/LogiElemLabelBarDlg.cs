@@ -57,6 +57,7 @@ namespace SolriNia.Dialoge
             }
             // Clear also removes the columns, so the three columns are added again. The first
             // column holds the item's own empty text, and the others hold the key and the label.
+            this.m_defaults_is_running = true;
             this.orderLv.Clear();
             this.orderLv.Columns.Add("");
             this.orderLv.Columns.Add("");
@@ -77,6 +78,7 @@ namespace SolriNia.Dialoge
                     item.Selected = CplArray.Contains<string>(order, key);
                 }
             }
+            this.m_defaults_is_running = false;
             this.orderLv.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
             this.orderLv.Select();
         }

@@ -1,0 +1,226 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Cpl_Net;
+using SolriNia.Controls;
+using SolriNia.Dialoge;
+using Xunit;
+
+// The dialogs of the tests share one Windows Forms (and font) state: they run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace NetCommands.Tests
+{
+	/// <summary>The object library's commands and dialogs on the example drawing and library of config/.</summary>
+	public class ObjLibTests
+	{
+		static readonly string Config = Path.Combine(Path.GetDirectoryName(new Uri(typeof(ObjLibTests).Assembly.CodeBase).LocalPath), "..", "..", "config");
+		static readonly Ename Bar = E(1), R60 = E(4), Q40 = E(5), Elem = E(8);
+
+		static Ename E(long h) { return new Ename { e0 = h, e1 = 1 }; }
+
+		/// <summary>Opens the example drawing, with the countries and the bars' type title that the dialogs read from the configuration.</summary>
+		static void OpenExample()
+		{
+			TestEnv.OpenDrawing(File.ReadAllText(Path.Combine(Config, "objlib.dwg")));
+			Main.cfgSet(new object[] { "*COUNTRYS*", "49" }, "Deutsch");
+			Main.cfgSet(new object[] { "*ATE_TYPES*", "BAR" }, "Profile");
+		}
+
+		static DataItem Data(Ename e) { return DtaFilePointer.open(DtaType.OBJECT, DtaFilePointer.kRead, e).get(); }
+
+		/// <summary>The library handling of the dialogs (SolriNia.Logic.AthObjectHandler) for bars.</summary>
+		static object Library(string method, params object[] args)
+		{
+			object h = Activator.CreateInstance(typeof(ObjLibDlg).Assembly.GetType("SolriNia.Logic.AthObjectHandler"), "BAR");
+			return h.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(h, args);
+		}
+
+		/// <summary>Runs <paramref name="f"/>, answering the message boxes it shows with their default button.</summary>
+		static void Confirmed(Action f)
+		{
+			using (var t = new Timer { Interval = 200 })
+			{
+				t.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.Modal).ToList()) m.Close(); };
+				t.Start();
+				f();
+			}
+		}
+
+		static string CopyOfExampleLibrary()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "lib-" + Guid.NewGuid().ToString("N") + ".olbx");
+			File.Copy(Path.Combine(Config, "objlib.olbx"), file);
+			return file;
+		}
+
+		[Fact]
+		public void ObjLibDialogShowsDrawingAndLibraryAndPreviewsTheClickedObject()
+		{
+			OpenExample();
+			Main.cfgSet(new object[] { "*OBJ_LIB*", "TYPE" }, "BAR");
+			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
+			Library("LoadLibrary", CopyOfExampleLibrary());
+			var dlg = new ObjLibDlg();
+			TestEnv.Run(dlg, () =>
+			{
+				Assert.Equal(1, TestEnv.Ctl<AthObjectsTreeControl>(dlg, "lbrLstTv").CountNodes());
+				TestEnv.Ctl<AthObjectsTreeControl>(dlg, "dwgLstTv").SelectNodeByEname(R60);
+				var preview = TestEnv.Ctl<LobjViewControl>(dlg, "lobjViewControl1").imgDp.gdx().getDisplayList();
+				Assert.Equal(8, preview.Single().geomVl.len());
+			});
+			Assert.Equal(1, dlg.m_ret);
+			Assert.Equal(R60, Main.cfgGet(new object[] { "*OBJ_LIB*", "BAR", "DWG_OBJ" }).Value);
+			Assert.Equal("DWG", Main.cfgGet(new object[] { "*OBJ_LIB*", "BAR", "CUR_SRC" }).Value);
+			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
+		}
+
+		[Fact]
+		public void ObjLibPiecesListsThePartsOfTheObjectWithTheirValuesWhenExtended()
+		{
+			OpenExample();
+			Main.cfgSet("*LIB_PIECES*", null);
+			Main.cfgSet(new object[] { "*LIB_PIECES*", "TYPE" }, "BAR");
+			Main.cfgSet(new object[] { "*LIB_PIECES*", "OBJ" }, R60);
+			Main.cfgSet(new object[] { "*LIB_PIECES*", "IS_OBJ" }, true);
+			var dlg = new ObjLibPieces { m_helpTopic = "topic" };
+			TestEnv.Run(dlg, () =>
+			{
+				Assert.Equal("Profile\\R60    Rohr 60    A-100", TestEnv.Ctl<Label>(dlg, "labelLbl").Text);
+				Assert.EndsWith("15.01.2024 10:30", TestEnv.Ctl<RichTextBox>(dlg, "createLbl").Text);
+				var list = TestEnv.Ctl<ListView>(dlg, "btLstLv");
+				Assert.Equal(new[] { "", "BT 1", "A-101", "ROHR 60x4" }, list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+				TestEnv.Ctl<CheckBox>(dlg, "dFullChk").Checked = true;
+				Assert.Equal("D=60", list.Items[0].SubItems[5].Text);
+			});
+			Main.cfgSet(new object[] { "ATH_MENU", "OBJ_LIB_PIECES" }, null);
+		}
+
+		[Fact]
+		public void ObjLibPiecesOfAFolderListTheObjectsInIt()
+		{
+			OpenExample();
+			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
+			Library("LoadLibrary", CopyOfExampleLibrary());
+			var dlg = new ObjLibPieces("BAR", "LIB:BAR:Rohre", false, "");
+			TestEnv.Run(dlg, () =>
+			{
+				var rows = TestEnv.Ctl<ListView>(dlg, "btLstLv").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + "|" + i.SubItems[2].Text + "|" + i.SubItems[3].Text);
+				Assert.Equal(new[] { "R80|B-80|Rohr 80", "R100|B-100|Rohr 100" }, rows);
+			});
+			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
+		}
+
+		[Fact]
+		public void ObjRestoreDialogGivesTheEditedObjectTheChosenLibraryObject()
+		{
+			OpenExample();
+			Main.cfgSet("*RESTORE*", null);
+			Main.cfgSet(new object[] { "*RESTORE*", "TYPE" }, "BAR");
+			Main.cfgSet(new object[] { "*RESTORE*", "EDIT_OBJ" }, Bar);
+			var dlg = new ObjRestoreDlg { useDialog = true };
+			TestEnv.Run(dlg, () => TestEnv.Ctl<AthObjectsTreeControl>(dlg, "objTv").SelectNodeByEname(Q40));
+			Assert.Equal(1, dlg.m_ret);
+			DataItem bar = Data(Bar);
+			Assert.Equal("Q40", bar.get(new object[] { "", "NAME" }).Value);
+			Assert.Equal(Q40, bar.get(new object[] { "", "OBJ" }).Value);
+			Assert.Equal(Data(Q40).get("BT").ToString(), bar.get("BT").ToString());
+			Assert.Equal("0", bar.get("LAYER").Value);
+			Assert.Null(bar.get("ENTITY"));
+		}
+
+		[Fact]
+		public void ObjRestoreWithoutDialogRestoresTheKeptObjectOnlyWhereItIsOfTheType()
+		{
+			OpenExample();
+			Main.cfgSet("*RESTORE*", null);
+			Main.cfgSet(new object[] { "*RESTORE*", "TYPE" }, "BAR");
+			Main.cfgSet(new object[] { "*RESTORE*", "EDIT_OBJ" }, Bar);
+			Main.cfgSet(new object[] { "*RESTORE*", "OBJ" }, R60);
+			Assert.Equal(DialogResult.OK, new ObjRestoreDlg().ShowDialog());
+			Assert.Equal(R60, Data(Bar).get(new object[] { "", "OBJ" }).Value);
+
+			Main.cfgSet(new object[] { "*RESTORE*", "TYPE" }, "BGR");
+			var dlg = new ObjRestoreDlg();
+			Assert.Equal(DialogResult.Cancel, TestEnv.Run(dlg, () => Assert.False(TestEnv.Ctl<Button>(dlg, "btn_OK").Enabled), "btn_Cancel"));
+			Main.cfgSet("*RESTORE*", null);
+		}
+
+		[Fact]
+		public void LogiElemLabelBarMenuStartsFromTheElementAndWritesTheChosenBarsOnOk()
+		{
+			OpenExample();
+			Main.cfgSet("*LOGI_ELEM*", null);
+			Main.cfgSet(new object[] { "*LOGI_ELEM*", "ORIG" }, Elem);
+			foreach (bool choose in new[] { false, true })
+			{
+				var dlg = new LogiElemLabelBarDlg();
+				dlg.Shown += (s, e) =>
+				{
+					var list = TestEnv.Ctl<ListView>(dlg, "orderLv");
+					Assert.Equal(new[] { 0, 2 }, list.SelectedIndices.Cast<int>());
+					list.Items[1].Selected = choose;
+					TestEnv.Ctl<Button>(dlg, "btn_OK").PerformClick();
+				};
+				dlg.menu();
+				Assert.Equal(choose ? new[] { "3", "2", "1" } : new[] { "1", "3" }, (string[])Data(Elem).get(new object[] { "DIMENSION", "LABEL", "BAR", "ORDER" }).Value);
+			}
+			Main.cfgSet("*LOGI_ELEM*", null);
+		}
+
+		[Fact]
+		public void ObjLibTopDialogListsTheLibraryObjectsThatUseTheObject()
+		{
+			OpenExample();
+			var dlg = new ObjLibTopDlg { obj = Q40 };
+			TestEnv.Run(dlg, () => Assert.Equal("Profile\\R60", TestEnv.Ctl<ListView>(dlg, "topsLv").Items.Cast<ListViewItem>().Single().Text));
+			Assert.Equal(R60, Main.cfgGet(new object[] { "*LIB_TOP*", "TOP" }).Value);
+		}
+
+		[Fact]
+		public void ObjSaveDialogRefusesANameInUseAndASaveWithoutFolder()
+		{
+			OpenExample();
+			Main.cfgSet("*SAVE*", null);
+			Main.cfgSet(new object[] { "*SAVE*", "TYPE" }, "BAR");
+			Main.cfgSet(new object[] { "*SAVE*", "EDIT_OBJ" }, Bar);
+			Main.cfgSet(new object[] { "*SAVE*", "NAMED" }, 1);
+			Main.cfgSet(new object[] { "*SAVE*", "NAME" }, "R60");
+			Main.cfgSet(new object[] { "*SAVE*", "FOLDER" }, new[] { "Profile" });
+			var dlg = new ObjSaveDlg();
+			TestEnv.Run(dlg, () =>
+			{
+				Assert.Equal(new[] { "R60 \tRohr 60", ".Q40 \tQuadrat 40" }, TestEnv.Ctl<ListBox>(dlg, "bgrLb").Items.Cast<string>());
+				Assert.Equal("Objekt bereits vorhanden", TestEnv.Ctl<CplErrorMsg>(dlg, "error").Text);
+				Assert.False(TestEnv.Ctl<Button>(dlg, "btn_OK").Enabled);
+			}, "btn_Cancel");
+
+			Main.cfgSet(new object[] { "*SAVE*", "FOLDER" }, null);
+			Main.cfgSet(new object[] { "*SAVE*", "EDIT_OBJ" }, Elem);
+			dlg = new ObjSaveDlg();
+			TestEnv.Run(dlg, () => Assert.Equal("Kein Ordner eingerichtet", TestEnv.Ctl<CplErrorMsg>(dlg, "error").Text), "btn_Cancel");
+			Main.cfgSet("*SAVE*", null);
+		}
+
+		[Fact]
+		public void LibrarySavedAndLoadedAgainGivesBackTheSameObjects()
+		{
+			OpenExample();
+			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
+			string file = CopyOfExampleLibrary();
+			Assert.Equal(2, Library("LoadLibrary", file));
+			string loaded = Main.cfgGet(new object[] { "*OBJ_LIB*", "BAR", "LIB" }).ToString();
+			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR", "LBR" }, file);
+			Confirmed(() => Library("Save"));
+			Library("Close");
+			Assert.Null(Main.cfgGet(new object[] { "*OBJ_LIB*", "BAR", "LIB" }));
+
+			Assert.Equal(2, Library("LoadLibrary", file));
+			Assert.Equal(loaded, Main.cfgGet(new object[] { "*OBJ_LIB*", "BAR", "LIB" }).ToString());
+			Assert.Contains("R100", File.ReadAllText(file));
+			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
+		}
+	}
+}
