@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Cpl_Net;
 using System.Drawing;
+using Color = System.Drawing.Color;
 
 namespace SolriNia.Controls
 {
@@ -892,24 +893,24 @@ namespace SolriNia.Controls
                     // AUTO_PREC selects the unitless precision rule. Otherwise the precision is
                     // taken with the angle rule.
                     if((colProp.flag & AUTO_PREC) != 0)
-                        prec = Main.precision(colProp.prec, lUnit.L_NONE, format);
+                        prec = Main.precision(colProp.prec, lUnit.NONE, format);
                     else
-                        prec = Main.precision(colProp.prec, lUnit.L_ANGLE, format);
+                        prec = Main.precision(colProp.prec, lUnit.ANGLE, format);
 
                     switch(format) {
-                        case lFormat.L_ARCHITECTURAL:
+                        case lFormat.ARCHITECTURAL:
                             prec = Math.Min(8, prec);
                             // Architectural and fractional output steps by 1/2^prec, and prec is
                             // capped at 8, so the smallest step is 1/256. A non-zero value smaller
                             // than one step would print as 0, so the format falls back to a
                             // decimal style. With prec 4 the step is 0.0625, so 0.03 is switched.
                             if(Math.Abs(d) > 0 && Math.Abs(d) < 1.0 / (1 << prec))
-                                format = lFormat.L_ENGINEERING;
+                                format = lFormat.ENGINEERING;
                             break;
-                        case lFormat.L_FRACTIONAL:
+                        case lFormat.FRACTIONAL:
                             prec = Math.Min(8, prec);
                             if(Math.Abs(d) > 0 && Math.Abs(d) < 1.0 / (1 << prec))
-                                format = lFormat.L_DECIMAL;
+                                format = lFormat.DECIMAL;
                             break;
                     }
 
@@ -918,7 +919,7 @@ namespace SolriNia.Controls
                 case DataType.kAngle:
                     // The stored value is in radians and is shown in degrees with the column
                     // precision.
-                    Cpl_Net.Main.cplRtoS(ref temp, Cpl_Net.Main.gDeg(d), lFormat.L_DECIMAL, colProp.prec);
+                    Cpl_Net.Main.cplRtoS(ref temp, Cpl_Net.Main.gDeg(d), lFormat.DECIMAL, colProp.prec);
                     temp += '°';
                     break;
             }
@@ -1061,10 +1062,10 @@ namespace SolriNia.Controls
         /// <summary>
         /// Anzeige des Wert
         /// </summary>
-        public lFormat format = lFormat.L_DECIMAL;
+        public lFormat format = lFormat.DECIMAL;
 
-        public lUnit baseUnits = lUnit.L_NONE;
-        public lUnit dispUnits = lUnit.L_NONE;
+        public lUnit baseUnits = lUnit.NONE;
+        public lUnit dispUnits = lUnit.NONE;
 
         /// <summary>
         /// Two decimals are shown by default.

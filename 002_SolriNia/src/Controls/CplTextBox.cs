@@ -35,7 +35,7 @@ namespace SolriNia.Controls
         private type m_Type = type.kString;         // Eingabetyp des textfeldes
         private int m_Prec = 2;                   // Anzahl Nachkommastellen wenn das Feld eine Fliesspunktzahl ist.
         private int m_Flags = 0;                   // Eingabefehlermaske wird von Validateme verwendet um die Eingabe zu testen
-        private lFormat m_Format = lFormat.LF_DECIMAL;
+        private lFormat m_Format = lFormat.DECIMAL;
         private double m_Scale = 1.0;
         /// <summary>
         /// Last accepted value in drawing units, returned by getVal while the text is unmodified
@@ -212,23 +212,23 @@ namespace SolriNia.Controls
                 case type.kFloat:
                     prec = m_Prec;
                     form = m_Format;
-                    // AUTO_PREC passes unit -1 instead of LU_DECIMAL to the precision lookup.
+                    // AUTO_PREC passes unit -1 instead of NONE to the precision lookup.
                     if ((m_Flags & AUTO_PREC)!=0)
                         prec = Main.precision(m_Prec, (lUnit)(-1), form);
                     else
-                        prec = Main.precision(m_Prec, lUnit.LU_DECIMAL, form);
+                        prec = Main.precision(m_Prec, lUnit.NONE, form);
 
                     switch (form)
                     {
-                        case lFormat.LF_ARCHITECTURAL:
+                        case lFormat.ARCHITECTURAL:
                             // Capped at 8 so 1<<prec stays small; with prec 8 any nonzero value
                             // below 1/256 falls back to another format.
                             prec = Math.Min(8, prec);
-                            if (Math.Abs(d) > 0 && Math.Abs(d) < 1.0/(1<<prec)) form = lFormat.LF_FEET;
+                            if (Math.Abs(d) > 0 && Math.Abs(d) < 1.0/(1<<prec)) form = lFormat.ENGINEERING;
                             break;
-                        case lFormat.LF_FRACTIONAL:
+                        case lFormat.FRACTIONAL:
                             prec = Math.Min(8, prec);
-                            if (Math.Abs(d) > 0 && Math.Abs(d) < 1.0 / (1 << prec)) form = lFormat.LF_DECIMAL;
+                            if (Math.Abs(d) > 0 && Math.Abs(d) < 1.0 / (1 << prec)) form = lFormat.DECIMAL;
                             break;
                     }
                     Main.cplRtoS(ref s, d, form, prec);
@@ -236,7 +236,7 @@ namespace SolriNia.Controls
                 case type.kAngle:
                     // Angles always use decimal format with m_Prec, whatever m_Format is, and get
                     // a degree sign appended.
-                    Main.cplRtoS(ref s, ((m_Flags & ANGLE_IN_DEG) != 0) ? d : Main.gDeg(d), lFormat.LF_DECIMAL, m_Prec);
+                    Main.cplRtoS(ref s, ((m_Flags & ANGLE_IN_DEG) != 0) ? d : Main.gDeg(d), lFormat.DECIMAL, m_Prec);
                     s = s + "°";
                     break;
             }
@@ -365,7 +365,7 @@ namespace SolriNia.Controls
     public class cplEditProp
     {
         public cplTextBox.type type = cplTextBox.type.kString;
-        public lFormat format = lFormat.LF_DECIMAL;
+        public lFormat format = lFormat.DECIMAL;
         /// <summary>
         /// -1 means no unit, so the conversion leaves the scale at 1.0.
         /// </summary>

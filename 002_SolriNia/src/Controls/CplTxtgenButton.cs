@@ -38,7 +38,7 @@ namespace SolriNia.Controls {
       if (b == 1) {
         DataItem target = Main.cfgGet(new object[] { "*ATH_OBJ_TXT*", "GEN" });
         if (data != null)
-          data = data.mergeFrom(target, true);
+          data.mergeFrom(target, true);
         else
           data = target;
       }

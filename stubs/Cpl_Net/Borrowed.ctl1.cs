@@ -1,0 +1,189 @@
+// Members of other areas of the core library's replacement that the controls of branch ctl1 call,
+// written here until those areas land (each names its area); at a merge one copy of each is kept.
+using System;
+using System.Globalization;
+using System.Text.RegularExpressions;
+
+namespace Cpl_Net
+{
+	// area: units and formats (cplath)
+	/// <summary>Units of a value: of a drawing (FEET_INCH is inches shown as feet and inches), or an angle.</summary>
+	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, ANGLE }
+
+	// area: units and formats (cplath)
+	/// <summary>Forms of a real as text, as the CAD system's LUNITS: decimal, feet and decimal inches, feet and fractional inches, fractional.</summary>
+	public enum lFormat { DECIMAL, ENGINEERING, ARCHITECTURAL, FRACTIONAL }
+
+	// area: object/type helpers (ctl2, as in its AttributeMgr.cs)
+	public partial class AttributeMgr
+	{
+		readonly string _entry;
+
+		public AttributeMgr(string type) { _entry = "*" + type + "*"; }
+
+		/// <summary>The object's generic data made from the attributes: a copy of them, null where the type has none.</summary>
+		public DataItem gen_from_cfg(bool full, bool all = false)
+		{
+			var d = Main.cfgGet(_entry);
+			return d == null ? null : new DataItem(d);
+		}
+	}
+
+	public static partial class Main
+	{
+		// area: CAD variables (cplath), kept as in its Main.Acad.cs in the configuration's ("*ACAD*" ("VAR" (NAME . value) …))
+		/// <summary>The value of the CAD variable <paramref name="name"/>; where it is not set, what a new metric drawing has; null for an unknown one.</summary>
+		public static object acadGetVar(string name)
+		{
+			name = name.ToUpper();
+			DataItem v = cfgGet(new object[] { "*ACAD*", "VAR", name });
+			if (v != null) return v.Value;
+			switch (name)
+			{
+				case "INSUNITS": return 4;
+				case "LUNITS": return 2;
+				case "LUPREC": return 4;
+				case "DIMZIN": return 8;
+				default: return null;
+			}
+		}
+
+		// area: units and formats (cplath)
+		/// <summary>The drawing's unit: its insertion unit (INSUNITS 1 inch, 2 feet, 4 mm, 5 cm, 6 m; any other none), where inches shown as feet and inches (LUNITS 3 or 4) give FEET_INCH.</summary>
+		public static lUnit acadUnitGet()
+		{
+			int lunits = Convert.ToInt32(acadGetVar("LUNITS"));
+			switch (Convert.ToInt32(acadGetVar("INSUNITS")))
+			{
+				case 1: return lunits == 3 || lunits == 4 ? lUnit.FEET_INCH : lUnit.INCH;
+				case 2: return lUnit.FEET;
+				case 4: return lUnit.MM;
+				case 5: return lUnit.CM;
+				case 6: return lUnit.METER;
+				default: return lUnit.NONE;
+			}
+		}
+
+		/// <summary>The length of one <paramref name="u"/> in millimetres; 0 for none.</summary>
+		static double UnitMM(lUnit u)
+		{
+			switch (u)
+			{
+				case lUnit.INCH: case lUnit.FEET_INCH: return 25.4;
+				case lUnit.FEET: return 304.8;
+				case lUnit.MM: return 1;
+				case lUnit.CM: return 10;
+				case lUnit.METER: return 1000;
+				default: return 0;
+			}
+		}
+
+		// area: units and formats (cplath)
+		/// <summary>Converts <paramref name="val"/> from unit <paramref name="from"/> to <paramref name="to"/>; false, and val unchanged, where either has no length.</summary>
+		public static bool acad_unit_cv(ref double val, lUnit from, lUnit to)
+		{
+			double f = UnitMM(from), t = UnitMM(to);
+			if (f == 0 || t == 0) return false;
+			val = val * f / t;
+			return true;
+		}
+
+		// area: units and formats (cplath)
+		/// <summary>Converts <paramref name="val"/> from unit <paramref name="from"/> to the drawing's unit; false, and val unchanged, where either has no length.</summary>
+		public static bool acad_unit_cv(ref double val, lUnit from) { return acad_unit_cv(ref val, from, acadUnitGet()); }
+
+		// area: units and formats (cplath)
+		/// <summary>
+		/// The precision to show a value of <paramref name="unit"/> with: <paramref name="prec"/>
+		/// decimals (for architectural and fractional forms the smallest fraction is 1/2^prec);
+		/// where the unit is -1 (automatic), the drawing's LUPREC.
+		/// </summary>
+		public static int precision(int prec, lUnit unit, lFormat format)
+		{
+			if ((int)unit == -1) prec = Convert.ToInt32(acadGetVar("LUPREC"));
+			return Math.Max(0, prec);
+		}
+
+		// area: units and formats (cplath)
+		/// <summary>
+		/// Writes <paramref name="r"/> into <paramref name="s"/> as the CAD system's rtos does:
+		/// decimal with <paramref name="prec"/> decimals and a decimal point, trailing zeros dropped
+		/// where DIMZIN has 8; the other forms take r in inches: engineering 1'-2.50", architectural
+		/// 1'-2 1/2", fractional 14 1/2, fractions to 1/2^prec.
+		/// </summary>
+		public static bool cplRtoS(ref string s, double r, lFormat format, int prec)
+		{
+			prec = Math.Max(0, prec);
+			string sign = r < 0 ? "-" : "";
+			double a = Math.Abs(r);
+			if (format == lFormat.DECIMAL)
+			{
+				string t = r.ToString("F" + prec, CultureInfo.InvariantCulture);
+				if ((Convert.ToInt32(acadGetVar("DIMZIN") ?? 0) & 8) != 0 && t.IndexOf('.') >= 0) t = t.TrimEnd('0').TrimEnd('.');
+				s = t;
+			}
+			else if (format == lFormat.ENGINEERING)
+			{
+				double inch = Math.Round(a, prec);
+				int feet = (int)Math.Floor(inch / 12 + 1e-9);
+				s = sign + feet + "'-" + (inch - feet * 12).ToString("F" + prec, CultureInfo.InvariantCulture) + "\"";
+			}
+			else
+			{
+				int den = 1 << Math.Min(8, prec);
+				long n = (long)Math.Round(a * den);
+				int feet = format == lFormat.ARCHITECTURAL ? (int)(n / (12L * den)) : 0;
+				n -= feet * 12L * den;
+				long whole = n / den, num = n % den, d = den;
+				while (num > 0 && num % 2 == 0) { num /= 2; d /= 2; }
+				string inch = num == 0 ? whole.ToString() : (whole > 0 ? whole + " " : "") + num + "/" + d;
+				s = sign + (format == lFormat.ARCHITECTURAL ? feet + "'-" + inch + "\"" : inch);
+			}
+			return true;
+		}
+
+		// area: units and formats (cplath)
+		/// <summary>
+		/// The number that <paramref name="s"/> begins with, as cplRtoS writes it: a decimal (point or
+		/// comma), a fraction "14 1/2", or feet and inches 1'-2 1/2" (in inches); what follows it,
+		/// such as a degree sign, is ignored. 0 where it holds none.
+		/// </summary>
+		public static double cplAtoF(string s)
+		{
+			Match m = Regex.Match(s ?? "", @"^\s*(-)?\s*(?:(\d+(?:[.,]\d*)?)'\s*-?\s*)?(?:(\d+)/(\d+)|(\d+(?:[.,]\d*)?)(?:\s+(\d+)/(\d+))?)?");
+			Func<int, double> num = i => m.Groups[i].Success ? double.Parse(m.Groups[i].Value.Replace(',', '.'), CultureInfo.InvariantCulture) : 0;
+			Func<int, double> frac = i => m.Groups[i].Success && num(i + 1) != 0 ? num(i) / num(i + 1) : 0;
+			double v = num(2) * 12 + num(5) + frac(3) + frac(6);
+			return m.Groups[1].Success ? -v : v;
+		}
+
+		// area: labels (as in Borrowed.logic.cs)
+		/// <summary>Sets the text of <paramref name="label"/> for <paramref name="country"/>; an empty text removes it.</summary>
+		public static void bezSet(ref string label, string text, string country)
+		{
+			var parts = new System.Collections.Generic.List<string>();
+			foreach (string p in (label ?? "").Split('|'))
+				if (p.IndexOf(':') > 0 && p.Substring(0, p.IndexOf(':')) != country) parts.Add(p);
+			if (!string.IsNullOrEmpty(text)) parts.Add(country + ":" + text);
+			label = string.Join("|", parts);
+		}
+
+		// area: object/type helpers (cplath)
+		/// <summary>
+		/// Takes the values of the generic data <paramref name="gen"/> into its type's presets in
+		/// <paramref name="props"/> (the configuration's *ATH_OBJ_PROP*, keyed "*TYPE*"): each preset
+		/// that gen holds gets gen's value.
+		/// </summary>
+		public static void objPresetSync(DataItem gen, DataItem props)
+		{
+			string type = "";
+			if (gen == null || props == null || !gen.get("TYPE", ref type)) return;
+			DataItem preset = props.get("*" + type + "*");
+			if (preset == null) return;
+			object[] keys = new object[0];
+			preset.getKeyList(ref keys);
+			foreach (object k in keys)
+				if (gen.get(new object[] { k }) != null) preset.set(new object[] { k }, gen.get(new object[] { k }));
+		}
+	}
+}
