@@ -1,8 +1,12 @@
 // Members of other areas of the core library's replacement that the controls of branch ctl1 call,
 // written here until those areas land (each names its area); at a merge one copy of each is kept.
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Globalization;
+using System.IO;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 
 namespace Cpl_Net
 {
@@ -29,8 +33,87 @@ namespace Cpl_Net
 		}
 	}
 
+	// area: geometry (geo)
+	public partial class Matrix3d
+	{
+		/// <summary>Sets this matrix to the coordinate system at <paramref name="origin"/> with the given axes (the images of the unit axes).</summary>
+		public Matrix3d setCoordSystem(Point3d origin, Vector3d xAxis, Vector3d yAxis, Vector3d zAxis)
+		{
+			setToIdentity();
+			Vector3d[] c = { xAxis, yAxis, zAxis, origin.asVector() };
+			for (int j = 0; j < 4; j++) { m[0, j] = c[j].x; m[1, j] = c[j].y; m[2, j] = c[j].z; }
+			return this;
+		}
+	}
+
 	public static partial class Main
 	{
+		// area: files (as in ctl2's Main.Controls2.cs)
+		/// <summary>
+		/// Finds a file by its name: as given (absolute, or from the working folder), else beside the
+		/// active drawing, else beside this library (the configuration's folder). Sets
+		/// <paramref name="path"/> to its full path, "" where it is not found.
+		/// </summary>
+		public static bool cpl_file_find(string name, ref string path)
+		{
+			string found = "";
+			if (!string.IsNullOrEmpty(name))
+			{
+				var doc = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument;
+				foreach (string dir in new[] { "", doc == null ? null : Path.GetDirectoryName(doc.Name), Path.GetDirectoryName(typeof(Main).Assembly.Location) })
+					if (dir != null && File.Exists(Path.Combine(dir, name))) { found = Path.GetFullPath(Path.Combine(dir, name)); break; }
+			}
+			path = found;
+			return found.Length > 0;
+		}
+
+		// area: preview drawing (geo)
+		/// <summary>
+		/// Draws the display list of <paramref name="gd"/> as a picture of <paramref name="width"/>
+		/// by <paramref name="height"/> pixels on white: its view (else its extents) fitted in, then
+		/// its matrix; lines, region and text outlines and points, each in its colour (black for
+		/// white), hidden items (flag 4) left out. The picture goes to <paramref name="file"/> (PNG),
+		/// with no file to the clipboard.
+		/// </summary>
+		public static bool refreshWmf(GdxInterface gd, string file, int height, int width)
+		{
+			Point3d vMin = null, vMax = null, eMin = null, eMax = null;
+			Matrix3d zoom = null;
+			gd.getData(ref vMin, ref vMax, ref eMin, ref eMax, ref zoom);
+			if (vMin.distanceTo(vMax) == 0) { vMin = eMin; vMax = eMax; }
+			double dx = vMax.x - vMin.x, dy = vMax.y - vMin.y;
+			double s = Math.Min(dx > 0 ? (width - 8) / dx : double.MaxValue, dy > 0 ? (height - 8) / dy : double.MaxValue);
+			if (s == double.MaxValue || s <= 0) s = 1;
+			Matrix3d view = zoom.multiply(new Matrix3d().setCoordSystem(new Point3d(width / 2.0 - s * (vMin.x + vMax.x) / 2, height / 2.0 + s * (vMin.y + vMax.y) / 2), new Vector3d(s, 0), new Vector3d(0, -s), new Vector3d(0, 0, s)));
+			using (var bmp = new Bitmap(Math.Max(1, width), Math.Max(1, height)))
+			{
+				using (var g = Graphics.FromImage(bmp))
+				{
+					g.Clear(System.Drawing.Color.White);
+					foreach (var it in gd.getDisplayList())
+					{
+						if ((it.flag & 4) != 0) continue;
+						var vls = new List<VertexArray>();
+						if (it.type == 1) vls.Add(it.geomVl);
+						else if (it.type == 2) vls.Add(new VertexArray(new Vertex(it.geomPt, it.geomPt.move(new Vector3d(1 / s, 0)))));
+						else if (it.type == 3) vls.AddRange(it.geomReg.L);
+						else if (it.type == 5) foreach (var r in it.geomTxt.L) vls.AddRange(r.L);
+						System.Drawing.Color c = it.color.asColor();
+						using (var pen = new Pen(c.ToArgb() == System.Drawing.Color.White.ToArgb() ? System.Drawing.Color.Black : c))
+							foreach (var vl in vls)
+								foreach (var v in vl.getTransformedCopy(view.multiply(it.directionMtx.multiply(it.mtx))).V)
+								{
+									var p = new VertexArray(v).pts(true, Math.PI / 18).P.ConvertAll(q => new PointF((float)q.x, (float)q.y));
+									g.DrawLines(pen, p.ToArray());
+								}
+					}
+				}
+				if (file == null) Clipboard.SetImage(bmp);
+				else bmp.Save(file);
+			}
+			return true;
+		}
+
 		// area: CAD variables (cplath), kept as in its Main.Acad.cs in the configuration's ("*ACAD*" ("VAR" (NAME . value) …))
 		/// <summary>The value of the CAD variable <paramref name="name"/>; where it is not set, what a new metric drawing has; null for an unknown one.</summary>
 		public static object acadGetVar(string name)

@@ -239,8 +239,8 @@ namespace SolriNia.Controls
                     // in a linetype pattern.
                     double pt_len =.21;
                     double dPixel = .22;
-                    Main.acad_unit_cv(ref pt_len, lUnit.T_MM);
-                    Main.acad_unit_cv(ref dPixel, lUnit.T_MM);
+                    Main.acad_unit_cv(ref pt_len, lUnit.MM);
+                    Main.acad_unit_cv(ref dPixel, lUnit.MM);
                     // The transform order is projection first, then view, then zoom. Element
                     // matrices are combined with this one further down.
                     Matrix3d projMx = m_gdx.projMtxGet();
@@ -345,7 +345,7 @@ namespace SolriNia.Controls
                                     if (bWidth) pen.Width = 1;
                                 }
                                 break;
-                            case Gdx.type.T_PD:
+                            case Gdx.type.T_PT:
                                 {
                                     Point3d pt = null;
                                     m_gdx.geomGet(ref pt, i);
@@ -618,7 +618,7 @@ namespace SolriNia.Controls
                                     }
                                 }
                                 break;
-                            case Gdx.type.T_RGN:
+                            case Gdx.type.T_TXT:
                                 {
                                     Vertex3Array regl = null;
                                     m_gdx.geomGet(ref regl, i);
@@ -650,7 +650,7 @@ namespace SolriNia.Controls
                                     }
                                 }
                                 break;
-                            case Gdx.type.T_TXT:
+                            case Gdx.type.T_PIC:
                                 {
                                     VertexArray vl = new VertexArray();
                                     m_gdx.geomGet(ref vl, i);
