@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
-using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -48,25 +47,6 @@ namespace Cpl_Net
 
 	public static partial class Main
 	{
-		// area: files (as in ctl2's Main.Controls2.cs)
-		/// <summary>
-		/// Finds a file by its name: as given (absolute, or from the working folder), else beside the
-		/// active drawing, else beside this library (the configuration's folder). Sets
-		/// <paramref name="path"/> to its full path, "" where it is not found.
-		/// </summary>
-		public static bool cpl_file_find(string name, ref string path)
-		{
-			string found = "";
-			if (!string.IsNullOrEmpty(name))
-			{
-				var doc = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument;
-				foreach (string dir in new[] { "", doc == null ? null : Path.GetDirectoryName(doc.Name), Path.GetDirectoryName(typeof(Main).Assembly.Location) })
-					if (dir != null && File.Exists(Path.Combine(dir, name))) { found = Path.GetFullPath(Path.Combine(dir, name)); break; }
-			}
-			path = found;
-			return found.Length > 0;
-		}
-
 		// area: preview drawing (geo)
 		/// <summary>
 		/// Draws the display list of <paramref name="gd"/> as a picture of <paramref name="width"/>
@@ -112,23 +92,6 @@ namespace Cpl_Net
 				else bmp.Save(file);
 			}
 			return true;
-		}
-
-		// area: CAD variables (cplath), kept as in its Main.Acad.cs in the configuration's ("*ACAD*" ("VAR" (NAME . value) …))
-		/// <summary>The value of the CAD variable <paramref name="name"/>; where it is not set, what a new metric drawing has; null for an unknown one.</summary>
-		public static object acadGetVar(string name)
-		{
-			name = name.ToUpper();
-			DataItem v = cfgGet(new object[] { "*ACAD*", "VAR", name });
-			if (v != null) return v.Value;
-			switch (name)
-			{
-				case "INSUNITS": return 4;
-				case "LUNITS": return 2;
-				case "LUPREC": return 4;
-				case "DIMZIN": return 8;
-				default: return null;
-			}
 		}
 
 		// area: units and formats (cplath)
@@ -238,17 +201,6 @@ namespace Cpl_Net
 			Func<int, double> frac = i => m.Groups[i].Success && num(i + 1) != 0 ? num(i) / num(i + 1) : 0;
 			double v = num(2) * 12 + num(5) + frac(3) + frac(6);
 			return m.Groups[1].Success ? -v : v;
-		}
-
-		// area: labels (as in Borrowed.logic.cs)
-		/// <summary>Sets the text of <paramref name="label"/> for <paramref name="country"/>; an empty text removes it.</summary>
-		public static void bezSet(ref string label, string text, string country)
-		{
-			var parts = new System.Collections.Generic.List<string>();
-			foreach (string p in (label ?? "").Split('|'))
-				if (p.IndexOf(':') > 0 && p.Substring(0, p.IndexOf(':')) != country) parts.Add(p);
-			if (!string.IsNullOrEmpty(text)) parts.Add(country + ":" + text);
-			label = string.Join("|", parts);
 		}
 
 		// area: object/type helpers (cplath)
