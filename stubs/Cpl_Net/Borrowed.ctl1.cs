@@ -32,6 +32,52 @@ namespace Cpl_Net
 		}
 	}
 
+	// area: dialogs (logic)
+	/// <summary>The surroundings of a dialog of the core library.</summary>
+	public partial class DlgEnv { }
+
+	// area: dialogs (logic)
+	public static partial class Dlg
+	{
+		/// <summary>How a dialog was closed.</summary>
+		public enum RetVal { kCancel, kOk }
+
+		/// <summary>
+		/// The dialog that edits the label <paramref name="label"/> (one text a country, see
+		/// Main.bezGet): a box for each country of countrys() (else for <paramref name="country"/>),
+		/// that country's first. On OK <paramref name="text"/> gets the edited label.
+		/// </summary>
+		public static RetVal LabelEdit(DlgEnv env, ref string text, int label_id, string label, string country)
+		{
+			var codes = new List<string> { country ?? "-1" };
+			object[] keys = new object[0];
+			DataItem cs = countrys();
+			if (cs != null) cs.getKeyList(ref keys);
+			foreach (object k in keys) if (!codes.Contains(k.ToString())) codes.Add(k.ToString());
+			if (keys.Length > 0 && !Array.Exists(keys, k => k.ToString() == country)) codes.RemoveAt(0);
+			using (var f = new Form { Text = Main.getMsg("CPL_LABEL", "Bezeichnung"), FormBorderStyle = FormBorderStyle.FixedDialog, MinimizeBox = false, MaximizeBox = false, StartPosition = FormStartPosition.CenterParent, ShowInTaskbar = false, ClientSize = new Size(330, codes.Count * 28 + 50) })
+			{
+				var boxes = new TextBox[codes.Count];
+				for (int i = 0; i < codes.Count; i++)
+				{
+					string name = codes[i];
+					if (cs != null) cs.get(codes[i], ref name);
+					f.Controls.Add(new Label { Text = name, Location = new Point(8, 12 + i * 28), AutoSize = true });
+					f.Controls.Add(boxes[i] = new TextBox { Text = Main.bezGet(label, codes[i]), Location = new Point(100, 8 + i * 28), Width = 220 });
+				}
+				var ok = new Button { Text = Main.getMsg("DLG_001", "Ok"), DialogResult = DialogResult.OK, Location = new Point(164, codes.Count * 28 + 16) };
+				var cancel = new Button { Text = Main.getMsg("DLG_002", "Abbrechen"), DialogResult = DialogResult.Cancel, Location = new Point(245, codes.Count * 28 + 16) };
+				f.Controls.Add(ok); f.Controls.Add(cancel);
+				f.AcceptButton = ok; f.CancelButton = cancel;
+				if (f.ShowDialog() != DialogResult.OK) return RetVal.kCancel;
+				string result = label;
+				for (int i = 0; i < codes.Count; i++) Main.bezSet(ref result, boxes[i].Text.Trim(), codes[i]);
+				text = result;
+				return RetVal.kOk;
+			}
+		}
+	}
+
 	// area: geometry (geo)
 	public partial class Matrix3d
 	{
@@ -201,6 +247,17 @@ namespace Cpl_Net
 			Func<int, double> frac = i => m.Groups[i].Success && num(i + 1) != 0 ? num(i) / num(i + 1) : 0;
 			double v = num(2) * 12 + num(5) + frac(3) + frac(6);
 			return m.Groups[1].Success ? -v : v;
+		}
+
+		// area: object library (logic)
+		/// <summary>The product and system that the library object open in <paramref name="obj"/> belongs to (its header's PROD and SYS) as a folder path, e.g. "R60\Fenster".</summary>
+		public static string lobjProdSys(DtaFilePointer obj)
+		{
+			string prod = "", sys = "";
+			if (obj == null) return "";
+			obj.get(new object[] { "", "PROD" }, ref prod);
+			obj.get(new object[] { "", "SYS" }, ref sys);
+			return libFolderPath(Array.FindAll(new[] { prod, sys }, s => s.Length > 0));
 		}
 
 		// area: object/type helpers (cplath)
