@@ -9,30 +9,6 @@ namespace Cpl_Net
 {
 	public static partial class Main
 	{
-		// area: CAD variables
-		/// <summary>The CAD variable <paramref name="name"/> (any case): DWGPREFIX the folder of the active drawing with a closing separator, CDATE the clock as YYYYMMDD.HHMMSSmmm; null for another.</summary>
-		public static object acadGetVar(string name)
-		{
-			switch (name.ToUpper())
-			{
-				case "CDATE":
-					DateTime t = DateTime.Now;
-					return t.Year * 10000 + t.Month * 100 + t.Day + (t.Hour * 10000 + t.Minute * 100 + t.Second + t.Millisecond / 1000.0) / 1e6;
-				case "DWGPREFIX":
-					var doc = Application.DocumentManager.MdiActiveDocument;
-					return (doc == null ? Directory.GetCurrentDirectory() : Path.GetDirectoryName(doc.Name)) + Path.DirectorySeparatorChar;
-			}
-			return null;
-		}
-
-		// area: object and type helpers
-		/// <summary>Reads into <paramref name="type"/> the kind of CAD object of entity <paramref name="e"/>; false where the drawing holds no such entity.</summary>
-		public static bool objectType(Ename e, ref string type)
-		{
-			DataItem d = Drawing.Current.Data(e);
-			return d != null && d.get("ENTITY", ref type);
-		}
-
 		// area: the drawing's entities
 		/// <summary>Deletes the entity <paramref name="e"/> (a dictionary with what it holds); false where the drawing holds none.</summary>
 		public static bool entDel(Ename e)
