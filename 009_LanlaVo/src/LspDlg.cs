@@ -22,5 +22,12 @@ namespace LanlaVo
 		{
 			return Module1.ate_select(intPtr);
 		}
+
+		/// <summary>The CAD side's leader dialog on the settings in the configuration's *LDR*; true where they were changed.</summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public static bool Ldr(bool edit, long intPtr)
+		{
+			return Module1.ldr(edit, intPtr);
+		}
 	}
 }

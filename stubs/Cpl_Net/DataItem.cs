@@ -232,6 +232,7 @@ namespace Cpl_Net
 		internal object[] Path = new object[0];
 		public DataKey() { }
 		public DataKey(object path) { set(path); }
-		public void set(object path) { Path = DataItem.PathOf(path); }
+		/// <summary>Sets the path: keys, or a string of keys joined by '\', e.g. "LABEL_BAR\ORDER" or "\TYPE".</summary>
+		public void set(object path) { Path = path is string s ? s.Split(new[] { '\\' }, StringSplitOptions.RemoveEmptyEntries) : DataItem.PathOf(path); }
 	}
 }

@@ -6,7 +6,7 @@ using Autodesk.AutoCAD.ApplicationServices;
 
 namespace Cpl_Net
 {
-	internal sealed class Drawing
+	internal sealed partial class Drawing
 	{
 		static Drawing _current;
 		readonly Document _doc;
@@ -34,7 +34,7 @@ namespace Cpl_Net
 		public DataItem Data(Ename e)
 		{
 			if (Ename.isNullOrEmpty(e)) return null;
-			var d = _root.get(new object[] { (int)e.e0 });
+			var d = Of(e)._root.get(new object[] { (int)e.e0 });
 			return d != null && d.isDir() ? d : null;
 		}
 	}

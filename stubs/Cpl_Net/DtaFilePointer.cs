@@ -13,12 +13,13 @@ namespace Cpl_Net
 
 		internal DtaFilePointer(DataItem data, int mode) { Data = data; Mode = mode; }
 
-		/// <summary>Opens the data of <paramref name="target"/> (an entity name or a DataItem); null where there is none.</summary>
+		/// <summary>Opens the data of <paramref name="target"/> (an entity name, a DataItem, or the name of a configuration entry, which a writable open creates where missing); null where there is none.</summary>
 		public static DtaFilePointer open(DtaType type, int mode, object target, object extra = null)
 		{
 			DataItem data = null;
 			if (target is DataItem d) data = d;
 			else if (target is Ename e) data = Drawing.Current.Data(e);
+			else if (target is string s && (Main.cfgGet(s) != null || mode == kReadWrite && Main.cfgSet(s, new DataItem()))) data = Main.cfgGet(s);
 			return data == null ? null : new DtaFilePointer(data, mode);
 		}
 

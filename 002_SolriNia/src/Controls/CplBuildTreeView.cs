@@ -1,4 +1,5 @@
 using Cpl_Net;
+using SolriNia.Basics;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,0 +1,41 @@
+// PENDING (branch ctl2): minimal local versions of classes that other branches write, only what the
+// controls of ctl2 touch, so that they compile here. Dropped at merge.
+using System;
+using System.Windows.Forms;
+using Cpl_Net;
+
+namespace SolriNia.Controls
+{
+	public class CplDlgModul : UserControl { }
+	public class CplLabelEditButton : Button { }
+	public class CplListbox : ListBox { public enum type { kString, kFloat, kAngle, kInt } }
+	public class CplTxtgenButton : Button { public bool openDlg(string objType, DtaFilePointer objFP) { throw new NotImplementedException("pending: ctl1"); } }
+	public class CplLayerButton : Button { public bool openDlg(string objType, DtaFilePointer objFP) { throw new NotImplementedException("pending: ctl1"); } }
+}
+
+namespace SolriNia.Basics
+{
+	public static class CplArray
+	{
+		public static T[] Append<T>(T[] a, T x) { var r = new T[a.Length + 1]; a.CopyTo(r, 0); r[a.Length] = x; return r; }
+		public static int IndexOf<T>(T[] a, T x) { return Array.IndexOf(a, x); }
+		public static bool Contains<T>(T[] a, T x) { return Array.IndexOf(a, x) >= 0; }
+	}
+}
+
+namespace SolriNia
+{
+	public class ath { public static bool logiElemType(Ename e) { throw new NotImplementedException("pending"); } }
+	public partial class cpl
+	{
+		public static bool elevationType(Ename ex) { throw new NotImplementedException("pending"); }
+		public static bool elevationModel(Ename ex) { throw new NotImplementedException("pending"); }
+		public static double ldrTxtHeff(DataItem gen) { throw new NotImplementedException("pending"); }
+	}
+}
+
+namespace SolriNia.Dialoge
+{
+	public class LogiElemLabelBarDlg { public void menu() { throw new NotImplementedException("pending"); } }
+	public class BuildAdminDlg { public static Ename[] cpl_build_obj_lots(Ename obj_ename) { throw new NotImplementedException("pending"); } }
+}
