@@ -1,7 +1,6 @@
 // Members of other areas of the core library's replacement that the controls of branch ctl2 call,
-// written here until those areas land (each names its area). The drawing keeps its CAD variables
-// under ("VARS" ("dimstyle" . "ISO-25") …), its layers under ("LAYERS" ("0" ("COLOR" . 7)) …) and
-// its named dictionaries under ("DICT" …).
+// written here until those areas land (each names its area); at a merge one copy of each is kept.
+// The drawing keeps its layers under ("LAYERS" ("0" ("COLOR" . 7)) …).
 using System;
 using System.Collections.Generic;
 
@@ -9,67 +8,107 @@ namespace Cpl_Net
 {
 	internal sealed partial class Drawing
 	{
-		// area: dictionaries (logic)
-		/// <summary>The node at <paramref name="path"/> of the drawing's own entries (VARS, LAYERS, DICT), or null.</summary>
+		// area: layers (cplath)
+		/// <summary>The node at <paramref name="path"/> of the drawing's own entries (LAYERS), or null.</summary>
 		internal DataItem Own(params object[] path) { return _root.get(path); }
 
 		internal void SetOwn(object[] path, object value) { _root.set(path, value); }
 
-		/// <summary>Adds an entity of type <paramref name="type"/> under the next free handle.</summary>
-		internal Ename NewEntity(string type)
+		// area: dictionaries (logic), as in its Drawing.Dict.cs: which dictionary holds which object
+		// under which key is kept in the drawing file's entry "DICTS", one list a dictionary by its
+		// handle, 0 for the named object dictionary: ("DICTS" (0 ("BUILD_PROJECT" . #e5)) (5 ("P1" . #e6)))
+		DataItem Dicts
+		{
+			get
+			{
+				if (_root.get("DICTS") == null) _root.set("DICTS", new DataItem());
+				return _root.get("DICTS");
+			}
+		}
+
+		static int Handle(Ename dict) { return dict == null ? 0 : (int)dict.e0; }
+
+		/// <summary>The keys and objects of <paramref name="dict"/> (null: the named object dictionary), in order.</summary>
+		public List<KeyValuePair<string, Ename>> Items(Ename dict)
+		{
+			var l = new List<KeyValuePair<string, Ename>>();
+			var d = Dicts.get(new object[] { Handle(dict) });
+			if (d != null)
+				foreach (var e in d.Entries)
+					if (e.Value.Value is Ename o && Data(o) != null) l.Add(new KeyValuePair<string, Ename>((string)e.Key, o));
+			return l;
+		}
+
+		/// <summary>The object at the key path below the named object dictionary, or null; with <paramref name="create"/>, missing dictionaries are made on the way and a missing last object is a record.</summary>
+		public Ename Find(object[] path, bool create = false)
+		{
+			Ename cur = null;
+			for (int i = 0; i < path.Length; i++)
+			{
+				string key = System.Convert.ToString(path[i]);
+				Ename next = Items(cur).Find(e => e.Key == key).Value;
+				if (next == null)
+				{
+					if (!create) return null;
+					next = NewObject(i < path.Length - 1 ? "DICTIONARY" : "XRECORD");
+					Dicts.set(new object[] { Handle(cur), key }, next);
+				}
+				cur = next;
+			}
+			return cur;
+		}
+
+		/// <summary>A new object of the drawing of the kind <paramref name="entity"/>.</summary>
+		public Ename NewObject(string entity)
 		{
 			int h = 0;
-			foreach (var e in _root.Entries) if (e.Key is int k && k > h) h = k;
-			var d = new DataItem();
-			d.set("TYPE", type);
-			_root.set(new object[] { h + 1 }, d);
+			foreach (var e in _root.Entries)
+				if (e.Key is int k && k > h) h = k;
+			_root.set(new object[] { h + 1, "ENTITY" }, entity);
 			return new Ename(h + 1);
 		}
 	}
 
 	public static partial class Main
 	{
-		// area: dictionaries (logic)
-		/// <summary>The entry names of the drawing's named dictionary <paramref name="dict"/>.</summary>
-		public static string[] dictDir(string dict)
+		// area: dictionaries (logic), as in its Main.Dict.cs
+		/// <summary>The keys of the dictionary at <paramref name="path"/> (null: the named object dictionary); empty where there is none.</summary>
+		public static string[] dictDir(params string[] path)
 		{
-			string[] keys = new string[0];
-			Drawing.Current.Own("DICT", dict)?.getKeyList(ref keys);
-			return keys;
+			var d = Drawing.Current;
+			Ename dict = path == null || path.Length == 0 ? null : d.Find(path);
+			if (path != null && path.Length > 0 && dict == null) return new string[0];
+			return d.Items(dict).ConvertAll(e => e.Key).ToArray();
 		}
 
 		// area: dictionaries (logic)
 		/// <summary>
-		/// The record entity at <paramref name="path"/> (dictionary, entry) of the drawing's named
-		/// dictionaries; where it is missing and <paramref name="create"/>, a new XRECORD entity is
-		/// added there. False where there is none.
+		/// Reads into <paramref name="e"/> the record at the key path <paramref name="path"/> below the
+		/// named object dictionary; where it is missing and <paramref name="create"/>, it is made (with
+		/// the dictionaries on the way). False where there is none.
 		/// </summary>
 		public static bool dictXRec(ref Ename e, string[] path, bool create)
 		{
-			var p = new object[path.Length + 1];
-			p[0] = "DICT";
-			path.CopyTo(p, 1);
-			var dw = Drawing.Current;
-			if (dw.Own(p)?.Value is Ename n) { e = n; return true; }
-			if (!create) return false;
-			e = dw.NewEntity("XRECORD");
-			dw.SetOwn(p, e);
+			Ename r = Drawing.Current.Find(path, create);
+			if (r == null) return false;
+			e = r;
 			return true;
 		}
 
 		// area: CAD variables (cplath)
-		static readonly Dictionary<string, object> VarDefaults = new Dictionary<string, object>
+		static readonly Dictionary<string, object> VarStart = new Dictionary<string, object>
 		{
-			{ "dimstyle", "ISO-25" }, { "dimtxt", 2.5 }, { "dimscale", 1.0 }, { "dimanno", 0 }, { "dimclrt", 0 }, { "cannoscalevalue", 1.0 }
+			{ "DIMSTYLE", "ISO-25" }, { "DIMTXT", 2.5 }, { "DIMSCALE", 1.0 }, { "DIMANNO", 0 }, { "DIMCLRT", 0 }, { "CANNOSCALEVALUE", 1.0 }
 		};
 
 		// area: CAD variables (cplath)
-		/// <summary>The drawing's CAD variable <paramref name="name"/>; a new metric drawing's value where the drawing sets none; null for an unknown one.</summary>
+		/// <summary>The CAD variable <paramref name="name"/> (any case), from the configuration's ("*ACAD*" ("VAR" (NAME . value) …)), else what a new metric drawing starts with; null for an unknown one.</summary>
 		public static object acadGetVar(string name)
 		{
-			var v = Drawing.Current.Own("VARS", name.ToLowerInvariant());
+			name = name.ToUpper();
+			DataItem v = cfgGet(new object[] { "*ACAD*", "VAR", name });
 			if (v != null) return v.Value;
-			return VarDefaults.TryGetValue(name.ToLowerInvariant(), out object d) ? d : null;
+			return VarStart.TryGetValue(name, out object start) ? start : null;
 		}
 
 		// area: dimension styles (cplath)

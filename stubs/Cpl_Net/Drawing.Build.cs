@@ -1,8 +1,8 @@
 // Replacement of the core library's building project structure and of the drawings opened beside the
-// active one. Projects, lots (sub-orders) and groups are entities of the drawing, listed in the
-// drawing's named dictionaries BUILD_PROJECT, BUILD_LOT and BUILD_GROUP (entry name -> entity), kept
-// in the drawing file under ("DICT" ("BUILD_PROJECT" ("P1" . #e3) …) …). Each holds its NAME, OFFER,
-// LABEL and TYPE; a lot or group its TOP (the entity above it), an entity its SUB (the lots below).
+// active one. Projects, lots (sub-orders) and groups are records of the drawing, held in the
+// dictionaries BUILD_PROJECT, BUILD_LOT and BUILD_GROUP of its named object dictionary. Each holds
+// its NAME, OFFER, LABEL and TYPE; a lot or group its TOP (the record above it), a record its SUB
+// (the lots below it).
 // A drawing file opened by Main.dwgOpen is read into memory; the names of its entities carry its
 // number in e1 (the active drawing's carry 1).
 using System.Collections.Generic;
@@ -18,18 +18,6 @@ namespace Cpl_Net
 
 		/// <summary>The drawing that holds <paramref name="e"/>: an opened drawing file where e1 names one, else this one.</summary>
 		Drawing Of(Ename e) { return e.e1 > 1 && _files.TryGetValue(e.e1, out Drawing d) ? d : this; }
-
-		/// <summary>The named dictionary <paramref name="name"/> (entry name -> entity), or null.</summary>
-		internal DataItem Dict(string name) { return _root.get(new object[] { "DICT", name }); }
-
-		/// <summary>The entities listed in the named dictionary <paramref name="name"/>, in order.</summary>
-		internal Ename[] DictEntities(string name)
-		{
-			var l = new List<Ename>();
-			var dict = Dict(name);
-			if (dict != null) foreach (var e in dict.Entries) if (e.Value.Value is Ename n) l.Add(n);
-			return l.ToArray();
-		}
 
 		/// <summary>Reads a drawing file and gives it the next number; its entity names get that number in e1.</summary>
 		internal static long OpenFile(string path)
@@ -63,11 +51,12 @@ namespace Cpl_Net
 		/// <summary>Closes a drawing file opened by dwgOpen.</summary>
 		public static void dwgClose(int fileId) { Drawing.CloseFile(fileId); }
 
-		/// <summary>The entities listed in the named dictionary <paramref name="dictName"/> of the drawing file opened as <paramref name="fileId"/>.</summary>
+		/// <summary>The objects of the dictionary <paramref name="dictName"/> (of the named object dictionary) of the drawing file opened as <paramref name="fileId"/>.</summary>
 		public static Ename[] dwgDictDir(int fileId, string dictName)
 		{
 			var d = Drawing.File(fileId);
-			return d == null ? new Ename[0] : d.DictEntities(dictName);
+			Ename dict = d?.Find(new object[] { dictName });
+			return dict == null ? new Ename[0] : d.Items(dict).ConvertAll(e => e.Value).ToArray();
 		}
 
 		/// <summary>
