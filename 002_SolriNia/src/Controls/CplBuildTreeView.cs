@@ -1,5 +1,4 @@
 using Cpl_Net;
-using SolriNia.Basics;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

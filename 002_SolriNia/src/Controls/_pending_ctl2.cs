@@ -13,23 +13,11 @@ namespace SolriNia.Controls
 	public class CplLayerButton : Button { public bool openDlg(string objType, DtaFilePointer objFP) { throw new NotImplementedException("pending: ctl1"); } }
 }
 
-namespace SolriNia.Basics
-{
-	public static class CplArray
-	{
-		public static T[] Append<T>(T[] a, T x) { var r = new T[a.Length + 1]; a.CopyTo(r, 0); r[a.Length] = x; return r; }
-		public static int IndexOf<T>(T[] a, T x) { return Array.IndexOf(a, x); }
-		public static bool Contains<T>(T[] a, T x) { return Array.IndexOf(a, x) >= 0; }
-	}
-}
-
 namespace SolriNia
 {
 	public class ath { public static bool logiElemType(Ename e) { throw new NotImplementedException("pending"); } }
 	public partial class cpl
 	{
-		public static bool elevationType(Ename ex) { throw new NotImplementedException("pending"); }
-		public static bool elevationModel(Ename ex) { throw new NotImplementedException("pending"); }
 		public static double ldrTxtHeff(DataItem gen) { throw new NotImplementedException("pending"); }
 	}
 }
