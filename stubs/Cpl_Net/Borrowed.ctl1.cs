@@ -9,21 +9,6 @@ using System.Windows.Forms;
 
 namespace Cpl_Net
 {
-	// area: object/type helpers (ctl2, as in its AttributeMgr.cs)
-	public partial class AttributeMgr
-	{
-		readonly string _entry;
-
-		public AttributeMgr(string type) { _entry = "*" + type + "*"; }
-
-		/// <summary>The object's generic data made from the attributes: a copy of them, null where the type has none.</summary>
-		public DataItem gen_from_cfg(bool full, bool all = false)
-		{
-			var d = Main.cfgGet(_entry);
-			return d == null ? null : new DataItem(d);
-		}
-	}
-
 	// area: dialogs (logic)
 	/// <summary>The surroundings of a dialog of the core library.</summary>
 	public partial class DlgEnv { }

@@ -34,7 +34,7 @@ namespace Cpl_Net
 		public DataItem Data(Ename e)
 		{
 			if (Ename.isNullOrEmpty(e)) return null;
-			var d = _root.get(new object[] { (int)e.e0 });
+			var d = Of(e)._root.get(new object[] { (int)e.e0 });
 			return d != null && d.isDir() ? d : null;
 		}
 	}

@@ -10,7 +10,7 @@ namespace Cpl_Net
 	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, ANGLE }
 
 	/// <summary>Forms of a real as text, as the CAD system's LUNITS: decimal, feet and decimal inches, feet and fractional inches, fractional.</summary>
-	public enum lFormat { DECIMAL, ENGINEERING, ARCHITECTURAL, FRACTIONAL }
+	public enum lFormat { DECIMAL, ENGINEERING, ARCHITECTURAL, FRACTIONAL, LF_DECIMAL = DECIMAL }
 
 	public static partial class Main
 	{

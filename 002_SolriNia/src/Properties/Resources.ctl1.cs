@@ -7,6 +7,5 @@ namespace SolriNia.Properties
 	public partial class Resources
 	{
 		public static Bitmap attention => new Bitmap(14, 14);
-		public static Bitmap label_settings => new Bitmap(32, 32);
 	}
 }
