@@ -15,30 +15,6 @@ namespace Cpl_Net
 		public const int kTagActive = 1 << 14;
 	}
 
-	// area: object/type helpers (as ctl2's AttributeMgr.cs)
-	/// <summary>The attributes of an object type, kept in the configuration entry "*TYPE*"; a path is a key, keys joined by '\', or an object[] of keys.</summary>
-	public partial class AttributeMgr
-	{
-		readonly string _entry;
-
-		public AttributeMgr(string type) { _entry = "*" + type + "*"; }
-
-		object[] PathOf(object path)
-		{
-			var keys = path is string s ? s.Split('\\') : DataItem.PathOf(path);
-			var p = new object[keys.Length + 1];
-			p[0] = _entry;
-			keys.CopyTo(p, 1);
-			return p;
-		}
-
-		/// <summary>Reads the attribute at <paramref name="path"/>; false, and value unchanged, where it is missing or of another kind.</summary>
-		public bool att_get<T>(object path, ref T value) { return Main.cfgGet(PathOf(path), ref value); }
-
-		/// <summary>Sets the attribute at <paramref name="path"/>; null removes it.</summary>
-		public bool att_set(object path, object value) { return Main.cfgSet(PathOf(path), value); }
-	}
-
 	// area: data (DtaFilePointer)
 	public partial class DtaFilePointer
 	{
@@ -48,14 +24,6 @@ namespace Cpl_Net
 
 	public static partial class Main
 	{
-		// area: units and formats (cplath; as ctl1's Borrowed.ctl1.cs)
-		/// <summary>The precision to show a value of <paramref name="unit"/> with: <paramref name="prec"/> decimals; where the unit is -1 (automatic), the drawing's LUPREC.</summary>
-		public static int precision(int prec, lUnit unit, lFormat format)
-		{
-			if ((int)unit == -1) prec = Convert.ToInt32(acadGetVar("LUPREC"));
-			return Math.Max(0, prec);
-		}
-
 		// area: units and formats (dates)
 		/// <summary>Writes the date <paramref name="date"/>, given as the CAD variable CDATE gives it (yyyymmdd.hhmmss), into <paramref name="s"/> as "dd.MM.yyyy HH:mm"; false where it is no date.</summary>
 		public static bool strDate(ref string s, double date)

@@ -6,11 +6,11 @@ using System.Globalization;
 
 namespace Cpl_Net
 {
-	/// <summary>Units of a drawing; FEET_INCH is inches shown as feet and inches; kNoUnit: a value without unit.</summary>
-	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, kNoUnit }
+	/// <summary>Units of a drawing; FEET_INCH is inches shown as feet and inches; ANGLE the unit of an angle; kNoUnit (none) as the object library's lists name it.</summary>
+	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, ANGLE, kNoUnit = NONE }
 
-	/// <summary>Forms of a real as text; kV, kE, kD, kS as the object library's lists name them.</summary>
-	public enum lFormat { DECIMAL, kV, kE, kD, kS }
+	/// <summary>Forms of a real as text, as the CAD system's LUNITS: decimal, feet and decimal inches, feet and fractional inches, fractional; kV, kD, kE, kS as the object library's lists name them.</summary>
+	public enum lFormat { DECIMAL, ENGINEERING, ARCHITECTURAL, FRACTIONAL, LF_DECIMAL = DECIMAL, kV = DECIMAL, kD = ENGINEERING, kE = ARCHITECTURAL, kS = FRACTIONAL }
 
 	public static partial class Main
 	{
