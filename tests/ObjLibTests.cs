@@ -57,7 +57,7 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
-		public void ObjLibDialogShowsDrawingAndLibraryAndPreviewsTheClickedObject()
+		public void ObjLibDialogShowsDrawingAndLibraryAndFollowsTheClickedObject()
 		{
 			OpenExample();
 			Main.cfgSet(new object[] { "*OBJ_LIB*", "TYPE" }, "BAR");
@@ -66,7 +66,10 @@ namespace NetCommands.Tests
 			var dlg = new ObjLibDlg();
 			TestEnv.Run(dlg, () =>
 			{
-				Assert.Equal(1, TestEnv.Ctl<AthObjectsTreeControl>(dlg, "lbrLstTv").CountNodes());
+				var lib = TestEnv.Ctl<AthObjectsTreeControl>(dlg, "lbrLstTv");
+				Assert.Equal(1, lib.CountNodes());
+				((TreeView)lib.Controls.Find("treeView", true)[0]).SelectedNode = lib.GetFirstNode();
+				Assert.Equal("LBR", Main.cfgGet(new object[] { "*OBJ_LIB*", "BAR", "CUR_SRC" }).Value);
 				TestEnv.Ctl<AthObjectsTreeControl>(dlg, "dwgLstTv").SelectNodeByEname(R60);
 				var preview = TestEnv.Ctl<LobjViewControl>(dlg, "lobjViewControl1").imgDp.gdx().getDisplayList();
 				Assert.Equal(8, preview.Single().geomVl.len());

@@ -37,8 +37,8 @@ namespace Cpl_Net
 		/// <summary>Reads the configuration's value at <paramref name="path"/>; false where it is missing or of another kind.</summary>
 		public static bool cfgGet<T>(object path, ref T value) { return Cfg.get(path, ref value); }
 
-		/// <summary>Sets the configuration's value at <paramref name="path"/>; null removes it.</summary>
-		public static bool cfgSet(object path, object value) { return Cfg.set(path, value); }
+		/// <summary>Sets the configuration's value at <paramref name="path"/>; null, or an entity name of no entity, removes it.</summary>
+		public static bool cfgSet(object path, object value) { return Cfg.set(path, value is Ename e && e.isNullOrEmpty() ? null : value); }
 
 		/// <summary>The keys below <paramref name="path"/>; false where there is no directory.</summary>
 		public static bool cfgDir<T>(object path, ref T[] keys)

@@ -742,8 +742,7 @@ namespace SolriNia.Logic
             {
                 libFileName = extAndfilNam[0];
 
-                //       . add missing information of renamed Obj
-                libOlbxObjSave(CFG.Path(libFileName));
+                libOlbxSave(libFileName);
                 Cpl_Net.Main.cfgSet(CFG.Path("*OBJ_LIB*", LibType, "LBR"), libFileName);
                 Cpl_Net.Main.cfgSet(CFG.Path("*OBJ_LIB*", LibType, "LBR_CHG"), null);
                 string msg = libFileName + "\n"
