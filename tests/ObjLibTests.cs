@@ -101,18 +101,22 @@ namespace NetCommands.Tests
 			Main.cfgSet(new object[] { "ATH_MENU", "OBJ_LIB_PIECES" }, null);
 		}
 
+		/// <summary>The rows the pieces dialog lists, their fields joined by '|'.</summary>
+		static string[] Rows(ObjLibPieces dlg)
+		{
+			string[] rows = null;
+			TestEnv.Run(dlg, () => rows = TestEnv.Ctl<ListView>(dlg, "btLstLv").Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(c => c.Text))).ToArray());
+			return rows;
+		}
+
 		[Fact]
-		public void ObjLibPiecesOfAFolderListTheObjectsInIt()
+		public void ObjLibPiecesOfAFolderOfTheLibraryOrTheDrawingListTheObjectsInIt()
 		{
 			OpenExample();
 			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
 			Library("LoadLibrary", CopyOfExampleLibrary());
-			var dlg = new ObjLibPieces("BAR", "LIB:BAR:Rohre", false, "");
-			TestEnv.Run(dlg, () =>
-			{
-				var rows = TestEnv.Ctl<ListView>(dlg, "btLstLv").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + "|" + i.SubItems[2].Text + "|" + i.SubItems[3].Text);
-				Assert.Equal(new[] { "R80|B-80|Rohr 80", "R100|B-100|Rohr 100" }, rows);
-			});
+			Assert.Equal(new[] { "R80|B-80|Rohr 80", "R100|B-100|Rohr 100" }, Rows(new ObjLibPieces("BAR", "LIB:BAR:Rohre", false, "")));
+			Assert.Equal(new[] { "R60|A-100|Rohr 60", "Q40|A-200|Quadrat 40" }, Rows(new ObjLibPieces("BAR", E(3), false, "")));
 			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
 		}
 

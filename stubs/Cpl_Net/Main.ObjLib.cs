@@ -89,7 +89,7 @@ namespace Cpl_Net
 			foreach (var it in Drawing.Current.Items(dict))
 			{
 				string type = "";
-				DataItem o = it.Value.Equals(dict) ? null : Drawing.Current.Data(it.Value);
+				DataItem o = Drawing.Current.Data(it.Value);
 				d.set(it.Key, o.get("ENTITY", ref type) && type == "DICTIONARY" ? DictData(it.Value) : o);
 			}
 			return d;
