@@ -22,5 +22,14 @@ namespace LanlaVo
 		{
 			return Module1.ate_select(intPtr);
 		}
+
+		// The object library's restore and save dialogs are native dialogs of the CAD side, which is
+		// not here: as their stand-in nothing is chosen.
+		/// <summary>Restores the settings of <paramref name="type"/> from an object of the library; 1 restored, 2 an object to pick in the drawing, 0 nothing.</summary>
+		public static int ObjRestore(string type, int mode, int intPtr) { return 0; }
+
+		/// <summary>Saves the edited object of <paramref name="type"/> into the library; true where it was saved.</summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public static bool ObjSave(string type) { return false; }
 	}
 }

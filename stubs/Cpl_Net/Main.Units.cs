@@ -6,11 +6,11 @@ using System.Globalization;
 
 namespace Cpl_Net
 {
-	/// <summary>Units of a drawing; FEET_INCH is inches shown as feet and inches.</summary>
-	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER }
+	/// <summary>Units of a drawing; FEET_INCH is inches shown as feet and inches; the k… and mm names are the same units under the names the dialogs use.</summary>
+	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, ANGSTROM, kDistUnspecified = NONE, kMillimeter = MM, kDistMillimeter = MM, mm = MM, kCentimeter = CM, kDistAngstrom = ANGSTROM }
 
-	/// <summary>Forms of a real as text.</summary>
-	public enum lFormat { DECIMAL }
+	/// <summary>Forms of a real as text; kScientific to kEngA are the drawing's LUNITS 1 to 4 (kEngU engineering, kEngA architectural).</summary>
+	public enum lFormat { DECIMAL, kScientific, kDecimal, kEngU, kEngA, kPrec, kAngstrom }
 
 	public static partial class Main
 	{
@@ -46,6 +46,7 @@ namespace Cpl_Net
 				case lUnit.MM: return 1;
 				case lUnit.CM: return 10;
 				case lUnit.METER: return 1000;
+				case lUnit.ANGSTROM: return 1e-7;
 				default: return 0;
 			}
 		}

@@ -65,6 +65,12 @@ namespace SolriNia.Basics
 		/// </summary>
 		protected bool m_defaults_is_running = false;
 
+		/// <summary>How many projections the edited object has (views of it elsewhere in the drawing); the CAD side sets it before ShowDialog.</summary>
+		public int m_projects = 0;
+
+		/// <summary>Index of the tab that was selected last; the dialog selects it again when it opens.</summary>
+		protected int m_lastSel = 0;
+
 		/// <summary>Topic of the dialog in the help, e.g. "ath_stair"; a caller may set it before ShowDialog.</summary>
 		public string m_helpTopic = "";
 
@@ -143,6 +149,12 @@ namespace SolriNia.Basics
 				}
 				upd(map, ctrl.Controls);
 			}
+		}
+
+		/// <summary>The drawing's number format (its LUNITS: 1 scientific, 2 decimal, 3 engineering, 4 architectural, 5 fractional), as the lFormat the dialogs cast it to.</summary>
+		protected int getFormat()
+		{
+			return System.Convert.ToInt32(Cpl_Net.Main.acadGetVar("LUNITS"));
 		}
 
 		/// <summary>

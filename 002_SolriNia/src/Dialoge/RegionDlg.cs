@@ -6,7 +6,6 @@ using System.Linq;
 using Cpl_Net;
 using SolriNia.Controls;
 using SolriNia.Basics;
-using Cpl_NetBase;
 
 namespace SolriNia.Dialoge
 {
@@ -761,7 +760,7 @@ namespace SolriNia.Dialoge
             // Cleared first so the previous preview does not stay under the new one. zoomExtents
             // fits the result to the control.
             imgDp.gdx().clear();
-            DisplayList dl = Main.gdx_image_obj(obj, parm);
+            GdxInterface dl = Main.gdx_image_obj(obj, parm);
             imgDp.gdx().AddDisplayList(dl);
             imgDp.zoomExtents();
         }
@@ -979,7 +978,7 @@ namespace SolriNia.Dialoge
                 // INSUNIT to the target unit.
                 _scale = 1.0;
                 Main.acad_unit_cv(ref _scale, _iu, lUnit.kCentimeter);
-                _area *= _scale;
+                _area *= _scale * _scale;
 
                 // X/Y
                 VertexArray vl = new VertexArray();

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using SolriNia;
 using Cpl_Net;
 using LanlaVo;
-using Methods = LanlaVo.Methods;
 
 using SolriNia.Basics;
 using SolriNia.Controls;
@@ -23,6 +22,13 @@ namespace SolriNia.Dialoge
 		/// OK stays enabled.
 		/// </summary>
 		private int _origView;
+
+		/// <summary>
+		/// Codes in m_ret of the buttons that close the dialog so that the caller lets the user pick
+		/// in the drawing: diameter, width, depth, thread depth, the top and bottom sink's diameter
+		/// and depth, an object.
+		/// </summary>
+		enum rtcode { ZD = 2, ZB, ZY, GZY, TOPZD, TOPZY, BOTZD, BOTZY, OBJ }
 
 
 		#region Window Controls

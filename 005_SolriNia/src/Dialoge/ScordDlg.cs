@@ -2413,7 +2413,7 @@ namespace SolriNia.Dialoge
             // 
             // pb_attention
             // 
-            pb_attention.BackColor = Color.Yellow;
+            pb_attention.BackColor = System.Drawing.Color.Yellow;
             pb_attention.BackgroundImageLayout = ImageLayout.Stretch;
             pb_attention.Location = new Point(15, 470);
             pb_attention.Name = "pb_attention";
