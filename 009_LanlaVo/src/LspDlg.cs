@@ -23,6 +23,13 @@ namespace LanlaVo
 			return Module1.ate_select(intPtr);
 		}
 
+		/// <summary>The CAD side's leader dialog on the settings in the configuration's *LDR*; true where they were changed.</summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public static bool Ldr(bool edit, long intPtr)
+		{
+			return Module1.ldr(edit, intPtr);
+		}
+
 		// The object library's restore and save dialogs are native dialogs of the CAD side, which is
 		// not here: as their stand-in nothing is chosen.
 		/// <summary>Restores the settings of <paramref name="type"/> from an object of the library; 1 restored, 2 an object to pick in the drawing, 0 nothing.</summary>

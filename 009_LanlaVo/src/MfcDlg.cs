@@ -4,11 +4,22 @@ using Cpl_Net;
 namespace LanlaVo
 {
    /// <summary>
-   /// The native dialogs of the CAD side. The CAD side is not here: as the stand-in of its native
-   /// functions, nothing is chosen, so each answers 0.
+   /// The native dialogs of the CAD side: the settings dialogs (label texts, layers, hatches) for the
+   /// object type env.typ, each leaving its result in the configuration (*ATH_OBJ_TXT*, *ATH_OBJ_LAY*,
+   /// *ATH_OBJ_HATCH*) and answering 1 for OK, and the article and norm dialogs. The CAD side is not
+   /// here: as the stand-in of its native functions, nothing is chosen, so each answers 0.
    /// </summary>
    public class MfcDlg
    {
+      /// <summary>The label text dialog on <paramref name="data"/>; result in *ATH_OBJ_TXT* GEN.</summary>
+      public static int Label(AthDlgEnv env, DataItem data) { return 0; }
+
+      /// <summary>The layer dialog; result in *ATH_OBJ_LAY* (IS_LAY and the layer sets LAY_SYS, LAY_MAT, LAY_OWN).</summary>
+      public static int Layer(AthDlgEnv env) { return 0; }
+
+      /// <summary>The hatch dialog; result in *ATH_OBJ_HATCH* GEN.</summary>
+      public static int Hatch(AthDlgEnv env) { return 0; }
+
       /// <summary>The article dialog on the object <paramref name="gen"/>; 1 where an article was chosen (then stored for its key, see Ath.objOrderGet).</summary>
       public static int Article(DataItem gen) { return 0; }
 

@@ -6,49 +6,9 @@ using System.Globalization;
 
 namespace Cpl_Net
 {
-	// area: attributes of object types (AttributeMgr.cs, branch ctl2)
-	// Replacement of the core library's AttributeMgr: the attributes of an object type (the settings that
-	// its dialog edits and the next object of that type is made with), kept in the configuration entry
-	// "*TYPE*", e.g. "*LOGI_ELEM*". Paths are a key, keys joined by '\' ("LABEL_BAR\ORDER"), or an
-	// object[] of keys.
+	// area: attributes of object types (AttributeMgr.cs)
 	public partial class AttributeMgr
 	{
-		readonly string _entry;
-
-		public AttributeMgr(string type) { _entry = "*" + type + "*"; }
-
-		object[] PathOf(object path)
-		{
-			var keys = path is string ? new DataKey(path).Path : DataItem.PathOf(path);
-			var p = new object[keys.Length + 1];
-			p[0] = _entry;
-			keys.CopyTo(p, 1);
-			return p;
-		}
-
-		/// <summary>Reads the attribute at <paramref name="path"/>; false, and value unchanged, where it is missing or of another kind.</summary>
-		public bool att_get<T>(object path, ref T value) { return Main.cfgGet(PathOf(path), ref value); }
-
-		/// <summary>The attribute at <paramref name="path"/>, or null.</summary>
-		public DataItem att_get(object path) { return Main.cfgGet(PathOf(path)); }
-
-		/// <summary>Sets the attribute at <paramref name="path"/>; null removes it.</summary>
-		public bool att_set(object path, object value) { return Main.cfgSet(PathOf(path), value); }
-
-		/// <summary>Removes the attribute at <paramref name="path"/>.</summary>
-		public bool att_remove(object path) { return Main.cfgSet(PathOf(path), null); }
-
-		/// <summary>
-		/// The object's generic data made from the attributes: a copy of them, null where the type has
-		/// none. The replacement keeps all attributes in one tree, so the flags, which name the parts
-		/// to take, take them all.
-		/// </summary>
-		public DataItem gen_from_cfg(bool full, bool all = false)
-		{
-			var d = Main.cfgGet(_entry);
-			return d == null ? null : new DataItem(d);
-		}
-
 		/// <summary>Writes the generic data <paramref name="gen"/> into the object's own data (its entry ""), keeping the entries that gen does not hold.</summary>
 		public bool gen_to_obj(DataItem gen, DtaFilePointer fp)
 		{
@@ -132,7 +92,7 @@ namespace Cpl_Net
 
 	// area: dialogs (Dlg)
 	/// <summary>What a dialog of the CAD side is opened with: the window over which it opens and its help.</summary>
-	public class DlgEnv
+	public partial class DlgEnv
 	{
 		public IntPtr hWndParent;
 		public string helpFile = "", helpTopic = "";
@@ -318,18 +278,8 @@ namespace Cpl_Net
 			}
 		}
 
-		/// <summary>Converts <paramref name="val"/> from unit <paramref name="from"/> to millimetres.</summary>
-		public static bool acad_unit_cv(ref double val, lUnit from) { return acad_unit_cv(ref val, from, lUnit.MM); }
-
 		/// <summary>The drawing's number format (its LUNITS).</summary>
 		public static lFormat lunits() { return (lFormat)Convert.ToInt32(acadGetVar("LUNITS")); }
-
-		/// <summary>The decimals to show: <paramref name="prec"/>, for architectural and engineering formats (fractions) the drawing's LUPREC where that is finer.</summary>
-		public static int precision(int prec, lUnit u, lFormat fmt)
-		{
-			int luprec = Convert.ToInt32(acadGetVar("LUPREC") ?? prec);
-			return fmt == lFormat.kEngA || fmt == lFormat.kEngU ? Math.Max(prec, luprec) : prec;
-		}
 
 		// area: texts
 		/// <summary>Whether <paramref name="s"/> matches the wildcard <paramref name="pattern"/> ('*' any text, '?' one character; ',' separates alternatives).</summary>

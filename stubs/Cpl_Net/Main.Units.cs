@@ -6,11 +6,11 @@ using System.Globalization;
 
 namespace Cpl_Net
 {
-	/// <summary>Units of a drawing; FEET_INCH is inches shown as feet and inches; the k… and mm names are the same units under the names the dialogs use.</summary>
-	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, ANGSTROM, kDistUnspecified = NONE, kMillimeter = MM, kDistMillimeter = MM, mm = MM, kCentimeter = CM, kDistAngstrom = ANGSTROM }
+	/// <summary>Units of a drawing; FEET_INCH is inches shown as feet and inches; ANGLE the unit of an angle; the k… and mm names are the same units under the names the dialogs use.</summary>
+	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, ANGLE, ANGSTROM, kDistUnspecified = NONE, kMillimeter = MM, kDistMillimeter = MM, mm = MM, kCentimeter = CM, kDistAngstrom = ANGSTROM }
 
-	/// <summary>Forms of a real as text; kScientific to kEngA are the drawing's LUNITS 1 to 4 (kEngU engineering, kEngA architectural).</summary>
-	public enum lFormat { DECIMAL, kScientific, kDecimal, kEngU, kEngA, kPrec, kAngstrom }
+	/// <summary>Forms of a real as text, numbered as the CAD system's LUNITS (which the dialogs cast, e.g. (lFormat)2 decimal): scientific, decimal, feet and decimal inches, feet and fractional inches, fractional; then Angstrom; the k… names are the same forms under the names the dialogs use.</summary>
+	public enum lFormat { SCIENTIFIC = 1, DECIMAL, ENGINEERING, ARCHITECTURAL, FRACTIONAL, ANGSTROM, LF_DECIMAL = DECIMAL, kScientific = SCIENTIFIC, kDecimal = DECIMAL, kPrec = DECIMAL, kEngU = ENGINEERING, kEngA = ARCHITECTURAL, kAngstrom = ANGSTROM }
 
 	public static partial class Main
 	{
