@@ -1,7 +1,7 @@
 // Replacement of the core library's DataItem: a tree of keyed values, as the plug-in calls it.
 // A node is either a directory (ordered entries, keyed by strings or numbers) or a leaf that holds a
-// number, a string, a point, an entity name or an array of these. Paths are a key, an object[] of
-// keys, or a DataKey. Setting null removes an entry.
+// number (an enum as its number), a string, a point, an entity name or an array of these. Paths are a
+// key, an object[] of keys, or a DataKey. Setting null removes an entry.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -30,7 +30,7 @@ namespace Cpl_Net
 			return new DataItem { _entries = null, _value = CopyValue(value) };
 		}
 
-		static object CopyValue(object v) => v is Array a ? a.Clone() : v;
+		static object CopyValue(object v) => v is Array a ? a.Clone() : v is Enum ? Convert.ToInt32(v) : v;
 
 		public bool isDir() { return _entries != null; }
 
@@ -199,6 +199,7 @@ namespace Cpl_Net
 		{
 			result = null;
 			if (v == null) return false;
+			if (t.IsEnum && IsNumber(v)) { result = Enum.ToObject(t, Convert.ToInt32(v)); return true; }
 			if (t.IsInstanceOfType(v)) { result = v is Array a ? a.Clone() : v; return true; }
 			if (t.IsArray && v is Array src)
 			{

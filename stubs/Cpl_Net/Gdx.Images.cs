@@ -1,7 +1,8 @@
 // Replacement of the core library's preview images of objects (the display lists that the dialogs
 // show): a region, a drill and a screw connection, each in the view the dialog asks for (VIEW 1 top,
 // 33 bottom, 0/32 left/right, 2/34 front/back, 3 isometric). Lines are items of type 1, regions of
-// type 3; the active part is drawn in colour 1 (red), the rest in 7, axes in 5.
+// type 3 (flag 1 filled, 2 hatched); the active part is drawn in colour 1 (red), the rest in 7, axes
+// in 5.
 using System;
 using System.Collections.Generic;
 
@@ -69,7 +70,7 @@ namespace Cpl_Net
 			var regs = gVllRegions(ref valid);
 			if ((draw == "F" || draw == "S") && regs.len() > 0)
 			{
-				var r = new DisplayItemInterface { type = 3, geomReg = regs.getVertex2Array(0).transformBy(m), hpMode = draw == "S" ? "ANSI31" : "SOLID" };
+				var r = new DisplayItemInterface { type = 3, flag = draw == "S" ? 2u : 1u, geomReg = regs.getVertex2Array(0).transformBy(m), hpMode = draw == "S" ? "ANSI31" : "" };
 				r.color.setColorIndex(7); r.fcolor.setColorIndex(8);
 				l.Add(r);
 			}

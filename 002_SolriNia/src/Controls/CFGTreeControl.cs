@@ -5,9 +5,10 @@ using Cpl_Net;
 namespace SolriNia.Controls
 {
 	/// <summary>
-	/// A tree of a catalog in the configuration (e.g. "*ATH_PIPE*"): one node for each entry below the
-	/// catalog, its text the entry's own TEXT (its entry "", a message key or text) or its key. A node's
-	/// path is the keys from the catalog down to it.
+	/// A tree of a catalog in the configuration (e.g. "*ATH_PIPE*"): one node for each of its groups,
+	/// the entries below it whose own data (their entry "") is not of TYPE OBJECT (the catalog's objects,
+	/// which the dialogs list themselves); its text the entry's own TEXT (a message key or text) or its
+	/// key. A node's path is the keys from the catalog down to it.
 	/// </summary>
 	public class CFGTreeControl : TreeView
 	{
@@ -27,7 +28,9 @@ namespace SolriNia.Controls
 			{
 				DataItem item = dir.get(k);
 				if (k.Length == 0 || !item.isDir() || System.Array.IndexOf(filter, k) >= 0) continue;
-				string txt = "";
+				string txt = "", type = "";
+				item.get(new object[] { "", "TYPE" }, ref type);
+				if (type == "OBJECT") continue;
 				item.get(new object[] { "", "TEXT" }, ref txt);
 				TreeNode n = nodes.Add(k, txt.Length > 0 ? Main.getMsg(txt, txt) : k);
 				Add(n.Nodes, item, filter);
