@@ -1,5 +1,6 @@
 // Members of other areas of the core library's replacement that the files of the constr2 branch call,
-// each marked with the area it belongs to; at a merge one copy of each member is kept.
+// each marked with the area it belongs to; at a merge one copy of each member is kept. Those that the
+// constr branch also writes are its text unchanged.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -13,7 +14,7 @@ namespace Cpl_Net
 		public bool gen_to_obj(DataItem gen, DtaFilePointer fp)
 		{
 			if (fp == null || gen == null) return false;
-			var own = new DataItem(fp.get(""));
+			var own = fp.get("") ?? new DataItem();
 			own.mergeFrom(gen, true);
 			return fp.set("", own);
 		}
@@ -28,9 +29,10 @@ namespace Cpl_Net
 		/// <summary>Completes the attributes: the object TYPE, then each entry of the type's preset ("*ATH_OBJ_PROP*") that they lack.</summary>
 		public void init()
 		{
-			if (att_get("TYPE") == null) att_set("TYPE", _entry.Trim('*'));
-			var d = Main.cfgGet(_entry);
+			var d = Main.cfgGet(_entry) ?? new DataItem();
+			if (d.get("TYPE") == null) d.set("TYPE", _entry.Trim('*'));
 			d.mergeFrom(Main.cfgGet(new object[] { "*ATH_OBJ_PROP*", _entry }), false);
+			Main.cfgSet(_entry, d);
 		}
 
 		/// <summary>Drops all attributes and starts again from the type's preset (see init).</summary>
@@ -38,27 +40,6 @@ namespace Cpl_Net
 		{
 			Main.cfgSet(_entry, null);
 			init();
-		}
-	}
-
-	// area: the drawing's entities
-	internal sealed partial class Drawing
-	{
-		/// <summary>The entity that the CAD side edits as an object of <paramref name="type"/>: the drawing file's entry ("EDIT" (type . #e…) …); null where there is none.</summary>
-		public Ename Edited(string type)
-		{
-			Ename e = null;
-			return _root.get(new object[] { "EDIT", type }, ref e) && Data(e) != null ? e : null;
-		}
-
-		/// <summary>The drawing's materials (its entry "MAT"), made where missing.</summary>
-		public DataItem Materials
-		{
-			get
-			{
-				if (_root.get("MAT") == null) _root.set("MAT", new DataItem());
-				return _root.get("MAT");
-			}
 		}
 	}
 
@@ -77,16 +58,17 @@ namespace Cpl_Net
 		}
 	}
 
+	// area: data (DtaFilePointer, DataItem)
 	public partial class DtaFilePointer
 	{
-		/// <summary>Opens a new empty record in memory.</summary>
+		/// <summary>Opens new, empty data of the kind <paramref name="type"/> in memory (a temporary object).</summary>
 		public static DtaFilePointer open(DtaType type, int mode) { return new DtaFilePointer(new DataItem(), mode); }
 
 		/// <summary>Opens the configuration's entry <paramref name="entry"/> (e.g. "*HZ_DRILL*"), made where missing.</summary>
 		public static DtaFilePointer open(DtaType type, int mode, string entry)
 		{
-			if (Main.cfgGet(entry) == null) Main.cfgSet(entry, new DataItem());
-			return new DtaFilePointer(Main.cfgGet(entry), mode);
+			if (Main.CfgNode(entry) == null) Main.cfgSet(entry, new DataItem());
+			return new DtaFilePointer(Main.CfgNode(entry), mode);
 		}
 	}
 
@@ -118,19 +100,22 @@ namespace Cpl_Net
 		public static int dlOutline(DlgEnv env) { return 0; }
 	}
 
-	// area: list helpers
+	// area: names and files (logic)
 	public static partial class Methods
 	{
 		/// <summary>
-		/// Writes <paramref name="val"/> as a label text into <paramref name="s"/>: "kAngle" in degrees, "kInt" rounded, else
-		/// with <paramref name="prec"/> decimals in <paramref name="fmt"/>; with <paramref name="trim"/> without trailing zeros.
+		/// Writes <paramref name="val"/> into <paramref name="s"/> as the labels show it: "kFloat" a
+		/// length in the form <paramref name="format"/> with <paramref name="prec"/> decimals, "kAngle"
+		/// radians as degrees, "kInt" a whole number; trailing zeros go where DIMZIN says, or always
+		/// with <paramref name="trim"/>.
 		/// </summary>
-		public static void LabelFormatVal(ref string s, double val, string type, int prec, lFormat fmt, bool trim)
+		public static bool LabelFormatVal(ref string s, double val, string type, int prec, lFormat format, bool trim = false)
 		{
+			if (type == "kInt") { s = Math.Round(val).ToString(CultureInfo.InvariantCulture); return true; }
 			if (type == "kAngle") val = Main.gDeg(val);
-			if (type == "kInt") prec = 0;
-			s = val.ToString("F" + Math.Max(0, prec), CultureInfo.InvariantCulture);
+			Main.cplRtoS(ref s, val, format, prec);
 			if (trim && s.IndexOf('.') >= 0) s = s.TrimEnd('0').TrimEnd('.');
+			return true;
 		}
 
 		/// <summary>
@@ -139,99 +124,189 @@ namespace Cpl_Net
 		/// </summary>
 		public static bool objGenObjPropSync(string type)
 		{
-			var pre = Main.cfgGet(new object[] { "*ATH_OBJ_PROP*", "*" + type + "*" });
-			var cfg = Main.cfgGet(type == "DRILL" ? "*HZ_DRILL*" : type == "OUTLINE" ? "*OUTL*" : "*" + type + "*");
+			string entry = type == "DRILL" ? "*HZ_DRILL*" : type == "OUTLINE" ? "*OUTL*" : "*" + type + "*";
+			DataItem pre = Main.cfgGet(new object[] { "*ATH_OBJ_PROP*", "*" + type + "*" }), cfg = Main.cfgGet(entry);
 			if (pre == null || cfg == null) return false;
 			cfg.mergeFrom(pre, false);
-			return true;
+			return Main.cfgSet(entry, cfg);
 		}
 	}
 
 	public static partial class Main
 	{
-		// area: object and type helpers
-		/// <summary>Reads into <paramref name="e"/> the object of <paramref name="type"/> that the CAD side edits (see Drawing.Edited); false where there is none.</summary>
+		// area: configuration (Main.Cfg.cs)
+		/// <summary>The configuration's node at <paramref name="path"/> itself (writes go into the configuration), or null.</summary>
+		internal static DataItem CfgNode(object path) { return Cfg.get(path); }
+
+		// area: object/type helpers (cplath)
+		/// <summary>
+		/// The object of the kind <paramref name="type"/> that the command works on: the first entity
+		/// of the drawing's selection (its entry SELECTION, the objects picked before the command, as
+		/// the CAD side keeps them) whose kind (objectType) or header TYPE is that type.
+		/// </summary>
 		public static bool editObj(ref Ename e, string type)
 		{
-			var ed = Drawing.Current.Edited(type);
-			if (ed == null) return false;
-			e = ed;
-			return true;
+			Ename[] sel = new Ename[0];
+			Drawing.Current.Own("SELECTION")?.get(null, ref sel);
+			foreach (Ename s in sel)
+			{
+				string t = "", h = "";
+				objectType(s, ref t);
+				Drawing.Current.Data(s)?.get(new object[] { "", "TYPE" }, ref h);
+				if (t == type || h == type) { e = s; return true; }
+			}
+			return false;
 		}
 
-		/// <summary>The entries that tell objects of a type apart, most telling first.</summary>
-		static readonly Dictionary<string, string[]> ObjKeys = new Dictionary<string, string[]>
-		{
-			{ "DRILL", new[] { "ND", "D", "CONS" } }, { "SINK", new[] { "NRM", "ND" } }, { "PIPE", new[] { "STACK", "DN", "LID" } }, { "DIN", new[] { "NAM", "ND", "L" } }
-		};
+		// area: object/type helpers (cplath)
+		/// <summary>Keys of generic data that say how an object is shown or kept, not what it is.</summary>
+		static readonly string[] NotKey = { "TYPE", "VIEW", "AXIS", "TXTGEN", "TXTSEQU", "TXTLINE", "PREFIX", "SUFFIX", "LABEL", "ORDER", "NAME", "OBJ",
+			"CHANGE", "CREATE", "INSUNIT", "LAYER", "IS_LAY", "PART_CON", "PART_FILL", "DRAW", "HPNAME", "HPANG", "HPSCALE", "MTX", "VL", "ORIENT", "CONS",
+			"CMODE", "COORD", "MODE", "ORIG", "MAT", "OLD_ID", "COUNTRY", "RANGE", "CODE" };
 
 		/// <summary>
-		/// The key of an object's generic data at <paramref name="level"/>: its TYPE and the values of up to level - 1 of
-		/// the entries that tell objects of the type apart, joined by '|' (lists by '\'); e.g. "DRILL|M10|10".
+		/// The key of an object's generic data: with <paramref name="mode"/> 4 its TYPE and every value
+		/// that makes it what it is as "TYPE|KEY=value|…" (objKeyToGen reads it back), else the TYPE
+		/// (mode bit 1) and those values but an ID (bit 2: the texts, then the numbers joined by "x",
+		/// e.g. "RO 20x2"). "" for no data.
 		/// </summary>
-		public static string objKey(DataItem gen, int level)
+		public static string objKey(DataItem gen, int mode)
 		{
+			if (gen == null || !gen.isDir()) return "";
 			string type = "";
-			if (gen == null || !gen.get("TYPE", ref type)) return "";
-			var key = type;
-			if (ObjKeys.TryGetValue(type, out string[] keys))
-				for (int i = 0; i < keys.Length && i < level - 1; i++)
-				{
-					object v = gen.get(keys[i])?.Value;
-					key += "|" + (v is Array a ? string.Join("\\", System.Linq.Enumerable.Cast<object>(a)) : Convert.ToString(v, CultureInfo.InvariantCulture));
-				}
-			return key;
+			gen.get("TYPE", ref type);
+			var parts = new List<string>();
+			var words = new List<string>();
+			foreach (var e in gen.Entries)
+			{
+				if (!(e.Key is string k) || Array.IndexOf(NotKey, k) >= 0 || e.Value.isDir() || mode != 4 && k == "ID") continue;
+				object v = e.Value.Value;
+				string s = DataItem.IsNumber(v) ? Convert.ToDouble(v).ToString("0.######", CultureInfo.InvariantCulture) : v as string;
+				if (s != null) (mode == 4 || DataItem.IsNumber(v) ? parts : words).Add(mode == 4 ? k + "=" + s : s);
+			}
+			if (mode == 4) return type + (parts.Count > 0 ? "|" + string.Join("|", parts) : "");
+			return (((mode & 1) != 0 ? type + " " : "") + ((mode & 2) != 0 ? string.Join(" ", words) + " " + string.Join("x", parts) : "")).Trim();
 		}
 
-		/// <summary>Brings the derived entries of an object's generic data up to date (DRILL: see DrillDerive); false for a type without a generator.</summary>
-		public static bool objGen(ref DataItem gen, int level = 0)
+		// area: object/type helpers (cplath)
+		/// <summary>
+		/// Completes an object's generic data: what its type's preset (*ATH_OBJ_PROP* "*TYPE*") holds
+		/// and the data lacks, its label bits (TXTGEN, see objTxtBit) and the drawing's unit (INSUNIT).
+		/// False for data without TYPE.
+		/// </summary>
+		public static bool objGen(ref DataItem gen, int mode = 0)
 		{
 			string type = "";
-			if (gen == null || !gen.get("TYPE", ref type) || type != "DRILL") return false;
-			DrillDerive(gen);
+			if (gen == null || !gen.get("TYPE", ref type)) return false;
+			gen.mergeFrom(cfgGet(new object[] { "*ATH_OBJ_PROP*", "*" + type + "*" }), false);
+			if (gen.get("TXTGEN") == null) gen.set("TXTGEN", objTxtBit(gen));
+			if (gen.get("INSUNIT") == null) gen.set("INSUNIT", (int)acadUnitGet());
 			return true;
 		}
 
-		/// <summary>Drops from generic data the entries that only the dialogs keep (MODE, ORIG, SINK_MODE).</summary>
-		public static void objGenReduce(ref DataItem gen)
+		// area: object/type helpers (cplath)
+		/// <summary>Takes from an object's generic data what objGen would give it again: the values equal to its type's preset, its default label bits, the drawing's unit.</summary>
+		public static bool objGenReduce(ref DataItem gen)
 		{
-			if (gen == null) return;
-			foreach (string k in new[] { "MODE", "ORIG", "SINK_MODE" }) gen.set(k, null);
+			string type = "";
+			if (gen == null || !gen.get("TYPE", ref type)) return false;
+			DataItem preset = cfgGet(new object[] { "*ATH_OBJ_PROP*", "*" + type + "*" }) ?? new DataItem();
+			int i = 0;
+			foreach (var e in new List<KeyValuePair<object, DataItem>>(gen.Entries))
+				if (!"TYPE".Equals(e.Key) && preset.get(new object[] { e.Key }) != null && preset.get(new object[] { e.Key }).ToString() == e.Value.ToString()) gen.set(new object[] { e.Key }, null);
+			if (gen.get("TXTGEN", ref i) && i == objTxtBit(gen)) gen.set("TXTGEN", null);
+			if (gen.get("INSUNIT", ref i) && i == (int)acadUnitGet()) gen.set("INSUNIT", null);
+			return true;
 		}
 
-		/// <summary>Whether the object of <paramref name="type"/> that the CAD side edits is sheared (its own data holds SHEAR).</summary>
+		// area: object/type helpers (cplath)
+		/// <summary>
+		/// The label bits of an object type, which lines objTxtGen makes: 1 the type, 2 the dimensions,
+		/// 4 the label, 8 the article; the type's preset TXTGEN (with <paramref name="preset"/>), else 3.
+		/// </summary>
+		public static int objTxtBit(DataItem gen, bool preset = true)
+		{
+			string type = "";
+			int bits = 3;
+			if (preset && gen != null && gen.get("TYPE", ref type)) cfgGet(new object[] { "*ATH_OBJ_PROP*", "*" + type + "*", "TXTGEN" }, ref bits);
+			return bits;
+		}
+
+		// area: object/type helpers (cplath)
+		/// <summary>
+		/// The lines of an object's label after its TXTGEN bits (objTxtBit): its type's label with its
+		/// dimensions (objKey), its LABEL for <paramref name="country"/>, its ORDER; PREFIX before the
+		/// first line, SUFFIX after the last. False where there are none.
+		/// </summary>
+		public static bool objTxtGen(ref string[] lines, DataItem gen, lFormat format = lFormat.DECIMAL, bool full = true, string country = "-1")
+		{
+			var l = new List<string>();
+			string type = "", s = "";
+			if (gen == null || !gen.get("TYPE", ref type)) { lines = new string[0]; return false; }
+			int bits = objTxtBit(gen);
+			gen.get("TXTGEN", ref bits);
+			s = ((bits & 1) != 0 ? objTypeLabel(type) + " " : "") + ((bits & 2) != 0 ? objKey(gen, 2) : "");
+			if (s.Trim().Length > 0) l.Add(s.Trim());
+			if ((bits & 4) != 0 && gen.get("LABEL", ref s) && bezGet(s, country).Length > 0) l.Add(bezGet(s, country));
+			if ((bits & 8) != 0 && gen.get("ORDER", ref s) && s.Length > 0) l.Add(s);
+			if (l.Count > 0 && gen.get("PREFIX", ref s)) l[0] = s + l[0];
+			if (l.Count > 0 && gen.get("SUFFIX", ref s)) l[l.Count - 1] += s;
+			lines = l.ToArray();
+			return lines.Length > 0;
+		}
+
+		// area: object/type helpers (cplath)
+		/// <summary>The lines of a label without blanks at their ends and without empty lines.</summary>
+		public static string[] ldrTxtNrm(string[] lines)
+		{
+			var l = new List<string>();
+			foreach (string s in lines ?? new string[0]) if (s != null && s.Trim().Length > 0) l.Add(s.Trim());
+			return l.ToArray();
+		}
+
+		// area: object/type helpers (cplath)
+		/// <summary>The heading of an object's data: its type's label, with its name or label where it has one ("Bohrung: B12").</summary>
+		public static string objLabelHeader(DataItem gen)
+		{
+			string type = "", name = "", label = "";
+			if (gen == null) return "";
+			gen.get("TYPE", ref type);
+			gen.get("NAME", ref name);
+			gen.get("LABEL", ref label);
+			string more = name.Length > 0 ? name : bezGet(label);
+			return objTypeLabel(type) + (more.Length > 0 ? ": " + more : "");
+		}
+
+		// area: object/type helpers (cplath)
+		/// <summary>Whether the object of <paramref name="type"/> that the command works on (editObj) is sheared (its own data holds SHEAR).</summary>
 		public static bool isSheared(string type)
 		{
 			Ename e = null;
 			return editObj(ref e, type) && Drawing.Current.Data(e).get(new object[] { "", "SHEAR" }) != null;
 		}
 
-		/// <summary>The text bits of an object (its TXTGEN), 0 where it has none.</summary>
-		public static int objTxtBit(DataItem gen)
+		// area: construction objects (Main.Construction.cs, branch constr)
+		/// <summary>Fills the current drill (*HZ_DRILL*) where it lacks, from the drill preset (*ATH_OBJ_PROP* *DRILL*); TYPE DRILL, diameter D 10 mm in the drawing's unit.</summary>
+		public static void drillInit()
 		{
-			int bits = 0;
-			gen?.get("TXTGEN", ref bits);
-			return bits;
+			DataItem d = cfgGet("*HZ_DRILL*") ?? new DataItem();
+			d.set("TYPE", "DRILL");
+			d.mergeFrom(cfgGet(new object[] { "*ATH_OBJ_PROP*", "*DRILL*" }), false);
+			double dia = 10;
+			if (d.get("D") == null && acad_unit_cv(ref dia, lUnit.MM)) d.set("D", dia);
+			cfgSet("*HZ_DRILL*", d);
 		}
 
-		/// <summary>
-		/// The text of an object as its TXTGEN bits ask: 0x1000 its norm number (normDinIso), 0x10 a drill's "Ø" and
-		/// diameter, then its size ND with "x" and length L where it has them; one line, false where it is empty.
-		/// </summary>
-		public static bool objTxtGen(ref string[] lines, DataItem gen, lFormat fmt, bool all, string country)
+		/// <summary>The drill made from drill data: completed by objGen, of TYPE DRILL with its diameter D (10 where it has none).</summary>
+		public static DataItem drillGen(DataItem data)
 		{
-			if (gen == null) return false;
-			int bits = objTxtBit(gen);
-			var parts = new List<string>();
-			string nd = "", txt = "";
-			double d = 0, l = 0;
-			if ((bits & 0x1000) != 0 && (txt = normDinIso(gen)).Length > 0) parts.Add(txt);
-			if ((bits & 0x10) != 0 && gen.get("D", ref d)) { cplRtoS(ref txt, d, fmt, 2); parts.Add("Ø" + txt); }
-			if (gen.get("ND", ref nd) && nd.Length > 0) { if (gen.get("L", ref l)) { cplRtoS(ref txt, l, fmt, 0); nd += "x" + txt; } parts.Add(nd); }
-			if (parts.Count == 0) return false;
-			lines = new[] { string.Join(" ", parts) };
-			return true;
+			DataItem d = new DataItem(data ?? new DataItem());
+			d.set("TYPE", "DRILL");
+			if (d.get("D") == null) d.set("D", 10.0);
+			objGen(ref d);
+			return d;
 		}
+
 
 		// area: outlines
 		/// <summary>Reads into <paramref name="outl"/> the outline catalog ("*CPL_OUTLINE*") and starts the outline settings "*OUTL*" (TYPE OUTLINE) where there are none; false where there is no catalog.</summary>
@@ -242,27 +317,7 @@ namespace Cpl_Net
 			return outl != null;
 		}
 
-		// area: labels
-		/// <summary>The header of an object's label: its type's label, its own label (objLabel) and its article ORDER, joined by " - ", empty parts left out.</summary>
-		public static string objLabelHeader(DataItem gen)
-		{
-			string type = "", order = "";
-			if (gen == null || !gen.get("TYPE", ref type)) return "";
-			gen.get("ORDER", ref order);
-			var parts = new List<string> { objTypeLabel(type), objLabel(gen, "-1"), order };
-			parts.RemoveAll(p => p.Length == 0 || p == type);
-			return string.Join(" - ", parts.ToArray());
-		}
-
-		/// <summary>The lines of a leader text without blanks at their ends, empty lines left out.</summary>
-		public static string[] ldrTxtNrm(string[] lines)
-		{
-			var l = new List<string>();
-			foreach (string s in lines ?? new string[0]) if (s != null && s.Trim().Length > 0) l.Add(s.Trim());
-			return l.ToArray();
-		}
-
-		// area: units and formats
+		// area: units and formats (cplath)
 		/// <summary>The short name of a unit ("mm", "cm", "m", "\"", "'", "Å"); "" for none.</summary>
 		public static string acad_unit_sh(lUnit u)
 		{
@@ -278,8 +333,13 @@ namespace Cpl_Net
 			}
 		}
 
-		/// <summary>The drawing's number format (its LUNITS).</summary>
-		public static lFormat lunits() { return (lFormat)Convert.ToInt32(acadGetVar("LUNITS")); }
+		// area: units and formats (cplath)
+		/// <summary>The form of lengths after the drawing's LUNITS (decimal for any other than 3 to 5), as CplForm.getFormat counts it.</summary>
+		public static lFormat lunits()
+		{
+			int lunits = Convert.ToInt32(acadGetVar("LUNITS"));
+			return (lFormat)(lunits >= 3 && lunits <= 5 ? lunits - 2 : 0);
+		}
 
 		// area: texts
 		/// <summary>Whether <paramref name="s"/> matches the wildcard <paramref name="pattern"/> ('*' any text, '?' one character; ',' separates alternatives).</summary>
@@ -302,9 +362,9 @@ namespace Cpl_Net
 		/// <summary>Copies material <paramref name="mat"/> from the table into the drawing (its entry "MAT") where the drawing lacks it (<paramref name="overwrite"/>: always); false for a material the table lacks.</summary>
 		public static bool matCreate(string mat, bool create, bool overwrite)
 		{
-			DataItem d = MatData(mat), mats = Drawing.Current.Materials;
+			DataItem d = MatData(mat);
 			if (d == null) return false;
-			if (create && (overwrite || mats.get(mat) == null)) mats.set(mat, d);
+			if (create && (overwrite || Drawing.Current.Own("MAT", mat) == null)) Drawing.Current.SetOwn(new object[] { "MAT", mat }, d);
 			return true;
 		}
 	}

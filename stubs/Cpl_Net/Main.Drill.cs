@@ -49,18 +49,6 @@ namespace Cpl_Net
 			return null;
 		}
 
-		/// <summary>Completes "*HZ_DRILL*": the entries of the DRILL preset ("*ATH_OBJ_PROP*") it lacks, then those of a new drill (a through hole of 10 x 10, top view, axes on).</summary>
-		public static void drillInit()
-		{
-			var d = cfgGet("*HZ_DRILL*") ?? new DataItem();
-			d.mergeFrom(cfgGet(new object[] { "*ATH_OBJ_PROP*", "*DRILL*" }), false);
-			var start = new DataItem();
-			start.set("TYPE", "DRILL"); start.set("CONS", "D"); start.set("THREAD", 0); start.set("D", 10.0); start.set("Y", 10.0);
-			start.set("VIEW", 1); start.set("AXIS", 1);
-			d.mergeFrom(start, false);
-			cfgSet("*HZ_DRILL*", d);
-		}
-
 		/// <summary>Sets the derived sizes of a drill: D (and D1) from its norm and size as THREAD asks (3: the core hole, D1 the thread), D1 = D without thread, B at least D.</summary>
 		internal static void DrillDerive(DataItem d)
 		{
@@ -75,21 +63,11 @@ namespace Cpl_Net
 			d.set("D", dia); d.set("D1", d1); d.set("B", System.Math.Max(b, dia));
 		}
 
-		/// <summary>The generic data of the drill that the settings <paramref name="datc"/> describe: a copy with TYPE DRILL and the derived sizes, without what only the dialog keeps (the last size and sink depth of each norm, ORIG); null for null.</summary>
-		public static DataItem drillGen(DataItem datc)
-		{
-			if (datc == null) return null;
-			var d = new DataItem(datc);
-			d.set("TYPE", "DRILL");
-			DrillDerive(d);
-			foreach (string k in new[] { "DIN", "T_TOP", "T_BOT", "TOP", "BOT", "ORIG" }) d.set(k, null);
-			return d;
-		}
-
-		/// <summary>One part of the drill <paramref name="datc"/>: "DRILL" the hole itself (without sinks), "TOP" or "BOT" its sink (TYPE SINK with NRM, D, Y, A, ND and its ORDER).</summary>
+		/// <summary>One part of the drill <paramref name="datc"/> (see drillGen): "DRILL" the hole itself without its sinks and what only the dialog keeps (the last size and sink depth of each norm), "TOP" or "BOT" its sink (TYPE SINK with NRM, D, Y, A, ND and its ORDER).</summary>
 		public static DataItem drillGen1(DataItem datc, string part)
 		{
-			var d = drillGen(datc) ?? new DataItem();
+			var d = drillGen(datc);
+			foreach (string k in new[] { "DIN", "T_TOP", "T_BOT", "TOP", "BOT", "ORIG" }) d.set(k, null);
 			if (part == "DRILL")
 			{
 				foreach (string s in new[] { "TOP", "BOT" }) foreach (string k in new[] { "_NRM", "_D", "_Y", "_A" }) d.set(s + k, null);

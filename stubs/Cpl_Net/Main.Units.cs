@@ -9,8 +9,8 @@ namespace Cpl_Net
 	/// <summary>Units of a drawing; FEET_INCH is inches shown as feet and inches; ANGLE the unit of an angle; the k… and mm names are the same units under the names the dialogs use.</summary>
 	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, ANGLE, ANGSTROM, kDistUnspecified = NONE, kMillimeter = MM, kDistMillimeter = MM, mm = MM, kCentimeter = CM, kDistAngstrom = ANGSTROM }
 
-	/// <summary>Forms of a real as text, numbered as the CAD system's LUNITS (which the dialogs cast, e.g. (lFormat)2 decimal): scientific, decimal, feet and decimal inches, feet and fractional inches, fractional; then Angstrom; the k… names are the same forms under the names the dialogs use.</summary>
-	public enum lFormat { SCIENTIFIC = 1, DECIMAL, ENGINEERING, ARCHITECTURAL, FRACTIONAL, ANGSTROM, LF_DECIMAL = DECIMAL, kScientific = SCIENTIFIC, kDecimal = DECIMAL, kPrec = DECIMAL, kEngU = ENGINEERING, kEngA = ARCHITECTURAL, kAngstrom = ANGSTROM }
+	/// <summary>Forms of a real as text, as the CAD system's LUNITS: decimal, feet and decimal inches, feet and fractional inches, fractional; then scientific and Angstrom; the k… names are the same forms under the names the dialogs use.</summary>
+	public enum lFormat { DECIMAL, ENGINEERING, ARCHITECTURAL, FRACTIONAL, SCIENTIFIC, ANGSTROM, LF_DECIMAL = DECIMAL, kDecimal = DECIMAL, kPrec = DECIMAL, kEngU = ENGINEERING, kEngA = ARCHITECTURAL, kScientific = SCIENTIFIC, kAngstrom = ANGSTROM }
 
 	public static partial class Main
 	{

@@ -151,12 +151,6 @@ namespace SolriNia.Basics
 			}
 		}
 
-		/// <summary>The drawing's number format (its LUNITS: 1 scientific, 2 decimal, 3 engineering, 4 architectural, 5 fractional), as the lFormat the dialogs cast it to.</summary>
-		protected int getFormat()
-		{
-			return System.Convert.ToInt32(Cpl_Net.Main.acadGetVar("LUNITS"));
-		}
-
 		/// <summary>
 		/// True if this dialog was opened from another of these dialogs. A dialog opened that way
 		/// cannot close to let the user pick in the drawing.
