@@ -155,6 +155,16 @@ namespace SolriNia.Basics
 		}
 
 		/// <summary>
+		/// The form the drawing shows lengths in, as the number of its lFormat: the CAD variable
+		/// LUNITS less 2 (0 decimal, 1 engineering, 2 architectural, 3 fractional); scientific
+		/// (LUNITS 1) shows as decimal.
+		/// </summary>
+		protected int getFormat()
+		{
+			return Math.Max(0, Convert.ToInt32(Cpl_Net.Main.acadGetVar("LUNITS")) - 2);
+		}
+
+		/// <summary>
 		/// Whether name stands for ctrl: its Name, its Tag string, or "parent.name" with the Name
 		/// of a control that holds it.
 		/// </summary>
@@ -221,8 +231,13 @@ namespace SolriNia.Basics
 			m_ret = (int)eRet.recalc;
 		}
 
+		/// <summary>
+		/// Raises m_defaults_is_running first: the controls' change events that their disposal
+		/// fires (a grid clears its selection) must not write back.
+		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
+			m_defaults_is_running = true;
 			if (disposing && components != null)
 				components.Dispose();
 			base.Dispose(disposing);

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Cpl_Net;
 using SolriNia.Basics;
-using SolriNia.Builder;
 using SolriNia.Controls;
 
 namespace SolriNia.Dialoge
@@ -432,21 +431,21 @@ namespace SolriNia.Dialoge
 		{
 			if (m_defaults_is_running == true) { return; }
 			//	::
-			lUnit unit = lUnit.kMillimeter; unit = Main.acadUnitGet();
+			lUnit unit = lUnit.MM; unit = Main.acadUnitGet();
 			//	::
 			double act = 0;
 			double val = 0;
 			Main.cfgGet(new object[] { "*SAT_EXPORT*", "BARLENGTH" }, ref act);
-			if (unit == lUnit.kInch)
+			if (unit == lUnit.INCH)
 			{
 				//	edit properties
 				cplEditProp ep		= new cplEditProp();
 				ep.type				= cplTextBox.type.kFloat;
 				ep.prec				= (int) 2;
-				ep.dispUnits		= lUnit.kInch;
-				ep.baseUnits		= lUnit.kMillimeter;
+				ep.dispUnits		= lUnit.INCH;
+				ep.baseUnits		= lUnit.MM;
 				barlengthTb.setEditFlags(ep);
-				barlengthTb.setFormat(lFormat.kDistanceMM);
+				barlengthTb.setFormat(lFormat.DECIMAL);
 				if (barlengthTb.getVal(ref val) == true)
 				{
 					if (val != act)
@@ -461,10 +460,10 @@ namespace SolriNia.Dialoge
 				cplEditProp ep		= new cplEditProp();
 				ep.type				= cplTextBox.type.kFloat;
 				ep.prec				= (int) 2;
-				ep.dispUnits		= lUnit.kMeter;
-				ep.baseUnits		= lUnit.kMillimeter;
+				ep.dispUnits		= lUnit.METER;
+				ep.baseUnits		= lUnit.MM;
 				barlengthTb.setEditFlags(ep);
-				barlengthTb.setFormat(lFormat.kDistanceM);
+				barlengthTb.setFormat(lFormat.DECIMAL);
 				if (barlengthTb.getVal(ref val) == true)
 				{
 					if (val != act)
@@ -594,23 +593,23 @@ namespace SolriNia.Dialoge
 			//	Reconstruct Cfg
 
 			//	::
-			lUnit unit = lUnit.kMillimeter; unit = Main.acadUnitGet();
+			lUnit unit = lUnit.MM; unit = Main.acadUnitGet();
 			//	::
 			double barLengthVal = 0; Main.cfgGet(new object[] { "*SAT_EXPORT*", "BARLENGTH" }, ref barLengthVal);
 			string iniVal="";  Main.cfgGet(new object[] { "*SAT_EXPORT*", "INI" }, ref iniVal);
 			string tooldefVal=""; Main.cfgGet(new object[] { "*SAT_EXPORT*", "TOOLDEF" }, ref tooldefVal);
 
 			//	::
-			if (unit == lUnit.kInch)
+			if (unit == lUnit.INCH)
 			{
 				//	edit properties
 				cplEditProp ep		= new cplEditProp();
 				ep.type				= cplTextBox.type.kFloat;
 				ep.prec				= (int) 2;
-				ep.dispUnits		= lUnit.kInch;
-				ep.baseUnits		= lUnit.kMillimeter;
+				ep.dispUnits		= lUnit.INCH;
+				ep.baseUnits		= lUnit.MM;
 				barlengthTb.setEditFlags(ep);
-				barlengthTb.setFormat(lFormat.kDistanceMM);
+				barlengthTb.setFormat(lFormat.DECIMAL);
 				barlengthTb.setVal(barLengthVal);
 				//	::
 				lenUnitLbl.Text = "";
@@ -621,10 +620,10 @@ namespace SolriNia.Dialoge
 				cplEditProp ep		= new cplEditProp();
 				ep.type				= cplTextBox.type.kFloat;
 				ep.prec				= (int) 2;
-				ep.dispUnits		= lUnit.kMeter;
-				ep.baseUnits		= lUnit.kMillimeter;
+				ep.dispUnits		= lUnit.METER;
+				ep.baseUnits		= lUnit.MM;
 				barlengthTb.setEditFlags(ep);
-				barlengthTb.setFormat(lFormat.kDistanceM);
+				barlengthTb.setFormat(lFormat.DECIMAL);
 				barlengthTb.setVal(barLengthVal);
 			}
 			//	::

@@ -65,7 +65,7 @@ namespace SolriNia.Dialoge
             cplEditProp props = new cplEditProp();
             props.type = cplTextBox.type.kFloat;
             props.prec = 2;
-            props.baseUnits = Cpl_Net.lUnit.kFeetnInches;
+            props.baseUnits = Cpl_Net.lUnit.FEET_INCH;
             scaleTb.setEditFlags(props);
 
             defaults0();

@@ -508,7 +508,7 @@ namespace SolriNia.Dialoge
                     ctrl.Enabled = false;
                 }                
                 pb_error.Visible = true;
-                pb_error.BackColor = Color.Red;
+                pb_error.BackColor = System.Drawing.Color.Red;
                 if (mode == "CAPTION")
                 {
                     lbl_msg.Text = Main.getMsg("ATH_CS_BAR_166", "Kein Plankopf im Layout");

@@ -36,7 +36,7 @@ namespace SolriNia.Dialoge {
          cplEditProp prop = new cplEditProp();
          prop.type = cplTextBox.type.kFloat;
          prop.prec = 2; 
-         prop.baseUnits = lUnit.kWORLD;
+         prop.baseUnits = lUnit.NONE;
          tb_scale.setEditFlags(prop);
 
          defaults0();

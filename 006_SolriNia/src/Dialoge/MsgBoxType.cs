@@ -28,6 +28,14 @@ namespace SolriNia.Dialoge
         /// <summary>
         /// “全是”和“全否”按钮
         /// </summary>
-        IGNORE = YesToAll | NoToAll
+        IGNORE = YesToAll | NoToAll,
+        /// <summary>
+        /// 信息图标
+        /// </summary>
+        Information = 0x010,
+        /// <summary>
+        /// “取消”按钮
+        /// </summary>
+        Cancel = 0x020
     }
 }
