@@ -7,24 +7,6 @@ namespace Cpl_Net
 {
 	public static partial class Main
 	{
-		// area: building project structure (ctl2, as in its Drawing.Build.cs)
-		/// <summary>
-		/// The project of a building object: the object at the top of its chain of TOP links (the
-		/// object itself where it has no TOP); null where the object has no data.
-		/// </summary>
-		public static Ename buildObjProject(Ename obj)
-		{
-			var d = Drawing.Current.Data(obj);
-			if (d == null) return null;
-			Ename top = null;
-			while (d.get("TOP", ref top) && Drawing.Current.Data(top) != null)
-			{
-				obj = top;
-				d = Drawing.Current.Data(top);
-			}
-			return obj;
-		}
-
 		// area: names and files
 		/// <summary>
 		/// A folder dialog titled <paramref name="title"/>, starting at <paramref name="path"/>; where a
