@@ -8,9 +8,6 @@ using SolriNia.Controls;
 using SolriNia.Dialoge;
 using Xunit;
 
-// Forms made on two threads at once crash Mono's font code: the test classes run one after another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace NetCommands.Tests
 {
 	/// <summary>The export, annotation and test commands' dialogs, on the shipped configuration's example block.</summary>

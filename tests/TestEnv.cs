@@ -2,6 +2,10 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Application = Autodesk.AutoCAD.ApplicationServices.Application;
+using Xunit;
+
+// Windows Forms under Mono: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace NetCommands.Tests
 {
