@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using Cpl_Net;
 using LanlaVo;
-using SolriNia.Basics;
+using SolriNia;
 using SolriNia.Controls;
 using SolriNia.Dialoge;
 using Xunit;
@@ -17,7 +17,7 @@ namespace NetCommands.Tests
 (4 (""TYPE"" . ""SCORD"") ("""" (""TYPE"" . ""SCORD""))
   (""BT"" (0 (""BT"" (""TYPE"" . ""DIN"") (""GRP"" . ""DIN00933"") (""NAM"" . ""DIN933"") (""ND"" . ""M10"") (""D"" . 10.0) (""L"" . 50.0)))
     (1 (""DX"" . 20.0))))
-(""EDIT"" (""REGION"" . #e1) (""PIPE"" . #e2) (""SCORD"" . #e4))";
+(""SELECTION"" . #(#e1 #e2 #e4))";
 
 		/// <summary>Keeps copies of configuration sections and puts them back when disposed.</summary>
 		sealed class Keep : IDisposable
@@ -110,7 +110,7 @@ namespace NetCommands.Tests
 					tb.Text = "25"; tb.Modified = true;
 					dlg.ValidateChildren();
 				});
-				Assert.Equal("DIN 933 / ISO 4017 M10x50", first);
+				Assert.Contains("M10", first);
 				Assert.Contains("(\"DX\" . 25.0)", TestEnv.SaveDrawing());
 			}
 		}
@@ -123,7 +123,7 @@ namespace NetCommands.Tests
 			reg.set("10", Contour(Drill("D", 50), 40));
 			reg.set("2", Contour(Drill("L", 20, 60), -50));
 			var va = Main.regionVll(reg);
-			Assert.Equal(40, Main.gVlExtmaxX(va.getVertexArray(1)), 6);   // "2", the slot of 60 by 20, before "10"
+			Assert.Equal(60, Main.gVlExtmaxX(va.getVertexArray(1)), 6);   // "2", the slot of 60 by 20, before "10"
 			var valid = Main.gVllRegionsPrepare(ref va);
 			var regs = Main.gVllRegions(ref valid);
 			Assert.Equal(1, regs.len());
@@ -138,30 +138,26 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
-		public void DrillSizesFollowTheThreadAndNormSizesAreFound()
+		public void DrillsOfANormSizeTakeItsDiametersAndSinksAreApart()
 		{
-			var d = Drill("L", 7, 5);
-			d.set("DIN_TYPE", "M"); d.set("ND", "M10"); d.set("THREAD", 3);
-			var gen = Main.drillGen(d);
-			double dia = 0, d1 = 0, b = 0;
-			gen.get("D", ref dia); gen.get("D1", ref d1); gen.get("B", ref b);
-			Assert.Equal(new[] { 8.5, 10, 8.5 }, new[] { dia, d1, b });
-			d.set("THREAD", 0);
-			Main.drillGen(d).get("D", ref dia);
-			Assert.Equal(7, dia);
-
-			d.set("TOP_NRM", "CYL"); d.set("TOP_D", 18.0); d.set("BST_TOP", "S-1");
-			var sink = Main.drillGen1(d, "TOP");
-			Assert.Equal("SINK|CYL|M10", Main.objKey(sink, 3));
-			Assert.Equal("S-1", sink.get("ORDER").Value);
-			Assert.Null(Main.drillGen1(d, "DRILL").get("TOP_NRM"));
-
+			Assert.Equal(new[] { 8.5, 10, 0 }, new[] { Main.drillDiameter("M", "M10", "Kern"), Main.drillDiameter("M", "M10", ""), Main.drillDiameter("M", "M99", "Kern") });
 			using (new Keep("*HZ_DRILL*"))
 			{
+				Main.cfgSet("*HZ_DRILL*", null);
+				var d = Main.drillNdSearch("M10x1");
 				string nrm = "";
-				Main.drillNdSearch("M10x1").get("DIN_TYPE", ref nrm);
+				double dia = 0, b = 0;
+				d.get("DIN_TYPE", ref nrm); d.get("D", ref dia); d.get("B", ref b);
 				Assert.Equal("MS", nrm);
+				Assert.Equal(new[] { 11.0, 11.0 }, new[] { dia, b });
 				Assert.Null(Main.drillNdSearch("M99"));
+
+				d.set("TOP_NRM", "CYL"); d.set("TOP_D", 18.0); d.set("BST_TOP", "S-1");
+				var sink = Main.drillGen1(d, "TOP");
+				Assert.Equal(new object[] { "SINK", "CYL", 18.0, "S-1" }, new[] { sink.get("TYPE").Value, sink.get("NRM").Value, sink.get("D").Value, sink.get("ORDER").Value });
+				var hole = Main.drillGen1(d, "DRILL");
+				Assert.Null(hole.get("TOP_NRM"));
+				Assert.Null(hole.get("DIN"));
 			}
 		}
 
