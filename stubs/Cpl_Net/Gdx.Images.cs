@@ -82,7 +82,7 @@ namespace Cpl_Net
 		/// <summary>
 		/// The image of a drill (the data in <paramref name="fp"/>; COORD and MTX, the matrix it is drawn with, in
 		/// <paramref name="prof"/>): from above its outline (see DrillOutline), the thread and the sinks as circles; from a
-		/// side its section with depth Y along X, the tip of a blind hole, the thread to YG and the sinks; the axes where AXIS.
+		/// side its section with depth Y along X, the tip of a blind hole, the thread to YG and the sinks (see SinkDia); the axes where AXIS.
 		/// </summary>
 		public static GdxInterface gdx_image_drill(DtaFilePointer fp, DtaFilePointer prof)
 		{
@@ -99,6 +99,7 @@ namespace Cpl_Net
 			d.get("TOP_D", ref td); d.get("TOP_Y", ref ty); d.get("TOP_A", ref ta); d.get("BOT_D", ref bd); d.get("BOT_Y", ref by); d.get("BOT_A", ref ba);
 			if (ty == double.MaxValue) ty = 0;
 			if (by == double.MaxValue) by = 0;
+			td = SinkDia(top, d, td); bd = SinkDia(bot, d, bd);
 			double r = dia / 2;
 			if (view == 0 || view == 32 || view == 2 || view == 34)
 			{
@@ -111,8 +112,6 @@ namespace Cpl_Net
 					if (top.Length > 0) Sink(l, m, s, 0, 1, top, td / 2, r, ty, ta);
 					if (bot.Length > 0 && cons != "G") Sink(l, m, s, y, -1, bot, bd / 2, r, by, ba);
 				}
-				if (cons != "G") Line(l, y, -r, y, r, 7, m);
-				Line(l, 0, -r, 0, r, 7, m);
 				if (axis == 1) Line(l, -r / 2, 0, y + tip + r / 2, 0, 5, m);
 				return Image(l);
 			}
@@ -127,6 +126,18 @@ namespace Cpl_Net
 				Line(l, -h, 0, h, 0, 5, m); Line(l, 0, -r * 1.5, 0, r * 1.5, 5, m);
 			}
 			return Image(l);
+		}
+
+		/// <summary>The diameter of a sink: for one of a norm (not CYL or CON) the first of its norm object's DATA for the drill's size ND, else <paramref name="dia"/>.</summary>
+		static double SinkDia(string nrm, DataItem drill, double dia)
+		{
+			string[] path = null;
+			double[] data = null;
+			var part = new DataItem();
+			part.set("GRP", "DIN00074"); part.set("NAM", nrm);
+			if (nrm == "CYL" || nrm == "CON" || !normObjStack(part, ref path)) return dia;
+			var p = new List<object>(path) { drill.get("ND")?.Value ?? "", "DATA" };
+			return normGet(p.ToArray()) != null && normGet(p.ToArray()).get(null, ref data) && data.Length > 0 ? data[0] : dia;
 		}
 
 		/// <summary>One side of a sink at depth <paramref name="x0"/>, going into the part in direction <paramref name="dir"/>: a cylinder (CYL) of radius rs and depth t, else a cone of angle a from rs down to the hole's radius r.</summary>
