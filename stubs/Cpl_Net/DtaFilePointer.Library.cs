@@ -17,7 +17,7 @@ namespace Cpl_Net
 		{
 			string[] path = null;
 			if (Main.libPath(name, ref path) || Main.atePath(name, ref path))
-				return open(type, mode, Main.cfgGet(path), extra);
+				return open(type, mode, Main.CfgNode(path), extra);
 			Ename e = Named(null, name);
 			return open(type, mode, e != null ? e : (object)name, extra);
 		}

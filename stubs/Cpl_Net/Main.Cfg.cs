@@ -31,8 +31,11 @@ namespace Cpl_Net
 			}
 		}
 
-		/// <summary>The configuration's node at <paramref name="path"/>, or null.</summary>
-		public static DataItem cfgGet(object path) { return Cfg.get(path); }
+		/// <summary>A copy of the configuration's node at <paramref name="path"/>, or null.</summary>
+		public static DataItem cfgGet(object path) { var d = Cfg.get(path); return d == null ? null : new DataItem(d); }
+
+		/// <summary>The configuration's node at <paramref name="path"/> itself (writes go into the configuration), or null.</summary>
+		internal static DataItem CfgNode(object path) { return Cfg.get(path); }
 
 		/// <summary>Reads the configuration's value at <paramref name="path"/>; false where it is missing or of another kind.</summary>
 		public static bool cfgGet<T>(object path, ref T value) { return Cfg.get(path, ref value); }

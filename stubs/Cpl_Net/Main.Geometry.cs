@@ -54,8 +54,10 @@ namespace Cpl_Net
 
 		/// <summary>
 		/// A standard outline at <paramref name="basis"/>: 0x01 a rectangle of width p[0] and height
-		/// p[1] from that corner, 0x16 a circle of radius |p[0]| about it (two half arcs from +X).
-		/// Other codes give an empty array.
+		/// p[1] from that corner, 0x0a one centred on it, 0x16 a circle of radius |p[0]| about it (two
+		/// half arcs from +X), 0x1c a triangle about it with corners |p[0]| away (point up, down for a
+		/// negative p[0]; the side facing the point halved), 0x22 a hexagon about it with corners |p[0]| away (a
+		/// side at +X). Other codes give an empty array.
 		/// </summary>
 		public static VertexArray gOutline(int type, Vector3d basis, params double[] p)
 		{
@@ -70,6 +72,15 @@ namespace Cpl_Net
 			{
 				Point3d a = polar(o, 0, Math.Abs(p[0])), b = polar(o, Math.PI, Math.Abs(p[0]));
 				vl.append(new Vertex(a, b, 1)).append(new Vertex(b, a, 1));
+			}
+			else if (type == 0x0a && p.Length >= 2) return gOutline(0x01, new Vector3d(o.x - p[0] / 2, o.y - p[1] / 2, o.z), p[0], p[1]);
+			else if ((type == 0x1c || type == 0x22) && p.Length >= 1)
+			{
+				double r = Math.Abs(p[0]), up = p[0] < 0 ? -1 : 1;
+				var c = new List<Point3d>();
+				if (type == 0x22) for (int i = 0; i < 6; i++) c.Add(polar(o, Math.PI / 6 + i * Math.PI / 3, r));
+				else { c.Add(polar(o, up * Math.PI * 7 / 6, r)); c.Add(polar(o, up * Math.PI / 2, r)); c.Add(polar(o, -up * Math.PI / 6, r)); c.Add(new Point3d(o.x, o.y - up * r / 2, o.z)); }
+				for (int i = 0; i < c.Count; i++) vl.append(new Vertex(c[i], c[(i + 1) % c.Count]));
 			}
 			return vl;
 		}

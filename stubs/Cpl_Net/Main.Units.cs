@@ -6,11 +6,14 @@ using System.Globalization;
 
 namespace Cpl_Net
 {
-	/// <summary>Units of a drawing; FEET_INCH is inches shown as feet and inches.</summary>
-	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER }
+	/// <summary>
+	/// Units of a drawing; FEET_INCH is inches shown as feet and inches. kUnitless (the drawing's
+	/// unit) and kAlign (a value kept in the drawing's unit) are NONE as the callers name it.
+	/// </summary>
+	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, kUnitless = NONE, kAlign = NONE, kInch = INCH, kMilimeter = MM }
 
-	/// <summary>Forms of a real as text.</summary>
-	public enum lFormat { DECIMAL }
+	/// <summary>Forms of a real as text; kLblLdr: the form of the lines of an object's label.</summary>
+	public enum lFormat { DECIMAL, kLblLdr = 16 }
 
 	public static partial class Main
 	{

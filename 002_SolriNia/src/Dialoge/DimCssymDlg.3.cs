@@ -1,7 +1,6 @@
 using System;
 
 using Cpl_Net;
-using Cpl_Net.TypeSupport;
 using SolriNia;
 
 using SolriNia.Basics;

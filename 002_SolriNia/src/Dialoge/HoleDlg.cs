@@ -1411,10 +1411,10 @@ namespace SolriNia.Dialoge
                 mxy = Cpl_Net.Main.gVlExtmaxY(vllx);
                 mxy = Cpl_Net.Main.gRndUnit(mxy, 1, oinsunit);
                 string x1 = "";
-                Methods.LabelFormatVal(ref x1, mxx, "kFloat", 1, Cpl_Net.Main.lunits(), false);
+                Cpl_Net.Methods.LabelFormatVal(ref x1, mxx, "kFloat", 1, Cpl_Net.Main.lunits(), false);
 
                 string y1 = "";
-                Methods.LabelFormatVal(ref y1, mxy, "kFloat", 1, Cpl_Net.Main.lunits(), false);
+                Cpl_Net.Methods.LabelFormatVal(ref y1, mxy, "kFloat", 1, Cpl_Net.Main.lunits(), false);
                 ret = Cpl_Net.Main.getMsg("ATH_MAT018", "Kontur") + " " + x1 + " x " + y1;
             }
             Cpl_Net.Main.acadSetVar("dimzin", odimzin);

@@ -1,7 +1,5 @@
 using System;
 using Cpl_Net;
-using Cpl_NetBase;
-using Cpl_CSharp;
 using LanlaVo;
 using SolriNia;
 using System.Windows.Forms;
