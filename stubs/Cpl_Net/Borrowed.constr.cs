@@ -346,7 +346,7 @@ namespace Cpl_Net
 		/// <summary>The name of the colour: ByBlock, ByLayer, the name of the first seven indexes, "Farbe n", or "r,g,b" for a true colour.</summary>
 		public static string colorTxt(Color c, string country)
 		{
-			if (c.TrueRgb >= 0) return (c.TrueRgb >> 16) + "," + (c.TrueRgb >> 8 & 255) + "," + (c.TrueRgb & 255);
+			if (c.TrueRgb >= 0) return c.ToString();
 			int i = c.colorIndex();
 			if (i == 0) return getMsg("CPL_COLOR_000", "VonBlock");
 			if (i == 256 || i < 0) return getMsg("CPL_COLOR_256", "VonLayer");
@@ -420,7 +420,8 @@ namespace Cpl_Net
 		/// <summary>
 		/// The key of an object's generic data: with <paramref name="mode"/> 4 its TYPE and every value
 		/// that makes it what it is as "TYPE|KEY=value|…" (objKeyToGen reads it back), else the TYPE
-		/// (mode bit 1) and those values joined by "x" (bit 2). "" for no data.
+		/// (mode bit 1) and those values but an ID (bit 2: the texts, then the numbers joined by "x",
+		/// e.g. "RO 20x2"). "" for no data.
 		/// </summary>
 		public static string objKey(DataItem gen, int mode)
 		{
@@ -428,15 +429,16 @@ namespace Cpl_Net
 			string type = "";
 			gen.get("TYPE", ref type);
 			var parts = new List<string>();
+			var words = new List<string>();
 			foreach (var e in gen.Entries)
 			{
-				if (!(e.Key is string k) || Array.IndexOf(NotKey, k) >= 0 || e.Value.isDir()) continue;
+				if (!(e.Key is string k) || Array.IndexOf(NotKey, k) >= 0 || e.Value.isDir() || mode != 4 && k == "ID") continue;
 				object v = e.Value.Value;
 				string s = DataItem.IsNumber(v) ? Convert.ToDouble(v).ToString("0.######", CultureInfo.InvariantCulture) : v as string;
-				if (s != null) parts.Add(mode == 4 ? k + "=" + s : s);
+				if (s != null) (mode == 4 || DataItem.IsNumber(v) ? parts : words).Add(mode == 4 ? k + "=" + s : s);
 			}
 			if (mode == 4) return type + (parts.Count > 0 ? "|" + string.Join("|", parts) : "");
-			return (((mode & 1) != 0 ? type + " " : "") + ((mode & 2) != 0 ? string.Join("x", parts) : "")).Trim();
+			return (((mode & 1) != 0 ? type + " " : "") + ((mode & 2) != 0 ? string.Join(" ", words) + " " + string.Join("x", parts) : "")).Trim();
 		}
 
 		// area: object/type helpers (cplath)
@@ -503,9 +505,9 @@ namespace Cpl_Net
 
 		// area: object/type helpers (cplath)
 		/// <summary>
-		/// The lines of an object's label after its TXTGEN bits (objTxtBit): its type's label, its
-		/// dimensions (objKey, in the lengths' form), its LABEL for <paramref name="country"/>, its
-		/// ORDER; PREFIX before the first line, SUFFIX after the last. False where there are none.
+		/// The lines of an object's label after its TXTGEN bits (objTxtBit): its type's label with its
+		/// dimensions (objKey), its LABEL for <paramref name="country"/>, its ORDER; PREFIX before the
+		/// first line, SUFFIX after the last. False where there are none.
 		/// </summary>
 		public static bool objTxtGen(ref string[] lines, DataItem gen, lFormat format = lFormat.DECIMAL, bool full = true, string country = "-1")
 		{
@@ -514,8 +516,8 @@ namespace Cpl_Net
 			if (gen == null || !gen.get("TYPE", ref type)) { lines = new string[0]; return false; }
 			int bits = objTxtBit(gen);
 			gen.get("TXTGEN", ref bits);
-			if ((bits & 1) != 0) l.Add(objTypeLabel(type));
-			if ((bits & 2) != 0 && (s = objKey(gen, 2)).Length > 0) l.Add(s);
+			s = ((bits & 1) != 0 ? objTypeLabel(type) + " " : "") + ((bits & 2) != 0 ? objKey(gen, 2) : "");
+			if (s.Trim().Length > 0) l.Add(s.Trim());
 			if ((bits & 4) != 0 && gen.get("LABEL", ref s) && bezGet(s, country).Length > 0) l.Add(bezGet(s, country));
 			if ((bits & 8) != 0 && gen.get("ORDER", ref s) && s.Length > 0) l.Add(s);
 			if (l.Count > 0 && gen.get("PREFIX", ref s)) l[0] = s + l[0];
@@ -583,9 +585,13 @@ namespace Cpl_Net
 		}
 	}
 
+	// area: preview drawing (geo)
 	public partial class Color
 	{
 		internal int TrueRgb => _rgb;
+
+		/// <summary>The colour as text: its index, or "r,g,b" for a true colour.</summary>
+		public override string ToString() { return _rgb >= 0 ? (_rgb >> 16) + "," + (_rgb >> 8 & 255) + "," + (_rgb & 255) : _index.ToString(); }
 	}
 
 	// area: names and files (logic)

@@ -1,7 +1,7 @@
 // Replacement of the core library's DataItem: a tree of keyed values, as the plug-in calls it.
 // A node is either a directory (ordered entries, keyed by strings or numbers) or a leaf that holds a
 // number, a string, a point, an entity name or an array of these. Paths are a key, an object[] of
-// keys, or a DataKey. Setting null removes an entry.
+// keys, or a DataKey. Setting null removes an entry; an enum value is kept as its number.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -27,7 +27,7 @@ namespace Cpl_Net
 		internal static DataItem Leaf(object value)
 		{
 			if (value is DataItem d) return new DataItem(d);
-			return new DataItem { _entries = null, _value = CopyValue(value) };
+			return new DataItem { _entries = null, _value = value is Enum ? Convert.ToInt32(value) : CopyValue(value) };
 		}
 
 		static object CopyValue(object v) => v is Array a ? a.Clone() : v;
@@ -213,6 +213,7 @@ namespace Cpl_Net
 				return true;
 			}
 			if (t == typeof(bool) && IsNumber(v)) { result = Convert.ToDouble(v) != 0; return true; }
+			if (t.IsEnum && v is int) { result = Enum.ToObject(t, v); return true; }
 			if (v is bool b && (t == typeof(int) || t == typeof(double) || t == typeof(short) || t == typeof(long))) { result = Convert.ChangeType(b ? 1 : 0, t); return true; }
 			if (IsNumber(v) && (t == typeof(int) || t == typeof(double) || t == typeof(short) || t == typeof(long) || t == typeof(float)))
 			{

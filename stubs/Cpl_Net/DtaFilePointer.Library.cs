@@ -5,8 +5,8 @@ namespace Cpl_Net
 {
 	public partial class DtaFilePointer
 	{
-		/// <summary>An empty pointer: it reads nothing and writes nothing.</summary>
-		public DtaFilePointer() : this(new DataItem(), kRead) { }
+		/// <summary>An empty pointer, bound to no object: it starts with no data and keeps what is written in memory.</summary>
+		public DtaFilePointer() : this(new DataItem(), kReadWrite) { }
 
 		/// <summary>
 		/// Opens a library object ("LIB:…") or catalog object ("ATE:…") by its reference, else the

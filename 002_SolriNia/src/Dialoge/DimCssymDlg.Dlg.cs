@@ -59,6 +59,11 @@ namespace SolriNia.Dialoge
 			prop.prec = 0;
 			incrTb.setEditFlags(prop);
 
+			string libType = "";
+			Main.ldrSubtypes().get(new object[] { "CSSYM", "LIB_TYPE" }, ref libType);
+			Ename obj = new Ename();
+			objLabelLbl.Text = Main.editObj(ref obj, libType) ? Main.lobjLabel(obj, "-1") : "";
+
 			string mode = "";
 			Main.cfgGet(new object[] { "*LDR*", "MODE" }, ref mode);
 			tabCrtl.SelectedTab = mode == "SYMBOL" ? symbolTab : mode == "ADMIN" ? adminTab : textTab;
@@ -108,29 +113,24 @@ namespace SolriNia.Dialoge
 		}
 
 		/// <summary>
-		/// An action of the display settings: "anno" switches between annotative and fixed scale,
-		/// "scale" and "txt" take the typed values, "isTxt" drops the own text height, "scales" edits
-		/// the annotation scales and "layer" the layers.
+		/// An action of the display settings: "anno" switches between annotative and fixed scale
+		/// (the global ANNOSCALE that dimCssymInit follows), "scale" and "txt" take the typed values,
+		/// "isTxt" drops the own text height, "scales" edits the annotation scales, "layer" the layers.
 		/// </summary>
 		void displayAction(string key)
 		{
 			if (m_defaults_is_running) return;
-			DataItem cfg = Main.cfgGet("*CSSYM*") ?? new DataItem();
-			string dimstyle = "";
-			cfg.get("DIMSTYLE", ref dimstyle);
-			double[] scales = new double[0];
-			cfg.get("SCALES", ref scales);
 			if (key == "anno")
 			{
-				// Annotative keeps the scales and drops DIMSCALE; fixed keeps DIMSCALE, taken from
-				// the dimension style, and drops the scales.
-				if (isDimscaleChk.Checked && scales.Length == 0 && !Main.cfgGet("LDR_SCALES", ref scales))
-					scales = new double[] { 1 / Convert.ToDouble(Main.acadGetVar("cannoscalevalue")) };
-				cfg.set("ANNOSCALE", isDimscaleChk.Checked ? 1 : 0);
-				cfg.set("SCALES", isDimscaleChk.Checked ? scales : null);
-				cfg.set("DIMSCALE", isDimscaleChk.Checked ? null : Main.acadDimstyleGet(dimstyle, "DIMSCALE", true));
+				Main.cfgSet("ANNOSCALE", isDimscaleChk.Checked ? 1 : 0);
+				dimCssymInit();
+				tabDefaults();
+				return;
 			}
-			else if (key == "scale")
+			DataItem cfg = Main.cfgGet("*CSSYM*") ?? new DataItem();
+			double[] scales = new double[0];
+			cfg.get("SCALES", ref scales);
+			if (key == "scale")
 			{
 				double scale = 0;
 				if (dimscaleTb.getVal(ref scale) && scale > 0) cfg.set("DIMSCALE", scale);
