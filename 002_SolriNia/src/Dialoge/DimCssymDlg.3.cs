@@ -35,7 +35,7 @@ namespace SolriNia.Dialoge
 			_rVla.append(new Vertex( new Point3d ( (double) 1.570740 , (double) 0.134991 ), new Point3d ( (double) 1.549830 , (double) 0.279113 ) ));	//             F -  G      5
 			_rVla.append(new Vertex( new Point3d ( (double) 1.549830 , (double) 0.279113 ), new Point3d ( (double) 1.561680 , (double) 0.375629 ) ));	//             G -  H      6
 			_rVla.append(new Vertex( new Point3d ( (double) 1.561680 , (double) 0.375629 ), new Point3d ( (double) 1.617980 , (double) 0.519750 ) ));	//             H -  I      7
-			_rVla.append(new Vertex( new Point3d ( (double) 1.617980 , (double) 0.519750 ), new Point3d ( (double) 0.519750 , (double) 0.617570 ) ));	//             I -  J      8
+			_rVla.append(new Vertex( new Point3d ( (double) 1.617980 , (double) 0.519750 ), new Point3d ( (double) 1.706680 , (double) 0.617570 ) ));	//             I -  J      8
 			_rVla.append(new Vertex( new Point3d ( (double) 1.706680 , (double) 0.617570 ), new Point3d ( (double) 1.790780 , (double) 0.665175 ) ));	//             K -  L      9
 			_rVla.append(new Vertex( new Point3d ( (double) 1.790780 , (double) 0.665175 ), new Point3d ( (double) 1.907120 , (double) 0.665175 ) ));	//             L -  M     10
 			_rVla.append(new Vertex( new Point3d ( (double) 1.907120 , (double) 0.665175 ), new Point3d ( (double) 1.979010 , (double) 0.617570 ) ));	//             M -  N     11
@@ -342,11 +342,10 @@ namespace SolriNia.Dialoge
 	                   }
 	                   else
 	                   {
-			                // The same key path is used both to read the style from the object and
-			                // to write it into the configuration, so the stored record is moved
-			                // across unchanged before dimStyleLoad reads it.
+			                // The stored record is moved unchanged into the configuration's
+			                // *DIMSTYLE*, where dimStyleLoad reads it.
 			                Object[] _rAr = new Object[] { "DIMSTYLE", subRec };
-			                Cpl_Net.Main.cfgSet(_rAr, _pDb.get(_rAr));
+			                Cpl_Net.Main.cfgSet(new Object[] { "*DIMSTYLE*", subRec }, _pDb.get(_rAr));
 			                Cpl_Net.Main.dimStyleLoad(subRec);
 
 			                Cpl_Net.Main.cfgSet(new Object[] { "*DIMSTYLE*", subRec }, null);

@@ -1279,7 +1279,7 @@ namespace SolriNia.Dialoge
                     objdta.set("HPANG", layHpang);
                 double layHpscale = 0;
                 if (Cpl_Net.Main.cfgGet(new object[] { "*CPL_LAYER*", "SYSTEM", "*HATCH", 40 }, ref layHpscale))
-                    objdta.set("HPANG", layHpscale);
+                    objdta.set("HPSCALE", layHpscale);
             }
 
 

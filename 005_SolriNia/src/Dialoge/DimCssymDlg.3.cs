@@ -138,7 +138,7 @@ namespace SolriNia.Dialoge
             if (!CplArray.Contains(texts, dimtxsty))
             {
                 Ath.styleTxtExport(dimtxsty);
-                libFp.set(new object[] { "*TXTSTYLE*", dimtxsty },
+                libFp.set(new object[] { "TXTSTYLE", dimtxsty },
                     dimStyleToCfg(Main.cfgGet(new object[] { "*TXTSTYLE*", dimtxsty })));
                 Main.cfgSet(new object[] { "*TXTSTYLE*", dimtxsty }, null);
             }
@@ -147,7 +147,7 @@ namespace SolriNia.Dialoge
                 DataItem data = Main.cfgGet(new object[] { "*TXTSTYLE*", dimtxsty });
                 Main.cfgSet(new object[] { "*TXTSTYLE*", dimtxsty }, null);
                 Ath.styleTxtExport(dimtxsty);
-                libFp.set(new object[] { "*TXTSTYLE*", dimtxsty },
+                libFp.set(new object[] { "TXTSTYLE", dimtxsty },
                     dimStyleToCfg(Main.cfgGet(new object[] { "*TXTSTYLE*", dimtxsty })));
                 Main.cfgSet(new object[] { "*TXTSTYLE*", dimtxsty }, data);
             }
@@ -161,7 +161,7 @@ namespace SolriNia.Dialoge
             else if (!CplArray.Contains(texts, dimtxsym))
             {
                 Ath.styleTxtExport(dimtxsym);
-                libFp.set(new object[] { "*TXTSTYLE*", dimtxsym },
+                libFp.set(new object[] { "TXTSTYLE", dimtxsym },
                     dimStyleToCfg(Main.cfgGet(new object[] { "*TXTSTYLE*", dimtxsym })));
                 Main.cfgSet(new object[] { "*TXTSTYLE*", dimtxsym }, null);
             }
@@ -170,7 +170,7 @@ namespace SolriNia.Dialoge
                 DataItem data = Main.cfgGet(new object[] { "*TXTSTYLE*", dimtxsym });
                 Main.cfgSet(new object[] { "*TXTSTYLE*", dimtxsym }, null);
                 Ath.styleTxtExport(dimtxsym);
-                libFp.set(new object[] { "*TXTSTYLE*", dimtxsym },
+                libFp.set(new object[] { "TXTSTYLE", dimtxsym },
                     dimStyleToCfg(Main.cfgGet(new object[] { "*TXTSTYLE*", dimtxsym })));
                 Main.cfgSet(new object[] { "*TXTSTYLE*", dimtxsym }, data);
             }
@@ -182,7 +182,7 @@ namespace SolriNia.Dialoge
             if (!CplArray.Contains(styles, dimstyle))
             {
                 Ath.styleDimExport(dimstyle);
-                libFp.set(new object[] { "*DIMSTYLE*", dimstyle },
+                libFp.set(new object[] { "DIMSTYLE", dimstyle },
                     Main.cfgGet(new object[] { "*DIMSTYLE*", dimstyle }));
                 Main.cfgSet(new object[] { "*DIMSTYLE*", dimstyle }, null);
             }
@@ -191,7 +191,7 @@ namespace SolriNia.Dialoge
                 DataItem data = Main.cfgGet(new object[] { "*DIMSTYLE*", dimstyle });
                 Main.cfgSet(new object[] { "*DIMSTYLE*", dimstyle }, null);
                 Ath.styleDimExport(dimstyle);
-                libFp.set(new object[] { "*DIMSTYLE*", dimstyle },
+                libFp.set(new object[] { "DIMSTYLE", dimstyle },
                     Main.cfgGet(new object[] { "*DIMSTYLE*", dimstyle }));
                 Main.cfgSet(new object[] { "*DIMSTYLE*", dimstyle }, data);
             }
