@@ -26,6 +26,7 @@ namespace NetCommands.Tests
 			var tb = TestEnv.Ctl<TextBox>(dlg, box);
 			tb.Focus();
 			tb.Text = text;
+			tb.Modified = true;
 			TestEnv.Ctl<Button>(dlg, "btn_Help").Focus();
 		}
 
@@ -154,6 +155,8 @@ namespace NetCommands.Tests
 			Main.cfgSet(new object[] { "*WLDS_DATA*", "WELD", "1", "REQUIRED" }, new[] { "A", "Z" });
 			Main.cfgSet(new object[] { "*WLDS_DATA*", "WELD", "1", "ALLOWED" }, "L");
 			Main.cfgSet(new object[] { "*WLDS_DATA*", "WELD", "1", "BREAK" }, new[] { "L", "E" });
+			foreach (string a in new[] { "B", "S", "L", "E" })
+				Main.cfgSet(new object[] { "*ATH_OBJ_ATT*", "WELD", a, "TYPE" }, (int)SolriNia.Controls.cplTextBox.type.kFloat);
 			var mgr = new AttributeMgr("WELD");
 			foreach (var a in new object[][] { new object[] { "TYPE", "WELD" }, new object[] { "MODE", mode }, new object[] { "B", 4.0 }, new object[] { "BG", 0.5 },
 				new object[] { "A", 1.0 }, new object[] { "D", 1.0 }, new object[] { "DRAW", "A" }, new object[] { "S", 5.0 } })

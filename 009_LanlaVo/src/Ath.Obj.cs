@@ -32,9 +32,7 @@ namespace LanlaVo
 		/// <summary>Makes the text style of the configuration's *TXTSTYLE* (else an empty one) the drawing's style of that name.</summary>
 		public static void styleTxtLoad(string name)
 		{
-			DataItem all = Main.cfgGet(new object[] { "*ACAD*", "STYLE" }) ?? new DataItem();
-			all.set(name, Main.cfgGet(new object[] { "*TXTSTYLE*", name }) ?? Main.tblsearch("STYLE", name) ?? new DataItem());
-			Main.cfgSet(new object[] { "*ACAD*", "STYLE" }, all);
+			Main.tblSet("STYLE", name, Main.cfgGet(new object[] { "*TXTSTYLE*", name }) ?? Main.tblsearch("STYLE", name) ?? new DataItem());
 		}
 
 		/// <summary>Puts the drawing's text style into the configuration's *TXTSTYLE* (empty where the drawing has none).</summary>

@@ -23,6 +23,13 @@ namespace LanlaVo
 			return Module1.ate_select(intPtr);
 		}
 
+		/// <summary>The CAD side's leader dialog on the settings in the configuration's *LDR*; true where they were changed.</summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public static bool Ldr(bool edit, long intPtr)
+		{
+			return Module1.ldr(edit, intPtr);
+		}
+
 		/// <summary>
 		/// The CAD side's library dialog that fetches an object of the type into the one being edited;
 		/// 1 where one was fetched. The CAD side is not here: nothing is fetched.

@@ -9,46 +9,14 @@ using System.Text;
 
 namespace Cpl_Net
 {
-	// area: object/type helpers (ctl2, as in its AttributeMgr.cs; att_to_obj and the rest are new)
+	// area: object/type helpers (ctl2, AttributeMgr.cs)
 	/// <summary>
-	/// The attributes of an object type, kept in the configuration entry "*TYPE*". Those that are the
-	/// object's data have their place in it in ("*ATH_OBJ_ATT*" (TYPE (ATTR ("PATH" . "DATA\\ATTR")
-	/// ("DEFAULT" . value)))): keys joined by '\', a leading '\' for the object's header "".
+	/// Attributes that are the object's data have their place in it in ("*ATH_OBJ_ATT*" (TYPE (ATTR
+	/// ("PATH" . "DATA\\ATTR") ("DEFAULT" . value)))): keys joined by '\', a leading one for the
+	/// object's header "".
 	/// </summary>
 	public partial class AttributeMgr
 	{
-		readonly string _entry;
-
-		public AttributeMgr(string type) { _entry = "*" + type + "*"; }
-
-		object[] PathOf(object path)
-		{
-			var keys = path is string ? new DataKey(path).Path : DataItem.PathOf(path);
-			var p = new object[keys.Length + 1];
-			p[0] = _entry;
-			keys.CopyTo(p, 1);
-			return p;
-		}
-
-		/// <summary>Reads the attribute at <paramref name="path"/>; false, and value unchanged, where it is missing or of another kind.</summary>
-		public bool att_get<T>(object path, ref T value) { return Main.cfgGet(PathOf(path), ref value); }
-
-		/// <summary>The attribute at <paramref name="path"/>, or null.</summary>
-		public DataItem att_get(object path) { return Main.cfgGet(PathOf(path)); }
-
-		/// <summary>Sets the attribute at <paramref name="path"/>; null removes it.</summary>
-		public bool att_set(object path, object value) { return Main.cfgSet(PathOf(path), value); }
-
-		/// <summary>Removes the attribute at <paramref name="path"/>.</summary>
-		public bool att_remove(object path) { return Main.cfgSet(PathOf(path), null); }
-
-		/// <summary>The object's generic data made from the attributes: a copy of them, null where the type has none.</summary>
-		public DataItem gen_from_cfg(bool full, bool all = false)
-		{
-			var d = Main.cfgGet(_entry);
-			return d == null ? null : new DataItem(d);
-		}
-
 		/// <summary>The attributes that are object data, each with its place in the object.</summary>
 		Dictionary<string, object[]> ObjPaths()
 		{
@@ -116,22 +84,6 @@ namespace Cpl_Net
 	{
 		/// <summary>Opens new, empty data of the kind <paramref name="type"/> in memory (a temporary object).</summary>
 		public static DtaFilePointer open(DtaType type, int mode) { return new DtaFilePointer(new DataItem(), mode); }
-	}
-
-	public partial class DataItem
-	{
-		/// <summary>The keys of the directory at <paramref name="path"/>; false where there is none.</summary>
-		public bool getKeyList<T>(ref T[] keys, object path)
-		{
-			DataItem d = get(path);
-			return d != null && d.getKeyList(ref keys);
-		}
-	}
-
-	internal sealed partial class Drawing
-	{
-		/// <summary>The drawing's own entries (its tables and the selection) beside its entities.</summary>
-		internal DataItem Root => _root;
 	}
 
 	// area: geometry (geo)
@@ -214,10 +166,6 @@ namespace Cpl_Net
 		public static void gVllExToVll(ref Vertex2Array vll, ref Vertex2ArrayEx vllx) { vll = new Vertex2Array(vllx); }
 
 		// area: units and formats (cplath)
-		/// <summary>Converts <paramref name="val"/> from unit <paramref name="from"/> to the drawing's unit; false, and val unchanged, where either has no length.</summary>
-		public static bool acad_unit_cv(ref double val, lUnit from) { return acad_unit_cv(ref val, from, acadUnitGet()); }
-
-		// area: units and formats (cplath)
 		/// <summary><paramref name="v"/> rounded to a multiple of <paramref name="step"/> (in the unit <paramref name="unit"/>, which the value is in).</summary>
 		public static double gRndUnit(double v, double step, lUnit unit) { return step > 0 ? Math.Round(v / step) * step : v; }
 
@@ -265,7 +213,7 @@ namespace Cpl_Net
 		public static bool editObj(ref Ename e, string type)
 		{
 			Ename[] sel = new Ename[0];
-			Drawing.Current.Root.get("SELECTION", ref sel);
+			Drawing.Current.Own("SELECTION")?.get(null, ref sel);
 			foreach (Ename s in sel)
 			{
 				string t = "", h = "";
@@ -278,30 +226,32 @@ namespace Cpl_Net
 
 		// area: CAD tables (cplath)
 		/// <summary>
-		/// The entry <paramref name="name"/> of the drawing's table <paramref name="table"/> (LAYER,
-		/// STYLE, BLOCK, DIMSTYLE), kept like the CAD variables in the configuration's "*ACAD*"
-		/// section; a new drawing has the layer "0" and the dimension style of acad_dimstyles. Null
-		/// where there is none.
+		/// The entry <paramref name="name"/> of the drawing's table <paramref name="table"/>: LAYER,
+		/// STYLE or BLOCK (the drawing's own sections LAYERS, STYLES, BLOCKS; a drawing has the layer
+		/// "0") or DIMSTYLE (see acad_dimstyles). Null where there is none.
 		/// </summary>
 		public static DataItem tblsearch(string table, string name, bool next = false)
 		{
-			if (string.IsNullOrEmpty(name)) return null;
-			return Table(table.ToUpper()).get(name);
+			return string.IsNullOrEmpty(name) ? null : Table(table.ToUpper()).get(name);
 		}
 
 		static DataItem Table(string table)
 		{
 			if (table == "DIMSTYLE") return AcadDimstyles();
-			DataItem t = cfgGet(new object[] { "*ACAD*", table }) ?? new DataItem();
+			DataItem t = new DataItem(Drawing.Current.Own(table + "S"));
 			if (table == "LAYER" && t.get("0") == null) t.set(new object[] { "0", "COLOR" }, 7);
 			return t;
 		}
 
-		static void TableSet(string table, string name, DataItem entry)
+		// area: CAD tables (cplath)
+		/// <summary>Sets the entry <paramref name="name"/> of the drawing's table <paramref name="table"/> (see tblsearch); null removes it.</summary>
+		public static void tblSet(string table, string name, DataItem entry)
 		{
-			DataItem t = Table(table);
-			t.set(name, entry);
-			cfgSet(new object[] { "*ACAD*", table }, t);
+			table = table.ToUpper();
+			if (table != "DIMSTYLE") { Drawing.Current.SetOwn(new object[] { table + "S", name }, entry); return; }
+			DataItem all = AcadDimstyles();
+			all.set(name, entry);
+			cfgSet(new object[] { "*ACAD*", "DIMSTYLE" }, all);
 		}
 
 		// area: layers and colours (cplath)
@@ -313,17 +263,7 @@ namespace Cpl_Net
 			new LayerMgr().physLayerPropGet(layer, ref p);
 			DataItem d = null;
 			p.toDataItem(ref d);
-			TableSet("LAYER", layer, d);
-			return true;
-		}
-
-		// area: layers and colours (cplath)
-		/// <summary>Reads the colour of the drawing's layer <paramref name="layer"/> into <paramref name="c"/>; false where the drawing has no such layer.</summary>
-		public static bool layerColor(ref Color c, string layer)
-		{
-			int i = 0;
-			if (!(tblsearch("LAYER", layer)?.get("COLOR", ref i) ?? false)) return false;
-			c.setColorIndex(i);
+			tblSet("LAYER", layer, d);
 			return true;
 		}
 
@@ -381,7 +321,7 @@ namespace Cpl_Net
 		{
 			if (string.IsNullOrEmpty(name)) return null;
 			DataItem b = tblsearch("BLOCK", name);
-			if (b == null) { b = new DataItem(); b.set(2, name); TableSet("BLOCK", name, b); }
+			if (b == null) { b = new DataItem(); b.set(2, name); tblSet("BLOCK", name, b); }
 			return b;
 		}
 
@@ -390,10 +330,8 @@ namespace Cpl_Net
 		public static bool dimStyleLoad(string name)
 		{
 			DataItem d = cfgGet(new object[] { "*DIMSTYLE*", name });
-			if (d == null) return false;
-			DataItem all = AcadDimstyles();
-			all.set(name, d);
-			return cfgSet(new object[] { "*ACAD*", "DIMSTYLE" }, all);
+			if (d != null) tblSet("DIMSTYLE", name, d);
+			return d != null;
 		}
 
 		// area: leaders (cplath)

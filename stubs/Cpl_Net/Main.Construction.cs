@@ -163,7 +163,7 @@ namespace Cpl_Net
 			{
 				Vertex2Array r = HoleContour(obj.get(new object[] { "BT", k }));
 				foreach (var vl in r.L) foreach (var v in vl.V) v.Extend(ref a, ref b);
-				uint flag = (uint)(draw == "F" ? 1 : draw == "S" ? 2 : 0) | (Convert.ToString(k) == act ? 0x100u : 0);
+				uint flag = (uint)(draw == "F" ? 1 : draw == "S" ? 2 | 16 : 16) | (Convert.ToString(k) == act ? 0x100u : 0);
 				dl.Reg(r, flag, null, draw == "S" ? hp : null);
 			}
 			if (coord == 1 && a != null)
@@ -328,7 +328,7 @@ namespace Cpl_Net
 			{
 				var r = new Vertex2Array(round ? gOutline(0x16, new Vector3d(), d / 2) : gOutline(0x01, new Vector3d(-bw / 2, -h / 2), bw, h));
 				if (tube && t > 0) r.append(round ? gOutline(0x16, new Vector3d(), d / 2 - t) : gOutline(0x01, new Vector3d(-bw / 2 + t, -h / 2 + t), bw - 2 * t, h - 2 * t));
-				dl.Reg(r);
+				dl.Reg(r, 16);
 				return;
 			}
 			double side = view == 1 || view == 33 ? bw : h;
@@ -386,7 +386,7 @@ namespace Cpl_Net
 			c.setColorIndex(ci);
 			Vertex2Array r = Arrow(name, ref fill, ref p);
 			p = new Point3d(p).transformBy(dl.Mtx);
-			if (fill) dl.Reg(r, 1, c);
+			if (fill) dl.Reg(r, 1 | 16, c);
 			else foreach (var vl in r.L) dl.Vl(vl, 0, c);
 			return dl.Done();
 		}

@@ -7,13 +7,17 @@ using System.Globalization;
 namespace Cpl_Net
 {
 	/// <summary>
-	/// Units of a drawing; FEET_INCH is inches shown as feet and inches. kUnitless (the drawing's
-	/// unit) and kAlign (a value kept in the drawing's unit) are NONE as the callers name it.
+	/// Units of a drawing; FEET_INCH is inches shown as feet and inches; ANGLE the unit of an angle.
+	/// kUnitless (the drawing's unit) and kAlign (a value kept in the drawing's unit) are NONE as the
+	/// callers name it.
 	/// </summary>
-	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, kUnitless = NONE, kAlign = NONE, kInch = INCH, kMilimeter = MM }
+	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, ANGLE, kUnitless = NONE, kAlign = NONE, kInch = INCH, kMilimeter = MM }
 
-	/// <summary>Forms of a real as text; kLblLdr: the form of the lines of an object's label.</summary>
-	public enum lFormat { DECIMAL, kLblLdr = 16 }
+	/// <summary>
+	/// Forms of a real as text, as the CAD system's LUNITS: decimal, feet and decimal inches, feet and
+	/// fractional inches, fractional; kLblLdr: the form of the lines of an object's label.
+	/// </summary>
+	public enum lFormat { DECIMAL, ENGINEERING, ARCHITECTURAL, FRACTIONAL, LF_DECIMAL = DECIMAL, kLblLdr = 16 }
 
 	public static partial class Main
 	{

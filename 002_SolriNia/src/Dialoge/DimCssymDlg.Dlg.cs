@@ -82,7 +82,8 @@ namespace SolriNia.Dialoge
 		/// <summary>
 		/// The display settings of *CSSYM*: annotative (scaled per annotation scale, SCALES) or a
 		/// fixed DIMSCALE, the text height of the symbol (DIMTXT, else the dimension style's) and
-		/// the effective height that follows from them.
+		/// the effective height that follows: the text height times the current annotation scale or
+		/// the fixed one.
 		/// </summary>
 		void defaults0()
 		{
@@ -107,7 +108,8 @@ namespace SolriNia.Dialoge
 			dimtxtTb.Enabled = isTxt;
 			dimtxtTb.setVal(txt);
 			string heff = "";
-			Methods.LabelFormatVal(ref heff, cpl.ldrTxtHeff(cfg), "kFloat", 1, (lFormat)getFormat(), true);
+			double heff0 = txt * (anno == 1 ? 1 / Convert.ToDouble(Main.acadGetVar("cannoscalevalue")) : scale);
+			Methods.LabelFormatVal(ref heff, heff0, "kFloat", 1, (lFormat)getFormat(), true);
 			htxtLbl.Text = heff;
 			m_defaults_is_running = false;
 		}
