@@ -420,7 +420,7 @@ namespace Cpl_Net
 			double dx = align.EndsWith("R") ? -w : align.EndsWith("C") ? -w / 2 : 0, dy = align.StartsWith("T") ? -h : align.StartsWith("C") ? -h / 2 : 0;
 			Point3d end = vl.len() > 0 ? vl.getVertex(-1).p2 : new Point3d();
 			Vector3d mv = new Vector3d(end.x + dx, end.y + dy);
-			dl.Txt(regl.move(mv), 0, c);
+			dl.Txt(regl.move(mv), 1, c);
 			double g = h / 4, cx = mv.x + w / 2, cy = mv.y + h / 2, s = Math.Max(w, h) / 2 + g;
 			switch (frame & 7)
 			{
