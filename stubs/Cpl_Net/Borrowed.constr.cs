@@ -2,7 +2,6 @@
 // banisters, welds, section symbols) call, written here until those areas land (each names its
 // area); at a merge one copy of each is kept.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
