@@ -19,7 +19,7 @@ namespace Cpl_Net
 			DataItem data = null;
 			if (target is DataItem d) data = d;
 			else if (target is Ename e) data = Drawing.Current.Data(e);
-			else if (target is string s && (Main.cfgGet(s) != null || mode == kReadWrite && Main.cfgSet(s, new DataItem()))) data = Main.cfgGet(s);
+			else if (target is string s && (Main.cfgGet(s) != null || mode == kReadWrite && Main.cfgSet(s, new DataItem()))) data = Main.CfgNode(s);
 			return data == null ? null : new DtaFilePointer(data, mode);
 		}
 

@@ -25,7 +25,7 @@ namespace Cpl_Net
 		public bool gen_to_cfg(DataItem gen, bool full)
 		{
 			if (gen == null) return false;
-			DataItem d = full ? null : Main.cfgGet(_entry);
+			DataItem d = full ? null : Main.CfgNode(_entry);
 			if (d == null) return Main.cfgSet(_entry, gen);
 			d.mergeFrom(gen, true);
 			return true;

@@ -56,8 +56,8 @@ namespace Cpl_Net
 		/// A standard outline at <paramref name="basis"/>: 0x01 a rectangle of width p[0] and height
 		/// p[1] from that corner, 0x0a one centred on it, 0x16 a circle of radius |p[0]| about it (two
 		/// half arcs from +X), 0x1c a triangle about it with corners |p[0]| away (point up, down for a
-		/// negative p[0]; the side facing the point halved), 0x22 a hexagon about it with corners |p[0]| away (a
-		/// side at +X). Other codes give an empty array.
+		/// negative p[0]; the side facing the point halved), 0x22 a hexagon about it with corners
+		/// |p[0]| away (a side at +X). Other codes give an empty array.
 		/// </summary>
 		public static VertexArray gOutline(int type, Vector3d basis, params double[] p)
 		{
