@@ -4,9 +4,6 @@ using Cpl_Net;
 using SolriNia.Dialoge;
 using Xunit;
 
-// Dialogs of two test classes shown at once on two threads crash Mono's font handling (fontconfig).
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace NetCommands.Tests
 {
 	/// <summary>The construction dialogs (hole, banister, weld, section symbol) and the rules they rest on.</summary>

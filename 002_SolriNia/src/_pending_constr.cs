@@ -16,6 +16,5 @@ namespace SolriNia.Controls
 
 namespace SolriNia.Dialoge
 {
-	public class LdrScalesDlg { public static double[] menu(double[] scales, int init, string hlp) { return null; } }
 	public class GridDlg { public static DataItem cpl_dim_init_new(string source) { throw new NotImplementedException("pending: GridDlg"); } }
 }
