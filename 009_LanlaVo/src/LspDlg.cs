@@ -30,13 +30,13 @@ namespace LanlaVo
 			return Module1.ldr(edit, intPtr);
 		}
 
-		// The object library's restore and save dialogs are native dialogs of the CAD side, which is
-		// not here: as their stand-in nothing is chosen.
-		/// <summary>Restores the settings of <paramref name="type"/> from an object of the library; 1 restored, 2 an object to pick in the drawing, 0 nothing.</summary>
+		/// <summary>
+		/// The CAD side's library dialog that fetches an object of the type into the one being edited;
+		/// 1 where one was fetched. The CAD side is not here: nothing is fetched.
+		/// </summary>
 		public static int ObjRestore(string type, int mode, int intPtr) { return 0; }
 
-		/// <summary>Saves the edited object of <paramref name="type"/> into the library; true where it was saved.</summary>
-		[return: MarshalAs(UnmanagedType.U1)]
+		/// <summary>The CAD side's library dialog that saves the object being edited; true where it was saved. The CAD side is not here: nothing is saved.</summary>
 		public static bool ObjSave(string type) { return false; }
 	}
 }

@@ -4,10 +4,11 @@ using Cpl_Net;
 namespace LanlaVo
 {
    /// <summary>
-   /// The native dialogs of the CAD side: the settings dialogs (label texts, layers, hatches) for the
-   /// object type env.typ, each leaving its result in the configuration (*ATH_OBJ_TXT*, *ATH_OBJ_LAY*,
-   /// *ATH_OBJ_HATCH*) and answering 1 for OK, and the article and norm dialogs. The CAD side is not
-   /// here: as the stand-in of its native functions, nothing is chosen, so each answers 0.
+   /// The native settings dialogs of the CAD side (label texts, layers, hatches, article numbers) for
+   /// the object type env.typ, and its norm dialog. Each leaves its result in the configuration
+   /// (*ATH_OBJ_TXT*, *ATH_OBJ_LAY*, *ATH_OBJ_HATCH*, *ATH_OBJ_ORDER*, *NM*) and answers 1 for OK. The
+   /// CAD side is not here: as the stand-in of its native functions, nothing is chosen, so each
+   /// answers 0.
    /// </summary>
    public class MfcDlg
    {
@@ -20,8 +21,8 @@ namespace LanlaVo
       /// <summary>The hatch dialog; result in *ATH_OBJ_HATCH* GEN.</summary>
       public static int Hatch(AthDlgEnv env) { return 0; }
 
-      /// <summary>The article dialog on the object <paramref name="gen"/>; 1 where an article was chosen (then stored for its key, see Ath.objOrderGet).</summary>
-      public static int Article(DataItem gen) { return 0; }
+      /// <summary>The article number dialog on the object's generic data; result in *ATH_OBJ_ORDER*.</summary>
+      public static int Article(DataItem data) { return 0; }
 
       /// <summary>The norm dialog (choice in the configuration's "*NM*", see Main.normGen); 1 where a norm part was chosen.</summary>
       public static int Din() { return 0; }

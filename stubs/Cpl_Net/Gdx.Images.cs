@@ -42,7 +42,7 @@ namespace Cpl_Net
 		/// The image of a region object (its REG, see regionVll) in parm's VIEW: from above or below its contours, the
 		/// contour of parm's ACT in red, and with DRAW F or S its region filled or hatched; from a side the edge it shows.
 		/// </summary>
-		public static GdxInterface gdx_image_obj(DataItem obj, DataItem parm)
+		static GdxInterface RegionImage(DataItem obj, DataItem parm)
 		{
 			var l = new List<DisplayItemInterface>();
 			DataItem reg = obj?.get("REG");

@@ -6,11 +6,21 @@ using System.Globalization;
 
 namespace Cpl_Net
 {
-	/// <summary>Units of a drawing; FEET_INCH is inches shown as feet and inches; ANGLE the unit of an angle; the k… and mm names are the same units under the names the dialogs use.</summary>
-	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, ANGLE, ANGSTROM, kDistUnspecified = NONE, kMillimeter = MM, kDistMillimeter = MM, mm = MM, kCentimeter = CM, kDistAngstrom = ANGSTROM }
+	/// <summary>
+	/// Units of a drawing; FEET_INCH is inches shown as feet and inches; ANGLE the unit of an angle.
+	/// kUnitless (the drawing's unit) and kAlign (a value kept in the drawing's unit) are NONE as the
+	/// callers name it; the other k… and mm names are the same units under the names the dialogs use.
+	/// </summary>
+	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, ANGLE, ANGSTROM, kUnitless = NONE, kAlign = NONE, kInch = INCH, kMilimeter = MM,
+		kDistUnspecified = NONE, kMillimeter = MM, kDistMillimeter = MM, mm = MM, kCentimeter = CM, kDistAngstrom = ANGSTROM }
 
-	/// <summary>Forms of a real as text, as the CAD system's LUNITS: decimal, feet and decimal inches, feet and fractional inches, fractional; then scientific and Angstrom; the k… names are the same forms under the names the dialogs use.</summary>
-	public enum lFormat { DECIMAL, ENGINEERING, ARCHITECTURAL, FRACTIONAL, SCIENTIFIC, ANGSTROM, LF_DECIMAL = DECIMAL, kDecimal = DECIMAL, kPrec = DECIMAL, kEngU = ENGINEERING, kEngA = ARCHITECTURAL, kScientific = SCIENTIFIC, kAngstrom = ANGSTROM }
+	/// <summary>
+	/// Forms of a real as text, as the CAD system's LUNITS: decimal, feet and decimal inches, feet and
+	/// fractional inches, fractional; then scientific and Angstrom; kLblLdr: the form of the lines of an
+	/// object's label; the other k… names are the same forms under the names the dialogs use.
+	/// </summary>
+	public enum lFormat { DECIMAL, ENGINEERING, ARCHITECTURAL, FRACTIONAL, SCIENTIFIC, ANGSTROM, LF_DECIMAL = DECIMAL, kLblLdr = 16,
+		kDecimal = DECIMAL, kPrec = DECIMAL, kEngU = ENGINEERING, kEngA = ARCHITECTURAL, kScientific = SCIENTIFIC, kAngstrom = ANGSTROM }
 
 	public static partial class Main
 	{
