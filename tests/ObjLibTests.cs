@@ -8,9 +8,6 @@ using SolriNia.Controls;
 using SolriNia.Dialoge;
 using Xunit;
 
-// The dialogs of the tests share one Windows Forms (and font) state: they run one after another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace NetCommands.Tests
 {
 	/// <summary>The object library's commands and dialogs on the example drawing and library of config/.</summary>
@@ -161,6 +158,7 @@ namespace NetCommands.Tests
 			OpenExample();
 			Main.cfgSet("*LOGI_ELEM*", null);
 			Main.cfgSet(new object[] { "*LOGI_ELEM*", "ORIG" }, Elem);
+			Main.cfgSet(new object[] { "*LDR_SUBTYPES*", "BAR", "SOURCE" }, "*BAR_LDR*");
 			foreach (bool choose in new[] { false, true })
 			{
 				var dlg = new LogiElemLabelBarDlg();
@@ -174,7 +172,9 @@ namespace NetCommands.Tests
 				dlg.menu();
 				Assert.Equal(choose ? new[] { "3", "2", "1" } : new[] { "1", "3" }, (string[])Data(Elem).get(new object[] { "DIMENSION", "LABEL", "BAR", "ORDER" }).Value);
 			}
+			Assert.Equal("TC", Data(Elem).get(new object[] { "DIMENSION", "LABEL", "BAR", "LDR", "ALIGN" }).Value);
 			Main.cfgSet("*LOGI_ELEM*", null);
+			Main.cfgSet(new object[] { "*LDR_SUBTYPES*", "BAR" }, null);
 		}
 
 		[Fact]

@@ -49,16 +49,6 @@ namespace Cpl_Net
 			return keys;
 		}
 
-		// area: object/type helpers (leaders, cplath)
-		/// <summary>The settings that leaders of the subtype <paramref name="type"/> start with: a copy of the configuration section named by the subtype's SOURCE (see ldrSubtypes), empty where it has none.</summary>
-		public static DataItem ldrSubtypeInit(string type, string appl)
-		{
-			string src = "";
-			ldrSubtypes().get(new object[] { type, "SOURCE" }, ref src);
-			DataItem d = src.Length > 0 ? cfgGet(src) : null;
-			return d != null ? new DataItem(d) : new DataItem();
-		}
-
 		// area: logical elements
 		/// <summary>The bars of the logical element <paramref name="elem"/>: its data's "BAR" entry, one entry a bar (by its key) with its LABEL; null where it has none.</summary>
 		public static DataItem logiElemBars(Ename elem)

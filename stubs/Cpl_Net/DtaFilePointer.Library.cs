@@ -5,8 +5,8 @@ namespace Cpl_Net
 {
 	public partial class DtaFilePointer
 	{
-		/// <summary>An empty pointer: it reads nothing and writes nothing.</summary>
-		public DtaFilePointer() : this(new DataItem(), kRead) { }
+		/// <summary>An empty pointer, bound to no object: it starts with no data and keeps what is written in memory.</summary>
+		public DtaFilePointer() : this(new DataItem(), kReadWrite) { }
 
 		/// <summary>
 		/// Opens a library object ("LIB:…") or catalog object ("ATE:…") by its reference, else the
@@ -17,7 +17,7 @@ namespace Cpl_Net
 		{
 			string[] path = null;
 			if (Main.libPath(name, ref path) || Main.atePath(name, ref path))
-				return open(type, mode, Main.cfgGet(path), extra);
+				return open(type, mode, Main.CfgNode(path), extra);
 			Ename e = Named(null, name);
 			return open(type, mode, e != null ? e : (object)name, extra);
 		}

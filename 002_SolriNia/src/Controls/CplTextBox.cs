@@ -32,6 +32,13 @@ namespace SolriNia.Controls
         public const int AUTO_PREC = 0x0040;       // Nachkommastellen automatisch ermitteln aus eingestelltem Wert
         public const int ANGLE_IN_DEG = 0x0080;       // Angabe von Winkel bei gewaehlter Einheit Grad
 
+        /// <summary>
+        /// The same bits under the names the drill dialog gives them: REQ a value is required, NNEGV
+        /// no negative, NPOSV no zero value; POSV and NEGV (such values allowed), INST and NOINCR ask
+        /// for nothing the box does not do anyway.
+        /// </summary>
+        public enum flag { REQ = NO_EMPTY, NNEGV = NO_NEG, NPOSV = NO_ZERO, POSV = 0, NEGV = 0, INST = 0, NOINCR = 0 }
+
         private type m_Type = type.kString;         // Eingabetyp des textfeldes
         private int m_Prec = 2;                   // Anzahl Nachkommastellen wenn das Feld eine Fliesspunktzahl ist.
         private int m_Flags = 0;                   // Eingabefehlermaske wird von Validateme verwendet um die Eingabe zu testen
