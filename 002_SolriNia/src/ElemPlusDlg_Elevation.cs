@@ -2,16 +2,16 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Bravatec_Net;
+using Cpl_Net;
 using LanlaVo;
 
 namespace SolriNia
 {
     namespace Dialoge
     {
-        public partial class ElemPlusDlg_Elevation : Basics.BravatecForm
+        public partial class ElemPlusDlg_Elevation : Basics.CplForm
         {
-            private Controls.BravatecDisplayImage dp_img;
+            private Controls.CplDisplayImage dp_img;
             private System.Windows.Forms.Button btn_elem_plus;
             private System.Windows.Forms.TabPage frameTab;
             private System.Windows.Forms.GroupBox gb1;
@@ -28,7 +28,7 @@ namespace SolriNia
             /// <summary>
             /// This is a 40x40 preview placed in the middle of the radio_* grid inside gb2.
             /// </summary>
-            private Controls.BravatecDisplayImage dp_img_okt1;
+            private Controls.CplDisplayImage dp_img_okt1;
             private System.Windows.Forms.RadioButton radio_3;
             private System.Windows.Forms.RadioButton radio_4;
             private System.Windows.Forms.RadioButton radio_6;
@@ -75,18 +75,18 @@ namespace SolriNia
             private System.Windows.Forms.CheckBox isCenterChk;
             private System.Windows.Forms.GroupBox gb9;
             private System.Windows.Forms.Button joinEditBtn;
-            private Controls.BravatecComboBox barTypeCb;
-            private Controls.BravatecComboBox joinTypeCb;
+            private Controls.CplComboBox barTypeCb;
+            private Controls.CplComboBox joinTypeCb;
             private System.Windows.Forms.GroupBox gb10;
             private System.Windows.Forms.Label label7;
-            private Controls.BravatecComboBox contLstCb;
+            private Controls.CplComboBox contLstCb;
             private System.Windows.Forms.CheckBox isContBgrChk;
             private System.Windows.Forms.GroupBox gb11;
             private System.Windows.Forms.Label label10;
-            private Controls.BravatecComboBox adjLstCb;
+            private Controls.CplComboBox adjLstCb;
             private System.Windows.Forms.CheckBox isAdjBgrChk;
             private System.Windows.Forms.GroupBox gb13;
-            private Controls.BravatecErrorMsg sfErrorMsg;
+            private Controls.CplErrorMsg sfErrorMsg;
             private System.Windows.Forms.PictureBox pictureBox8;
             private System.Windows.Forms.PictureBox pictureBox9;
             private System.Windows.Forms.PictureBox pictureBox5;
@@ -100,9 +100,9 @@ namespace SolriNia
             /// dist0Tb, mode0Cb and notch0Cb sit in gb13. dist1Tb, mode1Cb and notch1Cb are the
             /// matching set in gb14, next to wChk.
             /// </summary>
-            private Controls.bravatecTextBox dist0Tb;
-            private Controls.BravatecComboBox mode0Cb;
-            private Controls.BravatecComboBox notch0Cb;
+            private Controls.cplTextBox dist0Tb;
+            private Controls.CplComboBox mode0Cb;
+            private Controls.CplComboBox notch0Cb;
             /// <summary>
             /// These nine radios share gb13, so exactly one cut type can be chosen. Each has a
             /// picture box in the same row showing its image.
@@ -123,12 +123,12 @@ namespace SolriNia
             /// </summary>
             private System.Windows.Forms.ListBox cutLstLb;
             private System.Windows.Forms.GroupBox gb14;
-            private Controls.BravatecErrorMsg ktErrorMsg;
+            private Controls.CplErrorMsg ktErrorMsg;
             private System.Windows.Forms.CheckBox wChk;
             private System.Windows.Forms.Label lbl18;
-            private Controls.bravatecTextBox dist1Tb;
-            private Controls.BravatecComboBox mode1Cb;
-            private Controls.BravatecComboBox notch1Cb;
+            private Controls.cplTextBox dist1Tb;
+            private Controls.CplComboBox mode1Cb;
+            private Controls.CplComboBox notch1Cb;
             /// <summary>
             /// This menu is attached only to rstLb. Insert and Delete are bound as shortcuts for
             /// add and remove, but the shortcut keys are not shown in the menu.
@@ -140,18 +140,18 @@ namespace SolriNia
             private System.Windows.Forms.GroupBox gb15;
             private System.Windows.Forms.Label rstLstLbl;
             private System.Windows.Forms.Label barLstLbl;
-            private Controls.BravatecDisplayImage barImgDp;
-            private Controls.BravatecDisplayImage rstImgDp;
+            private Controls.CplDisplayImage barImgDp;
+            private Controls.CplDisplayImage rstImgDp;
             private System.Windows.Forms.ListBox rstLb;
             /// <summary>
             /// errMsg sits between the bar list and the arrangement list on the raster tab.
             /// </summary>
-            private Controls.BravatecErrorMsg errMsg;
+            private Controls.CplErrorMsg errMsg;
             private System.Windows.Forms.ListBox barLstLb;
             private System.Windows.Forms.GroupBox gb16;
             private System.Windows.Forms.Button fillBtn3;
             private System.Windows.Forms.Button resetBtn3;
-            private Controls.BravatecDisplayImage panImgDp;
+            private Controls.CplDisplayImage panImgDp;
             private System.Windows.Forms.Label panelLabelLbl;
             /// <summary>
             /// cposLb is the list on the panel tab. isPanelChk, panLabelLbl and panEditBtn sit in
@@ -169,7 +169,7 @@ namespace SolriNia
             /// <summary>
             /// The "ELEM" tag is the same name DlgInit assigns to m_bez for the default values.
             /// </summary>
-            public Bravatec_Net.AttributeMgr _elemData = new Bravatec_Net.AttributeMgr("ELEM");
+            public Cpl_Net.AttributeMgr _elemData = new Cpl_Net.AttributeMgr("ELEM");
 
             // ---------------------------------------------
 

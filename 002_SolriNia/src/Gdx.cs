@@ -68,6 +68,9 @@ namespace SolriNia
 
             //!UserDefaultFarben mit KeyColors/TextColors
             CMODE_INVERSE = 15,
+
+            //!Namen der Elementansicht: Feld, Achse, kolineare Achsen, Oktant
+            COLOR_AREA = COLOR_BASE, COLOR_HL_AXIS = COLOR_HL, COLOR_HL_COLIN = COLOR_REF, NONE = COLOR_PARM, MATERIAL = COLOR_HL,
         };
         //! \enum Gdx::type
         //! Typ des Datensatztes

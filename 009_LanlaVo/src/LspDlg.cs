@@ -29,5 +29,14 @@ namespace LanlaVo
 		{
 			return Module1.ldr(edit, intPtr);
 		}
+
+		/// <summary>
+		/// The CAD side's library dialog that fetches an object of the type into the one being edited;
+		/// 1 where one was fetched. The CAD side is not here: nothing is fetched.
+		/// </summary>
+		public static int ObjRestore(string type, int mode, int intPtr) { return 0; }
+
+		/// <summary>The CAD side's library dialog that saves the object being edited; true where it was saved. The CAD side is not here: nothing is saved.</summary>
+		public static bool ObjSave(string type) { return false; }
 	}
 }

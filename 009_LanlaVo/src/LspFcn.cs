@@ -1,9 +1,14 @@
+using Cpl_Net;
+
 namespace LanlaVo
 {
-	/// <summary>
-	/// Has no members; it only declares the type.
-	/// </summary>
+	/// <summary>Functions of the Lisp side.</summary>
 	public class LspFcn
 	{
+		/// <summary>Keeps the element's attributes (*ELEM*) as the preset of elements.</summary>
+		public static void elemPresetSave()
+		{
+			Ath.ObjPresetSave("ELEM", Main.cfgGet("*ELEM*"));
+		}
 	}
 }

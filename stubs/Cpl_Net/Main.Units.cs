@@ -6,8 +6,11 @@ using System.Globalization;
 
 namespace Cpl_Net
 {
-	/// <summary>Units of a drawing; FEET_INCH is inches shown as feet and inches; ANGLE the unit of an angle.</summary>
-	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, ANGLE }
+	/// <summary>
+	/// Units of a drawing; FEET_INCH is inches shown as feet and inches; ANGLE the unit of an angle;
+	/// XUNIT_M_S the drawing's own unit; the other XUNIT_ and U_ names are older names.
+	/// </summary>
+	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, ANGLE, XUNIT_M_S, XUNIT_MM = MM, XUNIT_M = METER, U_FR_DECIMAL_FEET = FEET, U_NONE = NONE }
 
 	/// <summary>Forms of a real as text, as the CAD system's LUNITS: decimal, feet and decimal inches, feet and fractional inches, fractional.</summary>
 	public enum lFormat { DECIMAL, ENGINEERING, ARCHITECTURAL, FRACTIONAL, LF_DECIMAL = DECIMAL }
@@ -46,6 +49,7 @@ namespace Cpl_Net
 				case lUnit.MM: return 1;
 				case lUnit.CM: return 10;
 				case lUnit.METER: return 1000;
+				case lUnit.XUNIT_M_S: return UnitMM(acadUnitGet());
 				default: return 0;
 			}
 		}

@@ -13,11 +13,6 @@ namespace SolriNia.Dialoge
 {
     public partial class ElemDlg_Elevation : CplForm
     {
-        /// <summary>
-        /// Element state (mode, stack, view, flags and so on) lives in this static manager and is
-        /// shared by every action handler.
-        /// </summary>
-        private static AttributeMgr _elemData;
 
 
         // Events
@@ -886,13 +881,13 @@ namespace SolriNia.Dialoge
                 // attribute unset.
                 if (chk_is_frame.Checked == false) v = 0;
 
-                cysator_elem_field_set(stack, new String[] { "IS_FRAME" }, v);
+                ath_elem_field_set(stack, new String[] { "IS_FRAME" }, v);
 
                 this.main_defaults();
             }
             else if (key == "is_symbol")
             {
-                cysator_elem_field_set(stack, new String[] { "IS_SYMBOL" }, (chk_is_symbol.Checked == false) ? 0 : (object)null);
+                ath_elem_field_set(stack, new String[] { "IS_SYMBOL" }, (chk_is_symbol.Checked == false) ? 0 : (object)null);
 
                 this.main_defaults();
             }
@@ -997,7 +992,7 @@ namespace SolriNia.Dialoge
                 // TL, TR, BL and BR.
                 String[] asPos = { "CUT", "TL", "TR", "BL", "BR" };
                 foreach (String sPos in asPos)
-                    cysator_elem_field_set(stack, new String[] { "CUT", sPos }, "G");
+                    ath_elem_field_set(stack, new String[] { "CUT", sPos }, "G");
 
                 this.main_defaults();
             }
@@ -1005,7 +1000,7 @@ namespace SolriNia.Dialoge
             {
                 String[] asPos = { "CUT", "TL", "TR", "BL", "BR" };
                 foreach (String sPos in asPos)
-                    cysator_elem_field_set(stack, new String[] { "CUT", sPos }, "H");
+                    ath_elem_field_set(stack, new String[] { "CUT", sPos }, "H");
 
                 this.main_defaults();
             }
@@ -1013,7 +1008,7 @@ namespace SolriNia.Dialoge
             {
                 String[] asPos = { "CUT", "TL", "TR", "BL", "BR" };
                 foreach (String sPos in asPos)
-                    cysator_elem_field_set(stack, new String[] { "CUT", sPos }, "V");
+                    ath_elem_field_set(stack, new String[] { "CUT", sPos }, "V");
 
                 this.main_defaults();
             }
@@ -1037,7 +1032,7 @@ namespace SolriNia.Dialoge
 
                 if (dlg.m_ret == 1)
                 {
-                    DataItem data = cysator_elem_field_data(act);
+                    DataItem data = ath_elem_field_data(act);
                     if (data != null)
                     {
                         DataItem cut = data.get("CUT");
@@ -1049,10 +1044,10 @@ namespace SolriNia.Dialoge
 
                             // When all corners are equal, the TL value is also stored as the
                             // common CUT value.
-                            if (cysator_elem_cut_equal(cut))
+                            if (ath_elem_cut_equal(cut))
                             {
                                 double dCut = 0;
-                                if (data.get(new Object[] { "CUT", "TL" }, ref dCut)) cysator_elem_field_set(stack, new String[] { "CUT", "CUT" }, dCut);
+                                if (data.get(new Object[] { "CUT", "TL" }, ref dCut)) ath_elem_field_set(stack, new String[] { "CUT", "CUT" }, dCut);
                             }
 
                         }

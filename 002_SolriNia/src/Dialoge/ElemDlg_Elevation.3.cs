@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Cpl_Net;
 using SolriNia.Controls;
-using Cpl_NetBase;
 using SolriNia.Basics;
 
 namespace SolriNia.Dialoge
@@ -13,7 +12,6 @@ namespace SolriNia.Dialoge
     public partial class ElemDlg_Elevation : CplForm
     {
         //--------------------------------------------------------
-        private static AttributeMgr _elemData;
         //---------------------------------------------------------------
         /// <summary>
         /// Vernagele alle defaults
@@ -56,7 +54,7 @@ namespace SolriNia.Dialoge
             int idx = tm_obj.IndexOfKey(stack);
             if (idx != -1) e_key = tm_obj.Values[idx];
 
-            DataItem f_data = cysator_elem_field_data(e_key);
+            DataItem f_data = ath_elem_field_data(e_key);
             if (f_data == null) f_data = new DataItem();
             //-----------------------------------------------------
             Ename e_orig = new Ename();
@@ -246,7 +244,7 @@ namespace SolriNia.Dialoge
                 // If the cuts differ between the parts, none of G/H/V fits, so the "varied" option
                 // is shown instead. When the cut is some other value, the radio buttons keep their
                 // old state.
-                if (!cysator_elem_cut_equal(f_cut_data))
+                if (!ath_elem_cut_equal(f_cut_data))
                 {
                     radio_fld_g.Checked = false;
                     radio_fld_h.Checked = false;
@@ -415,9 +413,9 @@ namespace SolriNia.Dialoge
             _fieldData.get(ent_obj,"FRAME", okt_frm,"WIDTH", ref width_frm);
             double over_frm = 0;
             _fieldData.get(ent_obj, "FRAME", okt_frm, "OVER", ref over_frm);
-            DataItem atts = cysator_elem_field_data(ent_obj);
-            bool rb_fld_B = cysator_elem_fb_equal("B", atts);
-            bool rb_fld_FB = cysator_elem_fb_equal("FB", atts);
+            DataItem atts = ath_elem_field_data(ent_obj);
+            bool rb_fld_B = ath_elem_fb_equal("B", atts);
+            bool rb_fld_FB = ath_elem_fb_equal("FB", atts);
 
             CplMap_Unsorted<string[], string> tm_obj = cpl_elem_tree_obj(_treeData,new string[0],new CplMap_Unsorted<string[], string>());
 
@@ -529,7 +527,7 @@ namespace SolriNia.Dialoge
                 double depth = depth0;
                 tb_depth.getVal(ref depth);
                 tb_depth.setVal(depth);
-                cysator_elem_field_set(stack, new string[] { "DEPTH" }, depth);
+                ath_elem_field_set(stack, new string[] { "DEPTH" }, depth);
                 // Parameters are only reloaded when the value really changed, which avoids a
                 // needless refresh on focus change.
                 if (depth != depth0) param_defaults();
@@ -542,7 +540,7 @@ namespace SolriNia.Dialoge
                 double vt_cm = vt0;
                 tb_vt.getVal(ref vt_cm);
                 tb_vt.setVal(vt_cm);
-                cysator_elem_field_set(stack, new string[] { "VT" }, vt_cm);
+                ath_elem_field_set(stack, new string[] { "VT" }, vt_cm);
                 // As with depth, the reload runs only on a real change.
                 if (vt_cm != vt0) param_defaults();
             }

@@ -8,7 +8,6 @@ namespace SolriNia.Dialoge
 {
   public partial class ElemDlg_Elevation : CplForm
   {
-    static AttributeMgr _elemData;
 
     /// <summary>
     /// Fills the parameter tab from the current selection. m_defaults_is_running stays true until

@@ -11,7 +11,6 @@ namespace SolriNia.Dialoge
 {
     public partial class ElemDlg_Elevation : CplForm
     {
-          private static AttributeMgr _elemData;      //ELEM.CFG ELEM_ELEVATION
 
         
 

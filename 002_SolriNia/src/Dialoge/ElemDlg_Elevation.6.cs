@@ -11,10 +11,6 @@ namespace SolriNia.Dialoge
 
     public partial class ElemDlg_Elevation : CplForm
     {
-        /// <summary>
-        /// This is static, so it is shared by all dialog instances and by the static helpers below.
-        /// </summary>
-        private static AttributeMgr _elemData;
 
         #region Profile-Frame
 

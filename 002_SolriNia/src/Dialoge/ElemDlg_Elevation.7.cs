@@ -9,7 +9,6 @@ namespace SolriNia.Dialoge
 {
    public partial class ElemDlg_Elevation : CplForm
    {
-      private static AttributeMgr _elemData;
 
       /// <summary>
       /// Returns the keys of the axes in field cfield that run parallel to axis, ordered by divide

@@ -5,13 +5,8 @@ using System.Windows.Forms;
 
 namespace SolriNia.Dialoge
 {
-    public class ElemDlg_Elevation : SolriNia.Basics.CplForm
+    public partial class ElemDlg_Elevation : SolriNia.Basics.CplForm
     {
-
-        private static Cpl_Net.DataItem _fieldData;
-        private static Cpl_Net.DataItem _field0Data;
-        private static Cpl_Net.DataItem _treeData;
-        private static Cpl_Net.AttributeMgr _elemData;
 
         /// <summary>
         /// Writes val under key into both the per-path store (FIELD) and the per-object store

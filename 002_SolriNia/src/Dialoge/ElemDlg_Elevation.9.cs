@@ -8,9 +8,8 @@ namespace SolriNia.Dialoge
 {
 	public partial class ElemDlg_Elevation : CplForm
 	{
-		static AttributeMgr _elemData;
 		
-		public static DataItem cpl_elem_init_field( string[] stack, string source, string cvar, string view )
+		public static DataItem cpl_elem_init_field( string[] stack, string source, string cvar = "", string view = "" )
 		{
 			var type = "ELEVATION";
 			var name = cpl.lst_key( stack, "\\" );

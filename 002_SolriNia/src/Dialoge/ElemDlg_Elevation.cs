@@ -7,10 +7,6 @@ using SolriNia;
 using SolriNia.Basics;
 using SolriNia.Controls;
 using LanlaVo;
-using LanlaVo.Exec;
-using LanlaVo.Object;
-using Cpl_Net.DPlus;
-using LanlaVo.Object.Queries;
 namespace SolriNia.Dialoge
 {
 	/// <summary>
@@ -182,7 +178,7 @@ namespace SolriNia.Dialoge
 		/// Attribute store for the element. The "MODE" value and the FIELD, FIELD0, FRAME, TREE,
 		/// PROFILE, DIMENSION and AXIS items are read from and written to this store.
 		/// </summary>
-		private static AttributeMgr _elemData;
+		private static AttributeMgr _elemData = new AttributeMgr("ELEM");
 
 
 		/// <summary>

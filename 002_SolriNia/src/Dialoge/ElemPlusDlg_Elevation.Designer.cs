@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 namespace SolriNia.Dialoge {
-    public partial class ElemPlusDlg_Elevation : SolriNia.Basics.BravatecForm {
+    public partial class ElemPlusDlg_Elevation : SolriNia.Basics.CplForm {
         private bool m_action_is_running = false;
         private IContainer components = null;
 
@@ -17,7 +17,7 @@ namespace SolriNia.Dialoge {
         private void InitializeComponent() {
             this.components = new Container();
             ComponentResourceManager resources = new ComponentResourceManager(typeof(ElemPlusDlg_Elevation));
-            this.dp_img = new SolriNia.Controls.BravatecDisplayImage();
+            this.dp_img = new SolriNia.Controls.CplDisplayImage();
             this.btn_elem_plus = new Button();
             this.frameTab = new TabPage();
             this.gb1 = new GroupBox();
@@ -41,7 +41,7 @@ namespace SolriNia.Dialoge {
             this.radio_1 = new RadioButton();
             this.radio_5 = new RadioButton();
             this.radio_2 = new RadioButton();
-            this.dp_img_okt1 = new SolriNia.Controls.BravatecDisplayImage();
+            this.dp_img_okt1 = new SolriNia.Controls.CplDisplayImage();
             this.radio_3 = new RadioButton();
             this.radio_4 = new RadioButton();
             this.radio_6 = new RadioButton();
@@ -68,18 +68,18 @@ namespace SolriNia.Dialoge {
             this.joinTab = new TabPage();
             this.gb9 = new GroupBox();
             this.joinEditBtn = new Button();
-            this.barTypeCb = new SolriNia.Controls.BravatecComboBox();
-            this.joinTypeCb = new SolriNia.Controls.BravatecComboBox();
+            this.barTypeCb = new SolriNia.Controls.CplComboBox();
+            this.joinTypeCb = new SolriNia.Controls.CplComboBox();
             this.gb10 = new GroupBox();
             this.label7 = new Label();
-            this.contLstCb = new SolriNia.Controls.BravatecComboBox();
+            this.contLstCb = new SolriNia.Controls.CplComboBox();
             this.isContBgrChk = new CheckBox();
             this.gb11 = new GroupBox();
             this.label10 = new Label();
-            this.adjLstCb = new SolriNia.Controls.BravatecComboBox();
+            this.adjLstCb = new SolriNia.Controls.CplComboBox();
             this.isAdjBgrChk = new CheckBox();
             this.gb13 = new GroupBox();
-            this.sfErrorMsg = new SolriNia.Controls.BravatecErrorMsg();
+            this.sfErrorMsg = new SolriNia.Controls.CplErrorMsg();
             this.pictureBox8 = new PictureBox();
             this.pictureBox9 = new PictureBox();
             this.pictureBox5 = new PictureBox();
@@ -89,9 +89,9 @@ namespace SolriNia.Dialoge {
             this.pictureBox3 = new PictureBox();
             this.pictureBox2 = new PictureBox();
             this.label13 = new Label();
-            this.dist0Tb = new SolriNia.Controls.bravatecTextBox();
-            this.mode0Cb = new SolriNia.Controls.BravatecComboBox();
-            this.notch0Cb = new SolriNia.Controls.BravatecComboBox();
+            this.dist0Tb = new SolriNia.Controls.cplTextBox();
+            this.mode0Cb = new SolriNia.Controls.CplComboBox();
+            this.notch0Cb = new SolriNia.Controls.CplComboBox();
             this.nRadio = new RadioButton();
             this.g2Radio = new RadioButton();
             this.zRadio = new RadioButton();
@@ -104,30 +104,30 @@ namespace SolriNia.Dialoge {
             this.gb12 = new GroupBox();
             this.cutLstLb = new ListBox();
             this.gb14 = new GroupBox();
-            this.ktErrorMsg = new SolriNia.Controls.BravatecErrorMsg();
+            this.ktErrorMsg = new SolriNia.Controls.CplErrorMsg();
             this.wChk = new CheckBox();
             this.lbl18 = new Label();
-            this.dist1Tb = new SolriNia.Controls.bravatecTextBox();
-            this.mode1Cb = new SolriNia.Controls.BravatecComboBox();
-            this.notch1Cb = new SolriNia.Controls.BravatecComboBox();
+            this.dist1Tb = new SolriNia.Controls.cplTextBox();
+            this.mode1Cb = new SolriNia.Controls.CplComboBox();
+            this.notch1Cb = new SolriNia.Controls.CplComboBox();
             this.rasterTab = new TabPage();
             this.gb15 = new GroupBox();
             this.rstLstLbl = new Label();
             this.barLstLbl = new Label();
-            this.barImgDp = new SolriNia.Controls.BravatecDisplayImage();
-            this.rstImgDp = new SolriNia.Controls.BravatecDisplayImage();
+            this.barImgDp = new SolriNia.Controls.CplDisplayImage();
+            this.rstImgDp = new SolriNia.Controls.CplDisplayImage();
             this.rstLb = new ListBox();
             this.contextMnu = new ContextMenuStrip(this.components);
             this.addContextMnu = new ToolStripMenuItem();
             this.remContextMnu = new ToolStripMenuItem();
             this.editContextMnu = new ToolStripMenuItem();
-            this.errMsg = new SolriNia.Controls.BravatecErrorMsg();
+            this.errMsg = new SolriNia.Controls.CplErrorMsg();
             this.barLstLb = new ListBox();
             this.panelTab = new TabPage();
             this.gb16 = new GroupBox();
             this.fillBtn3 = new Button();
             this.resetBtn3 = new Button();
-            this.panImgDp = new SolriNia.Controls.BravatecDisplayImage();
+            this.panImgDp = new SolriNia.Controls.CplDisplayImage();
             this.panelLabelLbl = new Label();
             this.cposLb = new ListBox();
             this.isPanelChk = new CheckBox();
