@@ -18,6 +18,14 @@ namespace SolriNia.Controls
 		}
 		public void Add(string text) { Items.Add(new ListBoxItem(text.StartsWith("\t") ? "            " + text : text)); }
 		public void Enable(int[] indexLst, bool val) { foreach (int i in indexLst) ((ListBoxItem)Items[i]).Enabled = val; }
+		protected override void OnDrawItem(DrawItemEventArgs e)
+		{
+			if (e.Index < 0) return;
+			var item = (ListBoxItem)Items[e.Index];
+			if (item.Enabled) e.DrawBackground();
+			var brush = GetSelected(e.Index) ? System.Drawing.Brushes.White : item.Enabled ? System.Drawing.Brushes.Black : System.Drawing.Brushes.LightGray;
+			e.Graphics.DrawString(item.Text, e.Font, brush, e.Bounds);
+		}
 	}
 }
 

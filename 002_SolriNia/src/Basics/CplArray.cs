@@ -36,10 +36,12 @@ public static class CplArray
 	}
 
 	/// <summary>
-	/// The array with the item put in at index; index 0 puts it in front, arr.Length at the end.
+	/// The array with the item put in at index; index 0 puts it in front, arr.Length at the end; no
+	/// array (null) counts as an empty one.
 	/// </summary>
 	public static T[] InsertAt<T>(this T[] arr, int index, T item)
 	{
+		arr = arr ?? new T[0];
 		T[] res = new T[arr.Length + 1];
 		Array.Copy(arr, 0, res, 0, index);
 		res[index] = item;
