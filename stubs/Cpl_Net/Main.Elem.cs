@@ -66,8 +66,9 @@ namespace Cpl_Net
 		/// <summary>
 		/// Calculates the element of the attributes <paramref name="obj"/> into its named outlines
 		/// <paramref name="vlla"/> and its fields' data <paramref name="frgl"/> (FIELD: each field's
-		/// inner outline; ERROR: "FRAME" or "FIELD" where the frame widths of the element or of a field
-		/// were too wide for it and were cut to a third of its size). False without outline or tree.
+		/// inner outline; ERROR: "FRAME" or "FIELD" where the frame widths of the element or of a field,
+		/// the first met, were too wide for it and were cut to a third of its size). False without
+		/// outline or tree.
 		/// </summary>
 		public static bool elemCalc(DataItem obj, ref DataItem frgl, ref Vertex3ArrayEx vlla)
 		{
@@ -197,7 +198,7 @@ namespace Cpl_Net
 				{
 					double lim = Math.Min(gVlExtmaxX(area), gVlExtmaxY(area)) / 3;
 					var w = area.V.Select(v => { double x = 0; if (!fd.get(new object[] { "FRAME", gVxOktant(v).ToString(), "WIDTH" }, ref x)) fd.get("B0", ref x); return x; }).ToArray();
-					if (w.Any(x => x > lim)) Res.set("ERROR", stack.Length == 1 ? "FRAME" : "FIELD");
+					if (w.Any(x => x > lim) && Res.get("ERROR") == null) Res.set("ERROR", stack.Length == 1 ? "FRAME" : "FIELD");
 					inner.offset(w.Select(x => -Math.Min(x, lim)).ToArray());
 					Add(part + "\\" + path, 0, area);
 					Add(part + "\\" + path, 0, inner);
