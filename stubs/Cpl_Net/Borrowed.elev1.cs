@@ -37,19 +37,6 @@ namespace Cpl_Net
 	}
 
 	// area: geometry (geo)
-	public partial class Matrix3d
-	{
-		/// <summary>Sets this matrix to scale by <paramref name="s"/> (x, y, z), then turn by <paramref name="ang"/> about Z, then move by <paramref name="v"/>.</summary>
-		public Matrix3d setToSRM(Point3d s, double ang, Vector3d v)
-		{
-			setToIdentity();
-			double c = Math.Cos(ang), n = Math.Sin(ang);
-			m[0, 0] = c * s.x; m[0, 1] = -n * s.y; m[1, 0] = n * s.x; m[1, 1] = c * s.y; m[2, 2] = s.z;
-			return setTranslation(v);
-		}
-	}
-
-	// area: geometry (geo)
 	public partial class Vector3d
 	{
 		/// <summary>A new vector, this one plus <paramref name="o"/>.</summary>
@@ -85,10 +72,6 @@ namespace Cpl_Net
 
 	public static partial class Main
 	{
-		// area: geometry (geo)
-		/// <summary>The distance from a to b measured along the direction <paramref name="ang"/>.</summary>
-		public static double gPDistW(Point3d a, Point3d b, double ang) { return Math.Abs((b.x - a.x) * Math.Cos(ang) + (b.y - a.y) * Math.Sin(ang)); }
-
 		// area: geometry (geo)
 		/// <summary>The lower left and upper right corners of the array's extents; empty for an empty array.</summary>
 		public static ArrayList gVlExtmax(VertexArray vl) { return gVllExtmax(new Vertex2Array(vl)); }
@@ -167,46 +150,9 @@ namespace Cpl_Net
 			return new DisplayItemInterface { type = 1, geomVl = vl, mtx = m, flag = (uint)(cmode == 1 ? 1 << 8 : 0) };
 		}
 
-		// area: object/type helpers (cplath)
-		/// <summary>
-		/// The object that the CAD side edits as an object of <paramref name="type"/>: the first entity
-		/// of the drawing's selection (its entry SELECTION, the objects picked before the command) whose
-		/// kind (objectType) or header TYPE is that type.
-		/// </summary>
-		public static bool editObj(ref Ename e, string type)
-		{
-			Ename[] sel = new Ename[0];
-			Drawing.Current.Own("SELECTION")?.get(null, ref sel);
-			foreach (Ename s in sel)
-			{
-				string t = "", h = "";
-				objectType(s, ref t);
-				Drawing.Current.Data(s)?.get(new object[] { "", "TYPE" }, ref h);
-				if (t == type || h == type) { e = s; return true; }
-			}
-			return false;
-		}
-
-		// area: object/type helpers (cplath)
-		/// <summary>Completes an object's generic data with what its type's preset (*ATH_OBJ_PROP* "*TYPE*") holds and it lacks; false for data without TYPE.</summary>
-		public static bool objGen(ref DataItem gen)
-		{
-			string type = "";
-			if (gen == null || !gen.get("TYPE", ref type)) return false;
-			gen.mergeFrom(cfgGet(new object[] { "*ATH_OBJ_PROP*", "*" + type + "*" }), false);
-			return true;
-		}
-
 		// area: configuration (core)
 		public static bool cfgGet<T>(object k1, object k2, object k3, object k4, ref T value) { return cfgGet(new[] { k1, k2, k3, k4 }, ref value); }
 		public static bool cfgGet<T>(object k1, object k2, object k3, object k4, object k5, ref T value) { return cfgGet(new[] { k1, k2, k3, k4, k5 }, ref value); }
-	}
-
-	// area: data (core)
-	public partial class DtaFilePointer
-	{
-		/// <summary>Opens an empty data tree in memory.</summary>
-		public static DtaFilePointer open(DtaType type, int mode) { return new DtaFilePointer(new DataItem(), mode); }
 	}
 
 	// area: data (core)
@@ -225,13 +171,5 @@ namespace Cpl_Net
 	{
 		/// <summary>The object's generic data made from all attributes (gen_from_cfg(true)).</summary>
 		public DataItem gen_from_cfg() { return gen_from_cfg(true); }
-
-		/// <summary>The object's generic data as it is stored with the object: the data that <paramref name="fp"/> holds, with the type's name as its TYPE.</summary>
-		public DataItem gen(DtaFilePointer fp)
-		{
-			var g = new DataItem(fp.get(null));
-			g.set("TYPE", _entry.Trim('*'));
-			return g;
-		}
 	}
 }

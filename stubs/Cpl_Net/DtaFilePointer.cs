@@ -19,7 +19,7 @@ namespace Cpl_Net
 			DataItem data = null;
 			if (target is DataItem d) data = d;
 			else if (target is Ename e) data = Drawing.Current.Data(e);
-			else if (target is string s && (Main.cfgGet(s) != null || mode == kReadWrite && Main.cfgSet(s, new DataItem()))) data = Main.cfgGet(s);
+			else if (target is string s && (Main.cfgGet(s) != null || mode == kReadWrite && Main.cfgSet(s, new DataItem()))) data = Main.CfgNode(s);
 			return data == null ? null : new DtaFilePointer(data, mode);
 		}
 
@@ -27,7 +27,8 @@ namespace Cpl_Net
 
 		public void Dispose() { }
 
-		public DataItem get(object path) { return Data.get(path); }
+		/// <summary>A copy of the data at <paramref name="path"/>, or null.</summary>
+		public DataItem get(object path) { var d = Data.get(path); return d == null ? null : new DataItem(d); }
 		public bool get<T>(object path, ref T value) { return Data.get(path, ref value); }
 		public bool set(object path, object value) { return Mode != kRead && Mode != kReadOnly && Data.set(path, value); }
 

@@ -7,13 +7,22 @@ using System.Globalization;
 namespace Cpl_Net
 {
 	/// <summary>
-	/// Units of a drawing; FEET_INCH is inches shown as feet and inches; ANGLE the unit of an angle;
-	/// XUNIT_M_S the drawing's own unit; the other XUNIT_ and U_ names are older names.
+	/// Units of a drawing; FEET_INCH is inches shown as feet and inches; ANGLE the unit of an angle.
+	/// kUnitless (the drawing's unit) and kAlign (a value kept in the drawing's unit) are NONE as the
+	/// callers name it; the other k… and mm names are the same units under the names the dialogs use;
+	/// XUNIT_M_S is the drawing's own unit, the other XUNIT_ and U_ names are older names.
 	/// </summary>
-	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, ANGLE, XUNIT_M_S, XUNIT_MM = MM, XUNIT_M = METER, U_FR_DECIMAL_FEET = FEET, U_NONE = NONE }
+	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, ANGLE, ANGSTROM, kUnitless = NONE, kAlign = NONE, kInch = INCH, kMilimeter = MM,
+		kDistUnspecified = NONE, kMillimeter = MM, kDistMillimeter = MM, mm = MM, kCentimeter = CM, kDistAngstrom = ANGSTROM,
+		XUNIT_M_S, XUNIT_MM = MM, XUNIT_M = METER, U_FR_DECIMAL_FEET = FEET, U_NONE = NONE }
 
-	/// <summary>Forms of a real as text, as the CAD system's LUNITS: decimal, feet and decimal inches, feet and fractional inches, fractional.</summary>
-	public enum lFormat { DECIMAL, ENGINEERING, ARCHITECTURAL, FRACTIONAL, LF_DECIMAL = DECIMAL }
+	/// <summary>
+	/// Forms of a real as text, as the CAD system's LUNITS: decimal, feet and decimal inches, feet and
+	/// fractional inches, fractional; then scientific and Angstrom; kLblLdr: the form of the lines of an
+	/// object's label; the other k… names are the same forms under the names the dialogs use.
+	/// </summary>
+	public enum lFormat { DECIMAL, ENGINEERING, ARCHITECTURAL, FRACTIONAL, SCIENTIFIC, ANGSTROM, LF_DECIMAL = DECIMAL, kLblLdr = 16,
+		kDecimal = DECIMAL, kPrec = DECIMAL, kEngU = ENGINEERING, kEngA = ARCHITECTURAL, kScientific = SCIENTIFIC, kAngstrom = ANGSTROM }
 
 	public static partial class Main
 	{
@@ -49,6 +58,7 @@ namespace Cpl_Net
 				case lUnit.MM: return 1;
 				case lUnit.CM: return 10;
 				case lUnit.METER: return 1000;
+				case lUnit.ANGSTROM: return 1e-7;
 				case lUnit.XUNIT_M_S: return UnitMM(acadUnitGet());
 				default: return 0;
 			}

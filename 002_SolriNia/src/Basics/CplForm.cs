@@ -65,6 +65,12 @@ namespace SolriNia.Basics
 		/// </summary>
 		protected bool m_defaults_is_running = false;
 
+		/// <summary>How many projections the edited object has (views of it elsewhere in the drawing); the CAD side sets it before ShowDialog.</summary>
+		public int m_projects = 0;
+
+		/// <summary>Index of the tab that was selected last; the dialog selects it again when it opens.</summary>
+		protected int m_lastSel = 0;
+
 		/// <summary>Topic of the dialog in the help, e.g. "ath_stair"; a caller may set it before ShowDialog.</summary>
 		public string m_helpTopic = "";
 
@@ -143,16 +149,6 @@ namespace SolriNia.Basics
 				}
 				upd(map, ctrl.Controls);
 			}
-		}
-
-		/// <summary>
-		/// The form in which the dialog shows lengths, as lFormat counts it, after the drawing's
-		/// LUNITS: 0 decimal (also for any other), 1 engineering, 2 architectural, 3 fractional.
-		/// </summary>
-		protected int getFormat()
-		{
-			int lunits = Convert.ToInt32(Cpl_Net.Main.acadGetVar("LUNITS"));
-			return lunits >= 3 && lunits <= 5 ? lunits - 2 : 0;
 		}
 
 		/// <summary>
