@@ -11,19 +11,29 @@ using Xunit;
 namespace NetCommands.Tests
 {
 	/// <summary>The element dialogs of (ath_elem_elevation_dial) and (elem+), and the element calculation they draw.</summary>
-	public class ElevationTests
+	public class ElevationTests : IDisposable
 	{
 		static readonly string Config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../config/");
+		static readonly string[] Sections = { "*ATH_ELEM*", "*ELEM*", "*ELEM_CALC*" };
+		readonly DataItem[] _saved;
 
-		/// <summary>Opens the example drawing and puts the example's element library and element into the configuration.</summary>
-		static void Open()
+		/// <summary>Opens the example drawing and puts the example's element library and element into the configuration; Dispose sets them back.</summary>
+		public ElevationTests()
 		{
 			// an element dialog writes its data back to the configuration when it is finalized: let that happen first
 			GC.Collect();
 			GC.WaitForPendingFinalizers();
 			TestEnv.OpenDrawing(File.ReadAllText(Config + "elem.dwg"));
 			var cfg = Main.dwgInfo(Config + "cpl.cfg");
-			foreach (var key in new[] { "*ATH_ELEM*", "*ELEM*", "*ELEM_CALC*" }) Main.cfgSet(key, cfg.get(key));
+			_saved = Array.ConvertAll(Sections, s => Main.cfgGet(s) == null ? null : new DataItem(Main.cfgGet(s)));
+			foreach (var key in Sections) Main.cfgSet(key, cfg.get(key));
+		}
+
+		public void Dispose()
+		{
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
+			for (int i = 0; i < Sections.Length; i++) Main.cfgSet(Sections[i], _saved[i]);
 		}
 
 		/// <summary>Raises the control's Validating, as leaving it does.</summary>
@@ -42,7 +52,6 @@ namespace NetCommands.Tests
 		[Fact]
 		public void ElementDialogShowsTheElementAndWritesTheFieldsCutAndTheOrderBack()
 		{
-			Open();
 			var dlg = new ElemDlg_Elevation();
 			string field = "", variant = "", order = "";
 			TestEnv.Run(dlg, () =>
@@ -69,7 +78,6 @@ namespace NetCommands.Tests
 		[Fact]
 		public void ElementPlusDialogOpensOnTheElementAndChangesNothing()
 		{
-			Open();
 			string before = Main.cfgGet("*ELEM*").ToString();
 			var dlg = new ElemPlusDlg_Elevation();
 			TestEnv.Run(dlg);
@@ -101,7 +109,6 @@ namespace NetCommands.Tests
 		[Fact]
 		public void CalculationSplitsTheFrameInsideAtTheBarIntoTheSubFieldsAndMirrorsTheWeatherSide()
 		{
-			Open();
 			var elem = new DataItem(Main.cfgGet("*ELEM*"));
 			DataItem frgl = null;
 			var res = Calc(elem, ref frgl);
@@ -123,7 +130,6 @@ namespace NetCommands.Tests
 		[Fact]
 		public void CalculationCutsAFrameTooWideForTheElementAndReportsIt()
 		{
-			Open();
 			var elem = new DataItem(Main.cfgGet("*ELEM*"));
 			foreach (var okt in new[] { "0", "2", "4", "6" }) elem.set(new object[] { "FIELD", "0", "FRAME", okt, "WIDTH" }, 600.0);
 			DataItem frgl = null;
@@ -162,7 +168,6 @@ namespace NetCommands.Tests
 		[Fact]
 		public void FieldRulesCompareCutsAndWidthsAndMapVariantsAndTreeOrder()
 		{
-			Open();
 			var cut = new DataItem();
 			foreach (var k in new[] { "TL", "TR", "BL", "BR" }) cut.set(k, "G");
 			Assert.True(ElemDlg_Elevation.ath_elem_cut_equal(cut));
