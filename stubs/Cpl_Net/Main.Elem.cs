@@ -76,6 +76,7 @@ namespace Cpl_Net
 			DataItem tree = obj?.get("TREE");
 			object[] roots = new object[0];
 			if (obj == null || !obj.get("VL", ref vl) || vl.len() < 2 || tree == null || !tree.getKeyList(ref roots) || roots.Length == 0) return false;
+			vl = new VertexArray(vl);
 			if (Area(vl) < 0) Reverse(vl);
 			var c = new ElemCalc { Tree = tree, Fields = obj.get("FIELD") ?? new DataItem() };
 			c.Field(new[] { roots[0] }, vl);
