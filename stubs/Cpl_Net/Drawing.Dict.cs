@@ -38,6 +38,8 @@ namespace Cpl_Net
 			for (int i = 0; i < path.Length; i++)
 			{
 				string key = System.Convert.ToString(path[i]);
+				// "*U" asks for a new anonymous key: "*U1", "*U2", ...
+				for (int n = 1; create && key.StartsWith("*U") && key.Length == 2; n++) if (!Items(cur).Exists(e => e.Key == "*U" + n)) key = "*U" + n;
 				Ename next = Items(cur).Find(e => e.Key == key).Value;
 				if (next == null)
 				{

@@ -20,6 +20,8 @@ namespace Cpl_Net
 			if (target is DataItem d) data = d;
 			else if (target is Ename e) data = Drawing.Current.Data(e);
 			else if (target is string s && (Main.cfgGet(s) != null || mode == kReadWrite && Main.cfgSet(s, new DataItem()))) data = Main.CfgNode(s);
+			// An object's property record (OBJ_PROP: its label settings) is a store of its own beside its data.
+			if (target is Ename && data != null && type == DtaType.OBJ_PROP && (data.get("OBJ_PROP") != null || mode == kReadWrite && data.set("OBJ_PROP", new DataItem()))) data = data.get("OBJ_PROP");
 			return data == null ? null : new DtaFilePointer(data, mode);
 		}
 

@@ -21,5 +21,4 @@ namespace SolriNia
 namespace SolriNia.Dialoge
 {
 	public class LogiElemLabelBarDlg { public void menu() { throw new NotImplementedException("pending"); } }
-	public class BuildAdminDlg { public static Ename[] cpl_build_obj_lots(Ename obj_ename) { throw new NotImplementedException("pending"); } }
 }

@@ -9,12 +9,12 @@ namespace SolriNia.Dialoge
     /// <summary>
     /// Dialog that creates either a new project or a new lot, depending on "*BUILD*"/"ACT". Every
     /// choice goes straight into the "*BUILD*"/"NEW" configuration subtree. The static
-    /// cysator_build_obj_new reads that subtree back after OK and creates the records.
+    /// ath_build_obj_new reads that subtree back after OK and creates the records.
     /// </summary>
     public class BuildObjNewDlg : CplForm
     {
         /// <summary>
-        /// Set by the caller before cysator_build_obj_new. "Renumber" makes the lot path read and
+        /// Set by the caller before ath_build_obj_new. "Renumber" makes the lot path read and
         /// write "*BUILD*"/"RENUMBER"/"BUILD" instead of "*BUILD*"/"OBJ". Being static, the value
         /// stays in place for later calls until someone resets it.
         /// </summary>
@@ -586,7 +586,7 @@ namespace SolriNia.Dialoge
         /// Starts Cysator dialog. Control flow returnes after close.
         /// </summary>
         //-----------------------------------------------------------------------
-        public static bool cysator_build_obj_new()
+        public static bool ath_build_obj_new()
         {
             // Blocks until the dialog closes. After OK, creates the records described by
             // "*BUILD*"/"NEW", advances ACT and stores the new handle. Returns true only on OK.

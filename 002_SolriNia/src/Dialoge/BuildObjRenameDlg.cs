@@ -141,7 +141,7 @@ namespace SolriNia.Dialoge
             Main.cfgSet(new Object[] { "*BUILD*", "RENAME", "NAME" }, ((defName.Length > 0) ? defName : null));
             Main.cfgSet(new Object[] { "*BUILD*", "RENAME", "OFFER" }, ((defOffer.Length > 0) ? defOffer : null));
             Main.cfgSet(new Object[] { "*BUILD*", "RENAME", "OBJ" }, get_ret ? tobj : null);
-            Main.cfgSet(new Object[] { "*BUILD*", "RENAME", "is_top" }, tobj_is_top);
+            Main.cfgSet(new Object[] { "*BUILD*", "RENAME", "IS_TOP" }, tobj_is_top);
 
             String defLibname = "";
             // LIBNAME is set only when it is missing, so it keeps the library name computed on the

@@ -328,15 +328,15 @@ namespace SolriNia.Dialoge
             {
                 // The list dialog returns true only when a value was picked. In that case the text
                 // boxes are refilled from the configuration.
-                if (C3dRenumberListDlg.cysator_c3d_renumber_list("ORDER")) cysator_c3d_renumber_defaults();
+                if (C3dRenumberListDlg.ath_c3d_renumber_list("ORDER")) cysator_c3d_renumber_defaults();
             }
             if (key == "offer_lst")
             {
-                if (C3dRenumberListDlg.cysator_c3d_renumber_list("OFFER")) cysator_c3d_renumber_defaults();
+                if (C3dRenumberListDlg.ath_c3d_renumber_list("OFFER")) cysator_c3d_renumber_defaults();
             }
             if (key == "lot_lst")
             {
-                if (C3dRenumberListDlg.cysator_c3d_renumber_list("LOT")) cysator_c3d_renumber_defaults();
+                if (C3dRenumberListDlg.ath_c3d_renumber_list("LOT")) cysator_c3d_renumber_defaults();
             }
             if (key == "order_chg")
             {
@@ -746,7 +746,7 @@ namespace SolriNia.Dialoge
                 object[] XR_DICT = { };
                 bool isXR = Main.xrDir(iobj, new DataKey("XR"), ref XR_DICT);
 
-                bool isMODUL = null != LanlaVo.Cysator.LogiElemType(it);
+                bool isMODUL = null != LanlaVo.Ath.LogiElemType(it);
 
                 // Only entities that have a name, XR data or a logical element type take part in
                 // the position scan.
@@ -894,11 +894,11 @@ namespace SolriNia.Dialoge
             Ename[] alle = Main.LogiElemAll();
             // The logical element helper is loaded only when there are logical elements to
             // process.
-            if (alle.Length > 0) LanlaVo.Cysator.LogiArxLoad();
+            if (alle.Length > 0) LanlaVo.Ath.LogiArxLoad();
 		
             //Alle LOGI_OFFER Referenzen aktualisieren
             Ename[][] xRefs_lst = new Ename[0][];
-            xRefs_lst = LanlaVo.Cysator.LogiElemRef(alle);
+            xRefs_lst = LanlaVo.Ath.LogiElemRef(alle);
 
             foreach (Ename it in alle)
             {
@@ -1001,7 +1001,7 @@ namespace SolriNia.Dialoge
                     string myPART = current_LOT.Length > 0 ? current_LOT : C3D_LOT;
                     current_POS = current_POS.Length > 0 ? current_POS : C3D_POS;
 
-                    string objName = LogiElemOfferDlg.cysator_logi_object_libname(myOFFER, myORDER);
+                    string objName = LogiElemOfferDlg.ath_logi_object_libname(myOFFER, myORDER);
 
                     DtaFilePointer blockObj = new DtaFilePointer();
                     string[] allLogi_offer = Main.dictDir("LOGI_OFFER");
@@ -1052,7 +1052,7 @@ namespace SolriNia.Dialoge
                         new_EBENE++;
                     }
 
-                    CplMap_Unsorted<int, string> POS_map = LogiElemDlg.cysator_logi_object_positions(blockObj);
+                    CplMap_Unsorted<int, string> POS_map = LogiElemDlg.ath_logi_object_positions(blockObj);
                     string[] POS_nam = POS_map.Values;
                     while (CplArray.Contains(POS_nam, current_POS)) Main.strIncrement(ref current_POS, 1);
 
@@ -1094,7 +1094,7 @@ namespace SolriNia.Dialoge
                         new_EBENE++;
                     }
 
-                    CplMap_Unsorted<int, string> objMap = LogiElemDlg.cysator_logi_object_positions(blockObj);
+                    CplMap_Unsorted<int, string> objMap = LogiElemDlg.ath_logi_object_positions(blockObj);
                     string[] objNames = objMap.Values;
 
                     //Namen prüfen und gegebenenfalls neuen Wert finden

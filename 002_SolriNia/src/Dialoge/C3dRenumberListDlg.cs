@@ -4,12 +4,7 @@ using System.Windows.Forms;
 
 using SolriNia.Basics;
 
-using Aths = LanlaVo.Strings;
-using Maths = Cpl_Net.Maths;
-using Strings = Cpl_Net.Strings;
-using Cpl = Cpl_Net.Cpl;
 using Main = Cpl_Net.Main;
-using Drawings = Cpl_Net.Drawings;
 using DataItem = Cpl_Net.DataItem;
 
 namespace SolriNia.Dialoge
@@ -406,7 +401,7 @@ namespace SolriNia.Dialoge
 
                     // With APP other than 0 no recalculation is started here.
                     if (app == 0 && offer_ref.Length > 0)
-                        C3dRenumberDlg.ath_c3d_renumber_recalc();
+                        C3dRenumberDlg.cysator_c3d_renumber_recalc();
                 }
                 else if (item == "OFFER")
                 {
@@ -417,7 +412,7 @@ namespace SolriNia.Dialoge
                         p_ref.get(new object[] { order, newvalue }).getKeyList(ref offer_ref);
 
                     if (app == 0 && offer_ref.Length > 0)
-                        C3dRenumberDlg.ath_c3d_renumber_recalc();
+                        C3dRenumberDlg.cysator_c3d_renumber_recalc();
                 }
                 else if (item == "LOT")
                 {
