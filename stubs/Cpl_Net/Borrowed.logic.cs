@@ -57,7 +57,7 @@ namespace Cpl_Net
 			{
 				d.Title = title;
 				d.Filter = filter + "|" + filter;
-				d.InitialDirectory = Directory.Exists(path) ? path : Path.GetDirectoryName(path);
+				if (path.Length > 0) d.InitialDirectory = Directory.Exists(path) ? path : Path.GetDirectoryName(path);
 				if (!Directory.Exists(path)) d.FileName = Path.GetFileName(path);
 				return d.ShowDialog() == DialogResult.OK ? new[] { d.FileName } : new string[0];
 			}

@@ -28,7 +28,7 @@ namespace SolriNia.Controls {
       return i == -1 ? 0 : i + 1;
     }
     public Ename getSelectedItem() {
-      if (SelectedNode == null) return null;
+      if (SelectedNode == null || SelectedNode.TreeView != this) return null;
       if (SelectedNode == Nodes[0]) return null;
       return Map[SelectedNode];
     }

@@ -824,7 +824,7 @@ namespace SolriNia.Dialoge
                 DtaFilePointer.close(ref entity);
                 DtaFilePointer.close(ref iobj);
             }
-            return new DtaFilePointer();
+            return DtaFilePointer.open(DtaType.DATAITEM, DtaFilePointer.kReadWrite, REF);
         }
 
         // <summary>
