@@ -208,5 +208,59 @@ namespace NetCommands.Tests
 			OnOpen<BuildSelectDlg>(d => { }, "btn_Cancel");
 			Assert.Null(BuildSelectDlg.ath_build_select_menu());
 		});
+
+		[Fact]
+		public void LotsGetKeysOfTheirOwnAndAreListedByNameAtEveryDepth() => With(1, () =>
+		{
+			Ename z = BuildObjNewDlg.cpl_build_lot_new(E(3), "Z"), a = BuildObjNewDlg.cpl_build_lot_new(E(3), "A");
+			Assert.NotEqual(z, a);
+			Assert.Equal(new[] { a, z }, BuildAdminDlg.cpl_build_obj_lots(E(3)));
+			Assert.Equal(new[] { "A", "EG", "Haus A", "Haus B", "OG", "Z" }, BuildAdminDlg.cpl_build_obj_lots_all(E(1)).Select(e => Get<string>(e, "NAME")));
+			Assert.Equal(new[] { "Haus A", "EG", "OG", "Haus B", "A", "Z" }, BuildAdminDlg.cpl_build_project_lot_names(E(1), null));
+		});
+
+		[Fact]
+		public void ARecordInheritsWhatItLeavesEmptyFromTheRecordsAbove() => With(1, () =>
+		{
+			DataItem eg = BuildAdminDlg.cpl_build_obj_upd(E(4)), b = BuildAdminDlg.cpl_build_obj_upd(E(3)), p = BuildAdminDlg.cpl_build_obj_upd(E(1));
+			Assert.Equal("P-200|AN-20|EG|Muster", string.Join("|", new[] { "PROJECT", "OFFER", "LOT", "ARCHITECT" }.Select(k => Get(eg, k))));
+			Assert.Equal("Haus B|Nord", Get(b, "LOT") + "|" + Get(b, "ARCHITECT"));
+			Assert.Null(p.get("LOT"));
+			Assert.Equal(E(5), Main.buildObjLot(E(12)));
+			Assert.Equal(E(1), Main.buildObjProject(E(13)));
+		});
+
+		static string Get(DataItem d, string key) { string s = null; d.get(key, ref s); return s; }
+
+		[Fact]
+		public void ThePositionListMarksTheProjectsNumbersTheLotLacks() => With(4, () =>
+		{
+			Main.cfgSet(new object[] { "*BUILD*", "RENUMBER", "BUILD" }, E(4));
+			Main.cfgSet(new object[] { "*BUILD*", "RENUMBER", "POSITION" }, "9");
+			string items = null;
+			OnOpen<BuildRenumberListDlg>(l => items = string.Join("|", TestEnv.Ctl<ListBox>(l, "items_lb").Items.Cast<string>()) + "|" + TestEnv.Ctl<Label>(l, "lot_lbl").Text, "btn_Cancel");
+			Assert.False(BuildRenumberListDlg.ath_build_renumber_list());
+			Assert.Equal(" \t1| \t2|*\t5|EG", items);
+			string pos = "";
+			Main.cfgGet(new object[] { "*BUILD*", "RENUMBER", "POSITION" }, ref pos);
+			Assert.Equal("9", pos);
+		});
+
+		[Fact]
+		public void ALotCannotTakeTheNameOfAnotherLotOfItsProject() => With(4, () =>
+		{
+			bool okTaken = true, okFree = false;
+			OnOpen<BuildObjRenameDlg>(d =>
+			{
+				Type(d, "name_tb", "Haus B", "btn_Cancel");
+				okTaken = TestEnv.Ctl<Button>(d, "btn_OK").Enabled;
+				Type(d, "name_tb", "UG", "btn_Cancel");
+				okFree = TestEnv.Ctl<Button>(d, "btn_OK").Enabled;
+			});
+			Assert.True(BuildObjRenameDlg.ath_build_obj_rename_menu());
+			Assert.False(okTaken);
+			Assert.True(okFree);
+			Assert.Equal("UG", Get<string>(E(4), "NAME"));
+		});
 	}
 }
