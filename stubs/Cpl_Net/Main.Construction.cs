@@ -256,13 +256,15 @@ namespace Cpl_Net
 
 		/// <summary>
 		/// The preview of an object's generic data, placed by <paramref name="parm"/>'s MTX: a weld
-		/// (TYPE WELD) along its path VL, or a bar (TYPE DIN or HLBZ) in its VIEW.
+		/// (TYPE WELD) along its path VL, or a bar (TYPE DIN or HLBZ) in its VIEW; a region (TYPE REGION)
+		/// as RegionImage draws it.
 		/// </summary>
 		public static GdxInterface gdx_image_obj(DataItem gen, DataItem parm)
 		{
 			var dl = new DisplayList { Mtx = ParmMtx(parm) };
 			string type = "";
 			gen?.get("TYPE", ref type);
+			if (type == "REGION") return RegionImage(gen, parm);
 			if (type == "WELD") ImageWeld(dl, gen);
 			else if (type == "DIN" || type == "HLBZ") ImageBar(dl, gen);
 			return dl.Done();
