@@ -1,6 +1,7 @@
 // Replacement of the core library's configuration: one DataItem tree, read from a plain text file
-// (DataText form) on first use and written back to it when the process ends. The file is named by
-// the environment variable CPL_CFG, else it is cpl.cfg beside this assembly.
+// (DataText form) on first use. The file is the one the environment variable CPL_CFG names, which
+// is written back when the process ends; else the shipped cpl.cfg beside this assembly, which a run
+// only reads (its changes last as long as the process, as the CAD session's would).
 using System;
 using System.IO;
 
@@ -25,7 +26,8 @@ namespace Cpl_Net
 				{
 					_cfgFile = FileBeside("CPL_CFG", "cpl.cfg");
 					_cfg = DataText.ReadFile(_cfgFile);
-					AppDomain.CurrentDomain.ProcessExit += (s, e) => File.WriteAllText(_cfgFile, DataText.Write(_cfg));
+					if (!string.IsNullOrEmpty(Environment.GetEnvironmentVariable("CPL_CFG")))
+						AppDomain.CurrentDomain.ProcessExit += (s, e) => File.WriteAllText(_cfgFile, DataText.Write(_cfg));
 				}
 				return _cfg;
 			}
