@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using Cpl;
-using Cpl.Basics;
 using Cpl_Net;
 using SolriNia.Basics;
 // ReSharper disable InconsistentNaming

@@ -6,5 +6,4 @@ using Cpl_Net;
 
 namespace SolriNia.Dialoge
 {
-	public class GridDlg { public static DataItem cpl_dim_init_new(string source) { throw new NotImplementedException("pending: GridDlg"); } }
 }

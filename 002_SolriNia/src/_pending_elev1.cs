@@ -36,9 +36,4 @@ namespace SolriNia.Dialoge
 	}
 
 	public class ElemCutDlg : CplForm { }
-
-	public class DlDimsetOutlADlg
-	{
-		public static void cpl_dl_dimset_outl_a(bool auto, string _appl, string _hlp) { }
-	}
 }

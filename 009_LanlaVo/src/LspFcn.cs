@@ -3,7 +3,7 @@ using Cpl_Net;
 namespace LanlaVo
 {
 	/// <summary>The CAD side's Lisp functions that the dialogs call.</summary>
-	public class LspFcn
+	public partial class LspFcn
 	{
 		/// <summary>
 		/// The CAD side's editor of an object's generic data (a drill, an outline, a profile); the

@@ -67,8 +67,8 @@ namespace Cpl_Net
 	}
 
 	// area: geometry (geo)
-	/// <summary>The area values of an outline: its area fl.</summary>
-	public class Statics { public double fl; }
+	/// <summary>The area values of an outline: its area fl and its centre of gravity ps.</summary>
+	public class Statics { public double fl; public Point3d ps = new Point3d(); }
 
 	public static partial class Main
 	{
@@ -100,11 +100,19 @@ namespace Cpl_Net
 		}
 
 		// area: geometry (geo)
-		/// <summary>The area of the polygon through the points; false for fewer than three.</summary>
+		/// <summary>The area and centre of gravity of the polygon through the points; false for fewer than three or no area.</summary>
 		public static bool gPlStatics(Point3dArray pts, ref Statics stat)
 		{
 			if (pts.len() < 3) return false;
-			stat = new Statics { fl = Math.Abs(Area(new VertexArray().fromPoints(pts, true))) };
+			double a = 0, cx = 0, cy = 0;
+			for (int i = 0; i < pts.len(); i++)
+			{
+				Point3d p = pts.P[i], q = pts.P[(i + 1) % pts.len()];
+				double c = p.x * q.y - q.x * p.y;
+				a += c; cx += (p.x + q.x) * c; cy += (p.y + q.y) * c;
+			}
+			if (a == 0) return false;
+			stat = new Statics { fl = Math.Abs(a / 2), ps = new Point3d(cx / (3 * a), cy / (3 * a), pts.P[0].z) };
 			return true;
 		}
 

@@ -13,7 +13,7 @@ namespace Cpl_Net
 
 		internal DtaFilePointer(DataItem data, int mode) { Data = data; Mode = mode; }
 
-		/// <summary>Opens the data of <paramref name="target"/> (an entity name, a DataItem, or the name of a configuration entry, which a writable open creates where missing); null where there is none.</summary>
+		/// <summary>Opens the data of <paramref name="target"/> (an entity name, a DataItem, or the name of a configuration entry, which a writable open creates where missing), or with a key path as <paramref name="extra"/> the part of it there; null where there is none.</summary>
 		public static DtaFilePointer open(DtaType type, int mode, object target, object extra = null)
 		{
 			DataItem data = null;
@@ -22,6 +22,7 @@ namespace Cpl_Net
 			else if (target is string s && (Main.cfgGet(s) != null || mode == kReadWrite && Main.cfgSet(s, new DataItem()))) data = Main.CfgNode(s);
 			// An object's property record (OBJ_PROP: its label settings) is a store of its own beside its data.
 			if (target is Ename && data != null && type == DtaType.OBJ_PROP && (data.get("OBJ_PROP") != null || mode == kReadWrite && data.set("OBJ_PROP", new DataItem()))) data = data.get("OBJ_PROP");
+			if (extra is object[] sub && data != null && (data.get(sub) != null || mode == kReadWrite && data.set(sub, new DataItem()))) data = data.get(sub);
 			return data == null ? null : new DtaFilePointer(data, mode);
 		}
 

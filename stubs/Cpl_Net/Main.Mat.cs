@@ -11,13 +11,13 @@ namespace Cpl_Net
 	public enum PropMode { Standard = 0, ON = 2 }
 
 	/// <summary>The property modes of a material.</summary>
-	public class MatProp
+	public partial class MatProp
 	{
 		public PropMode is_lay, is_hatch, is_form, is_phys, is_edge;
 	}
 
 	/// <summary>Reads the material table.</summary>
-	public class MatMgr
+	public partial class MatMgr
 	{
 		/// <summary>The names of all materials of the table.</summary>
 		public string[] matExAll()
@@ -56,6 +56,7 @@ namespace Cpl_Net
 			prop.is_form = d.get("IS_FORM", ref m) ? (PropMode)m : PropMode.Standard; m = 0;
 			prop.is_phys = d.get("IS_PHYS", ref m) ? (PropMode)m : PropMode.Standard; m = 0;
 			prop.is_edge = d.get("IS_EDGE", ref m) ? (PropMode)m : PropMode.Standard;
+			prop.Load(mat, d);
 			return true;
 		}
 	}

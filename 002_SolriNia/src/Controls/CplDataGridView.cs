@@ -49,6 +49,12 @@ namespace SolriNia.Controls
         public const int AUTO_PREC = 0x040;
 
         /// <summary>
+        /// Flag sets of number columns: kDefault shows the number only, kTwoPrecision takes an edited
+        /// number that must not be empty.
+        /// </summary>
+        public enum kNumFlag { kDefault = 0, kTwoPrecision = EDITABLE | NO_EMPTY }
+
+        /// <summary>
         /// Verschiedene Typen an Spalten (wird vor System übergeben)
         /// </summary>
         public enum ColumnType

@@ -252,7 +252,7 @@ namespace SolriNia.Dialoge
             // the defaults again.
             if (m_defaults_is_running)
                 return;
-            lUnit unit = lUnit.kArchitectural;
+            lUnit unit = lUnit.FEET_INCH;
             unit = CplMain.acadUnitGet();
             bool ba = false;
             if ((int)CplMain.acadGetVar("dimanno") == 1)
@@ -383,7 +383,7 @@ namespace SolriNia.Dialoge
         {
             m_defaults_is_running = true;
             #region ::declaration::
-            lUnit unit = lUnit.kArchitectural;
+            lUnit unit = lUnit.FEET_INCH;
             unit = CplMain.acadUnitGet();
             bool ba = false;
             if ((int)CplMain.acadGetVar("dimanno") == 1)
@@ -538,7 +538,7 @@ namespace SolriNia.Dialoge
             #region :: declaration ::
             if (m_defaults_is_running)
                 return;
-            lUnit unit = lUnit.kArchitectural;
+            lUnit unit = lUnit.FEET_INCH;
             unit = CplMain.acadUnitGet();
             int i1 = (int)CplMain.acadGetVar("dimdec");
             double d1 = (double)CplMain.acadGetVar("dimrnd");
@@ -702,12 +702,9 @@ namespace SolriNia.Dialoge
         {
             m_defaults_is_running = true;
             #region :: declaration ::
-            lUnit unit = lUnit.kArchitectural;
+            lUnit unit = lUnit.FEET_INCH;
             unit = CplMain.acadUnitGet();
-            bool ba = CplArray.IndexOf(new lUnit[] { 
-                    lUnit.kDecimal,
-                    lUnit.kDecimalGerman 
-                }, unit) == -1 ? false : true;
+            bool ba = unit != lUnit.FEET_INCH;
             int i1 = (int)CplMain.acadGetVar("dimdec");
             double d1 = (double)CplMain.acadGetVar("dimrnd");
             string s1 = (string)CplMain.acadGetVar("dimdsep");
@@ -844,7 +841,7 @@ namespace SolriNia.Dialoge
             bool ba = false;
             if ((int)CplMain.acadGetVar("dimanno") == 1)
                 ba = true;
-            lUnit unit = lUnit.kArchitectural;
+            lUnit unit = lUnit.FEET_INCH;
             unit = CplMain.acadUnitGet();
             double[] dar = new double[] { };
             if (ba)
@@ -862,7 +859,7 @@ namespace SolriNia.Dialoge
             }
             else
             {
-                if (unit == lUnit.kArchitectural)
+                if (unit == lUnit.FEET_INCH)
                 {
                     dar = CplArray.Append(dar, 1 * dh);
                     // Some multiples are cut to whole numbers. For example, DIMTXT 2.5 gives

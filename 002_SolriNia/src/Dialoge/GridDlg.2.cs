@@ -4,34 +4,6 @@ using System.Windows.Forms;
 using Cpl_Net;
 namespace SolriNia.Dialoge {
    public partial class GridDlg : SolriNia.Basics.CplForm {
-      private Controls.CplDisplayImage dp_img;
-      private CheckBox chk_is_outl;
-      private CheckBox chk_is_list;
-      private TabControl TabCtrl;
-      private TabPage tab_main;
-      private TabPage tab_output;
-      private TabPage tab_list;
-      private TabPage tab_outline;
-      private TabPage tab_admin;
-      private Controls.cplTextBox tb_movy;
-      private Controls.cplTextBox tb_movx;
-      private Controls.cplTextBox tb_w;
-      private Controls.cplTextBox tb_x;
-      private Controls.cplTextBox tb_offset;
-      private Controls.cplTextBox tb_dy;
-      private Controls.cplTextBox tb_dx;
-      private Controls.cplTextBox tb_y;
-      private Label lbl_msg1;
-      private Label lbl_msg3;
-      private Label lbl_msg2;
-      private Controls.CplLabelTextBox tb_label;
-      private Controls.cplTextBox tb_order;
-      private Controls.CplCountryComboBox cb_country;
-      private Controls.CplLayerButton btn_layer;
-      private Controls.CplHatchButton btn_hatch;
-      private Label lbl_obj_label;
-      private Label lbl_mat;
-      private Controls.cplTextBox tb_displace;
  void chk_incr_CheckedChanged(object sender, EventArgs e) {
    // Output-tab changes are routed by key string, which must match a case in
    // ath_grid_output_action.

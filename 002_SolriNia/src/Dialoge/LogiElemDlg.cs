@@ -6,7 +6,7 @@ using Cpl_Net;
 using LanlaVo;
 using System.Collections.Generic;
 using System.Windows.Forms.VisualStyles;
-using Cpl_CSharp;
+using SolriNia.Controls;
 using System.Collections;
 
 
@@ -48,7 +48,7 @@ namespace SolriNia.Dialoge
             #region tb_position
             cplEditProp edit = new cplEditProp();
             edit.format = (lFormat)getFormat();
-            edit.baseUnits = Cpl_Net.lUnit.kmm;
+            edit.baseUnits = Cpl_Net.lUnit.kMillimeter;
             edit.flag = 1;
             tb_position.setEditFlags(edit);
             #endregion
@@ -666,7 +666,7 @@ namespace SolriNia.Dialoge
             // drawing an outline extent of 1200 shows as 1.2.
             double d2mm = 1.0;
             lUnit baseUnit = Main.acadUnitGet();
-            Main.acad_unit_cv(ref d2mm, lUnit.kmm, baseUnit);
+            Main.acad_unit_cv(ref d2mm, lUnit.kMillimeter, baseUnit);
 
 
             // width an height
@@ -1066,7 +1066,7 @@ namespace SolriNia.Dialoge
                         fp_obj_act.set("NAME", panel_sel);
                         panel_gen = Main.panelGen(panel_sel);
                         panel_gen.set("NAME", panel_sel);
-                        panel_gen.set("INSUNIT", (int)lUnit.kmm);
+                        panel_gen.set("INSUNIT", (int)lUnit.kMillimeter);
                         panel_gen.set("VT", panel_ox);
 
                         txt_act = new string[0];
@@ -1115,7 +1115,7 @@ namespace SolriNia.Dialoge
                     fp_obj_act.set("NAME", panel_sel);
                     panel_gen = Main.panelGen(panel_sel);
                     panel_gen.set("NAME", panel_sel);
-                    panel_gen.set("INSUNIT", (int)lUnit.kmm);
+                    panel_gen.set("INSUNIT", (int)lUnit.kMillimeter);
                     panel_gen.set("VT", panel_ox);
 
                     txt_act = new string[0];

@@ -92,7 +92,7 @@ namespace SolriNia.Dialoge
             tb_position.setEditFlags(prop);
             tb_label.setEditFlags(prop);
             
-            prop.baseUnits = lUnit.lUnit_Millimeter;
+            prop.baseUnits = lUnit.kMillimeter;
             prop.type = cplTextBox.type.kFloat;
             prop.flag = 65;
             prop.prec = 1;
@@ -318,12 +318,12 @@ namespace SolriNia.Dialoge
             bool solid = false;
             Main.cfgGet(new object[] { "*LOGI_ELEM*", "SOLID" }, ref solid);
 
-            lUnit insunit1 = lUnit.lUnit_Millimeter;
+            lUnit insunit1 = lUnit.kMillimeter;
             // The drawing's insert unit replaces the millimetre default. mtx then scales from that
             // unit to millimetres before the outline is stored.
             insunit1 = Main.acadUnitGet();
 
-            Matrix3d mtx = cpl_g_mtx_units(insunit1, lUnit.lUnit_Millimeter);
+            Matrix3d mtx = cpl_g_mtx_units(insunit1, lUnit.kMillimeter);
 
             string position = "";
             Main.cfgGet(new object[] { "*LOGI_ELEM*", "POSITION" }, ref position);

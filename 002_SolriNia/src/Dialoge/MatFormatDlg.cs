@@ -171,7 +171,7 @@ namespace SolriNia.Dialoge
       }
       else if (key == "dimzin_v")
       {
-        if (lUnit.kEnglish == acadUnit)
+        if (lUnit.FEET_INCH == acadUnit)
         {
           if (dimzin_v_chk.Checked)
             dimzin = dimzin == 0 ? 0 : (dimzin == 1 ? 3 : (dimzin == 2 ? 0 : (dimzin == 3 ? 3 : dimzin)));
@@ -184,7 +184,7 @@ namespace SolriNia.Dialoge
       }
       else if (key == "dimzin")
       {
-        if (lUnit.kEnglish == acadUnit)
+        if (lUnit.FEET_INCH == acadUnit)
         {
           if (this.dimzin_chk.Checked)
             dimzin = dimzin == 0 ? 0 : (dimzin == 1 ? 2 : (dimzin == 2 ? 2 : (dimzin == 3 ? 0 : dimzin)));
@@ -244,36 +244,36 @@ namespace SolriNia.Dialoge
       PropMode propMode = m_matProp.is_form;
       lUnit acadUnit = Main.acadUnitGet();
       int dec;
-      if (propMode == PropMode.No)
+      if (propMode == PropMode.Standard)
         dec = (int)Main.acadGetVar("DIMDEC");
       else
         dec = (int)Main.acadGetVar("DIMDEC");
       int adec;
-      if (propMode == PropMode.No)
+      if (propMode == PropMode.Standard)
         adec = (int)Main.acadGetVar("DIMADEC");
       else
         adec = (int)Main.acadGetVar("DIMADEC");
       double linear;
-      if (propMode == PropMode.No)
+      if (propMode == PropMode.Standard)
         linear = (double)Main.acadGetVar("DIMRND");
       else
         linear = (double)Main.acadGetVar("DIMRND");
       double angular;
-      if (propMode == PropMode.No)
+      if (propMode == PropMode.Standard)
         angular = (double)Main.acadGetVar("DIMRND");
       else
         angular = (double)Main.acadGetVar("DIMRND");
       int dimzin;
-      if (propMode == PropMode.No)
+      if (propMode == PropMode.Standard)
         dimzin = (int)Main.acadGetVar("DIMZIN");
       else
         dimzin = (int)Main.acadGetVar("DIMZIN");
       int dimazin;
-      if (propMode == PropMode.No)
+      if (propMode == PropMode.Standard)
         dimazin = (int)Main.acadGetVar("DIMAZIN");
       else
         dimazin = (int)Main.acadGetVar("DIMAZIN");
-      if (lUnit.kEnglish == acadUnit)
+      if (lUnit.FEET_INCH == acadUnit)
       {
         this.dimzin1_lbl.Text = " ";
         this.dimzin2_lbl.Text = "'";
@@ -316,7 +316,7 @@ namespace SolriNia.Dialoge
       // updateText is called again, and the material name is put in front of its text.
       this.mat_label_lbl.Text = obj + " " + this.mat_label_lbl.Text;
       this.dec_cb.Items.Clear();
-      foreach (string item in acadUnit == lUnit.kEnglish ? decLstEnglish : decLst)
+      foreach (string item in acadUnit == lUnit.FEET_INCH ? decLstEnglish : decLst)
         this.dec_cb.Items.Add((object)item);
       // SelectedIndex must fall within the list built above. A DIMDEC beyond the list length
       // throws.
@@ -331,7 +331,7 @@ namespace SolriNia.Dialoge
       string arndText = string.Empty;
       Methods.LabelFormatVal(ref arndText, angular, "kFloat", 6, (lFormat)2, false);
       this.arnd_tb.Text = arndText;
-      if (acadUnit == lUnit.kEnglish)
+      if (acadUnit == lUnit.FEET_INCH)
       {
         // The first box is checked for codes 0 and 2, the second for codes 0 and 3. This is the
         // reverse of the remapping in action().

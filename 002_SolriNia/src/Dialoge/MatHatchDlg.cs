@@ -263,7 +263,7 @@ namespace SolriNia.Dialoge
             h_scal_tb.setVal(pcscale);
             // The pattern controls are enabled only when is_hatch is kMixed. In every other mode
             // they are shown read-only.
-            if (m_matProp.is_hatch != PropMode.kMixed)
+            if (m_matProp.is_hatch != PropMode.ON)
             {
                 foreach (System.Windows.Forms.Control ctrl in
                     new System.Windows.Forms.Control[] { h_pat_cb, h_rot_tb, h_scal_tb, img_pb })

@@ -15,7 +15,8 @@ namespace SolriNia.Dialoge
   /// </summary>
   public class NormDiaDlg : CplForm
   {
-    public DataItem _treeData;
+    /// <summary>The folders and parts the dialog walks; the caller may set another tree before ShowDialog.</summary>
+    public DataItem _treeData = Main.normTree();
     public string[] _curStack;
     private CplDiaImage[] _picLst;
     private string[] _labelLst;
