@@ -33,7 +33,15 @@ namespace Cpl_Net
 		/// <summary>A copy of the data at <paramref name="path"/>, or null.</summary>
 		public DataItem get(object path) { var d = Data.get(path); return d == null ? null : new DataItem(d); }
 		public bool get<T>(object path, ref T value) { return Data.get(path, ref value); }
-		public bool set(object path, object value) { return Mode != kRead && Mode != kReadOnly && Data.set(path, value); }
+		/// <summary>Sets the data at <paramref name="path"/>; all of it for an empty path, where the object keeps its own entry "" (its type) and ENTITY (its kind of CAD object) that the new data lacks.</summary>
+		public bool set(object path, object value)
+		{
+			if (Mode == kRead || Mode == kReadOnly) return false;
+			if (DataItem.PathOf(path).Length > 0 || !(value is DataItem d)) return Data.set(path, value);
+			DataItem own = new DataItem(Data), all = new DataItem(d);
+			foreach (string k in new[] { "", "ENTITY" }) if (all.get(k) == null && own.get(k) != null) all.set(k, own.get(k));
+			return Data.set(null, all);
+		}
 
 		public bool lobjGet<T>(object path, ref T value) { return get(path, ref value); }
 		public bool lobjSet(object path, object value) { return set(path, value); }

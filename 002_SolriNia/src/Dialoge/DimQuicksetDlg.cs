@@ -704,7 +704,7 @@ namespace SolriNia.Dialoge
             #region :: declaration ::
             lUnit unit = lUnit.FEET_INCH;
             unit = CplMain.acadUnitGet();
-            bool ba = unit != lUnit.FEET_INCH;
+            bool ba = unit == lUnit.FEET_INCH;
             int i1 = (int)CplMain.acadGetVar("dimdec");
             double d1 = (double)CplMain.acadGetVar("dimrnd");
             string s1 = (string)CplMain.acadGetVar("dimdsep");
@@ -712,10 +712,8 @@ namespace SolriNia.Dialoge
             int i3 = (int)CplMain.acadGetVar("dimadec");
             int i4 = (int)CplMain.acadGetVar("dimazin");
             string sa1 = "";
-            string[] sa2 = System.Enum.GetNames(typeof(lUnit));
-            // This depends on the names in lUnit having the same order as the list returned by
-            // acadUnits. If no name matches, the label stays empty.
-            int i = (int)CplArray.IndexOf(sa2, unit.ToString());
+            // acadUnits is indexed by the unit's value.
+            int i = (int)unit;
             if (i != -1)
                 sa1 = CplMain.acadUnits()[i];
             #endregion
