@@ -1,0 +1,398 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Cpl_Net;
+using SolriNia.Dialoge;
+using Xunit;
+using Application = System.Windows.Forms.Application;
+
+namespace NetCommands.Tests
+{
+	/// <summary>The logical-element, grid, dimension, material and norm dialogs, the template forms, and the rules they rest on.</summary>
+	public class LogiGridTests
+	{
+		/// <summary>
+		/// Project 1 with lot 2 (element 8 placed in it at position 1), the picked LogiKal job 3 and grid
+		/// 6 (plates of 1000 x 500 over 3000 x 2000 less a window), logical elements 8 and 9 (tag W1),
+		/// panels 4 and 5 of element 8, offers 7 (three positions, the first inserted as 8) and 11 in
+		/// LOGI_OFFER, drawing data 12-14 of the positions.
+		/// </summary>
+		const string Dwg = @"
+(1 (""ENTITY"" . ""XRECORD"") ("""" (""TYPE"" . ""PROJECT"")) (""NAME"" . ""P-300"") (""OFFER"" . ""AN-30"") (""SUB"" . #(#e2)))
+(2 (""ENTITY"" . ""XRECORD"") ("""" (""TYPE"" . ""LOT"")) (""NAME"" . ""Bau 1"") (""TOP"" . #e1) (""PERSONINCHARGE"" . ""Meier"") (""EL"" . #(#e8)))
+(3 ("""" (""TYPE"" . ""LOGI_JOB"")) (""JOB"" . ""J-30"") (""OFFER"" . ""A-30""))
+(4 (""TYPE"" . ""PANEL"") (""TXT"" . #(""F1"")) (""VL"" . #l(#x(50 50 0 1150 50 0 0) #x(1150 50 0 1150 1150 0 0) #x(1150 1150 0 50 1150 0 0) #x(50 1150 0 50 50 0 0))))
+(5 (""TYPE"" . ""PANEL"") (""TXT"" . #(""F2"")) (""VL"" . #l(#x(50 1250 0 1150 1250 0 0) #x(1150 1250 0 1150 2350 0 0) #x(1150 2350 0 50 2350 0 0) #x(50 2350 0 50 1250 0 0))))
+(6 ("""" (""TYPE"" . ""GRID"") (""LABEL"" . ""Fassade"")) (""GRID"" (""X"" . 1000.0) (""Y"" . 500.0) (""DX"" . 10.0) (""DY"" . 10.0) (""DISPLACE"" . 250.0))
+  (""REG"" . #r(#l(#x(0 0 0 3000 0 0 0) #x(3000 0 0 3000 2000 0 0) #x(3000 2000 0 0 2000 0 0) #x(0 2000 0 0 0 0 0))
+    #l(#x(1000 400 0 1800 400 0 0) #x(1800 400 0 1800 1600 0 0) #x(1800 1600 0 1000 1600 0 0) #x(1000 1600 0 1000 400 0 0)))))
+(7 (""ENTITY"" . ""XRECORD"") (""JOB"" . ""J-30"") (""OFFER"" . ""A-30"") (""OBJECT"" . ""Schule Nord"")
+  (""ELEVATION"" (1 (""NAME"" . ""1"") (""NBR"" . 2) (""LABEL"" . ""Fenster"") (""XREC"" . #e12) (""INSERT"" . #(#e8)))
+    (2 (""NAME"" . ""2"") (""NBR"" . 1) (""LABEL"" . ""Tür"") (""XREC"" . #e13)) (3 (""NAME"" . ""3"") (""NBR"" . 4) (""LABEL"" . ""Oberlicht"") (""XREC"" . #e14))))
+(8 (""ENTITY"" . ""ATH_POLY"") (""TYPE"" . ""LOGI_ELEM"") (""BUILD"" . #e2) (""TAG"" (1 . ""W1"")) (""CPOS"" . ""1"") (""NBR"" . 2) (""PANEL"" . #(#e4 #e5))
+  (""OUTL"" . #l(#x(0 0 0 1200 0 0 0) #x(1200 0 0 1200 2400 0 0) #x(1200 2400 0 0 2400 0 0) #x(0 2400 0 0 0 0 0))))
+(9 (""ENTITY"" . ""ATH_POLY"") (""TYPE"" . ""LOGI_ELEM"") (""TAG"" (1 . ""W1"")) (""CPOS"" . ""2"") (""NBR"" . 3))
+(10 (""ENTITY"" . ""DICTIONARY""))
+(11 (""ENTITY"" . ""XRECORD"") (""JOB"" . ""J-31"") (""OFFER"" . ""A-31"") (""OBJECT"" . ""Turnhalle""))
+(12 (""ENTITY"" . ""XRECORD"") (""XML"" . ""<E/>"") (""BLOB"" . ""1"") (""BOUNDS"" . #l(#x(0 0 0 1200 0 0 0))))
+(13 (""ENTITY"" . ""XRECORD"") (""XML"" . ""<E/>"") (""BLOB"" . ""1"") (""BOUNDS"" . #l(#x(0 0 0 1000 0 0 0))))
+(14 (""ENTITY"" . ""XRECORD"") (""XML"" . ""<E/>""))
+(""SELECTION"" . #(#e6 #e3))
+(""DICTS"" (0 (""LOGI_OFFER"" . #e10)) (10 (""A-30 J-30"" . #e7) (""A-31 J-31"" . #e11)))";
+
+		static readonly string[] Sections = { "*LOGI_ELEM*", "*LOGI_INPUT*", "*LOGI_ELEM_IMPORT*", "*BUILD_MAP*", "*GRID*", "*GRID_CALC*", "*ACAD*",
+			"*QUICKSET*", "DIM_MODE", "*CPL_MAT*", "*CPL_LAYER*", "*ATH_MAT*", "*MAT_SYS*", "*NM*", "*NORM*", "*ATH_NORM_LOCK*" };
+
+		/// <summary>Runs the test on the drawing above with the shipped configuration's sections, and sets them back after it.</summary>
+		static void With(Action test)
+		{
+			TestEnv.OpenDrawing(Dwg);
+			DataItem[] saved = Array.ConvertAll(Sections, s => Main.cfgGet(s));
+			try { test(); }
+			finally { for (int i = 0; i < Sections.Length; i++) Main.cfgSet(Sections[i], saved[i]); }
+		}
+
+		static Ename E(int handle) { return new Ename { e0 = handle, e1 = 1 }; }
+
+		static T Get<T>(Ename e, object path) { T v = default(T); DtaFilePointer.open(DtaType.DATA, DtaFilePointer.kRead, e).get(path, ref v); return v; }
+
+		static T Cfg<T>(params object[] path) { T v = default(T); Main.cfgGet(path, ref v); return v; }
+
+		/// <summary>When the next dialog of type T is up: runs the user's part on it, then presses the button (none: null).</summary>
+		static void OnOpen<T>(Action<T> user, string button = "btn_OK") where T : Form
+		{
+			EventHandler h = null;
+			h = (s, e) =>
+			{
+				T dlg = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				if (dlg == null) return;
+				Application.Idle -= h;
+				user(dlg);
+				if (dlg.Visible && button != null) TestEnv.Ctl<Button>(dlg, button).PerformClick();
+			};
+			Application.Idle += h;
+		}
+
+		/// <summary>Types into the box and leaves it, as a user does.</summary>
+		static void Type(Form dlg, string box, string text)
+		{
+			var tb = TestEnv.Ctl<TextBox>(dlg, box);
+			tb.Focus();
+			tb.Text = text;
+			tb.Modified = true;
+			TestEnv.Ctl<Button>(dlg, "btn_OK").Focus();
+		}
+
+		[Fact]
+		public void LogiElemDialogShowsTheElementAndMovesItToANewPosition() => With(() =>
+		{
+			var dlg = new LogiElemDlg();
+			string dim = null, msg = null;
+			TestEnv.Run(dlg, () =>
+			{
+				dim = TestEnv.Ctl<Label>(dlg, "lbl_dim").Text;
+				msg = TestEnv.Ctl<Label>(dlg, "lbl_msg").Text;
+				Type(dlg, "tb_position", "7");
+			});
+			Assert.Equal("1200 x 2400", dim);
+			Assert.Equal("W1 : 1 Objekte - Anzahl gesamt:5", msg);
+			Assert.Equal("7", Get<string>(E(8), "CPOS"));
+			Assert.Equal("7", Cfg<string>("*LOGI_ELEM*", "CPOS"));
+		});
+
+		[Fact]
+		public void LogiElemInputDialogOffsetsTheContourByTheNewDepth() => With(() =>
+		{
+			var dlg = new LogiElemInputDlg();
+			TestEnv.Run(dlg, () => Type(dlg, "tb_de", "100"));
+			Assert.Equal(100.0, Cfg<double>("*LOGI_ELEM*", "DE"));
+			Assert.Equal(new[] { 100.0, 100, 100, 100 }, Cfg<double[]>("*LOGI_INPUT*", "DL"));
+			VertexArray outl = Cfg<VertexArray>("*LOGI_ELEM*", "OUTL");
+			Assert.Equal(1400, Main.gVlExtmaxX(outl), 6);
+			Assert.Equal(2600, Main.gVlExtmaxY(outl), 6);
+		});
+
+		[Fact]
+		public void OfferDialogWritesTheEditedJobBackIntoItsOffer() => With(() =>
+		{
+			Main.cfgSet(new object[] { "*LOGI_ELEM*", "OBJECT" }, E(7));
+			string job = null;
+			OnOpen<LogiElemOfferDlg>(d => { job = TestEnv.Ctl<TextBox>(d, "tb_job").Text; Type(d, "tb_object", "Schule Süd"); });
+			Assert.True(LogiElemOfferDlg.ath_logi_elem_offer());
+			Assert.Equal("J-30", job);
+			Assert.Equal("Schule Süd", Get<string>(E(7), "OBJECT"));
+			Assert.Equal("LOGI_JOB", Get<string>(E(3), new object[] { "", "TYPE" }));
+		});
+
+		[Fact]
+		public void OfferRestoreCopiesTheChosenOfferIntoTheJob() => With(() =>
+		{
+			Main.cfgSet(new object[] { "*LOGI_ELEM*", "OBJECT" }, E(7));
+			string[] items = null;
+			OnOpen<LogiOfferRestoreDlg>(d =>
+			{
+				var lb = TestEnv.Ctl<ListBox>(d, "lb_offers");
+				items = lb.Items.Cast<string>().ToArray();
+				lb.SelectedIndex = 1;
+			});
+			Assert.Equal(1, LogiOfferRestoreDlg.ath_logi_offer_restore());
+			Assert.Equal(new[] { "J-30\tA-30\tSchule Nord", "J-31\tA-31\tTurnhalle" }, items);
+			Assert.Equal("Turnhalle", Get<string>(E(3), "OBJECT"));
+			Assert.Equal(E(11), Cfg<Ename>("*LOGI_ELEM*", "OBJECT"));
+		});
+
+		[Fact]
+		public void ImportDialogSortsThePositionsOfTheOfferAndKeepsTheArrangement() => With(() =>
+		{
+			var dlg = new LogiObjImportDlg(IntPtr.Zero);
+			string[][] lists = null;
+			TestEnv.Run(dlg, () =>
+			{
+				lists = new[] { "lb_elevation", "lb_used", "lb_unusable" }.Select(n => TestEnv.Ctl<ListBox>(dlg, n).Items.Cast<string>().ToArray()).ToArray();
+				TestEnv.Ctl<RadioButton>(dlg, "radio_ver").PerformClick();
+			});
+			Assert.Equal(new[] { "1x\t2\tTür" }, lists[0]);
+			Assert.Equal(new[] { "2x\t1\tFenster" }, lists[1]);
+			Assert.Equal(new[] { "4x\t3\tOberlicht" }, lists[2]);
+			Assert.Equal(E(7), Cfg<Ename>("*LOGI_ELEM_IMPORT*", "OBJECT"));
+			Assert.Equal(new[] { 2 }, Cfg<int[]>("*LOGI_ELEM_IMPORT*", "ELEV"));
+			Assert.Equal("VER", Cfg<string>("*LOGI_ELEM_IMPORT*", "ARRANGE"));
+		});
+
+		[Fact]
+		public void GridDialogCountsThePlatesAndWritesTheNewWidth() => With(() =>
+		{
+			var dlg = new GridDlg();
+			string full = null, full2 = null;
+			TestEnv.Run(dlg, () =>
+			{
+				full = TestEnv.Ctl<Label>(dlg, "lbl_msg1").Text;
+				Type(dlg, "tb_x", "800");
+				full2 = TestEnv.Ctl<Label>(dlg, "lbl_msg1").Text;
+			});
+			Assert.Equal("2 Platte voll", full);
+			Assert.Equal("3 Platte voll", full2);
+			Assert.Equal(800.0, Get<double>(E(6), new object[] { "GRID", "X" }));
+			Assert.Equal("1", Get<string>(E(6), new object[] { "POS", "START" }));
+		});
+
+		[Fact]
+		public void QuicksetDialogSetsThePrecisionOfDimensions() => With(() =>
+		{
+			var dlg = new DimQuicksetDlg();
+			TestEnv.Run(dlg, () =>
+			{
+				TestEnv.Ctl<TabControl>(dlg, "TabCtrl").SelectedIndex = 1;
+				TestEnv.Ctl<ComboBox>(dlg, "cb_dimdec").SelectedIndex = 3;
+			}, "btn_accept");
+			Assert.Equal(1, dlg.m_ret);
+			Assert.Equal(3, Main.acadGetVar("DIMDEC"));
+			Assert.Equal("UNIT", Cfg<string>("*QUICKSET*", "MODE"));
+		});
+
+		[Fact]
+		public void OutlineDimensionOptionsAreKeptOnOkOnly() => With(() =>
+		{
+			OnOpen<DlDimsetOutlADlg>(d => TestEnv.Ctl<CheckBox>(d, "chk_RA").Checked = true);
+			DlDimsetOutlADlg.cpl_dl_dimset_outl_a(false, "ATH", "");
+			OnOpen<DlDimsetOutlADlg>(d => TestEnv.Ctl<CheckBox>(d, "chk_LE").Checked = true, "btn_Cancel");
+			DlDimsetOutlADlg.cpl_dl_dimset_outl_a(true, "ATH", "");
+			Assert.Equal(1, Cfg<int>("DIM_MODE", "", "OUTL", "RA"));
+			Assert.Equal(0, Cfg<int>("DIM_MODE", "", "OUTL", "RE"));
+			Assert.Null(Main.cfgGet(new object[] { "DIM_MODE", "", "OUTL", "LE" }));
+			Assert.Null(Main.cfgGet("*DL_DIM_DATA*"));
+		});
+
+		[Fact]
+		public void MaterialFormatDialogStoresThePrecisionInTheMaterial() => With(() =>
+		{
+			Main.cfgSet(new object[] { "*CPL_MAT*", "MAT", "S235", "IS_FORM" }, 0);
+			OnOpen<MatFormatDlg>(d => TestEnv.Ctl<ComboBox>(d, "dec_cb").SelectedIndex = 3);
+			Assert.True(MatFormatDlg.ath_mat_format());
+			Assert.Equal(3, Cfg<int>("*CPL_MAT*", "MAT", "S235", "FORMAT", "DEC"));
+		});
+
+		[Fact]
+		public void MaterialHatchDialogTakesTheSystemHatchAndStoresTheChosenPattern() => With(() =>
+		{
+			string shown = null;
+			OnOpen<MatHatchDlg>(d =>
+			{
+				var cb = TestEnv.Ctl<ComboBox>(d, "h_pat_cb");
+				shown = (string)cb.SelectedItem;
+				cb.SelectedItem = "ANSI32";
+			});
+			Assert.True(MatHatchDlg.ath_mat_hatch());
+			Assert.Equal("ANSI31", shown);
+			Assert.Equal("ANSI32", Cfg<string>("*CPL_LAYER*", "S235", "*HATCH", 2));
+		});
+
+		[Fact]
+		public void PhysicsDialogStoresTheDensityInMetricUnits() => With(() =>
+		{
+			var dlg = new MatSysPhysDlg();
+			TestEnv.Run(dlg, () =>
+			{
+				TestEnv.Ctl<RadioButton>(dlg, "radio_inches_us").PerformClick();
+				Type(dlg, "tb_dichte", "0.289019");
+			});
+			Assert.Equal(500.0, Cfg<double>("*CPL_MAT*", "MAT", "S235", "PHYS", "DICHTE"), 3);
+			Assert.Equal(210.0, Cfg<double>("*CPL_MAT*", "MAT", "S235", "PHYS", "E-MODUL"));
+		});
+
+		[Fact]
+		public void NormDialogShowsTheGroupOfTheLastNormAndPicksIt() => With(() =>
+		{
+			var dlg = new NormDiaDlg();
+			string[] items = null;
+			TestEnv.Run(dlg, () => items = TestEnv.Ctl<ListView>(dlg, "txtLv").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+			Assert.Equal(new[] { "DIN 933  Sechskantschraube" }, items);
+			Assert.Equal(new[] { "PIECE", "DIN00933", "DIN933" }, dlg._curStack);
+		});
+
+		[Fact]
+		public void NormLockDialogLocksTheChosenNorm() => With(() =>
+		{
+			var dlg = new NormLockDlg();
+			string msg = null;
+			TestEnv.Run(dlg, () =>
+			{
+				var tv = TestEnv.Ctl<TreeView>(dlg, "obj_tv");
+				tv.SelectedNode = tv.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "DIN 934");
+				TestEnv.Ctl<Button>(dlg, "lock_btn").PerformClick();
+				msg = TestEnv.Ctl<Label>(dlg, "msg_lbl").Text;
+			});
+			Assert.Equal(1, Cfg<int>("*ATH_NORM_LOCK*", "LOCK", "PIECE\\DIN00934\\DIN934"));
+			Assert.Equal("1 Objekt(e) gesperrt", msg);
+		});
+
+		[Fact]
+		public void TemplateAndTestFormsOpenAndCloseWithOk()
+		{
+			foreach (var dlg in new SolriNia.Basics.CplForm[] { new Vorlage(), new TestForm() })
+			{
+				Assert.Equal(DialogResult.OK, TestEnv.Run(dlg));
+				Assert.Equal(1, dlg.m_ret);
+			}
+		}
+
+		// ---- the rules the dialogs rest on ----
+
+		static VertexArray Rect(double x, double y, double w, double h) { return Main.gOutline(1, new Vector3d(x, y), w, h); }
+
+		static double[] Grid(DataItem grid, params VertexArray[] reg)
+		{
+			var d = new DataItem();
+			d.set("GRID", grid);
+			var r = new Vertex2Array();
+			foreach (var vl in reg) r.append(vl);
+			d.set("REG", r);
+			return Main.gridCalc(DtaFilePointer.open(DtaType.DATA, DtaFilePointer.kReadWrite, d));
+		}
+
+		static DataItem Plates(double x, double y, double off = 0, double w = 0)
+		{
+			var g = new DataItem();
+			g.set("X", x); g.set("Y", y); g.set("OFFSET", off); g.set("W", w);
+			return g;
+		}
+
+		static int Count(string list) { return Main.cfgGet(new object[] { "*GRID_CALC*", list })?.Count ?? 0; }
+
+		[Fact]
+		public void GridPlatesAreWholeInsideTheContourAndCutAtItsBorderAndHoles() => With(() =>
+		{
+			Assert.Equal(new[] { 8e6, 0 }, Grid(Plates(1000, 1000), Rect(0, 0, 4000, 2000)));
+			Assert.Equal(8, Count("FULL"));
+			double[] a = Grid(Plates(1000, 1000), Rect(0, 0, 4000, 2000), Rect(1500, 500, 1000, 1000));
+			Assert.Equal(new[] { 4, 4 }, new[] { Count("FULL"), Count("CUT") });
+			Assert.Equal(new[] { 4e6, 3e6 }, a);
+			// kept 100 away from the border: 3800 x 1800 in plates of 1000
+			a = Grid(Plates(1000, 1000, 100), Rect(0, 0, 4000, 2000));
+			Assert.Equal(a[0] + a[1], 3800 * 1800, 3);
+			// turned by 90°, the rows run upwards from the base point
+			Grid(Plates(2000, 1000, 0, Math.PI / 2), Rect(-2000, 0, 2000, 4000));
+			Assert.Equal(new[] { 4, 0 }, new[] { Count("FULL"), Count("CUT") });
+			Assert.Equal(new[] { 0.0, 0 }, Grid(Plates(0, 1000), Rect(0, 0, 4000, 2000)));
+		});
+
+		[Fact]
+		public void ALogicalElementsPositionIsCountedOnPastThoseInUse() => With(() =>
+		{
+			var dlg = new LogiElemInputDlg();
+			string shown = null;
+			TestEnv.Run(dlg, () => { Type(dlg, "tb_position", "1"); shown = TestEnv.Ctl<TextBox>(dlg, "tb_position").Text; });
+			Assert.Equal("2", shown);
+			Assert.Equal("2", Cfg<string>("*LOGI_ELEM*", "POSITION"));
+		});
+
+		[Fact]
+		public void AGridsStartMustEndInACounter() => With(() =>
+		{
+			Main.cfgSet(new object[] { "*GRID*", "MODE" }, "OUTPUT");
+			var dlg = new GridDlg();
+			TestEnv.Run(dlg, () => { Type(dlg, "tb_start", "A7"); Type(dlg, "tb_start", "-"); });
+			Assert.Equal("A7", Get<string>(E(6), new object[] { "POS", "START" }));
+		});
+
+		[Fact]
+		public void AMaterialsHatchIsItsOwnOrThatOfTheNearestAbove() => With(() =>
+		{
+			var lm = new LayerMgr();
+			HatchProp hp = null;
+			Assert.False(lm.matHatchGet("S235", ref hp, true));
+			Assert.Equal(new[] { -1.0, -1 }, new[] { hp.angle(), hp.scale() });
+			Assert.True(lm.matHatchGet("S235", ref hp, false));
+			Assert.Equal("ANSI31", hp.pattern());
+			hp.angleSet(0.5);
+			Assert.True(lm.matHatchSet("STAHL", hp));
+			Assert.True(lm.matHatchGet("S235", ref hp, false));
+			Assert.Equal(0.5, hp.angle());
+		});
+
+		[Fact]
+		public void MaterialPropertiesGoBackToTheMaterialTheyCameFrom() => With(() =>
+		{
+			var mm = new MatMgr();
+			var p = new MatProp();
+			Assert.True(mm.propGet("S235", ref p));
+			Assert.Equal(7850.0, p.phys.get("DICHTE").Value);
+			p.omega = new double[0];
+			p.dec = 4;
+			Assert.True(mm.propSet(p));
+			Assert.Equal(4, Cfg<int>("*CPL_MAT*", "MAT", "S235", "FORMAT", "DEC"));
+			Assert.Null(Main.cfgGet(new object[] { "*CPL_MAT*", "MAT", "S235", "OMEGA" }));
+			Assert.False(mm.propSet(new MatProp()));
+		});
+
+		[Fact]
+		public void TheNormTreeHoldsCategoriesAndGroupsWithTheirNormsAsLeafs() => With(() =>
+		{
+			DataItem t = Main.normTree();
+			string[] leafs = null;
+			Assert.True(t.get(new object[] { "PIECE", "DIN00933", "LEAFS" }, ref leafs));
+			Assert.Equal(new[] { "DIN933" }, leafs);
+			Assert.Equal("Normteile", Main.normTreeTxt(new[] { "PIECE" }));
+			Assert.Equal("", Main.normTreeTxt(new[] { "PIECE", "DIN00933" }));
+			Main.cfgSet(new object[] { "*NM*", "DSP" }, "ISO");
+			Assert.Equal("ISO 4017", Main.normTreeTxt(new[] { "PIECE", "DIN00933", "DIN933" }));
+			Assert.Equal("Senkung Form A", Main.normTreeTxt(new[] { "PIECE", "DIN00074", "DIN74-A" }));
+			Assert.Equal(new[] { "M10" }, Main.normDir(new[] { "PIECE", "DIN00933", "DIN933" }));
+			Assert.Null(Main.normDir(new[] { "BAR" }));
+		});
+
+		[Fact]
+		public void WritingAllOfAnObjectsDataKeepsItsTypeAndAPartCanBeOpened() => With(() =>
+		{
+			var fp = DtaFilePointer.open(DtaType.DATA, DtaFilePointer.kReadWrite, E(3));
+			var d = new DataItem();
+			d.set("JOB", "J-9");
+			Assert.True(fp.set(null, d));
+			Assert.Equal("LOGI_JOB", Get<string>(E(3), new object[] { "", "TYPE" }));
+			Assert.Null(Get<string>(E(3), "OFFER"));
+			var part = DtaFilePointer.open(DtaType.DATA, DtaFilePointer.kReadWrite, E(6), "GRID", "GEN");
+			part.set("HATCH", 3);
+			Assert.Equal(3, Get<int>(E(6), new object[] { "GRID", "GEN", "HATCH" }));
+		});
+	}
+}
