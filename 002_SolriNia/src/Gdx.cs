@@ -71,6 +71,8 @@ namespace SolriNia
 
             //!Namen der Elementansicht: Feld, Achse, kolineare Achsen, Oktant
             COLOR_AREA = COLOR_BASE, COLOR_HL_AXIS = COLOR_HL, COLOR_HL_COLIN = COLOR_REF, NONE = COLOR_PARM, MATERIAL = COLOR_HL,
+            //!Name der Fassadenansicht: nicht gewählte Teile (gedämpft)
+            COLOR_DIM = COLOR_AUX,
         };
         //! \enum Gdx::type
         //! Typ des Datensatztes

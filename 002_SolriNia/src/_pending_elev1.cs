@@ -6,7 +6,7 @@ using SolriNia.Basics;
 
 namespace SolriNia.Dialoge
 {
-	public class ElemDlg
+	public partial class ElemDlg
 	{
 		/// <summary>The axis of field <paramref name="skey0"/> that <paramref name="px"/> lies on, -1 for none.</summary>
 		public static int cpl_elem_img_get_axis(Vertex3ArrayEx erg, Point3d px, string skey0)

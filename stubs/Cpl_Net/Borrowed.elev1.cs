@@ -67,8 +67,8 @@ namespace Cpl_Net
 	}
 
 	// area: geometry (geo)
-	/// <summary>The area values of an outline: its area fl.</summary>
-	public class Statics { public double fl; }
+	/// <summary>The area values of an outline: its area fl and centre of area ps.</summary>
+	public class Statics { public double fl; public Point3d ps; }
 
 	public static partial class Main
 	{
@@ -100,11 +100,18 @@ namespace Cpl_Net
 		}
 
 		// area: geometry (geo)
-		/// <summary>The area of the polygon through the points; false for fewer than three.</summary>
+		/// <summary>The area and centre of area of the polygon through the points; false for fewer than three.</summary>
 		public static bool gPlStatics(Point3dArray pts, ref Statics stat)
 		{
 			if (pts.len() < 3) return false;
-			stat = new Statics { fl = Math.Abs(Area(new VertexArray().fromPoints(pts, true))) };
+			double a = 0, cx = 0, cy = 0;
+			for (int i = 0; i < pts.P.Count; i++)
+			{
+				Point3d p = pts.P[i], q = pts.P[(i + 1) % pts.P.Count];
+				double c = p.x * q.y - q.x * p.y;
+				a += c / 2; cx += (p.x + q.x) * c; cy += (p.y + q.y) * c;
+			}
+			stat = new Statics { fl = Math.Abs(a), ps = a == 0 ? new Point3d(pts.P[0]) : new Point3d(cx / (6 * a), cy / (6 * a), pts.P[0].z) };
 			return true;
 		}
 

@@ -228,7 +228,7 @@ namespace Cpl_Net
 	}
 
 	/// <summary>A path of keys into a DataItem.</summary>
-	public class DataKey
+	public partial class DataKey
 	{
 		internal object[] Path = new object[0];
 		public DataKey() { }

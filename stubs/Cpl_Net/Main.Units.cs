@@ -14,7 +14,7 @@ namespace Cpl_Net
 	/// </summary>
 	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, ANGLE, ANGSTROM, kUnitless = NONE, kNoUnit = NONE, kAlign = NONE, kInch = INCH, kMilimeter = MM,
 		kDistUnspecified = NONE, kMillimeter = MM, kDistMillimeter = MM, mm = MM, kCentimeter = CM, kDistAngstrom = ANGSTROM,
-		XUNIT_M_S, XUNIT_MM = MM, XUNIT_M = METER, U_FR_DECIMAL_FEET = FEET, U_NONE = NONE }
+		XUNIT_M_S, XUNIT_MM = MM, XUNIT_M = METER, U_FR_DECIMAL_FEET = FEET, U_NONE = NONE, lUnit_m = METER, DIM_DEZIMAL = MM, LTY_MILLI = MM, kDecimal = NONE }
 
 	/// <summary>
 	/// Forms of a real as text, as the CAD system's LUNITS: decimal, feet and decimal inches, feet and
@@ -24,7 +24,7 @@ namespace Cpl_Net
 	/// </summary>
 	public enum lFormat { DECIMAL, ENGINEERING, ARCHITECTURAL, FRACTIONAL, SCIENTIFIC, ANGSTROM, LF_DECIMAL = DECIMAL, kLblLdr = 16,
 		kDecimal = DECIMAL, kPrec = DECIMAL, kEngU = ENGINEERING, kEngA = ARCHITECTURAL, kScientific = SCIENTIFIC, kAngstrom = ANGSTROM,
-		kV = DECIMAL, kD = ENGINEERING, kE = ARCHITECTURAL, kS = FRACTIONAL }
+		kV = DECIMAL, kD = ENGINEERING, kE = ARCHITECTURAL, kS = FRACTIONAL, kSemicolon = DECIMAL }
 
 	public static partial class Main
 	{

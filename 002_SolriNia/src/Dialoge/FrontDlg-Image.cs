@@ -1,10 +1,7 @@
 using System;
-using _symbol;
 using Cpl_Net;
 using static SolriNia.Dialoge.ElemDlg;
-using static LanlaVo.Dialoge.ElemDlg;
-using static LanlaVo.Dialoge.FrontDlg;
-using static LanlaVo.GdxBasics;
+using static SolriNia.GdxBasics;
 
 namespace SolriNia.Dialoge {
     public partial class FrontDlg : Basics.CplForm {

@@ -292,7 +292,7 @@ public partial class FrontDlg : Basics.CplForm
 				// The chosen element is taken over only when ObjRestore reports exactly one
 				// restored object. Any other count leaves the frame unchanged, but the controls
 				// are still refreshed.
-				count = LanlaVo.LspDlg.ObjRestore("ELEM",1,(long)this.Handle.ToInt32());
+				count = LanlaVo.LspDlg.ObjRestore("ELEM",1,this.Handle.ToInt32());
 				if (count==1)
 					{
 					Ename elem_obj = new Ename();
@@ -329,7 +329,7 @@ public partial class FrontDlg : Basics.CplForm
 				Main.cfgSet(args, _frame_obj);
 				}
 			int count = 0;
-			count = LanlaVo.LspDlg.ObjRestore("ELEM",1,(long)this.Handle.ToInt32());
+			count = LanlaVo.LspDlg.ObjRestore("ELEM",1,this.Handle.ToInt32());
 			if (count==1)
 				{
 				Ename elem_obj = new Ename();

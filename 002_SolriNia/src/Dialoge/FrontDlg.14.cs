@@ -4,44 +4,12 @@ using System.Windows.Forms;
 using SolriNia.Basics;
 using SolriNia.Controls;
 
-using Cpl_CSharp.Basics;
-using Cpl_CSharp.Controls;
-using Cpl_CSharp.Templates;
-using Cpl_CSharp.Forms;
-
 using Cpl_Net;
 
 namespace SolriNia.Dialoge
 {
 	public partial class FrontDlg : CplForm
 	{
-		SolriNia.Controls.CplFlowLayoutForPopup athFlowLayoutForPopup2;
-		SolriNia.Controls.CplModalPopup athModalPopup3;
-		SolriNia.Controls.CplModalPopup_Check athModalPopup_Check4;
-		SolriNia.Controls.CplModalPopup_Check athModalPopup_Check3;
-		SolriNia.Controls.CplModalPopup athModalPopup6;
-		System.Windows.Forms.RadioButton radio_is_transom_dist;
-		System.Windows.Forms.RadioButton radio_is_transom_dlo;
-		System.Windows.Forms.RadioButton radio_is_mullion_dist;
-		System.Windows.Forms.RadioButton radio_is_mullion_dlo;
-		System.Windows.Forms.CheckBox chk_is_rough;
-		System.Windows.Forms.CheckBox chk_is_field;
-		System.Windows.Forms.CheckBox chk_is_profil;
-		System.Windows.Forms.CheckBox chk_is_axis;
-		SolriNia.Controls.cplTextBox tb_mullion_splice2;
-		System.Windows.Forms.CheckBox chk_mullion_equal2;
-		System.Windows.Forms.ComboBox cb_mullion_type2;
-		SolriNia.Controls.cplTextBox tb_transom_splice2;
-		System.Windows.Forms.CheckBox chk_transom_equal2;
-		System.Windows.Forms.ComboBox cb_transom_type2;
-		System.Windows.Forms.CheckBox chk_is_ssglazing;
-		
-		System.Windows.Forms.CheckBox chk_is_profil_hide;
-
-		SolriNia.Controls.cplTextBox tb_cover;
-		SolriNia.Controls.cplTextBox tb_dx;
-		System.Windows.Forms.CheckBox chk_is_symbol;
-		
 		/// <summary>
 		/// Handles one settings key for the front object opened with Main.editObj. Each call opens
 		/// its own read/write file pointer and closes it at the end, so a key handled here never

@@ -21,19 +21,19 @@ public static double cpl_front_chk_gap_max (DtaFilePointer obj, String side, dou
 
 if (obj == null) return 0;
 
-String     cons;
-obj.lobjGet ("CONS", out cons);
+String     cons = "";
+obj.lobjGet ("CONS", ref cons);
 bool       equal = false;
 Int32      field = 0;
 
-if ((obj.lobjGet (new Object[] {"GAP", "EQUAL" }, out field)) && (field == 1))
+if ((obj.lobjGet (new Object[] {"GAP", "EQUAL" }, ref field)) && (field == 1))
   equal = true;
 
 double     rough_width   = double.MaxValue;
-obj.lobjGet   (new Object[] { "ROUGH", "WIDTH"}, out rough_width);
+obj.lobjGet   (new Object[] { "ROUGH", "WIDTH"}, ref rough_width);
 
 double     rough_height  = double.MaxValue;
-obj.lobjGet   (new Object[] { "ROUGH", "HEIGHT"}, out rough_height);
+obj.lobjGet   (new Object[] { "ROUGH", "HEIGHT"}, ref rough_height);
 
 // Only a FRONT whose construction is FRAME is checked; any other construction returns the value
 // unchanged.
@@ -46,42 +46,42 @@ if (cons == "FRAME")
     // because all four gaps are meant to stay the same.
     if      (side == "HEAD") gap_head = _new;
     else if (equal) gap_head = _new;
-    else    obj.lobjGet   (new Object[] { "GAP", "HEAD"}, out gap_head);
+    else    obj.lobjGet   (new Object[] { "GAP", "HEAD"}, ref gap_head);
 
     double     gap_sill     = double.MaxValue;
     if      (side == "SILL") gap_sill = _new;
     else if (equal) gap_sill = _new;
-    else    obj.lobjGet   (new Object[] { "GAP", "SILL"}, out gap_sill);
+    else    obj.lobjGet   (new Object[] { "GAP", "SILL"}, ref gap_sill);
                            
     double     gap_right    = double.MaxValue;
     if      (side == "RIGHT") gap_right = _new;
     else if (equal) gap_right = _new;
-    else    obj.lobjGet   (new Object[] { "GAP", "RIGHT"}, out gap_right);
+    else    obj.lobjGet   (new Object[] { "GAP", "RIGHT"}, ref gap_right);
 
     double     gap_left     = double.MaxValue;
     if      (side == "LEFT") gap_left = _new;
     else if (equal) gap_left = _new;
-    else    obj.lobjGet   (new Object[] { "GAP", "LEFT"}, out gap_left);
+    else    obj.lobjGet   (new Object[] { "GAP", "LEFT"}, ref gap_left);
 
     double     transomInt_width  = double.MaxValue;
-    obj.lobjGet   (new Object[] { "TRANSOM", "INT", "WIDTH"}, out transomInt_width);
+    obj.lobjGet   (new Object[] { "TRANSOM", "INT", "WIDTH"}, ref transomInt_width);
     
     double     transomHead_width  = 0;
-    obj.lobjGet   (new Object[] {"TRANSOM", "HEAD", "WIDTH"}, out transomHead_width);
+    obj.lobjGet   (new Object[] {"TRANSOM", "HEAD", "WIDTH"}, ref transomHead_width);
 
     double     transomHead_inset  = double.MaxValue;
-    obj.lobjGet   (new Object[] {"TRANSOM", "HEAD", "INSET"}, out transomHead_inset);
+    obj.lobjGet   (new Object[] {"TRANSOM", "HEAD", "INSET"}, ref transomHead_inset);
 
     double     transomSill_width  = 0;
-    obj.lobjGet   (new Object[] {"TRANSOM", "SILL", "WIDTH"}, out transomSill_width);
+    obj.lobjGet   (new Object[] {"TRANSOM", "SILL", "WIDTH"}, ref transomSill_width);
       
     double     transomSill_inset  = 0;
-    obj.lobjGet   (new Object[] {"TRANSOM", "SILL", "INSET"}, out transomSill_inset);
+    obj.lobjGet   (new Object[] {"TRANSOM", "SILL", "INSET"}, ref transomSill_inset);
                      
     double     danger_height      = transomHead_width + transomHead_inset + transomSill_width + transomSill_inset;
 
     Int32      transom_nbr  = 0;
-    obj.lobjGet   (new Object[] { "TRANSOM", "INT", "NBR"}, out transom_nbr);
+    obj.lobjGet   (new Object[] { "TRANSOM", "INT", "NBR"}, ref transom_nbr);
 
     // Three times the space of all inner transoms, and never less than 3. For example, a width of
     // 50 with 2 transoms gives 3 * 100 = 300, and with no transoms it gives 3.
@@ -96,17 +96,17 @@ if (cons == "FRAME")
     double     frame_height_min  = danger_height + danger_width + frame_height; 
                      
     double     mullionInt_width  = double.MaxValue;
-    obj.lobjGet   (new Object[] { "MULLION", "INT", "WIDTH"}, out mullionInt_width);
+    obj.lobjGet   (new Object[] { "MULLION", "INT", "WIDTH"}, ref mullionInt_width);
     
     double     mullionOut_width  = 0;
-    obj.lobjGet   (new Object[] { "MULLION", "OUT", "WIDTH"}, out mullionOut_width);
+    obj.lobjGet   (new Object[] { "MULLION", "OUT", "WIDTH"}, ref mullionOut_width);
 
     // From here on danger_height is reused for the mullion part: two outer mullion widths count
     // against the width.
     danger_height = 2 * mullionOut_width;
     
     Int32      mullion_nbr  = 0;
-    obj.lobjGet   (new Object[] { "MULLION", "INT", "NBR"}, out mullion_nbr);
+    obj.lobjGet   (new Object[] { "MULLION", "INT", "NBR"}, ref mullion_nbr);
 
     danger_width      = 3 * Math.Max (1, mullionInt_width*mullion_nbr);
 
@@ -145,9 +145,9 @@ if (obj == null) return 0;
 
 double		wlock  = 0;
 
-obj.lobjGet (new Object[] {"MULLION", "INT", "WIDTH"}, out wlock);
+obj.lobjGet (new Object[] {"MULLION", "INT", "WIDTH"}, ref wlock);
 double		hlock  = 0;
-obj.lobjGet (new Object[] {"MULLION", "OUT", "HEIGHT"}, out hlock);
+obj.lobjGet (new Object[] {"MULLION", "OUT", "HEIGHT"}, ref hlock);
 
 // Twice the larger of the inner mullion width and the outer mullion height. For example, 40 and 25
 // give 80.
@@ -183,7 +183,7 @@ DataItem   int_itm = obj.get (key);
 if (int_itm == null) int_itm = new DataItem ();
 
 Int32 intNbr = 0;
-obj.lobjGet ( new Object[] { typ, "INT", "NBR"}, out intNbr);
+obj.lobjGet ( new Object[] { typ, "INT", "NBR"}, ref intNbr);
 
 if (typ == "MULLION")
   {
@@ -192,7 +192,7 @@ if (typ == "MULLION")
     bld  = cpl_front_axis_modifiable (obj, typ, act);
 
     Int32[]  pre_acs = new Int32[0];
-    bld.get ("PREV", out pre_acs);  
+    bld.get ("PREV", ref pre_acs);  
         
     Int32      pre_act = -1;
     // The nearest previous axis is taken as the highest index among the PREV entries.
@@ -206,7 +206,7 @@ if (typ == "MULLION")
       }                
 
     Int32[]    nxt_acs = new Int32[0];
-    bld.get ("NEXT", out nxt_acs);
+    bld.get ("NEXT", ref nxt_acs);
 
     Int32      nxt_act = -1;
     // The nearest next axis is taken as the lowest index among the NEXT entries.
@@ -229,19 +229,19 @@ if (typ == "MULLION")
              _newTmp = 0;
              // A distance is only changed where an entry exists for that axis. Axes with no stored
              // value are skipped.
-             if (int_itm.get (act, out _newTmp))
+             if (int_itm.get (act, ref _newTmp))
                {
                  _newTmp -= valDif;
                  int_itm.set (act, _newTmp);
                }
              _newTmp = 0;
-             if (int_itm.get (pre_act, out _newTmp))
+             if (int_itm.get (pre_act, ref _newTmp))
                {
                  _newTmp += valDif * 0.5;
                  int_itm.set (pre_act, _newTmp);
                }
              _newTmp = 0;
-             if (int_itm.get (nxt_act, out _newTmp))
+             if (int_itm.get (nxt_act, ref _newTmp))
                {
                  _newTmp += valDif * 0.5;
                  int_itm.set (nxt_act, _newTmp);
@@ -250,13 +250,13 @@ if (typ == "MULLION")
          else if (pre_act != -1 )
            {
              _newTmp = 0;
-             if (int_itm.get (act, out _newTmp))
+             if (int_itm.get (act, ref _newTmp))
                {
                  _newTmp -= valDif;
                  int_itm.set (act, _newTmp);
                }
              _newTmp = 0;
-             if (int_itm.get (pre_act, out _newTmp))
+             if (int_itm.get (pre_act, ref _newTmp))
                {
                  _newTmp += valDif;
                  int_itm.set (pre_act, _newTmp);
@@ -265,13 +265,13 @@ if (typ == "MULLION")
          else if (nxt_act != -1 )
            {
              _newTmp = 0;
-             if (int_itm.get (act, out _newTmp))
+             if (int_itm.get (act, ref _newTmp))
                {
                  _newTmp -= valDif;
                   int_itm.set (act, _newTmp);
                }
              _newTmp = 0;
-             if (int_itm.get (nxt_act, out _newTmp))
+             if (int_itm.get (nxt_act, ref _newTmp))
                {
                  _newTmp += valDif;
                  int_itm.set (nxt_act, _newTmp);
@@ -295,12 +295,12 @@ else if (typ == "TRANSOM")
     _newTmp = 0;
     // The entry at index intNbr is taken from the item converted to DIST mode. It is only needed
     // while the distances are being adjusted.
-    if (OrgItm.get (intNbr, out _newTmp)) int_itm.set (intNbr, _newTmp);
+    if (OrgItm.get (intNbr, ref _newTmp)) int_itm.set (intNbr, _newTmp);
 
     bld  = cpl_front_axis_modifiable (obj, typ, act);
 
     Int32[]  pre_acs = new Int32[0];
-    bld.get ("PREV", out pre_acs);  
+    bld.get ("PREV", ref pre_acs);  
                         
     Int32      pre_act = -1;
     if      (pre_acs.Length == 1) pre_act = pre_acs[0];     
@@ -313,7 +313,7 @@ else if (typ == "TRANSOM")
       }        
 
     Int32[]    nxt_acs = new Int32[0];
-    bld.get ("NEXT", out nxt_acs);
+    bld.get ("NEXT", ref nxt_acs);
 
     Int32      nxt_act = -1;
     if (nxt_acs.Length == 1) nxt_act = nxt_acs[0];     
@@ -331,19 +331,19 @@ else if (typ == "TRANSOM")
          if (pre_act != -1 && nxt_act != -1)
            {
              _newTmp = 0;
-             if (int_itm.get (act, out _newTmp))
+             if (int_itm.get (act, ref _newTmp))
                {
                   _newTmp -= valDif;
                   int_itm.set (act, _newTmp);
                }
              _newTmp = 0;
-             if (int_itm.get (nxt_act, out _newTmp))
+             if (int_itm.get (nxt_act, ref _newTmp))
                {
                  _newTmp += valDif * 0.5;
                  int_itm.set (nxt_act, _newTmp);
                }
              _newTmp = 0;
-             if (int_itm.get (pre_act, out _newTmp))
+             if (int_itm.get (pre_act, ref _newTmp))
                {
                  _newTmp += valDif * 0.5;
                  int_itm.set (pre_act, _newTmp);
@@ -352,13 +352,13 @@ else if (typ == "TRANSOM")
          else if (nxt_act != -1 )
            {
              _newTmp = 0;
-             if (int_itm.get (act, out _newTmp))
+             if (int_itm.get (act, ref _newTmp))
                {
                  _newTmp -= valDif;
                  int_itm.set (act, _newTmp);
                }
              _newTmp = 0;
-             if (int_itm.get (nxt_act, out _newTmp))
+             if (int_itm.get (nxt_act, ref _newTmp))
                {
                   _newTmp += valDif;
                  int_itm.set (nxt_act, _newTmp);
@@ -367,13 +367,13 @@ else if (typ == "TRANSOM")
          else if (pre_act != -1 )
            {
              _newTmp = 0;
-             if (int_itm.get (act, out _newTmp))
+             if (int_itm.get (act, ref _newTmp))
                {
                  _newTmp -= valDif;
                  int_itm.set (act, _newTmp);
                }
              _newTmp = 0;
-             if (int_itm.get (pre_act, out _newTmp))
+             if (int_itm.get (pre_act, ref _newTmp))
                {
                  _newTmp += valDif;
                  int_itm.set (pre_act, _newTmp);
@@ -407,7 +407,7 @@ public static Boolean cpl_front_DistDlo_chg
   DataItem  int_itm = cpl_front_dist_to_mode (obj, typ, "AXIS");
 
   Int32[]  pre_acs = new Int32[0];
-  bld.get ("PREV", out pre_acs);  
+  bld.get ("PREV", ref pre_acs);  
                             
   Int32    pre_act = -1;
   if      (pre_acs.Length == 1) pre_act = pre_acs[0];     
@@ -420,7 +420,7 @@ public static Boolean cpl_front_DistDlo_chg
     }          
     
   Int32[]    nxt_acs = new Int32[0];
-  bld.get ("NEXT", out nxt_acs);
+  bld.get ("NEXT", ref nxt_acs);
 
   Int32      nxt_act = -1;
   if      (nxt_acs.Length == 1) nxt_act = nxt_acs[0];     
@@ -457,7 +457,7 @@ public static Boolean cpl_front_DistDlo_chg
       for (Int32 i = pre_act+1; i <= nxt_act; i++)
         {
           msg_dif = 0;
-          if (int_itm.get (i, out msg_dif))
+          if (int_itm.get (i, ref msg_dif))
             {
               msg_dif -= diff;
               int_itm.set (i, msg_dif);
@@ -489,11 +489,11 @@ public static Boolean cpl_front_chk_axis_removable
   Int32 [] lock_dist    = new Int32[0];
 
 	if (obj != null)
-    obj.lobjGet (new Object[] {typ, "LOCK", "DIST"}, out lock_dist); 
+    obj.lobjGet (new Object[] {typ, "LOCK", "DIST"}, ref lock_dist); 
  
   Int32 [] lock1 = new Int32[0];
   if (obj != null)
-    obj.lobjGet (new Object[] {"MULLION", "LOCK", "DLO"}, out lock1);
+    obj.lobjGet (new Object[] {"MULLION", "LOCK", "DLO"}, ref lock1);
    	
   Int32[]	locks = new Int32[0];
   locks = CplArray.Append(locks, lock_dist);
@@ -522,7 +522,7 @@ private static Ename find_frontplus_infill (DtaFilePointer ob_fp_xr,
 	if (ob_fp_xr != null)
 		itm_fld= ob_fp_xr.get ("FIELD");
 	if (itm_fld != null)
-		itm_fld.getKeyList (out keyList);
+		itm_fld.getKeyList (ref keyList);
 
 	foreach (Int32 intKey in keyList)
  		{
@@ -532,7 +532,7 @@ private static Ename find_frontplus_infill (DtaFilePointer ob_fp_xr,
 		
 			Object[] keyListSub = new Object[0];
 			if (itm_fld != null)
-				itm_fld.getKeyList (out keyListSub);
+				itm_fld.getKeyList (ref keyListSub);
 
 			foreach (Int32 intKeySub in keyListSub)
 				{
@@ -543,12 +543,12 @@ private static Ename find_frontplus_infill (DtaFilePointer ob_fp_xr,
 					if (itm_fld != null)
 						{
 							String	sName = "";
-							itm_fld.get ("NAME", out sName);
+							itm_fld.get ("NAME", ref sName);
 
 							if (name_infill == sName)
 								{
 									Ename		obj_iln = new Ename ();
-									if (itm_fld.get ("OBJ", out obj_iln))
+									if (itm_fld.get ("OBJ", ref obj_iln))
 										return obj_iln;
 								}
 						}
@@ -600,30 +600,30 @@ public static DataItem cpl_build_front_upd
   // entry of the MAIN object that obj points to.
   if (edit_obj != null && edit_obj.e0 != 0 && edit_obj.e1 != 0)
     {
-      obFile3.lobjGet (new Object[] { "", "NAME"}, out name);
-      obFile3.lobjGet (new Object[] { "", "LABEL"}, out label);
-      obFile3.lobjGet (new Object[] { "", "ORDER"}, out order);
+      obFile3.lobjGet (new Object[] { "", "NAME"}, ref name);
+      obFile3.lobjGet (new Object[] { "", "LABEL"}, ref label);
+      obFile3.lobjGet (new Object[] { "", "ORDER"}, ref order);
     }
   else
     {
       Ename      pobj  = new Ename ();
-      if (obFile2.get ("MAIN", out pobj))
+      if (obFile2.get ("MAIN", ref pobj))
         {
           DtaFilePointer pfile  = DtaFilePointer.open (DtaType.BUILD, DtaFilePointer.kReadWrite, pobj, null);
-          pfile.lobjGet (new Object[] {"FRONT", "", "NAME"}, out name);
-          pfile.lobjGet (new Object[] {"FRONT", "", "LABEL"}, out label);
-          pfile.lobjGet (new Object[] {"FRONT", "", "ORDER"}, out order);
+          pfile.lobjGet (new Object[] {"FRONT", "", "NAME"}, ref name);
+          pfile.lobjGet (new Object[] {"FRONT", "", "LABEL"}, ref label);
+          pfile.lobjGet (new Object[] {"FRONT", "", "ORDER"}, ref order);
           DtaFilePointer.close (ref pfile);
         }
     }
 
   Object[]		buildList = new Object[0];
   if (open)
-    obFile2.dir ("BUILD", out buildList);
+    obFile2.dir ("BUILD", ref buildList);
 
   Ename 	     build = new Ename();
   String     cpos = "";
-  Int32      nbr;
+  Int32      nbr = 0;
 
 	// With no build entry, nbr is 1. With several, nbr is the sum of their NBR values and build is
 	// the project object of the first one. With exactly one, its own NBR and CPOS are used.
@@ -639,16 +639,16 @@ public static DataItem cpl_build_front_upd
 			nbr = 0;
 			foreach (Ename buildSub in buildList)
   			{
-          Int32      nbr_tmp;
-  				obFile2.lobjGet (new Object[] { "BUILD", buildSub, "NBR"}, out nbr_tmp);
+          Int32      nbr_tmp = 0;
+  				obFile2.lobjGet (new Object[] { "BUILD", buildSub, "NBR"}, ref nbr_tmp);
   				nbr += nbr_tmp;
   			}
 		}
   else
 		{
 			build = buildList.Length > 0 ? (Ename)buildList[0] : null;
-      obFile2.lobjGet (new Object[] { "BUILD", build, "NBR"}, out nbr);
-      obFile2.lobjGet (new Object[] { "BUILD", build, "CPOS"}, out cpos);
+      obFile2.lobjGet (new Object[] { "BUILD", build, "NBR"}, ref nbr);
+      obFile2.lobjGet (new Object[] { "BUILD", build, "CPOS"}, ref cpos);
 		}
 
   info.set ("TYPE" , "FRONT");
@@ -663,15 +663,15 @@ public static DataItem cpl_build_front_upd
   Int32 compose=0;
   // Text settings already stored in info are kept. Only missing ones are filled with the FRONT
   // defaults.
-  if (!info.get ("TXTGEN", out compose))
+  if (!info.get ("TXTGEN", ref compose))
     compose = Main.objTxtBit (info);
 
   Int32[] lines    = new Int32[0]; 
-  if (!info.get ("TXTLINE", out lines))
+  if (!info.get ("TXTLINE", ref lines))
     lines = Main.objTxtLine ("FRONT");
 
   Int32[] sequences    = new Int32[0]; 
-  if (!info.get ("TXTSEQU", out sequences))
+  if (!info.get ("TXTSEQU", ref sequences))
     sequences = Main.objTxtSequ ("FRONT");
 
   Int32[] temp_txt = Main.objTxtSequ ("FRONT");
@@ -704,7 +704,7 @@ public static DataItem cpl_build_front_upd
       te.set ("TXT", gen);
 
       Ename[]         elements = new Ename[0]; 
-                      te.get ("BOT", out elements);
+                      te.get ("BOT", ref elements);
       foreach (Ename ele in elements) Main.objUpd (ele);
 
       DtaFilePointer.close(ref te);
@@ -730,7 +730,7 @@ public static void attachReset(DtaFilePointer objFpXr)
 	{
 		object[] intProfile = new object[0];
 		if (objFpXr != null)
-			objFpXr.dir(StrObjOrDesgSub, out intProfile);
+			objFpXr.dir(StrObjOrDesgSub, ref intProfile);
 		foreach (string intProfileSub in intProfile)
 		{
 			string[] arrLayVis = new string[] {"BAR", "GLAZING"};
@@ -743,7 +743,7 @@ public static void attachReset(DtaFilePointer objFpXr)
 
 		object[] intDiffer = new object[0];
 		if (objFpXr != null)
-			objFpXr.dir(new Object[] {StrObjOrDesgSub, "DIFFER"}, out intDiffer);
+			objFpXr.dir(new Object[] {StrObjOrDesgSub, "DIFFER"}, ref intDiffer);
 		foreach (int intDifferSub in intDiffer)
 		{
 			string[] arrLayVis = new string[] {"BAR", "GLAZING"};
@@ -757,12 +757,12 @@ public static void attachReset(DtaFilePointer objFpXr)
 
 	object[] object_fld = new object[0];
 	if (objFpXr != null)
-		objFpXr.dir("FIELD", out object_fld);
+		objFpXr.dir("FIELD", ref object_fld);
 	foreach (int object_fldSub in object_fld)
 	{
 		object[] object_Infill = new object[0];
 		if (objFpXr != null)
-			objFpXr.dir(new Object[] { "FIELD", object_fldSub }, out object_Infill);
+			objFpXr.dir(new Object[] { "FIELD", object_fldSub }, ref object_Infill);
 		foreach (int object_InfillSub in object_Infill)
 			objFpXr.lobjSet(new Object[] {"FIELD", object_fldSub, object_InfillSub, "INFILL", "OBJ"}, null);
 	}
@@ -783,7 +783,7 @@ private Boolean hasAttach(DtaFilePointer objFpXr)
 	{
 		object[] intProfile = new object[0];
 		if (objFpXr != null)
-			objFpXr.dir(StrObjOrDesgSub, out intProfile);
+			objFpXr.dir(StrObjOrDesgSub, ref intProfile);
 		foreach (string intProfileSub in intProfile)
 		{
 			string[] arrLayVis = new string[] { "BAR", "GLAZING" };
@@ -796,7 +796,7 @@ private Boolean hasAttach(DtaFilePointer objFpXr)
 
 		object[] intDiffer = new object[0];
 		if (objFpXr != null)
-			objFpXr.dir(new Object[] { StrObjOrDesgSub, "DIFFER" }, out intDiffer);
+			objFpXr.dir(new Object[] { StrObjOrDesgSub, "DIFFER" }, ref intDiffer);
 		foreach (int intDifferSub in intDiffer)
 		{
 			string[] arrLayVis = new string[] {"BAR", "GLAZING"};
@@ -810,12 +810,12 @@ private Boolean hasAttach(DtaFilePointer objFpXr)
 
 	object[] object_field = new object[0];
 	if (objFpXr != null)
-		objFpXr.dir("FIELD", out object_field);
+		objFpXr.dir("FIELD", ref object_field);
 	foreach (int object_fieldSub in object_field)
 	{
 		object[] object_Infill = new object[0];
 		if (objFpXr != null)
-			objFpXr.dir(new Object[] { "FIELD", object_fieldSub }, out object_Infill);
+			objFpXr.dir(new Object[] { "FIELD", object_fieldSub }, ref object_Infill);
 		foreach (int object_InfillSub in object_Infill)
 		{
 			if (objFpXr.get(new Object[] { "FIELD", object_fieldSub, object_InfillSub, "INFILL", "OBJ" }) != null)

@@ -7,11 +7,7 @@ using System.Collections;
 using Cpl_Net;
 using SolriNia.Dialoge;
 using SolriNia.Basics;
-using Dms = Cpl_Net.DtaMessStack;
-using TRs = SolriNia.Global.TRsFacade;
 
-using Fllg = LanlaVo.Fllg;
-using CallTree = Cpl_Net.CallTree;
 
 
 namespace SolriNia.Dialoge

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Cpl_Net;
-using Cpl_CSharp;
 
 namespace SolriNia.Dialoge
 {

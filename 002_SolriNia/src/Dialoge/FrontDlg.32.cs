@@ -4,11 +4,10 @@ using System.Windows.Forms;
 using SolriNia.Basics;
 using Cpl_Net;
 using LanlaVo;
-using LanlaVo.AthException;
 
 namespace SolriNia.Dialoge
 {
-    public class FrontDlg : CplForm
+    public partial class FrontDlg : CplForm
     {
         public static void cpl_front_panel_tagging(DtaFilePointer obj, ref DataItem erg)
         {

@@ -12,11 +12,10 @@ namespace SolriNia.Dialoge
 #region web_op_calc_nodes
 		private static void cpl_front_calc_nodes_upd_attach(DtaFilePointer obj, string join)
 		{
-			DtaFilePointer cpl = obj;
-			DataItem attach = cpl.get("ATTACH", join);
+			DataItem attach = obj.get("ATTACH", join);
 			// The old attachment data is read before the key is cleared. The rebuild starts empty,
 			// and the old values are only a source for entries that are kept.
-			cpl.set(new string[] { "ATTACH", join }, null);
+			obj.set(new string[] { "ATTACH", join }, null);
 		
 			bool i_join = (join == "I_JOIN");
 			bool l_join = (join == "L_JOIN");

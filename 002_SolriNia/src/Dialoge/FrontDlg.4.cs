@@ -4,10 +4,7 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using SolriNia.Basics;
-using SolriNia.Services;
 using SolriNia.Controls;
-using Cpl_Net.Definitions;
-using LanlaVo.Definitions;
 
 namespace SolriNia.Dialoge
 {

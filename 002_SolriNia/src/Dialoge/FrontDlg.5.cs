@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Cpl_Net;
 using SolriNia.Basics;
 using SolriNia.Controls;
-using SolriNia.Common;
 //
 // Fenestration
 //

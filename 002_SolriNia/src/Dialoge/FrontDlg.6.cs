@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Cpl_Net;
 
-using SolriNia.Idlgs;
 using SolriNia.Basics;
 
 namespace SolriNia.Dialoge
@@ -91,7 +90,7 @@ namespace SolriNia.Dialoge
           // Transom indices 1 to nbr_transom - 1 are checked. The first one that fails shows a
           // warning and cancels the whole reduction.
           for (int loc_i = 1; loc_i < nbr_transom; loc_i++)
-            if (!front_chk_bar_redundant(fmr, "TRANSOM", loc_i, 
+            if (!cpl_front_chk_bar_redundant(fmr, "TRANSOM", loc_i, 
               new ArrayList()))
             {
               loc_valid = false;
@@ -176,7 +175,7 @@ namespace SolriNia.Dialoge
 
           bool loc_valid = true;
           for (int loc_i = 1; loc_i < nbr_mullion; loc_i++)
-            if (!front_chk_bar_redundant(fmr, "MULLION", loc_i,
+            if (!cpl_front_chk_bar_redundant(fmr, "MULLION", loc_i,
               new ArrayList()))
             {
               loc_valid = false;

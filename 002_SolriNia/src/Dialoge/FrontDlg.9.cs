@@ -3,32 +3,13 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Cpl_Net;
-using Cpl_CSharp.Dialoge;
 using SolriNia.Controls;
 using SolriNia.Basics;
-using SolriNia.Module;
 
 namespace SolriNia.Dialoge
 {
     public partial class FrontDlg : CplForm
     {
-        private CplDataGridView dgv_sill_lst;
-        private GroupBox gb_splice_sill;
-        private GroupBox gb_splice_head;
-        private CplDataGridView dgv_head_lst;
-        private CplDataGridView dgv_splice_lst;
-        private ToolStripMenuItem context_splice_rem;
-        private ToolStripMenuItem context_head_rem;
-        private ToolStripMenuItem context_sill_rem;
-
-        // ausgewählte Zeile
-        private int m_curRow;
-        /// <summary>
-        /// When set, the defaults pass keeps the user's current cell instead of moving the
-        /// selection to the row that holds the stored default position.
-        /// </summary>
-        private bool rowChanged;
-
         //---------------------------------------------------------------------//
         // Symbole einfügen
         //---------------------------------------------------------------------//

@@ -8,9 +8,9 @@ namespace SolriNia.Dialoge
 	{
 
 		// defaults
-		private void cysator_front_setting_draw_defaults()
+		private void ath_front_setting_draw_defaults()
 		{
-			// While set, cysator_front_setting_dim_action returns at once, so control changes
+			// While set, ath_front_setting_dim_action returns at once, so control changes
 			// made below are not written back into the object.
 			m_defaults_is_running = true;
 
@@ -152,7 +152,7 @@ namespace SolriNia.Dialoge
 
 
 		// duomenu keitimas dialog lange
-		private void cysator_front_setting_dim_action(string key)
+		private void ath_front_setting_dim_action(string key)
 		{
 			// Control events raised while the defaults are loaded end here, so loading never
 			// writes to the object.
@@ -182,63 +182,63 @@ namespace SolriNia.Dialoge
 
 				// The dimension controls are reloaded and the preview is fitted again so it shows
 				// the new set of dimensions.
-				cysator_front_setting_dim_defaults();displayImage1.zoomExtents();
+				ath_front_setting_dim_defaults();displayImage1.zoomExtents();
 			}
 			else if (key == "dim_width") 		// matmenys width
 			{
 				l_dta.lobjSet(new object[] { "SETTING", "DIM", "WIDTH", 	"MAKE" }, 	(chk_dim_width.Checked ? 1 : 0)); // ilgio matmenys sukurti
-				cysator_front_setting_dim_defaults();displayImage1.zoomExtents();
+				ath_front_setting_dim_defaults();displayImage1.zoomExtents();
 			}
 			else if (key == "dim_dlo") 		// matmenys dlo
 			{
 				l_dta.lobjSet(new object[] { "SETTING", "DIM", "DLO", 	"MAKE" }, 	(chk_dim_dlo.Checked ? 1 : 0)); // darbo aukscio matmenys sukurti		
-				cysator_front_setting_dim_defaults();displayImage1.zoomExtents();
+				ath_front_setting_dim_defaults();displayImage1.zoomExtents();
 			}
 			else if (key == "dim_ro") 		// matmenys ro
 			{
 				l_dta.lobjSet(new object[] { "SETTING", "DIM", "RO", 	"MAKE" }, 	(chk_dim_ro.Checked ? 1 : 0)); // ro matmenys sukurti
-				cysator_front_setting_dim_defaults();displayImage1.zoomExtents();
+				ath_front_setting_dim_defaults();displayImage1.zoomExtents();
 			}
 			else if (key == "dim_frame") 		// matmenys frame
 			{
 				l_dta.lobjSet(new object[] { "SETTING", "DIM", "FRAME", 	"MAKE" }, 	(chk_dim_frame.Checked ? 1 : 0)); // frame matmenys sukurti
-				cysator_front_setting_dim_defaults();displayImage1.zoomExtents();
+				ath_front_setting_dim_defaults();displayImage1.zoomExtents();
 			}
 			else if (key == "dim_axro") 		// matmenys axro
 			{
 				l_dta.lobjSet(new object[] { "SETTING", "DIM", "AXRO", 	"MAKE" }, 	(chk_dim_axro.Checked ? 1 : 0)); // axro matmenys sukurti
-				cysator_front_setting_dim_defaults();displayImage1.zoomExtents();
+				ath_front_setting_dim_defaults();displayImage1.zoomExtents();
 			}
 			else if (key == "is_style_axis") // dim stilius axis
 			{
 				string l_style = cb_style_axis.SelectedItem.ToString();
 				// An unchecked box or an empty style name stores null for the style.
 				l_dta.lobjSet(new object[] { "SETTING", "DIM", "AXIS", "DIMSTYLE" }, (chk_is_style_axis.Checked ? (l_style.Length > 0 ? l_style : null) : null));
-				cysator_front_setting_dim_defaults();
+				ath_front_setting_dim_defaults();
 			}
 			else if (key == "is_style_width") // dim stilius width
 			{
 				string l_style = cb_style_width.SelectedItem.ToString();
 				l_dta.lobjSet(new object[] { "SETTING", "DIM", "WIDTH", "DIMSTYLE" }, (chk_is_style_width.Checked ? (l_style.Length > 0 ? l_style : null) : null));
-				cysator_front_setting_dim_defaults();
+				ath_front_setting_dim_defaults();
 			}
 			else if (key == "is_style_dlo") // dim stilius dlo
 			{
 				string l_style = cb_style_dlo.SelectedItem.ToString();
 				l_dta.lobjSet(new object[] { "SETTING", "DIM", "DLO", "DIMSTYLE" }, (chk_is_style_dlo.Checked ? (l_style.Length > 0 ? l_style : null) : null));
-				cysator_front_setting_dim_defaults();
+				ath_front_setting_dim_defaults();
 			}
 			else if (key == "is_style_ro") // dim stilius ro
 			{
 				string l_style = cb_style_ro.SelectedItem.ToString();
 				l_dta.lobjSet(new object[] { "SETTING", "DIM", "RO", "DIMSTYLE" }, (chk_is_style_ro.Checked ? (l_style.Length > 0 ? l_style : null) : null));
-				cysator_front_setting_dim_defaults();
+				ath_front_setting_dim_defaults();
 			}
 			else if (key == "is_style_frame") // dim stilius frame
 			{
 				string l_style = cb_style_frame.SelectedItem.ToString();
 				l_dta.lobjSet(new object[] { "SETTING", "DIM", "FRAME", "DIMSTYLE" }, (chk_is_style_frame.Checked ? (l_style.Length > 0 ? l_style : null) : null));
-				cysator_front_setting_dim_defaults();
+				ath_front_setting_dim_defaults();
 			}
 			else if (key == "is_style_axro") // dim stilius axro
 			{
@@ -246,7 +246,7 @@ namespace SolriNia.Dialoge
 				// This path uses lowercase "axro", while the read and the style_axro branch use
 				// "AXRO".
 				l_dta.lobjSet(new object[] { "SETTING", "DIM", "axro", "DIMSTYLE" }, (chk_is_style_axro.Checked ? (l_style.Length > 0 ? l_style : null) : null));
-				cysator_front_setting_dim_defaults();
+				ath_front_setting_dim_defaults();
 			}
 			else if (key == "style_axis")
 			{
@@ -341,7 +341,7 @@ namespace SolriNia.Dialoge
 				DialogResult l_result = l_dlg.ShowDialog();
 				if (l_result == DialogResult.OK)
 				{
-					cysator_front_setting_dim_defaults();	displayImage1.zoomExtents();
+					ath_front_setting_dim_defaults();	displayImage1.zoomExtents();
 				}
 				else
 				{

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
+using Color = System.Drawing.Color;
 using Cpl_Net;
 using SolriNia.Basics;
 using SolriNia.Controls;
@@ -11,12 +12,6 @@ namespace SolriNia.Dialoge
 {
     public partial class FrontDlg : CplForm
     {
-        /// <summary>
-        /// Set as a side effect of drawing the elevation and read right after cpl_dcl_image_front1.
-        /// When false, the dialog shows the "contour too small" message.
-        /// </summary>
-        public static bool m_elemValid;
-
         /// <summary>
         /// Rebuilds every control of the field page from the stored elevation. The field is the
         /// cell group selected by ACT_FIELD in the current FIELD_CLASS (field, knee wall or head
