@@ -7,7 +7,14 @@ namespace SolriNia.Dialoge
 {
 	public partial class ElemDlg
 	{
-		public static DataItem cpl_elem_init_field(string[] stack, string source, string cvar, string view) { return ElemDlg_Elevation.cpl_elem_init_field(stack, source, cvar, view); }
+		public static DataItem cpl_elem_init_field(string[] stack, string source, string cvar, string view)
+		{
+			DataItem d = Main.cfgGet(new object[] { "*ATH_ELEM*", "ELEVATION", source, "FIELD", "0" });
+			if (d == null) return null;
+			d.set("TYPE", "ELEM");
+			d.set("OBJ", source);
+			return d;
+		}
 
 		public static object cpl_elem_field_set(string[] stack, string[] key, object val)
 		{

@@ -392,6 +392,15 @@ namespace SolriNia.Controls
         }
 
         /// <summary>
+        /// Rows removed are reported only where there were any: Mono's grid also reports the
+        /// clearing of an empty row list, which the .NET grid never does.
+        /// </summary>
+        protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e)
+        {
+            if (e.RowCount > 0) base.OnRowsRemoved(e);
+        }
+
+        /// <summary>
         /// Löschen aller Tabelleninhalte
         /// </summary>
         new public void Clear()

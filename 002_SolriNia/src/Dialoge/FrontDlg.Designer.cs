@@ -150,6 +150,8 @@ namespace SolriNia.Dialoge
                         }
                         if (c is Label l) l.TextAlign = ContentAlignment.MiddleLeft;
                         if (c is ComboBox cb && c != cb_infill_txt && !(c is CplCountryComboBox)) cb.DropDownStyle = ComboBoxStyle.DropDownList;
+                        // The lists' rows come from the front; a row the user deletes is a removed axis or splice.
+                        if (c is CplDataGridView dg) dg.AllowUserToAddRows = false;
                         c.SetBounds(x, y, s.Width, s.Height);
                         into.Controls.Add(c);
                         x += s.Width + 4; h = Math.Max(h, s.Height);
