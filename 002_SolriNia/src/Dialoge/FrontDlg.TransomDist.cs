@@ -62,13 +62,13 @@ namespace SolriNia.Dialoge
 			if (mode == "DIST" || mode == "DLO" || mode == "AXIS")
 			{
 				int n = keys.Length;
-				foreach (int k in keys)
+				for (int row = 0; row < n; row++)
 				{
+					int k = keys[n - 1 - row];
 					double d = 0;
 					di_dist.get(k, ref d);
 					Image image = Array.IndexOf(lock_mode, k) != -1 ? ResizeMe(Properties.Resources.schloß01, 17)
 						: Array.IndexOf(lock_second, k) != -1 ? ResizeMe(Properties.Resources.schloß02, 17) : null;
-					int row = n - 1 - k;
 					object[] line = { k + 1, d, image };
 					dgv_dist_lst_dist2.UpdateLine(row, line);
 					dgv_dist_lst_dlo2.UpdateLine(row, line);
@@ -83,7 +83,7 @@ namespace SolriNia.Dialoge
 				dgv_dist_lst_axis2.RemoveLinesFrom(n);
 				if (n > 0)
 				{
-					int ix = n - 1 - act;
+					int ix = n - 1 - Array.IndexOf(keys, act);
 					foreach (var g in new[] { dgv_dist_lst_dist2, dgv_dist_lst_dlo2, dgv_dist_lst_axis2 })
 					{
 						if (!m_dist_lst_is_running) g.CurrentCell = g.Rows[ix].Cells[1];
