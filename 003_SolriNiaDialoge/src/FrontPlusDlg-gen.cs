@@ -2,10 +2,8 @@ using System;
 using Cpl_Net;
 using LanlaVo;
 using SolriNia.Basics;
-using Cpl_CSharp.Nestings;
 using SolriNia.Controls;
 using System.Windows.Forms;
-using Cpl_CSharp.Controls;
 
 
 namespace SolriNia.Dialoge

@@ -15,7 +15,7 @@ namespace Cpl_Net
 		static readonly Dictionary<string, object> AcadVarStart = new Dictionary<string, object>
 		{
 			{ "INSUNITS", 4 }, { "LUNITS", 2 }, { "DIMZIN", 8 }, { "DIMTXT", 2.5 }, { "DIMSCALE", 1.0 },
-			{ "CANNOSCALE", "1:1" }, { "DIMSTYLE", "ISO-25" }, { "DIMANNO", 0 }, { "DIMCLRT", 0 }, { "LTSCALE", 1.0 }
+			{ "CANNOSCALE", "1:1" }, { "DIMSTYLE", "ISO-25" }, { "DIMANNO", 0 }, { "DIMCLRT", 0 }, { "LTSCALE", 1.0 }, { "DIMEXE", 1.25 }
 		};
 
 		/// <summary>The value of the CAD variable <paramref name="name"/> (any case); null for an unknown one.</summary>

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using SolriNia.Basics;
 using SolriNia.Controls;
 using Cpl_Net;
-using Cpl_Net.lobj_interfaces;
 
 namespace SolriNia.Dialoge
 {

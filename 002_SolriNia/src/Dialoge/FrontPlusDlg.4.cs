@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Cpl_2015_18_64_NetBase;
-using Cpl_2015_18_64_Net;
-using SolriNia.Enums;
 using SolriNia.Basics;
 using SolriNia.Properties;
 

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using SolriNia.Lib_Net.Basics;
-using SolriNia.Lib_Net.Controls;
+using SolriNia.Basics;
+using SolriNia.Controls;
 using LanlaVo;
 using Cpl_Net;
 
