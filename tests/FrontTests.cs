@@ -1,0 +1,174 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Cpl_Net;
+using SolriNia.Controls;
+using SolriNia.Dialoge;
+using Xunit;
+
+namespace NetCommands.Tests
+{
+	/// <summary>The front dialogs (FrontDlg, FrontDimControlDlg, FrontInfillDlg) on the example front, and the axis and field rules they rest on.</summary>
+	public class FrontTests : IDisposable
+	{
+		static readonly string Dwg = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../config/front.dwg"));
+		static readonly string[] Sections = { "*FRONT*", "*FRONT_CALC*" };
+		readonly DataItem[] _saved;
+		readonly DtaFilePointer _fp;
+
+		/// <summary>Opens the example drawing with the front picked and the dialog's state of the shipped configuration; Dispose sets it back.</summary>
+		public FrontTests()
+		{
+			TestEnv.OpenDrawing(Dwg);
+			_saved = Array.ConvertAll(Sections, s => Main.cfgGet(s));
+			Main.cfgSet("*FRONT*", new DataItem());
+			Main.cfgSet(new object[] { "*FRONT*", "MODE" }, "MAIN");
+			Main.cfgSet(new object[] { "*FRONT*", "MAIN_MODE" }, "DIV");
+			var e = new Ename();
+			Main.editObj(ref e, "FRONT");
+			_fp = DtaFilePointer.open(DtaType.FRONT, DtaFilePointer.kReadWrite, e);
+		}
+
+		public void Dispose()
+		{
+			for (int i = 0; i < Sections.Length; i++) Main.cfgSet(Sections[i], _saved[i]);
+		}
+
+		static void Leave(Control c)
+		{
+			typeof(Control).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new CancelEventArgs() });
+		}
+
+		double[] Dist(string typ, string mode = "DIST")
+		{
+			return Values(mode == "DIST" ? _fp.get(new object[] { typ, "INT", "DIST" }) : FrontDlg.cpl_front_dist_to_mode(_fp, typ, mode));
+		}
+
+		static double[] Values(DataItem d)
+		{
+			object[] keys = new object[0];
+			d.getKeyList(ref keys);
+			return Array.ConvertAll(keys, k => { double v = 0; d.get(k, ref v); return Math.Round(v, 6); });
+		}
+
+		[Fact]
+		public void FrontDialogShowsTheDivisionAndWritesMoreMullionsBack()
+		{
+			var dlg = new FrontDlg();
+			string shown = "";
+			int items = 0;
+			TestEnv.Run(dlg, () =>
+			{
+				var tb = TestEnv.Ctl<cplTextBox>(dlg, "tb_hor_nbr");
+				shown = tb.Text + "/" + TestEnv.Ctl<cplTextBox>(dlg, "tb_ver_nbr").Text;
+				items = TestEnv.Ctl<CplDisplayImage>(dlg, "displayImage1").gdx().lenGet();
+				tb.Text = "4"; tb.Modified = true;
+				Leave(tb);
+			});
+			Assert.Equal(1, dlg.m_ret);
+			Assert.Equal("3/2", shown);
+			Assert.True(items > 20);
+			string dwg = TestEnv.SaveDrawing();
+			Assert.Contains("(\"NBR\" . 3)", dwg);
+			Assert.Equal(new[] { 732.5, 732.5, 732.5, 732.5 }, Dist("MULLION"));
+		}
+
+		[Fact]
+		public void DimensionDialogSwitchesTheProfileWidthsOn()
+		{
+			FrontDlg.cpl_front_calc(_fp);
+			var dlg = new FrontDimControlDlg();
+			TestEnv.Run(dlg, () => TestEnv.Ctl<CheckBox>(dlg, "chk_is_width").Checked = true);
+			int make = 0;
+			Assert.True(_fp.lobjGet(new object[] { "SETTING", "DIM", "WIDTH", "MAKE" }, ref make));
+			Assert.Equal(1, make);
+		}
+
+		[Fact]
+		public void InfillDialogGivesTheOtherCellsTheFieldsInfill()
+		{
+			Main.cfgSet(new object[] { "*FRONT*", "FIELD_CLASS" }, "FIELD");
+			var dlg = new FrontInfillDlg();
+			TestEnv.Run(dlg);
+			string name = "";
+			Assert.True(_fp.lobjGet(new object[] { "FIELD", 2, 0, "INFILL", "NAME" }, ref name));
+			Assert.Equal("Glas 8 mm", name);
+			int hor = 0;
+			_fp.lobjGet(new object[] { "FIELD", 0, 1, "HOR" }, ref hor);
+			Assert.Equal(2, hor);
+		}
+
+		[Fact]
+		public void AnAxisAddedSplitsItsFieldAndRemovedJoinsItAgain()
+		{
+			FrontDlg.cpl_front_axis_add(_fp, "MULLION", "DIST", 1);
+			double third = 976.666667, half = 488.333333;
+			Assert.Equal(new[] { third, half, half, third }, Dist("MULLION"));
+			int nbr = 0;
+			_fp.lobjGet(new object[] { "MULLION", "INT", "NBR" }, ref nbr);
+			Assert.Equal(3, nbr);
+			FrontDlg.cpl_front_axis_rem(_fp, "MULLION", 2);
+			Assert.Equal(new[] { third, third, third }, Dist("MULLION"));
+		}
+
+		[Fact]
+		public void ClearWidthsAndAxesTurnBackIntoTheSameDistances()
+		{
+			foreach (string typ in new[] { "MULLION", "TRANSOM" })
+				foreach (string mode in new[] { "DLO", "AXIS" })
+					Assert.Equal(Dist(typ), Values(FrontDlg.cpl_front_dist_from_mode(_fp, typ, mode, FrontDlg.cpl_front_dist_to_mode(_fp, typ, mode))));
+			// the clear width of a mullion field: 976.67 less half of each 50 wide bar
+			Assert.Equal(926.666667, Dist("MULLION", "DLO")[0]);
+		}
+
+		[Fact]
+		public void GapsOfSidesTheArchRunsInto()
+		{
+			// a flat head: unequal gaps stay as they are
+			Assert.Equal(-1.0, FrontDlg.cpl_front_chk_gap(_fp, "LEFT"));
+			_fp.lobjSet(new object[] { "GAP", "LEFT" }, 20.0);
+			_fp.lobjSet(new object[] { "GAP", "RIGHT" }, 30.0);
+			Assert.Equal(-1.0, FrontDlg.cpl_front_chk_gap(_fp, "LEFT"));
+			// a round arch (sides at half the width below the top) runs into both sides: all take the side's gap
+			_fp.lobjSet(new object[] { "ROUGH", "LEFT" }, 1000.0);
+			_fp.lobjSet(new object[] { "ROUGH", "RIGHT" }, 1000.0);
+			_fp.lobjSet(new object[] { "ROUGH", "HEIGHT" }, 2500.0);
+			_fp.lobjSet(new object[] { "ROUGH", "WIDTH" }, 3000.0);
+			Assert.Equal(20.0, FrontDlg.cpl_front_chk_gap(_fp, "LEFT"));
+			double head = 0, right = 0;
+			_fp.lobjGet(new object[] { "GAP", "HEAD" }, ref head);
+			_fp.lobjGet(new object[] { "GAP", "RIGHT" }, ref right);
+			Assert.Equal(new[] { 20.0, 20.0 }, new[] { head, right });
+		}
+
+		[Fact]
+		public void InputThatLeavesNoRoomIsRefusedAndNothingWritten()
+		{
+			Assert.True(FrontDlg.cpl_front_chk_input(_fp, new object[] { "MULLION", "INT", "NBR" }, 5));
+			Assert.False(FrontDlg.cpl_front_chk_bar(_fp, new object[] { "MULLION", "INT", "WIDTH" }, 1500.0));
+			Assert.True(FrontDlg.cpl_front_chk_bar(_fp, new object[] { "MULLION", "INT", "WIDTH" }, 80.0));
+			Assert.False(FrontDlg.cpl_front_chk_dist(_fp, "MULLION", "DIST", 0, 976.67, 2880.0));
+			Assert.True(FrontDlg.cpl_front_chk_dist(_fp, "MULLION", "DIST", 0, 976.67, 900.0));
+			int nbr = 0;
+			_fp.lobjGet(new object[] { "MULLION", "INT", "NBR" }, ref nbr);
+			double width = 0;
+			_fp.lobjGet(new object[] { "MULLION", "INT", "WIDTH" }, ref width);
+			Assert.Equal(new[] { 2.0, 50.0 }, new[] { (double)nbr, width });
+			Assert.Equal(976.666667, Dist("MULLION")[0]);
+		}
+
+		[Fact]
+		public void AFieldMayNotRunAcrossABarOverItsWholeLength()
+		{
+			// the infill field spans mullion 1 in the upper row only, so mullion 1 still bounds the lower cells
+			Assert.True(FrontDlg.cpl_front_chk_bar_redundant(_fp, "MULLION", 1, new ArrayList()));
+			// growing it down over both rows covers mullion 1 over its whole length
+			Assert.False(FrontDlg.cpl_front_chk_bar_redundant(_fp, "FIELD", 0, 1, null, 0, null, 2));
+			// growing it right covers mullion 2 in the upper row only
+			Assert.True(FrontDlg.cpl_front_chk_bar_redundant(_fp, "FIELD", 0, 1, null, null, 3, null));
+		}
+	}
+}
