@@ -557,7 +557,7 @@ namespace SolriNia.Dialoge
             {
                 pb_error.Visible = true;
                 pb_error.Image = SolriNia.Properties.Resources.attention;
-                pb_error.BackColor = Color.Transparent;
+                pb_error.BackColor = System.Drawing.Color.Transparent;
                 pb_error.BorderStyle = System.Windows.Forms.BorderStyle.None;
                 lbl_msg.Text = Main.getMsg("ATH_OBJ_109", "Keine auswertbaren Bauteile");
                 lb_bt_lst.Enabled = true;
@@ -613,7 +613,7 @@ namespace SolriNia.Dialoge
             // it was shown in. Unit 1 uses precision 4 and format 4; every other unit uses
             // precision 1, display unit 4 and format 2. The base unit is always 4.
             SolriNia.Controls.cplEditProp prop = new Controls.cplEditProp();
-            prop.type = Controls.cplTextBox.type.kFloat;
+            prop.type = SolriNia.Controls.cplTextBox.type.kFloat;
             prop.flag = 69;
             prop.prec = unit == 1 ? 4 : 1;
             prop.baseUnits = (Cpl_Net.lUnit)4;
@@ -707,7 +707,7 @@ namespace SolriNia.Dialoge
                 cb_unit.SelectedIndex = index0;
 
             SolriNia.Controls.cplEditProp prop = new Controls.cplEditProp();
-            prop.type = Controls.cplTextBox.type.kFloat;
+            prop.type = SolriNia.Controls.cplTextBox.type.kFloat;
             prop.flag = 69;
             prop.prec = unit == 1 ? 4 : 1;
             prop.baseUnits = (Cpl_Net.lUnit)4;
