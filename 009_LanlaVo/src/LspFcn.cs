@@ -10,5 +10,11 @@ namespace LanlaVo
 		/// edited data, null where it was cancelled. The CAD side is not here: nothing is edited.
 		/// </summary>
 		public static DataItem athObjEdit(DataItem data, int mode) { return null; }
+
+		/// <summary>Keeps the element's attributes (*ELEM*) as the preset of elements.</summary>
+		public static void elemPresetSave()
+		{
+			Ath.ObjPresetSave("ELEM", Main.cfgGet("*ELEM*"));
+		}
 	}
 }
