@@ -36,6 +36,9 @@ namespace LanlaVo
 		/// </summary>
 		public static int ObjRestore(string type, int mode, int intPtr) { return 0; }
 
+		/// <summary>The CAD side's bar editor on the bar being edited; true where it was changed. The CAD side is not here: nothing is changed.</summary>
+		public static bool BarEdit(bool edit, int intPtr) { return false; }
+
 		/// <summary>The CAD side's library dialog that saves the object being edited; true where it was saved. The CAD side is not here: nothing is saved.</summary>
 		public static bool ObjSave(string type) { return false; }
 	}

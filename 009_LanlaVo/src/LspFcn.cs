@@ -11,6 +11,13 @@ namespace LanlaVo
 		/// </summary>
 		public static DataItem athObjEdit(DataItem data, int mode) { return null; }
 
+		/// <summary>The CAD side's defaults of the object <paramref name="e"/> (a DM): its data as the drawing holds it; empty where it has none.</summary>
+		public static DataItem dmVorgabe(Ename e)
+		{
+			DtaFilePointer fp = DtaFilePointer.open(DtaType.kLobj, DtaFilePointer.kRead, e);
+			return fp?.get(null) ?? new DataItem();
+		}
+
 		/// <summary>Keeps the element's attributes (*ELEM*) as the preset of elements.</summary>
 		public static void elemPresetSave()
 		{

@@ -180,9 +180,10 @@ namespace Cpl_Net
 		/// <summary>
 		/// Counts the trailing counter of <paramref name="s"/> on by <paramref name="step"/>: digits
 		/// as a number ("A9" → "A10"), else letters as a letter count ("A" → "B", "Z" → "AA", "az" →
-		/// "ba"); a name without counter gets "1" appended for a step other than 0.
+		/// "ba"); a name without counter gets "1" appended for a step other than 0. False where
+		/// <paramref name="s"/> ends in no counter.
 		/// </summary>
-		public static void strIncrement(ref string s, int step)
+		public static bool strIncrement(ref string s, int step)
 		{
 			s = (s ?? "").Trim();
 			int i = s.Length;
@@ -190,10 +191,10 @@ namespace Cpl_Net
 			if (i < s.Length)
 			{
 				s = s.Substring(0, i) + (long.Parse(s.Substring(i)) + step).ToString().PadLeft(s.Length - i, '0');
-				return;
+				return true;
 			}
 			while (i > 0 && char.IsLetter(s[i - 1]) && s[i - 1] < 128) i--;
-			if (i == s.Length) { if (step != 0) s += step; return; }
+			if (i == s.Length) { if (step != 0) s += step; return false; }
 			char a = char.IsUpper(s[s.Length - 1]) ? 'A' : 'a';
 			long n = 0;
 			foreach (char c in s.Substring(i)) n = n * 26 + char.ToLower(c) - 'a' + 1;
@@ -201,6 +202,7 @@ namespace Cpl_Net
 			var sb = new StringBuilder();
 			for (; n > 0; n = (n - 1) / 26) sb.Insert(0, (char)(a + (n - 1) % 26));
 			s = s.Substring(0, i) + sb;
+			return true;
 		}
 
 		// area: object/type helpers (cplath)

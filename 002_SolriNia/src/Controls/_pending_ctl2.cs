@@ -11,7 +11,7 @@ namespace SolriNia.Controls
 
 namespace SolriNia
 {
-	public class ath { public static bool logiElemType(Ename e) { throw new NotImplementedException("pending"); } }
+	public partial class ath { public static bool logiElemType(Ename e) { throw new NotImplementedException("pending"); } }
 	public partial class cpl
 	{
 		public static double ldrTxtHeff(DataItem gen) { throw new NotImplementedException("pending"); }

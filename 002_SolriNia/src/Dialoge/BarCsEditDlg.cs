@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Cpl_Net;
+using SolriNia.Basics;
 using LanlaVo;
 using SolriNia.Controls;
 
