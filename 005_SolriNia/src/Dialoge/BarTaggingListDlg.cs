@@ -695,6 +695,7 @@ namespace SolriNia.Dialoge
                 Cpl_Net.Main.cfgSet(new object[]{"*BAR_TAGGING_LIST*", "MODE"}, "POSITION");
             }
             
+            dlg.ShowDialog();
             return (dlg.m_ret == 1);
         }
 
@@ -1078,6 +1079,7 @@ namespace SolriNia.Dialoge
                 Cpl_Net.Main.cfgSet(new object[] { "*PANEL_TAGGING_LIST*", "MODE" }, "POSITION");
             }
 
+            dlg.ShowDialog();
             return (dlg.m_ret == 1);
         }
 
@@ -1389,6 +1391,7 @@ namespace SolriNia.Dialoge
                 Cpl_Net.Main.cfgSet(new object[] { "*FRONT_TAGGING_LIST*", "MODE" }, "POSITION");
             }
 
+            dlg.ShowDialog();
             return (dlg.m_ret == 1);
         }
 
@@ -1648,7 +1651,7 @@ namespace SolriNia.Dialoge
             dlg.m_obj_type = "ELEM";
             dlg.m_ret = 99;
 
-            Cpl_Net.Main.cfgSet(new object[] { "*BAR_TAGGING_LIST*", "ACT_ORDER" }, null);
+            Cpl_Net.Main.cfgSet(new object[] { "*ELEM_TAGGING_LIST*", "ACT_ORDER" }, null);
 
             String mode = "";
             if (!Cpl_Net.Main.cfgGet(new object[] { "*ELEM_TAGGING_LIST*", "MODE" }, ref mode))
@@ -1656,6 +1659,7 @@ namespace SolriNia.Dialoge
                 Cpl_Net.Main.cfgSet(new object[] { "*ELEM_TAGGING_LIST*", "MODE" }, "POSITION");
             }
 
+            dlg.ShowDialog();
             return (dlg.m_ret == 1);
         }
 
