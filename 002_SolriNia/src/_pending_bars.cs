@@ -1,5 +1,5 @@
 // PENDING (branch bars): minimal local versions of what other branches bring in (ath, cpl.3, cpl.7,
-// BarParmDlg, BarAttachDlg: barparm; ObjLibPieces; DlSlide9Dlg), only what the bar dialogs touch, so
+// BarParmDlg, BarAttachDlg: barparm; DlSlide9Dlg), only what the bar dialogs touch, so
 // that they compile and run here. Dropped at merge.
 using System.Windows.Forms;
 using Cpl_Net;
@@ -20,7 +20,6 @@ namespace SolriNia
 
 	public partial class ath
 	{
-		public static bool bar_parmp(DtaFilePointer fp) { return fp != null && System.Array.Exists(new[] { "PLANANG", "PA", "GLAZING", "EXCHG", "STRUT", "STRETCH" }, k => fp.get(k) != null); }
 		public static DataItem dim_pos_sym_lst(int n, string app)
 		{
 			var d = new DataItem();
@@ -44,7 +43,5 @@ namespace SolriNia.Basics
 
 namespace SolriNia.Dialoge
 {
-	public class BarParmDlg { public static bool ath_bar_parm(object obj) { return false; } }
-	public class ObjLibPieces : Form { public ObjLibPieces(string typ, Ename obj, bool isObj, string hlp) { Text = typ; } }
 	public class DlSlide9Dlg : Form { public DlSlide9Dlg(string titel, string source, int bit, string use, int pos, string hlp) { Text = titel; } }
 }

@@ -4,16 +4,6 @@ using System;
 using System.Windows.Forms;
 using Cpl_Net;
 
-namespace SolriNia.Controls
-{
-	public class AthFavoritCtrl : UserControl
-	{
-		public string ObjType { get; set; }
-		public Button SaveBtn { get; } = new Button();
-		public Button RestoreBtn { get; } = new Button();
-	}
-}
-
 namespace SolriNia.Dialoge
 {
 	public class GridDlg { public static DataItem cpl_dim_init_new(string source) { throw new NotImplementedException("pending: GridDlg"); } }

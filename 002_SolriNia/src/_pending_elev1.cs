@@ -1,33 +1,8 @@
-// Local versions of classes that other issues bring in (the list control of AthFavoritCtrl.cs,
-// ElemDlg, ElemCutDlg, DlDimsetOutlADlg), with what the elevation dialogs call, until they are on
-// main (dropped at merge).
+// Local versions of classes that other issues bring in (ElemDlg, ElemCutDlg, DlDimsetOutlADlg), with
+// what the elevation dialogs call, until they are on main (dropped at merge).
 using System.Windows.Forms;
 using Cpl_Net;
 using SolriNia.Basics;
-
-namespace SolriNia.Controls
-{
-	/// <summary>A list whose entries can be greyed.</summary>
-	public class CplElemListbox : ListBox
-	{
-		public class ListBoxItem
-		{
-			public string Text; public bool Enabled = true;
-			public ListBoxItem(string text) { Text = text; }
-			public override string ToString() { return Text; }
-		}
-		public void Add(string text) { Items.Add(new ListBoxItem(text.StartsWith("\t") ? "            " + text : text)); }
-		public void Enable(int[] indexLst, bool val) { foreach (int i in indexLst) ((ListBoxItem)Items[i]).Enabled = val; }
-		protected override void OnDrawItem(DrawItemEventArgs e)
-		{
-			if (e.Index < 0) return;
-			var item = (ListBoxItem)Items[e.Index];
-			if (item.Enabled) e.DrawBackground();
-			var brush = GetSelected(e.Index) ? System.Drawing.Brushes.White : item.Enabled ? System.Drawing.Brushes.Black : System.Drawing.Brushes.LightGray;
-			e.Graphics.DrawString(item.Text, e.Font, brush, e.Bounds);
-		}
-	}
-}
 
 namespace SolriNia.Dialoge
 {

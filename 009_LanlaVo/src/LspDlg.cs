@@ -23,6 +23,12 @@ namespace LanlaVo
 			return Module1.ate_select(intPtr);
 		}
 
+		/// <summary>The library folder chosen in the CAD side's folder editor, starting at <paramref name="folder"/>; empty where none was chosen.</summary>
+		public static string[] LibFolderEdit(string[] folder, int intPtr)
+		{
+			return Module1.lib_folder_edit(folder, intPtr);
+		}
+
 		/// <summary>The CAD side's leader dialog on the settings in the configuration's *LDR*; true where they were changed.</summary>
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static bool Ldr(bool edit, long intPtr)

@@ -4,11 +4,6 @@ using System;
 using System.Windows.Forms;
 using Cpl_Net;
 
-namespace SolriNia.Controls
-{
-	public class CplListbox : ListBox { public enum type { kString, kFloat, kAngle, kInt } }
-}
-
 namespace SolriNia
 {
 	public partial class ath { public static bool logiElemType(Ename e) { throw new NotImplementedException("pending"); } }
@@ -20,6 +15,5 @@ namespace SolriNia
 
 namespace SolriNia.Dialoge
 {
-	public class LogiElemLabelBarDlg { public void menu() { throw new NotImplementedException("pending"); } }
 	public class BuildAdminDlg { public static Ename[] cpl_build_obj_lots(Ename obj_ename) { throw new NotImplementedException("pending"); } }
 }
