@@ -31,8 +31,8 @@ namespace Cpl_Net
 				foreach (object k in parts)
 				{
 					Vertex2Array vl = null; Vertex3Array regl = null;
-					if (b.get(new object[] { "BT", k, "VL" }, ref vl)) b.set(new object[] { "BT", k, "VL" }, vl.transformBy(s));
-					if (b.get(new object[] { "BT", k, "REGL" }, ref regl)) b.set(new object[] { "BT", k, "REGL" }, regl.transformBy(s));
+					if (b.get(new object[] { "BT", k, "VL" }, ref vl)) b.set(new object[] { "BT", k, "VL" }, vl.getTransformedCopy(s));
+					if (b.get(new object[] { "BT", k, "REGL" }, ref regl)) b.set(new object[] { "BT", k, "REGL" }, new Vertex3Array(regl).transformBy(s));
 				}
 				b.set("DB", nb); b.set("DD", nd);
 			}
