@@ -1,5 +1,5 @@
 // PENDING (branch bars): minimal local versions of what other branches bring in (ath, cpl.3, cpl.7,
-// BarParmDlg, BarAttachDlg: barparm; DlSlide9Dlg), only what the bar dialogs touch, so
+// BarParmDlg, BarAttachDlg: barparm), only what the bar dialogs touch, so
 // that they compile and run here. Dropped at merge.
 using System.Windows.Forms;
 using Cpl_Net;
@@ -37,11 +37,6 @@ namespace SolriNia.Basics
 {
 	public static class BarAttachDlg
 	{
-		public static void image_bar(Gdx gdx, DtaFilePointer obj, DtaFilePointer parm) { gdx.AddDisplayList(Main.gdx_image_bar(obj, parm)); }
+		public static void image_bar(Gdx gdx, DtaFilePointer obj, DtaFilePointer parm = null) { gdx.AddDisplayList(Main.gdx_image_bar(obj, parm ?? new DtaFilePointer())); }
 	}
-}
-
-namespace SolriNia.Dialoge
-{
-	public class DlSlide9Dlg : Form { public DlSlide9Dlg(string titel, string source, int bit, string use, int pos, string hlp) { Text = titel; } }
 }

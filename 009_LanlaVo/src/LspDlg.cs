@@ -47,5 +47,8 @@ namespace LanlaVo
 
 		/// <summary>The CAD side's library dialog that saves the object being edited; true where it was saved. The CAD side is not here: nothing is saved.</summary>
 		public static bool ObjSave(string type) { return false; }
+
+		/// <summary>The CAD side's selection of an object of the type (<paramref name="e"/> preselected); null where none was chosen. The CAD side is not here: none is chosen.</summary>
+		public static Ename ObjSelect(string type, Ename e, int intPtr) { return null; }
 	}
 }

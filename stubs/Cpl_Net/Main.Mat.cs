@@ -10,14 +10,15 @@ namespace Cpl_Net
 	/// <summary>Whether a material has a property of its own or takes it from the material above.</summary>
 	public enum PropMode { Standard = 0, ON = 2 }
 
-	/// <summary>The property modes of a material.</summary>
+	/// <summary>The property modes of a material, and the edges it may have (its EDGE).</summary>
 	public class MatProp
 	{
 		public PropMode is_lay, is_hatch, is_form, is_phys, is_edge;
+		public string[] edge = new string[0];
 	}
 
 	/// <summary>Reads the material table.</summary>
-	public class MatMgr
+	public partial class MatMgr
 	{
 		/// <summary>The names of all materials of the table.</summary>
 		public string[] matExAll()
@@ -56,6 +57,8 @@ namespace Cpl_Net
 			prop.is_form = d.get("IS_FORM", ref m) ? (PropMode)m : PropMode.Standard; m = 0;
 			prop.is_phys = d.get("IS_PHYS", ref m) ? (PropMode)m : PropMode.Standard; m = 0;
 			prop.is_edge = d.get("IS_EDGE", ref m) ? (PropMode)m : PropMode.Standard;
+			prop.edge = new string[0];
+			d.get("EDGE", ref prop.edge);
 			return true;
 		}
 	}

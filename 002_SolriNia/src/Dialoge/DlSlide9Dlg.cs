@@ -262,14 +262,14 @@ namespace SolriNia.Dialoge
             if (m_defaults_is_running) return;
 
             DataItem[] sym_lst = new DataItem[0];
-            Main.cfgGet(new object[] { "*DL_SLD*", "SYM_LST" }, out sym_lst);
+            Main.cfgGet(new object[] { "*DL_SLD*", "SYM_LST" }, ref sym_lst);
             
             int m = 0;
-            Main.cfgGet(new object[] { "*DL_SLD*", "M" }, out m);
+            Main.cfgGet(new object[] { "*DL_SLD*", "M" }, ref m);
             int n = 0;
-            Main.cfgGet(new object[] { "*DL_SLD*", "N" }, out n);
+            Main.cfgGet(new object[] { "*DL_SLD*", "N" }, ref n);
             int page = 0;
-            Main.cfgGet(new object[] { "*DL_SLD*", "PAGE" }, out page);
+            Main.cfgGet(new object[] { "*DL_SLD*", "PAGE" }, ref page);
             // First list index shown on the current page; with M = 9 and PAGE = 1 this is 9, so
             // tile 3 shows entry 12.
             int page_inc = page * m;
@@ -312,7 +312,7 @@ namespace SolriNia.Dialoge
                             }
                             data = sym_lst[pos];
                             string str = "";
-                            data.get("LABEL", out str);
+                            data.get("LABEL", ref str);
                             lbl_text.Text = str;
                         }
                     }else{
@@ -362,7 +362,7 @@ namespace SolriNia.Dialoge
                 lb_txt_lst.SelectedIndex = pos;
                 data = sym_lst[pos];
                 string str = "";
-                data.get("LABEL", out str);    
+                data.get("LABEL", ref str);    
                 lbl_text.Text = str;
 
                 // m_guiltyID decides whether a double click on a tile closes the dialog with OK.
@@ -397,7 +397,7 @@ namespace SolriNia.Dialoge
             // 2 Bemassungspositionen oder Donwload positionen.               
             // 2.1 Pfad holen 
             string appl = "";
-            Main.cfgGet(new object[]{"*LDR*","APPL"},out appl);
+            Main.cfgGet(new object[]{"*LDR*","APPL"},ref appl);
 
             // An empty application name falls back to "ATH".
             if(appl.Length == 0) appl="ATH";
@@ -412,7 +412,7 @@ namespace SolriNia.Dialoge
             }
 
             object[] sym_key = new object[0];
-            data.getKeyList(out sym_key);
+            data.getKeyList(ref sym_key);
 
             // One slot per key; a slot stays null when the key yields no item.
             DataItem[] sym_lst = new DataItem[sym_key.Length];
@@ -465,7 +465,7 @@ namespace SolriNia.Dialoge
             // Null slots and entries without LABEL are not added to the list box.
             for(int i = 0 ; i < sym_lst.Length; ++i){
                 string str = "";
-                if(sym_lst[i] != null && sym_lst[i].get("LABEL", out str)){
+                if(sym_lst[i] != null && sym_lst[i].get("LABEL", ref str)){
                     lb_txt_lst.Items.Add(str);                                                
                 }
             }      
@@ -480,16 +480,16 @@ namespace SolriNia.Dialoge
             m_defaults_is_running = true;
 
             DataItem[] sym_lst = new DataItem[0];
-            Main.cfgGet(new object[]{"*DL_SLD*", "SYM_LST"}, out sym_lst);
+            Main.cfgGet(new object[]{"*DL_SLD*", "SYM_LST"}, ref sym_lst);
 
             int m = 0;
-            Main.cfgGet(new object[]{"*DL_SLD*","M"}, out m);
+            Main.cfgGet(new object[]{"*DL_SLD*","M"}, ref m);
 
             int n = 0;
-            Main.cfgGet(new object[]{"*DL_SLD*","N"}, out n);
+            Main.cfgGet(new object[]{"*DL_SLD*","N"}, ref n);
 
             int page = 0;
-            Main.cfgGet(new object[]{"*DL_SLD*","PAGE"}, out page);
+            Main.cfgGet(new object[]{"*DL_SLD*","PAGE"}, ref page);
             // PAGE is always recomputed from N here, so the stored value read above is
             // overwritten; with N = 13 and M = 9 the page is 1 and its start 9.
             page = n / m;
@@ -533,7 +533,7 @@ namespace SolriNia.Dialoge
                     {                                 
                         subData = sym_lst[page_inc + k];   
                         string str = "";
-                        subData.get("LABEL", out str);
+                        subData.get("LABEL", ref str);
                         if(n == page_inc + k) lbl_text.Text=str;
                     }
 
@@ -557,7 +557,7 @@ namespace SolriNia.Dialoge
         {   
             // 1 ... DataItem für aktuelles dim_pos holen
             string source ="";
-            Main.cfgGet(new object[]{"*DL_SLD*","SOURCE"},out source);
+            Main.cfgGet(new object[]{"*DL_SLD*","SOURCE"},ref source);
             DataItem obj_prop = Main.cfgGet(source);
             // Missing properties or LDR parameters start from empty items, so a preview is drawn
             // even without stored settings.
@@ -580,13 +580,13 @@ namespace SolriNia.Dialoge
             DataItem xl = Main.cfgGet(source);
             int is_dim = 0;
             bool found = false;
-            if(obj_prop.get("IS_DIM",out is_dim) && is_dim == 1) found  = true;
+            if(obj_prop.get("IS_DIM",ref is_dim) && is_dim == 1) found  = true;
             if(found) obj_prop.set("IS_DIM",found);
             
             // ROWS
             int rows = 0;
             // ROWS is copied only when the symbol defines it.
-            if(data.get("ROWS", out rows)) ldr_parm.set("ROWS", rows);
+            if(data.get("ROWS", ref rows)) ldr_parm.set("ROWS", rows);
                    
             // 3 Einbau der GEN-Datenelemente des Symbols
             DataKey key = new DataKey();
@@ -598,7 +598,7 @@ namespace SolriNia.Dialoge
 
             // 4 FRAME
             int frame = 0;
-            obj_prop.get("FRAME",out frame);
+            obj_prop.get("FRAME",ref frame);
 
             // Panel previews always get bit 128 in FRAME; FRAME 3 becomes 131.
             if(source == "*DIM_BGLA*") frame |= 128;
@@ -648,27 +648,27 @@ namespace SolriNia.Dialoge
             data.set("LAYER",null);
 
             string sym = "";
-            data.get("SYM", out sym);
+            data.get("SYM", ref sym);
 
             object[] sym_key = new object[0];
-            if(sym_lst != null) sym_lst.getKeyList(out sym_key);
+            if(sym_lst != null) sym_lst.getKeyList(ref sym_key);
 
             // A symbol not found in the list is replaced by the first key; an empty list keeps the
             // stored name.
             if(sym_key.Length > 0 && Array.IndexOf(sym_key,sym) == -1) sym = (string)sym_key[0];
 
             string bez = "";
-            data.get("BEZ", out bez);
+            data.get("BEZ", ref bez);
             // Empty BEZ falls back to the message text, START to "001"; INCR becomes 1 only when
             // absent, so a stored 0 is kept.
             if (bez.Length == 0) bez = Main.getMsg("BGLA41", "POS-");
 
             string start = "";
-            data.get("START", out start);
+            data.get("START", ref start);
             if (start.Length == 0) start = "001";
                         
             int incr = 0;
-            if (!data.get("INCR", out incr)) incr = 1;
+            if (!data.get("INCR", ref incr)) incr = 1;
 
           
             // 2 Dem DataItem zuweisen
@@ -705,7 +705,7 @@ namespace SolriNia.Dialoge
             Main.cfgSet(new object[]{"*LDR*","TXTGEN"},0);
 
             bool ldr_hide = false;
-            Main.cfgGet("LDR_HIDE",out ldr_hide);
+            Main.cfgGet("LDR_HIDE",ref ldr_hide);
 
             string[] lay_all = Main.acad_styles(false);
             string[] sty_all = Main.acad_dimstyles(false); 
@@ -719,12 +719,12 @@ namespace SolriNia.Dialoge
 
                 // I.A. ANNOSCALE initialisieren
                 int anno=0;
-                if(Main.cfgGet("ANNOSCALE",out anno)) itm.set("ANNOSCALE",anno);
+                if(Main.cfgGet("ANNOSCALE",ref anno)) itm.set("ANNOSCALE",anno);
             }
         
             // 1 DIMSTYLE
             string dimstyle = "";
-            itm.get("DIMSTYLE", out dimstyle);
+            itm.get("DIMSTYLE", ref dimstyle);
             // A stored dimension style is kept only if the drawing lists it; when the drawing
             // lists none, it is kept as is. Empty falls back to the current dimstyle variable.
             if(sty_all != null && sty_all.Length > 0 && Array.IndexOf(sty_all,dimstyle) == -1) dimstyle = "";
@@ -732,48 +732,48 @@ namespace SolriNia.Dialoge
 
             // 2.2 DIR
             string dir ="H"; 
-            itm.get("DIR", out dir);
+            itm.get("DIR", ref dir);
 
             // 2.3 BASELINE
             int baseline = 0;
             // BASELINE defaults to 1 only when the key is absent.
-            if(!itm.get("BASELINE", out baseline)) baseline=1;
+            if(!itm.get("BASELINE", ref baseline)) baseline=1;
 
             // 2.4 FRAME
             int frame = 0;
-            itm.get("FRAME", out frame);
+            itm.get("FRAME", ref frame);
 
             // 2.5 DIMCLRS
             int dimclrs= 256;
-            itm.get("DIMCLRS",out dimclrs);
+            itm.get("DIMCLRS",ref dimclrs);
                 
             // 6 DIMBLK
             string dimblk = "";
-            itm.get("DIMBLK", out dimblk);
+            itm.get("DIMBLK", ref dimblk);
                 
             // 8 ANNOSCALE
             bool annoscale = false;
-            itm.get("ANNOSCALE", out annoscale);
+            itm.get("ANNOSCALE", ref annoscale);
 
             // 3.2 DIMTXSTY
             string dimtxsty = "";
-            itm.get("DIMTXSTY", out dimtxsty);
+            itm.get("DIMTXSTY", ref dimtxsty);
             if(lay_all != null && lay_all.Length > 0 && Array.IndexOf(lay_all, dimtxsty) == -1) dimtxsty = "";
                            
             // 3.3 DIMTXSYM
             string dimtxsym ="";
-            itm.get("DIMTXSYM", out dimtxsym);
+            itm.get("DIMTXSYM", ref dimtxsym);
             if(lay_all != null && lay_all.Length > 0 && Array.IndexOf(lay_all, dimtxsym) == -1) dimtxsym = "";
 
             // 3.4. LAYER
             string lay = "";
-            itm.get("LAYER", out lay);
+            itm.get("LAYER", ref lay);
          
             // 4 SCALES
             double[] scales = new double[0];
-            if(!itm.get("SCALES", out scales))
+            if(!itm.get("SCALES", ref scales))
             {
-                if(!Main.cfgGet("LDR_SCALES", out scales))
+                if(!Main.cfgGet("LDR_SCALES", ref scales))
                 {   
                     // Last fallback is the reciprocal of the annotation scale; a scale value of
                     // 0.02 gives 50.
@@ -783,7 +783,7 @@ namespace SolriNia.Dialoge
             
             // 5.1 DIMTFILL 1 Alles Default übernehmen                                
             int dimtfill = 1;
-            bool is_dimtfill = itm.get("DIMTFILL", out dimtfill);
+            bool is_dimtfill = itm.get("DIMTFILL", ref dimtfill);
             // Not x_dimtfill muss immer 1 je VL sein
             if(!is_dimtfill)
             { 
@@ -795,18 +795,18 @@ namespace SolriNia.Dialoge
             
             // 5.2 SFILL
             int sfill = 0;
-            bool is_sfill=itm.get("SFILL", out sfill);
+            bool is_sfill=itm.get("SFILL", ref sfill);
             
             // 7 DIMSCALE
             double dimscale = 1.0;
-            if (!itm.get("DIMSCALE", out dimscale)) dimscale = (double)Main.acadGetVar("dimscale");               
+            if (!itm.get("DIMSCALE", ref dimscale)) dimscale = (double)Main.acadGetVar("dimscale");               
 
             // 3.4. LAYER
             if(lay.Length>0) Main.matLayerMake(lay);
 
             // 6 Dimensionsblock laden       
             DataItem blk_itm = Main.acad_dimblk(dimblk);
-            if (blk_itm!=null) blk_itm.get(2, out dimblk);
+            if (blk_itm!=null) blk_itm.get(2, ref dimblk);
 
             // 5
             // Dieses Prinzip muss verlassen werden, d.h. man kann die "DL_SLDn" auch vor dem Start einlesen
@@ -868,13 +868,13 @@ namespace SolriNia.Dialoge
 
             // 1 TYPE
             string type = "";
-            data.get("TYPE", out type);
+            data.get("TYPE", ref type);
             // TYPE is limited to "G" or "P", anything else becomes "G".
             if(type != "G" && type !="P") type="G";
 
             // 3 VL_LAY
             string vl_lay="";
-            data.get("VL_LAY", out vl_lay);
+            data.get("VL_LAY", ref vl_lay);
             // An unknown VL_LAY becomes "1-0", and if that is not listed either, the first listed
             // layer; an empty layer list keeps the stored name.
             if(lay_all.Length > 0 && Array.IndexOf(lay_all, vl_lay) == -1) vl_lay = "1-0";
@@ -882,21 +882,21 @@ namespace SolriNia.Dialoge
             
             // 5 BEZ
             string bez = "";   
-            data.get("BEZ", out  bez);
+            data.get("BEZ", ref bez);
             if(bez.Length == 0) bez = Main.getMsg("BGLA21","IG-");
 
             // 6 START 
             string start = "";
-            data.get("START", out start);
+            data.get("START", ref start);
             if(start.Length == 0) start = "001";
 
             // 7 INCR 
             int incr = -1;
-            if(!data.get("INCR", out incr)) incr=1;
+            if(!data.get("INCR", ref incr)) incr=1;
             
             // IS_INCR
             int is_incr = -1;
-            data.get("IS_INCR", out is_incr);
+            data.get("IS_INCR", ref is_incr);
             // The 0/1 flags below are normalised the same way: any other or missing value takes
             // the shown default.
             if(is_incr != 0 && is_incr != 1) is_incr = 1;
@@ -904,26 +904,26 @@ namespace SolriNia.Dialoge
             // 9 DE
             double de = 0.0;
             // DE is derived only when absent.
-            if(!data.get("DE", out de)) Main.acad_unit4_scale(15.0, 0.25, out de);
+            if(!data.get("DE", ref de)) Main.acad_unit4_scale(15.0, 0.25, out de);
 
             // 10 IS_VAR
             int is_var = -1;
-            data.get("IS_VAR", out is_var);
+            data.get("IS_VAR", ref is_var);
             if(is_var != 0 && is_var !=1) is_var=0;
           
             // 10 is_dim
             int is_dim=-1;
-            data.get("IS_DIM",out is_dim);
+            data.get("IS_DIM",ref is_dim);
             if(is_dim != 0 && is_dim !=1) is_dim=1;
             
             // 10 DIM
             int is_gen=-1;
-            data.get("DIM",out is_gen);
+            data.get("DIM",ref is_gen);
             if(is_gen != 0 && is_gen !=1) is_gen=1;
             
             // 10 TXT
             int is_txt=-1;
-            data.get("TXT",out is_txt);
+            data.get("TXT",ref is_txt);
             if(is_txt != 0 && is_txt !=1) is_txt=1;
 
             // 14 SYM hier wird *3* Variante bevorzugt!!!
@@ -932,11 +932,11 @@ namespace SolriNia.Dialoge
             
             //SYM
             string sym = "";
-            data.get("SYM", out sym);
+            data.get("SYM", ref sym);
 
             //SYM-kontrolle
             object[] sym_key = new object[0];
-            if(sym_lst != null) sym_lst.getKeyList(out sym_key);
+            if(sym_lst != null) sym_lst.getKeyList(ref sym_key);
 
             // A symbol not in the list becomes its first key; an empty list keeps the stored name.
             if(sym_key.Length > 0 && Array.IndexOf(sym_key,sym) == -1) sym = (string)sym_key[0];
@@ -973,7 +973,7 @@ namespace SolriNia.Dialoge
 
             // Written only when *DIM_BGLA* holds a FRAME; the value is written under *BDIM_BGLA*
             // with bit 128 set.
-            if(Main.cfgGet(new object[]{"*DIM_BGLA*","FRAME"}, out frame))
+            if(Main.cfgGet(new object[]{"*DIM_BGLA*","FRAME"}, ref frame))
             Main.cfgSet(new object[]{"*BDIM_BGLA*","FRAME"},128|frame);
 
             // LAYER --------------------------------------
@@ -994,7 +994,7 @@ namespace SolriNia.Dialoge
 
             // I.A.: LDR_HIDE 
             bool ldr_hide = false;
-            Main.cfgGet("LDR_HIDE",out ldr_hide);
+            Main.cfgGet("LDR_HIDE",ref ldr_hide);
 
             // Hier nur die Zeiger holen
             DataItem itm = Main.cfgGet("*DIM_BGLA*");
@@ -1005,32 +1005,32 @@ namespace SolriNia.Dialoge
 
                 // I.A. ANNOSCALE initialisieren
                 int anno=0;
-                if(Main.cfgGet("ANNOSCALE",out anno)) itm.set("ANNOSCALE",anno);
+                if(Main.cfgGet("ANNOSCALE",ref anno)) itm.set("ANNOSCALE",anno);
             }
                                                             
             // 2.2 DIR
             string dir ="H"; 
-            itm.get("DIR", out dir);
+            itm.get("DIR", ref dir);
 
             // 2.3 BASELINE
             int baseline = 0;
-            itm.get("BASELINE",out baseline);
+            itm.get("BASELINE",ref baseline);
             
             // 2.4 FRAME
             int frame = 128;
-            itm.get("FRAME", out frame);
+            itm.get("FRAME", ref frame);
 
             // 2.5 DIMCLRS
             int dimclrs= 256;
-            itm.get("DIMCLRS",out dimclrs);
+            itm.get("DIMCLRS",ref dimclrs);
                 
             // Dimensionsblock laden       
             string dimblk ="";
-            itm.get("DIMBLK", out dimblk);
+            itm.get("DIMBLK", ref dimblk);
                                     
             // 1 DIMSTYLE
             string dimstyle = "";
-            itm.get("DIMSTYLE", out dimstyle);
+            itm.get("DIMSTYLE", ref dimstyle);
             // A dimension style not listed in the drawing is dropped and replaced by the current
             // dimstyle variable.
             if (!CplArray.Contains(Main.acad_dimstyles(false), dimstyle)) dimstyle = "";
@@ -1038,28 +1038,28 @@ namespace SolriNia.Dialoge
 
             //String ANNOSCALE
             bool annoscale = false;
-            itm.get("ANNOSCALE", out annoscale);
+            itm.get("ANNOSCALE", ref annoscale);
             
             // 3.2 DIMTXSTY
             string[] lay_all = Main.acad_styles(false);
             string dimtxsty="";
-            itm.get("DIMTXSTY", out dimtxsty);
+            itm.get("DIMTXSTY", ref dimtxsty);
             if(lay_all != null && lay_all.Length > 0 && Array.IndexOf(lay_all, dimtxsty) == -1) dimtxsty = "";
             
             // 3.3 DIMTXSYM
             string dimtxsym="";
-            itm.get("DIMTXSYM", out dimtxsym);
+            itm.get("DIMTXSYM", ref dimtxsym);
             if(lay_all != null && lay_all.Length > 0 && Array.IndexOf(lay_all, dimtxsym) == -1) dimtxsym = "";
                         
             // 3.4. LAYER
             string lay="";
-            itm.get("LAYER", out lay);
+            itm.get("LAYER", ref lay);
             
             // 4 SCALES
             double[] scales = new double[0];
-            if(!itm.get("SCALES", out scales))
+            if(!itm.get("SCALES", ref scales))
             {
-                if(!Main.cfgGet("LDR_SCALES", out scales))
+                if(!Main.cfgGet("LDR_SCALES", ref scales))
                             {   
                                 scales = new double[] {1.0 / (double)Main.acadGetVar("cannoscalevalue")};
                             }
@@ -1067,7 +1067,7 @@ namespace SolriNia.Dialoge
             
             // 5.1 DIMTFILL die dimtfill muss immer 1 je VL sein
             int dimtfill=1;
-            bool is_dimtfill=itm.get("DIMTFILL",out dimtfill);
+            bool is_dimtfill=itm.get("DIMTFILL",ref dimtfill);
             
             if(!is_dimtfill)
             { 
@@ -1077,18 +1077,18 @@ namespace SolriNia.Dialoge
 
             // 5.2  SFILL
             int sfill = 0;
-            bool is_sfill=itm.get("SFILL", out sfill);
+            bool is_sfill=itm.get("SFILL", ref sfill);
             
             // 7 DIMSCALE
             double dimscale = 1.0;            
-            if(!itm.get("DIMSCALE", out dimscale))dimscale = (double)Main.acadGetVar("dimscale");               
+            if(!itm.get("DIMSCALE", ref dimscale))dimscale = (double)Main.acadGetVar("dimscale");               
 
             // 3.4 Layer für VL ergänzen falls nicht definiert
             if(lay.Length>0) Main.matLayerMake(lay);
 
             // Dimensionsblock laden       
             DataItem blk_itm = Main.acad_dimblk(dimblk);
-            if (blk_itm!=null) blk_itm.get(2, out dimblk);
+            if (blk_itm!=null) blk_itm.get(2, ref dimblk);
 
             // Dieses Prinzip muss verlassen werden, d.h. man kann die "DL_SLDn" auch vor dem Start einlesen
             if(!ldr_hide && (!is_dimtfill || 1 == dimtfill))
@@ -1123,9 +1123,9 @@ namespace SolriNia.Dialoge
             // COUNTRY nachträglich ergänzen
             string str = "";
             // COUNTRY is added only when absent and when _COUNTRY1 is configured.
-            if(!itm.get("COUNTRY", out str))
+            if(!itm.get("COUNTRY", ref str))
             {
-                if(Main.cfgGet("_COUNTRY1", out str)) itm.set("COUNTRY",str);
+                if(Main.cfgGet("_COUNTRY1", ref str)) itm.set("COUNTRY",str);
             }
 
             // 1.1 Für DlgBox in *CFG*

@@ -7,7 +7,6 @@ namespace SolriNia.Dialoge {
    using Cpl_Net;
    using LanlaVo;
    using SolriNia.Basics;
-   using SolriNia.Control;
    using SolriNia.Controls;
 
    public partial class PanelEditDlg: CplForm {

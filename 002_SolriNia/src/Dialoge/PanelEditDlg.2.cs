@@ -4,11 +4,11 @@ using System.Drawing;
 
 using SolriNia.Basics;
 using SolriNia.Controls;
-using Bravatec_Net;
+using Cpl_Net;
 
 namespace SolriNia.Dialoge
 {
-	public partial class PanelEditDlg : BravatecForm
+	public partial class PanelEditDlg : CplForm
 	{
 		private void edge_edit_btn_Click(object sender, System.EventArgs e)
 		{
@@ -17,7 +17,7 @@ namespace SolriNia.Dialoge
 
 		private void edge_ang_tb_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			if (((bravatecTextBox)sender).Modified) extend_action("edge_ang");
+			if (((cplTextBox)sender).Modified) extend_action("edge_ang");
 		}
 
 		private void is_chamfer1_chk_CheckedChanged(object sender, System.EventArgs e)
@@ -32,7 +32,7 @@ namespace SolriNia.Dialoge
 
 		private void chamfer_tb_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			if (((bravatecTextBox)sender).Modified) extend_action("chamfer");
+			if (((cplTextBox)sender).Modified) extend_action("chamfer");
 		}
 
 		private void is_coat_w_chk_CheckedChanged(object sender, System.EventArgs e)

@@ -6,8 +6,6 @@ using Cpl_Net;
 
 using LanlaVo;
 
-using Cpl_CSharp;
-
 using SolriNia;
 
 using SolriNia.Basics;
@@ -59,7 +57,7 @@ namespace SolriNia.Dialoge
 
 			object [] SN = new object[0];
 			if(SNs!=null)
-				SNs.getKeyList(out SN);
+				SNs.getKeyList(ref SN);
 
 			// Empty keys are dropped before sorting so SN[0] is the lowest real layer number.
 			SN = CplArray.Remove(SN,"");
@@ -76,34 +74,34 @@ namespace SolriNia.Dialoge
 
 			string[] mat_lst = new string[0];
 			MatMgr matMgr = new MatMgr();
-			matMgr.matDrawAll(out mat_lst);
+			matMgr.matDrawAll(ref mat_lst);
 
 			string mat = "";
 			if(sn!=-1)
-				pline.get("SN",sn,"MAT",out mat);
+				pline.get("SN",sn,"MAT",ref mat);
 			else if(CplArray.Contains(mat_lst,"GLASS"))
 				mat = "GLASS";
 			else
 				mat = "AL";
 
 			double d = 0;
-			SNs.get(sn,"D",out d);
+			SNs.get(sn,"D",ref d);
 
 			double sw_t = 0;
-			bool sw_t_is = pline.get("SN",sn,"SW_T",out sw_t);
+			bool sw_t_is = pline.get("SN",sn,"SW_T",ref sw_t);
 
 			double sw_d = 0;
-			bool sw_d_is = pline.get("SN",sn,"SW_D",out sw_d);
+			bool sw_d_is = pline.get("SN",sn,"SW_D",ref sw_d);
 
 			double sw_ang = 0;
-			bool sw_ang_is = pline.get("SN",sn,"SW_ANG",out sw_ang);
+			bool sw_ang_is = pline.get("SN",sn,"SW_ANG",ref sw_ang);
 
 			// A layer counts as sandwich only when thickness, depth and angle are all present; one
 			// missing value disables it.
 			bool is_sandwich = sw_t_is && (sw_d_is) && sw_ang_is;
 
 			double easy_dx = 0;
-			SNs.get(sn,"DX",out easy_dx);
+			SNs.get(sn,"DX",ref easy_dx);
 
 			if(key=="sn_lst")
 			  {
@@ -216,22 +214,22 @@ namespace SolriNia.Dialoge
 				DataItem seal_lst = PanelSealSelectDlg.ath_panel_seal_lst(2,"-1");
 
 				if(seal_top != -1)                    
-					SNs.get(seal_top,"SEAL","NAME",out seal_name);
+					SNs.get(seal_top,"SEAL","NAME",ref seal_name);
 				else
 				  {
 					// Without a seal layer above, the layer directly below is taken as the seal
 					// holder.
 					seal_top = sn - 1;
-					SNs.get(sn - 1,"SEAL","NAME",out seal_name);
+					SNs.get(sn - 1,"SEAL","NAME",ref seal_name);
 				  }
 
 				int tarSzm = 0;
-				seal_lst.get(seal_name,"SZR",out tarSzm);
+				seal_lst.get(seal_name,"SZR",ref tarSzm);
 
 				if(tarSzm==2)
 				  {
 					string assoc = "";
-					seal_lst.get(seal_name,"ASSOC",out assoc);
+					seal_lst.get(seal_name,"ASSOC",ref assoc);
 
 					SNs.set(seal_top,"SEAL","NAME",assoc);
 				  }
@@ -263,10 +261,10 @@ namespace SolriNia.Dialoge
 
 
                 string mat_above = "";
-				pline.get("SN",sn_above,"MAT",out mat_above);
+				pline.get("SN",sn_above,"MAT",ref mat_above);
 
 				string seal_type_above = "";
-				pline.get("SN",sn_above,"SEAL","TYPE",out seal_type_above);
+				pline.get("SN",sn_above,"SEAL","TYPE",ref seal_type_above);
 
 				// The neighbouring seal is resized after the layer list has been saved, so it sees
 				// the new build-up.
@@ -281,13 +279,13 @@ namespace SolriNia.Dialoge
 			  {
 				DataItem o = null;                
 				if(SNs != null)
-					SNs.get(sn,"GEN",out o);
+					SNs.get(sn,"GEN",ref o);
 				
 				if(o==null)
 					o = new DataItem();
 
 				string type = "";
-				o.get("TYPE",out type);
+				o.get("TYPE",ref type);
 
 				// Foil objects are always edited and stored with SN set to 1.
 				if(type=="FOLIE")
@@ -306,7 +304,7 @@ namespace SolriNia.Dialoge
 						double D = 0;
 						// A missing thickness is computed in millimetres and converted to the
 						// drawing unit; an existing one is recomputed without conversion.
-						if(!pline.get("SN",sn,"D",out D))
+						if(!pline.get("SN",sn,"D",ref D))
 						  {
 							Main.sheetCsD0(ref D, new_o);
 			                Main.acad_unit_cv(ref D, lUnit.lUnitMM, insUnit);
@@ -321,22 +319,22 @@ namespace SolriNia.Dialoge
 						pline.set("SN",sn,"MAT",mat);
 						
 						string suffix = "";
-						if(o.get("SUFFIX",out suffix))
+						if(o.get("SUFFIX",ref suffix))
 							new_o.set("SUFFIX",suffix);
 					  }
 
 
 					else if(type=="FOLIE")
 					  {
-						if(new_o.get("D",out d))
+						if(new_o.get("D",ref d))
 							pline.set("SN",sn,"D",d);
 
-						if(new_o.get("MAT",out mat))
+						if(new_o.get("MAT",ref mat))
 							pline.set("SN",sn,"MAT",mat);
 
 
 						string suffix = "";
-						if(o.get("SUFFIX",out suffix))
+						if(o.get("SUFFIX",ref suffix))
 							new_o.set("SUFFIX",suffix);
 						else
 							new_o.set("SUFFIX",null);
@@ -353,7 +351,7 @@ namespace SolriNia.Dialoge
 			  {
 				double d0 = 0;
 				int zr = sn_lst_dgv.CurrentCellAddress.Y;
-				sn_lst_dgv.getVal(zr,0,out d0);
+				sn_lst_dgv.getVal(zr,0,ref d0);
 
 				// Zero means no value was typed and is ignored.
 				if(d0!=0 && sn!=-1)
@@ -364,19 +362,19 @@ namespace SolriNia.Dialoge
 					if(d0 != d)
 					  {
 						string sMat = "";
-						pline.get("SN",sn,"MAT",out sMat);
+						pline.get("SN",sn,"MAT",ref sMat);
 
 						string seal_type = "";
-						pline.get("SN",sn,"SEAL","TYPE",out seal_type);
+						pline.get("SN",sn,"SEAL","TYPE",ref seal_type);
 
 						int seal_top = ath_panel_seal_top(pline,sn);
 
 
 						string mat_above = "";
-						pline.get("SN",seal_top,"MAT",out mat_above);
+						pline.get("SN",seal_top,"MAT",ref mat_above);
 
 						string seal_type_above = "";
-						pline.get("SN",seal_top,"SEAL","TYPE",out seal_type_above);
+						pline.get("SN",seal_top,"SEAL","TYPE",ref seal_type_above);
 
 						// Only the first matching branch runs: a seal in this spacer wins over the
 						// seal layer above.
@@ -414,7 +412,7 @@ namespace SolriNia.Dialoge
 				int r = sn_lst_dgv.CurrentCellAddress.Y;
 				int c = sn_lst_dgv.CurrentCellAddress.X;
 
-				sn_lst_dgv.getVal(r,c,out dx);
+				sn_lst_dgv.getVal(r,c,ref dx);
 
 				int sn_above = sn - 1;
 				sn_lst_dgv.setVal(r,c,dx);
@@ -424,10 +422,10 @@ namespace SolriNia.Dialoge
 					pline.set("SN",sn,"DX",dx);
 
 						string mat_above = "";
-						pline.get("SN",sn_above,"MAT",out mat_above);
+						pline.get("SN",sn_above,"MAT",ref mat_above);
 
 						string seal_type_above = "";
-						pline.get("SN",sn_above,"SEAL","TYPE",out seal_type_above);
+						pline.get("SN",sn_above,"SEAL","TYPE",ref seal_type_above);
 
 
 						if(mat_above=="SPACE" && seal_type_above=="SEAL")ath_panel_seal_upd(pline,sn_above);
@@ -440,14 +438,14 @@ namespace SolriNia.Dialoge
 			else if(key=="dxe")
 			  {				                
 				double dxe=0;
-				if(!SNs.get(sn,"DXE",out dxe))
-					SNs.get(sn,"DX",out dxe);
+				if(!SNs.get(sn,"DXE",ref dxe))
+					SNs.get(sn,"DX",ref dxe);
 
 				
 				double dx = dxe;
 				int r = sn_lst_dgv.CurrentCellAddress.Y;
 				int c = sn_lst_dgv.CurrentCellAddress.X;
-				sn_lst_dgv.getVal(r,c,out dx);
+				sn_lst_dgv.getVal(r,c,ref dx);
 
 
 
@@ -468,7 +466,7 @@ namespace SolriNia.Dialoge
 					DlgEnvMatTree dlg = new DlgEnvMatTree();
 
 					string helpFile = "";
-					Dlg.helpFind("ATH",out helpFile);
+					Dlg.helpFind("ATH",ref helpFile);
 					dlg.helpFile = helpFile;
 					dlg.helpTopic = "ATH_MAT_SELECT";
 
@@ -487,7 +485,7 @@ namespace SolriNia.Dialoge
  						if(mat=="SPACE")
 						   {
 						   	 string seal_type="";
-				             SNs.get(sn,"SEAL","TYPE",out seal_type);
+				             SNs.get(sn,"SEAL","TYPE",ref seal_type);
 				             if(seal_type=="SEAL")
 				               {
 					             DataItem seal = ath_panel_klotz_gen(d,null);
@@ -496,7 +494,7 @@ namespace SolriNia.Dialoge
 						   }
 
 						string scons = "";
-						SNs.get(sn,"GEN","SCONS",out scons);
+						SNs.get(sn,"GEN","SCONS",ref scons);
 						// A bonded layer becomes a sheet layer once the new material allows edge
 						// processing.
 						if(scons=="BOND")
@@ -549,14 +547,14 @@ namespace SolriNia.Dialoge
 			  {
 				DataItem o = null;
 				if(SNs!=null)
-					SNs.get(sn,"GEN",out o);
+					SNs.get(sn,"GEN",ref o);
 				
 				double r = 0;
 				Main.sheetCsR0(ref r,o);
 				
 
 				double sw_t0 = 0;
-				sw_t_tb.getVal(out sw_t0);
+				sw_t_tb.getVal(ref sw_t0);
 				// Sandwich thickness may not be less than layer thickness plus bend radius, e.g. d
 				// 4 and r 2 give at least 6.
 				sw_t0 = Math.Max(sw_t0,d + r);
@@ -574,14 +572,14 @@ namespace SolriNia.Dialoge
 			else if(key=="sw_d")
 			  {
 				DataItem o = null;
-				if(SNs!=null)SNs.get(sn,"GEN",out o);
+				if(SNs!=null)SNs.get(sn,"GEN",ref o);
 				double r = 0;
 				Main.sheetCsR0(ref r,o);
 
 
 
 				double sw_d0 = 0;
-				sw_d_tb.getVal(out sw_d0);
+				sw_d_tb.getVal(ref sw_d0);
 				// Depth needs both sides' thickness and radius: d 4, r 2 give at least 12.
 				sw_d0 = Math.Max(sw_d0,d + d + r + r);
 				sw_d_tb.setVal(sw_d0);
@@ -597,12 +595,12 @@ namespace SolriNia.Dialoge
 			
 			else if(key=="sw_ang")
 			  {
-				pline.get("SN",sn,"SW_ANG",out sw_ang);
+				pline.get("SN",sn,"SW_ANG",ref sw_ang);
 
 
 
 				double sw_ang0 = sw_ang;
-				sw_ang_tb.getVal(out sw_ang0);
+				sw_ang_tb.getVal(ref sw_ang0);
 				// The angle is capped at 45 degrees (pi/4 radians).
 				sw_ang0 = Math.Min(Math.PI/4.0,sw_ang0);
 				sw_ang_tb.setVal(sw_ang0);
@@ -620,7 +618,7 @@ namespace SolriNia.Dialoge
 			else if(key=="eval")
 			  {
 				int eval = 1;
-				SNs.get(sn,"EVAL",out eval);
+				SNs.get(sn,"EVAL",ref eval);
 				pline.set("SN",sn,"EVAL",eval_chk.Checked ? 1 : 0);
 
 				part_defaults();

@@ -82,7 +82,7 @@ namespace SolriNia.Dialoge
             mtMgr.matDrawAll(ref ret, true);
             // SPACE is always put into the material list so a spacer can be chosen even when no
             // drawn material is called that. The list is sorted after it is added.
-            cpl.lst_cons_uniq("SPACE", ret);
+            ret = cpl.lst_cons_uniq("SPACE", ret);
             Array.Sort(ret);
             return ret;
         }
@@ -442,7 +442,7 @@ namespace SolriNia.Dialoge
                 obj.set(i, null);
 
             DataItem obj_data = obj.get("");
-            DialoghaltungDlg.dialoge_halt_obj_select_init(ref obj_data, 0);
+            Main.objGen(ref obj_data);
             obj.set("", obj_data);
 
             DtaFilePointer.close(ref obj);

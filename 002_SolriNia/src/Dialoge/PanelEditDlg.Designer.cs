@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Cpl_Net;
+using static Cpl_Net.Dlg;
 using SolriNia.Basics;
 
 namespace SolriNia.Dialoge
@@ -119,7 +120,7 @@ namespace SolriNia.Dialoge
                 //Das neue hybride Materialsystem lässt bei Platten teilweise Materialen ohne alle Params zu 
                 //Hier muss darum das Materiallabel aus dem Sheet-Format verwendet werden
 
-                String  markstr = cpl_sheet_cs_bond_label(fdata);
+                String  markstr = cpl_sheet_cs_bond_label(fdata, "-1");
 
                 //Ausgabestring nach DIN aufbauen
                 object[] ausg = new object[0];

@@ -130,11 +130,6 @@ namespace SolriNia.Dialoge
         private bool rowChanged = false;
         private bool m_defaults0_is_running = false;
 
-        /// <summery>
-        /// Required Designer variable
-        /// </summery>
-        private System.ComponentModel.IContainer components = null;
-
         ////////////////////////////////////////////////////////////////////////////////
         #region constructor
         /// <summary>

@@ -3,12 +3,7 @@ namespace SolriNia.Dialoge {
   using System.Drawing;
   using System.Windows.Forms;
   using Cpl_Net;
-  using SolriNia._Wincad;
-  using SolriNia._AutoCAD;
-  using SolriNia._Ath;
-  using SolriNia._Cs;
   using SolriNia.Basics;
-  using SolriNia.Forms;
   using SolriNia.Controls;
 
   public partial class PanelWorkshopDlg : SolriNia.Basics.CplForm {
@@ -18,7 +13,7 @@ namespace SolriNia.Dialoge {
       /// then rebuilds the dialog from the configuration. Events raised while a defaults routine
       /// fills the controls are ignored, so programmatic changes are never written back.
       /// </summary>
-      void ath_panel_workshop_action0(string key) {
+      void ath_panel_workshop_action(string key) {
         if(m_defaults_is_running) return;
         string type = "";
         object[] org;

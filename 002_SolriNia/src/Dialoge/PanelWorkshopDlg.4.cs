@@ -5,14 +5,10 @@ using SolriNia.Controls;
 
 using Cpl_Net;
 using LanlaVo;
-using Cpl_Cs;
-using Ath_Cs;
 
 using AutoCAD = Autodesk.AutoCAD;
-using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.ApplicationServices;
-using Autodesk.AutoCAD.EditorInput;
 
 namespace SolriNia.Dialoge {
 	public partial class PanelWorkshopDlg : SolriNia.Basics.CplForm {

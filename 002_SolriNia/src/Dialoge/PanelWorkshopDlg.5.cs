@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using Cpl_Net;
-using Csp;
-using SolriNia.Objects;
 
 namespace SolriNia.Dialoge
 {

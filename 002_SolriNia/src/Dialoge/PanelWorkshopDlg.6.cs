@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Cpl_Net;
 using SolriNia.Basics;
-using SolriNia.Dialoge.Controls;
 
 namespace SolriNia.Dialoge {
   /// <summary>
@@ -34,7 +33,7 @@ namespace SolriNia.Dialoge {
       var c4 = 0;
       var lst = new object[0];
 
-      if (c != null) c.getKeyList(out lst);
+      if (c != null) c.getKeyList(ref lst);
 
       // Empty keys are dropped so they add nothing to the count.
       lst = CplArray.Remove(lst, "");
@@ -44,7 +43,7 @@ namespace SolriNia.Dialoge {
         if (c2) {
           // we have only one sheet for all parts of one component
           var t1 = 0;
-          c.@get(n, "SHEET", out t1);
+          c.@get(n, "SHEET", ref t1);
           c4 += t1;
           continue;
         }
@@ -58,17 +57,17 @@ namespace SolriNia.Dialoge {
         if (!c3) {
           c4++;
           var t1 = 0;
-          c.@get(n, "SHEET", out t1);
+          c.@get(n, "SHEET", ref t1);
           c4 += t1;
           continue;
         }
 
         // With EVAL on, the EVAL value replaces the one panel per entry, whatever SHEET is set to.
         var t2 = 0;
-        c.@get(n, "EVAL", out t2);
+        c.@get(n, "EVAL", ref t2);
         c4 += t2;
         var t3 = 0;
-        c.@get(n, "SHEET", out t3);
+        c.@get(n, "SHEET", ref t3);
         c4 += t3;
 
       }
@@ -99,14 +98,14 @@ namespace SolriNia.Dialoge {
 
         var l4 = new object[0];
 
-        Main.cfgDir("*PANEL_EXT*", "POSITION", act, "REF", out l4);
+        Main.cfgDir("*PANEL_EXT*", "POSITION", act, "REF", ref l4);
 
         foreach (int pk in l4) {
 
           var cpos = "";
 
           // References without a CPOS value are skipped.
-          if (!Main.cfgGet("*PANEL_EXT*", "POSITION", act, "REF", pk, "CPOS", out cpos)) continue;
+          if (!Main.cfgGet("*PANEL_EXT*", "POSITION", act, "REF", pk, "CPOS", ref cpos)) continue;
 
           li2 = cpl.lst_cons_uniq(cpos, li2);
         }
@@ -141,7 +140,7 @@ namespace SolriNia.Dialoge {
 
         var l4 = new object[0];
 
-        Main.cfgDir("*PANEL_EXT*", "TAGGING", act, out l4);
+        Main.cfgDir("*PANEL_EXT*", "TAGGING", act, ref l4);
 
         foreach (string to in l4) {
 

@@ -300,7 +300,7 @@ namespace SolriNia.Dialoge
 			
 			// The general defaults come first, so the mode-specific defaults below can overwrite
 			// what they set.
-			this.ath_panel_workshop_defaults();
+			this.ath_panel_workshop_defaults0();
 			
 			string bez3 = "";
 			// An unset or unknown mode, like "DRAWING", matches no defaults case and leaves only
