@@ -9,7 +9,16 @@ namespace SolriNia
 	public partial class ath { public static bool logiElemType(Ename e) { throw new NotImplementedException("pending"); } }
 	public partial class cpl
 	{
-		public static double ldrTxtHeff(DataItem gen) { throw new NotImplementedException("pending"); }
+		public static double ldrTxtHeff(DataItem gen)
+		{
+			if (gen == null) return 0;
+			int anno = 0; string style = ""; double txt = 0, scale = 0;
+			gen.get("DIMSTYLE", ref style);
+			if (!gen.get("DIMTXT", ref txt)) txt = Convert.ToDouble(Main.acadDimstyleGet(style, "DIMTXT", true));
+			if (gen.get("ANNOSCALE", ref anno) && anno == 1) scale = 1 / Convert.ToDouble(Main.acadGetVar("cannoscalevalue"));
+			else if (!gen.get("DIMSCALE", ref scale)) scale = Convert.ToDouble(Main.acadGetVar("dimscale"));
+			return txt * scale;
+		}
 	}
 }
 

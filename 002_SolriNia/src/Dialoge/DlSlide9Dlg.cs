@@ -366,7 +366,7 @@ namespace SolriNia.Dialoge
                 lbl_text.Text = str;
 
                 // m_guiltyID decides whether a double click on a tile closes the dialog with OK.
-                if (m * page_inc + m_picID < sym_lst.Length) m_guiltyID = true;
+                if (page_inc + m_picID < sym_lst.Length) m_guiltyID = true;
                 else m_guiltyID = false;
             }else if(key == "prev")
             {
@@ -971,10 +971,9 @@ namespace SolriNia.Dialoge
             // FRAME anpassung:
             int frame=0;
 
-            // Written only when *DIM_BGLA* holds a FRAME; the value is written under *BDIM_BGLA*
-            // with bit 128 set.
+            // Written only when *DIM_BGLA* holds a FRAME; it is written back with bit 128 set.
             if(Main.cfgGet(new object[]{"*DIM_BGLA*","FRAME"}, ref frame))
-            Main.cfgSet(new object[]{"*BDIM_BGLA*","FRAME"},128|frame);
+            Main.cfgSet(new object[]{"*DIM_BGLA*","FRAME"},128|frame);
 
             // LAYER --------------------------------------
             if(vl_lay.Length > 0) Main.matLayerMake(vl_lay);
