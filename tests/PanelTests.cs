@@ -126,21 +126,25 @@ namespace NetCommands.Tests
 		});
 
 		[Fact]
-		public void SlideSelectionPagesToTheChosenSymbol() => With(() =>
+		public void SlideSelectionPagesToTheChosenSymbolAndTakesADoubleClickedTile() => With(() =>
 		{
 			var dlg = new DlSlide9Dlg("", "*DIM_BGLA*", 0, "PANEL", 0, "");
 			string label = null;
 			bool prev = false;
-			TestEnv.Run(dlg, () =>
+			int page = 0;
+			Assert.Equal(DialogResult.OK, TestEnv.Run(dlg, () =>
 			{
 				TestEnv.Ctl<ListBox>(dlg, "lb_txt_lst").SelectedIndex = 12;
 				label = TestEnv.Ctl<Label>(dlg, "lbl_text").Text;
 				prev = TestEnv.Ctl<Button>(dlg, "btn_prev").Enabled;
-			});
+				page = Get<int>("*DL_SLD*", "PAGE");
+				typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(TestEnv.Ctl<Control>(dlg, "img4"), new object[] { EventArgs.Empty });
+			}, "btn_Cancel"));
 			Assert.Equal("Kreis, geteilt", label);
 			Assert.True(prev);
-			Assert.Equal(12, Get<int>("*DL_SLD*", "N"));
-			Assert.Equal(1, Get<int>("*DL_SLD*", "PAGE"));
+			Assert.Equal(1, page);
+			Assert.Equal(13, Get<int>("*DL_SLD*", "N"));
 		});
 
 		[Theory]
