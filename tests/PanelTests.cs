@@ -147,6 +147,27 @@ namespace NetCommands.Tests
 			Assert.Equal(13, Get<int>("*DL_SLD*", "N"));
 		});
 
+		[Fact]
+		public void ThickerSpaceWidensItsSeal() => With(() =>
+		{
+			var dlg = new PanelEditDlg();
+			string total = null;
+			TestEnv.Run(dlg, () =>
+			{
+				var grid = TestEnv.Ctl<SolriNia.Controls.CplDataGridView>(dlg, "sn_lst_dgv");
+				grid.CurrentCell = grid.Rows[1].Cells[0];
+				grid.setVal(1, 0, 18.0);
+				typeof(DataGridView).GetMethod("OnCellEndEdit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 1) });
+				total = TestEnv.Ctl<Label>(dlg, "gd_lbl").Text;
+			});
+			double d = 0, szr = 0;
+			Assert.True(Layers().get(1, "D", ref d) && Layers().get(1, "SEAL", "SZR", ref szr));
+			Assert.Equal(18.0, d);
+			Assert.Equal(18.0, szr);
+			Assert.Equal("30", total);
+		});
+
 		[Theory]
 		[InlineData("SPACE", "GLASS", "GLASS", "SZR als äußere Schicht")]
 		[InlineData("GLASS", "SPACE", "SPACE", "SZR als äußere Schicht")]
