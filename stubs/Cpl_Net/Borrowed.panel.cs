@@ -53,7 +53,7 @@ namespace Cpl_Net
 		public static bool lobjUnit(DataItem data, ref lUnit u) { return data != null && data.get(new object[] { "", "INSUNIT" }, ref u); }
 
 		// area: CAD tables (cplath)
-		/// <summary>The names of the drawing's text styles (its table STYLE); a drawing has Standard.</summary>
+		/// <summary>The names of the drawing's text styles (its table STYLE; <paramref name="all"/>: with those of attached drawings, which it has none of); a drawing has Standard.</summary>
 		public static string[] acad_styles(bool all)
 		{
 			string[] names = new string[0];
