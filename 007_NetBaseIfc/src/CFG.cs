@@ -46,14 +46,10 @@ namespace NetBase
 			return Main.cfgDir(Path(parts), ref keys) ? keys : null;
 		}
 
-		static Icon _icon;
-
-		/// <summary>The plug-in's icon (a blank placeholder, 16 x 16).</summary>
+		/// <summary>The plug-in's icon.</summary>
 		public static Icon icon()
 		{
-			if (_icon == null)
-				using (var b = new Bitmap(16, 16)) _icon = Icon.FromHandle(b.GetHicon());
-			return _icon;
+			return global::Properties.Resources.NorsaDex;
 		}
 	}
 }

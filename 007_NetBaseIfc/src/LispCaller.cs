@@ -20,7 +20,7 @@ namespace NetBase
             try
             {
                 ResultBuffer result = Application.Invoke(args);
-                status = 5100;
+                status = (int)ResultBufferType.RTNORM;
                 return result;
             }
             catch (System.Exception)
@@ -32,4 +32,11 @@ namespace NetBase
     }
 
     #endregion
+
+    /// <summary>The type codes of the values of a Lisp call, and the status of a call.</summary>
+    public enum ResultBufferType
+    {
+        RTSTR = 5005,
+        RTNORM = 5100
+    }
 }

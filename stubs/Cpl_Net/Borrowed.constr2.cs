@@ -53,7 +53,7 @@ namespace Cpl_Net
 	/// <summary>What a dialog of the CAD side is opened with: the window over which it opens and its help.</summary>
 	public partial class DlgEnv
 	{
-		public IntPtr hWndParent;
+		public long hWndParent;
 		public string helpFile = "", helpTopic = "";
 	}
 

@@ -49,5 +49,16 @@ namespace Cpl_Net
 			var node = Cfg.get(path);
 			return node != null && node.getKeyList(ref keys);
 		}
+
+		/// <summary>
+		/// A value of the product's registry entries (<paramref name="section"/>, e.g. "ATH", and the
+		/// value's name), "" where there is none. The replacement keeps them in the configuration's
+		/// section "*REG*".
+		/// </summary>
+		public static string regRead(string section, string name)
+		{
+			string value = "";
+			return cfgGet(new object[] { "*REG*", section, name }, ref value) ? value : "";
+		}
 	}
 }

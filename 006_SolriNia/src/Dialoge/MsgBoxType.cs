@@ -36,6 +36,10 @@ namespace SolriNia.Dialoge
         /// <summary>
         /// “取消”按钮
         /// </summary>
-        Cancel = 0x020
+        Cancel = 0x020,
+        /// <summary>
+        /// “是”、“否”和“取消”按钮
+        /// </summary>
+        MSGBOX_TYPE_YESNOCANCEL = Yes | No | Cancel
     }
 }

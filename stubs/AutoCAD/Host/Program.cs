@@ -77,8 +77,14 @@ namespace AcadHost
 				for (string line; (line = Console.In.ReadLine()) != null; )
 					if (line.Trim().Length > 0) Call(line);
 
+			// As the CAD system's message loop would, let work that the plug-in started in the
+			// background finish and show itself (it calls back on this thread) for a second.
+			for (var end = DateTime.Now.AddSeconds(1); DateTime.Now < end; System.Threading.Thread.Sleep(20))
+				System.Windows.Forms.Application.DoEvents();
 			if (app != null) Run(app.Terminate);
 			if (doc != null) Run(() => doc.Database.SaveAs(doc.Name));
+			Console.Out.Flush();
+			Environment.Exit(0);
 			return 0;
 		}
 
