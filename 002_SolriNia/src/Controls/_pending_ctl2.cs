@@ -15,5 +15,4 @@ namespace SolriNia
 
 namespace SolriNia.Dialoge
 {
-	public class BuildAdminDlg { public static Ename[] cpl_build_obj_lots(Ename obj_ename) { throw new NotImplementedException("pending"); } }
 }
