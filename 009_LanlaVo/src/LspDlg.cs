@@ -4,7 +4,7 @@ using Cpl_Net;
 
 namespace LanlaVo
 {
-	public class LspDlg
+	public partial class LspDlg
 	{
 		/// <summary>
 		/// U1 makes the return marshal as a single byte, so it matches a one-byte native bool

@@ -3,7 +3,7 @@ namespace LanlaVo
 	/// <summary>
 	/// Has no members; it only declares the type.
 	/// </summary>
-	public class LspFcn
+	public partial class LspFcn
 	{
 	}
 }

@@ -1,7 +1,7 @@
 // The plain text form of a DataItem, used by the replacement for the configuration, the message
 // catalog, the drawing file and the object library. One entry a list, Lisp-like:
 //   ("KEY" . value)        a leaf;  value: 12, 1.5, "text", T, nil, #e7 (entity 7),
-//                          #p(x y z) (point), #(v v ...) (array)
+//                          #p(x y z) (point), #(v v ...) (array), geometry (DataText.Geometry.cs)
 //   ("KEY" entry entry …)  a directory; keys are strings or integers.
 // ';' starts a comment to the end of the line.
 using System;
@@ -12,7 +12,7 @@ using System.Text;
 
 namespace Cpl_Net
 {
-	internal static class DataText
+	internal static partial class DataText
 	{
 		static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
@@ -58,7 +58,7 @@ namespace Cpl_Net
 					sb.Append(')');
 					break;
 				case DataItem d2: WriteValue(sb, d2.Value); break;
-				default: sb.Append(Convert.ToString(v, Inv)); break;
+				default: if (!WriteGeom(sb, v)) sb.Append(Convert.ToString(v, Inv)); break;
 			}
 		}
 
@@ -142,6 +142,7 @@ namespace Cpl_Net
 					if (k == 'p') { _i += 2; var v = List(); return new Point3d(Convert.ToDouble(v[0]), Convert.ToDouble(v[1]), v.Count > 2 ? Convert.ToDouble(v[2]) : 0); }
 					if (k == '(') { _i += 1; return ToArray(List()); }
 				}
+				if (c == '#' && _i + 1 < _t.Length && "vmxlrq".IndexOf(_t[_i + 1]) >= 0) { char g = _t[_i + 1]; _i += 2; return ReadGeom(g, List()); }
 				string w = Word();
 				if (w == "T") return true;
 				if (w == "nil") return null;

@@ -27,7 +27,8 @@ namespace Cpl_Net
 
 		public void Dispose() { }
 
-		public DataItem get(object path) { return Data.get(path); }
+		/// <summary>A copy of the data at <paramref name="path"/>, or null.</summary>
+		public DataItem get(object path) { var d = Data.get(path); return d == null ? null : new DataItem(d); }
 		public bool get<T>(object path, ref T value) { return Data.get(path, ref value); }
 		public bool set(object path, object value) { return Mode != kRead && Mode != kReadOnly && Data.set(path, value); }
 

@@ -146,6 +146,16 @@ namespace SolriNia.Basics
 		}
 
 		/// <summary>
+		/// The form in which the dialog shows lengths, as lFormat counts it, after the drawing's
+		/// LUNITS: 0 decimal (also for any other), 1 engineering, 2 architectural, 3 fractional.
+		/// </summary>
+		protected int getFormat()
+		{
+			int lunits = Convert.ToInt32(Cpl_Net.Main.acadGetVar("LUNITS"));
+			return lunits >= 3 && lunits <= 5 ? lunits - 2 : 0;
+		}
+
+		/// <summary>
 		/// True if this dialog was opened from another of these dialogs. A dialog opened that way
 		/// cannot close to let the user pick in the drawing.
 		/// </summary>

@@ -19,7 +19,7 @@ namespace SolriNia.Dialoge
                 return;
 
             Cpl_Net.Ename objEn = new Cpl_Net.Ename();
-            Cpl_Net.Main.cfgGet("*ELEVATION*", "OBJ", ref objEn);
+            Cpl_Net.Main.cfgGet(new object[] { "*ELEVATION*", "OBJ" }, ref objEn);
 
             Cpl_Net.DtaFilePointer obj = new Cpl_Net.DtaFilePointer();
             if (!Cpl_Net.Ename.isNullOrEmpty(objEn))
@@ -33,7 +33,7 @@ namespace SolriNia.Dialoge
                 obj.dir("BUILD", ref building_sites);
 
             Cpl_Net.Ename actLot = new Cpl_Net.Ename(); ;
-            Cpl_Net.Main.cfgGet("*ELEVATION*", "ACT_LOT", ref actLot);
+            Cpl_Net.Main.cfgGet(new object[] { "*ELEVATION*", "ACT_LOT" }, ref actLot);
 
             // Falls back to the first lot when the stored active lot no longer belongs to this
             // object. This keeps the position lookup below tied to a lot that actually exists.
@@ -42,7 +42,7 @@ namespace SolriNia.Dialoge
 
             string actPos = "";
             if (!Cpl_Net.Ename.isNullOrEmpty(actLot)) {
-                obj.get("BUILD", actLot, "CPOS", ref actPos);
+                obj.get(new object[] { "BUILD", actLot, "CPOS" }, ref actPos);
             }
 
             // The selection menu is limited to the project of the current object.
@@ -58,7 +58,7 @@ namespace SolriNia.Dialoge
                 string targetPos;
                 if (!Cpl_Net.Ename.isNullOrEmpty(prjEn) && !prjEn.Equals(actPrjEn)) {
                 } else if (building_sites.Contains(newEn)) {
-                    Cpl_Net.Main.cfgSet("*ELEVATION*", "ACT_LOT", newEn);
+                    Cpl_Net.Main.cfgSet(new object[] { "*ELEVATION*", "ACT_LOT" }, newEn);
                     projectDefaults();
                 } else {                         // new Lot
                     string newGuid = "";
@@ -66,7 +66,7 @@ namespace SolriNia.Dialoge
                     bool is_file = newGuid.Length == 0;
 
                     string simPrjSubType = "";
-                    obj.get("", "SUBTYPE", ref simPrjSubType);
+                    obj.get(new object[] { "", "SUBTYPE" }, ref simPrjSubType);
 
                     // A logical element that has a GUID holds only one lot. Here the lot is moved
                     // rather than added: the new lot inherits the current position and quantity 1,
@@ -79,12 +79,12 @@ namespace SolriNia.Dialoge
                         // offer configuration instead of being generated.
                         if (targetPos.Length == 0)                                      // first position
                         {
-                            Cpl_Net.Main.cfgGet("C3D", "OFFER", "POSITION", ref targetPos);
+                            Cpl_Net.Main.cfgGet(new object[] { "C3D", "OFFER", "POSITION" }, ref targetPos);
                         }
-                        obj.set("BUILD", newEn, "CPOS", targetPos);
-                        obj.set("BUILD", newEn, "NBR", 1);
-                        obj.set("BUILD", actLot, "CPOS", null);
-                        obj.set("BUILD", actLot, "NBR", null);
+                        obj.set(new object[] { "BUILD", newEn, "CPOS" }, targetPos);
+                        obj.set(new object[] { "BUILD", newEn, "NBR" }, 1);
+                        obj.set(new object[] { "BUILD", actLot, "CPOS" }, null);
+                        obj.set(new object[] { "BUILD", actLot, "NBR" }, null);
 
                         Cpl_Net.DtaFilePointer bauGrpObjFile = new Cpl_Net.DtaFilePointer();
                         if (!Cpl_Net.Ename.isNullOrEmpty(newEn)) {
@@ -103,27 +103,27 @@ namespace SolriNia.Dialoge
                         // The position map entry, the active lot and the consistency check must
                         // all be updated after the lot list changes, and projectDefaults is called
                         // last. Otherwise the dialog would show stale lot data.
-                        Cpl_Net.Main.cfgSet("*BUILD_MAP*", targetPrjEn, "POSITION", targetPos, new Cpl_Net.Ename[] { objEn });
-                        Cpl_Net.Main.cfgSet("*ELEVATION*", "ACT_LOT", newEn);
+                        Cpl_Net.Main.cfgSet(new object[] { "*BUILD_MAP*", targetPrjEn, "POSITION", targetPos }, new Cpl_Net.Ename[] { objEn });
+                        Cpl_Net.Main.cfgSet(new object[] { "*ELEVATION*", "ACT_LOT" }, newEn);
                         Cpl_Net.Main.elevationBuildChk(objEn);
                         projectDefaults();
                     } else {
                         targetPrjEn = actPrjEn;
                         targetPos = actPos;
                         if (targetPos.Length == 0)                           // first position
-                            Cpl_Net.Main.cfgGet("C3D", "OFFER", "POSITION", ref targetPos);
+                            Cpl_Net.Main.cfgGet(new object[] { "C3D", "OFFER", "POSITION" }, ref targetPos);
 
                         object[] dataPosPlan = new object[0];
-                        Cpl_Net.Main.cfgDir("*BUILD_MAP*", targetPrjEn, "POSITION", ref dataPosPlan);
+                        Cpl_Net.Main.cfgDir(new object[] { "*BUILD_MAP*", targetPrjEn, "POSITION" }, ref dataPosPlan);
 
                         // Picks the first free position code in the target project. strIncrement
                         // is applied repeatedly until the code no longer appears in the position
                         // map, so a new lot never shares a code with an existing one.
                         while (dataPosPlan.Contains(targetPos))
-                            Cpl_Net.Main.strIncrement(ref targetPos);
+                            Cpl_Net.Main.strIncrement(ref targetPos, 1);
                         
-                        obj.set("BUILD", newEn, "CPOS", targetPos);
-                        obj.set("BUILD", newEn, "NBR", 1);
+                        obj.set(new object[] { "BUILD", newEn, "CPOS" }, targetPos);
+                        obj.set(new object[] { "BUILD", newEn, "NBR" }, 1);
 
                         Cpl_Net.DtaFilePointer mapObjFile = new Cpl_Net.DtaFilePointer();
                         if (!Cpl_Net.Ename.isNullOrEmpty(newEn)) {
@@ -139,8 +139,8 @@ namespace SolriNia.Dialoge
                             Cpl_Net.DtaFilePointer.close(ref mapObjFile);
                         }
 
-                        Cpl_Net.Main.cfgSet("*BUILD_MAP*", targetPrjEn, "POSITION", targetPos, new Cpl_Net.Ename[] { objEn });
-                        Cpl_Net.Main.cfgSet("*ELEVATION*", "ACT_LOT", newEn);
+                        Cpl_Net.Main.cfgSet(new object[] { "*BUILD_MAP*", targetPrjEn, "POSITION", targetPos }, new Cpl_Net.Ename[] { objEn });
+                        Cpl_Net.Main.cfgSet(new object[] { "*ELEVATION*", "ACT_LOT" }, newEn);
                         Cpl_Net.Main.elevationBuildChk(objEn);
                         projectDefaults();
                     }
@@ -156,7 +156,7 @@ namespace SolriNia.Dialoge
                 return;
 
             Cpl_Net.Ename objEn = new Cpl_Net.Ename();
-            Cpl_Net.Main.cfgGet("*ELEVATION*", "OBJ", ref objEn);
+            Cpl_Net.Main.cfgGet(new object[] { "*ELEVATION*", "OBJ" }, ref objEn);
 
             Cpl_Net.DtaFilePointer obj = new Cpl_Net.DtaFilePointer();
             if (!Cpl_Net.Ename.isNullOrEmpty(objEn))
@@ -166,16 +166,16 @@ namespace SolriNia.Dialoge
             obj.get("PROJECT", ref prjEn);
 
             Cpl_Net.Ename actLot = new Cpl_Net.Ename(); ;
-            Cpl_Net.Main.cfgGet("*ELEVATION*", "ACT_LOT", ref actLot);
+            Cpl_Net.Main.cfgGet(new object[] { "*ELEVATION*", "ACT_LOT" }, ref actLot);
 
             string actPos = "";
             if (!Cpl_Net.Ename.isNullOrEmpty(actLot))
-                obj.get("BUILD", actLot, "CPOS", ref actPos);
+                obj.get(new object[] { "BUILD", actLot, "CPOS" }, ref actPos);
 
             // Removing the lot entry from the object is paired with removing the object from the
             // lot's "EL" list and releasing its position in the project map. All three must change
             // together to stay consistent.
-            obj.set("BUILD", actLot, null);
+            obj.set(new object[] { "BUILD", actLot }, null);
 
             Cpl_Net.DtaFilePointer bauGrpObjFile = new Cpl_Net.DtaFilePointer();
             if (!Cpl_Net.Ename.isNullOrEmpty(actLot)) {
@@ -191,7 +191,7 @@ namespace SolriNia.Dialoge
                 Cpl_Net.DtaFilePointer.close(ref bauGrpObjFile);
             }
 
-            Cpl_Net.Main.cfgSet("*BUILD_MAP*", prjEn, "POSITION", actPos, null);
+            Cpl_Net.Main.cfgSet(new object[] { "*BUILD_MAP*", prjEn, "POSITION", actPos }, null);
             Cpl_Net.Main.elevationBuildChk(objEn);
             projectDefaults();
             Cpl_Net.DtaFilePointer.close(ref obj);
@@ -202,7 +202,7 @@ namespace SolriNia.Dialoge
                 return;
 
             Cpl_Net.Ename objEn = new Cpl_Net.Ename();
-            Cpl_Net.Main.cfgGet("*ELEVATION*", "OBJ", ref objEn);
+            Cpl_Net.Main.cfgGet(new object[] { "*ELEVATION*", "OBJ" }, ref objEn);
 
             Cpl_Net.DtaFilePointer obj = new Cpl_Net.DtaFilePointer();
             if (!Cpl_Net.Ename.isNullOrEmpty(objEn))
@@ -212,18 +212,18 @@ namespace SolriNia.Dialoge
             obj.get("PROJECT", ref prjEn);
 
             Cpl_Net.Ename actLot = new Cpl_Net.Ename(); ;
-            Cpl_Net.Main.cfgGet("*ELEVATION*", "ACT_LOT", ref actLot);
+            Cpl_Net.Main.cfgGet(new object[] { "*ELEVATION*", "ACT_LOT" }, ref actLot);
 
             string oldPos = "";
             if (!Cpl_Net.Ename.isNullOrEmpty(actLot))
-                obj.get("BUILD", actLot, "CPOS", ref oldPos);
+                obj.get(new object[] { "BUILD", actLot, "CPOS" }, ref oldPos);
 
             string newPos = positionTb.Text.Trim();
             if (newPos.Length == 0)
                 newPos = oldPos;
 
             object[] dataPosPlan = new object[0];
-            Cpl_Net.Main.cfgDir("*BUILD_MAP*", prjEn, "POSITION", ref dataPosPlan);
+            Cpl_Net.Main.cfgDir(new object[] { "*BUILD_MAP*", prjEn, "POSITION" }, ref dataPosPlan);
             // The lot's own current position is removed before the collision check, so keeping or
             // re-entering it does not count as a clash with itself.
             if (dataPosPlan.Length > 0)
@@ -234,14 +234,14 @@ namespace SolriNia.Dialoge
             // instead of incrementing it. An empty entry falls back to the old position, so
             // clearing the box does not unassign the lot.
             while (dataPosPlan.Contains(newPos))
-                Cpl_Net.Main.strIncrement(ref newPos);
+                Cpl_Net.Main.strIncrement(ref newPos, 1);
             
             // The map is updated only on a real change. The old code is released before the new
             // one is claimed, so the object is listed under exactly one position.
             if (newPos != oldPos) {
-                Cpl_Net.Main.cfgSet("*BUILD_MAP*", prjEn, "POSITION", oldPos, null);
-                Cpl_Net.Main.cfgSet("*BUILD_MAP*", prjEn, "POSITION", newPos, new Cpl_Net.Ename[] { objEn });
-                obj.set("BUILD", actLot, "CPOS", newPos);
+                Cpl_Net.Main.cfgSet(new object[] { "*BUILD_MAP*", prjEn, "POSITION", oldPos }, null);
+                Cpl_Net.Main.cfgSet(new object[] { "*BUILD_MAP*", prjEn, "POSITION", newPos }, new Cpl_Net.Ename[] { objEn });
+                obj.set(new object[] { "BUILD", actLot, "CPOS" }, newPos);
                 projectDefaults();
             }
             Cpl_Net.DtaFilePointer.close(ref obj);
@@ -252,7 +252,7 @@ namespace SolriNia.Dialoge
                 return;
 
             Cpl_Net.Ename objEn = new Cpl_Net.Ename();
-            Cpl_Net.Main.cfgGet("*ELEVATION*", "OBJ", ref objEn);
+            Cpl_Net.Main.cfgGet(new object[] { "*ELEVATION*", "OBJ" }, ref objEn);
 
             Cpl_Net.DtaFilePointer obj = new Cpl_Net.DtaFilePointer();
             if (!Cpl_Net.Ename.isNullOrEmpty(objEn))
@@ -278,11 +278,11 @@ namespace SolriNia.Dialoge
             }
 
             Cpl_Net.Ename actLot = new Cpl_Net.Ename();
-            Cpl_Net.Main.cfgGet("*ELEVATION*", "ACT_LOT", ref actLot);
+            Cpl_Net.Main.cfgGet(new object[] { "*ELEVATION*", "ACT_LOT" }, ref actLot);
 
             int old_nbr = 0;
             if (!Cpl_Net.Ename.isNullOrEmpty(actLot))
-                obj.get("BUILD", actLot, "NBR", ref old_nbr);
+                obj.get(new object[] { "BUILD", actLot, "NBR" }, ref old_nbr);
 
             Cpl_Net.Ename[] sameLot_el = new Cpl_Net.Ename[0];
             rdi.get(actLot, ref sameLot_el);
@@ -295,7 +295,7 @@ namespace SolriNia.Dialoge
             new_nbr = Math.Max(new_nbr, max_nbr);
             nbrTb.setVal(new_nbr);
             if (new_nbr != old_nbr) {
-                obj.set("BUILD", actLot, "NBR", new_nbr);
+                obj.set(new object[] { "BUILD", actLot, "NBR" }, new_nbr);
                 Cpl_Net.Main.elevationBuildChk(objEn);
                 projectDefaults();
             }
@@ -320,7 +320,7 @@ namespace SolriNia.Dialoge
             m_defaults_is_running = true;
 
             int act = 0;
-            Cpl_Net.Main.cfgGet("*ELEVATION*", "ACT", ref act);
+            Cpl_Net.Main.cfgGet(new object[] { "*ELEVATION*", "ACT" }, ref act);
 
             Cpl_Net.Ename[] objects = new Cpl_Net.Ename[lstTv._treeMap.Values.Count];
             // The stored index is clamped into the range of tree entries. For example, act=7 with
@@ -338,7 +338,7 @@ namespace SolriNia.Dialoge
                 act_dtaObj = Cpl_Net.DtaFilePointer.open(Cpl_Net.DtaType.DtaObj, Cpl_Net.DtaFilePointer.kReadWrite, actEn);
 
             string act_dtaObj_type = "";
-            act_dtaObj.get("", "TYPE", ref act_dtaObj_type);
+            act_dtaObj.get(new object[] { "", "TYPE" }, ref act_dtaObj_type);
 
             int textgen = 33676;
 
@@ -347,7 +347,7 @@ namespace SolriNia.Dialoge
             bool is_file = guid.Length == 0;
 
             string simPrjSubType = "";
-            act_dtaObj.get("", "SUBTYPE", ref simPrjSubType);
+            act_dtaObj.get(new object[] { "", "SUBTYPE" }, ref simPrjSubType);
 
             // The button caption shows whether the add action replaces the lot (logical element
             // with GUID) or adds another one, matching the branch taken in addBtn_Click.
@@ -409,21 +409,21 @@ namespace SolriNia.Dialoge
                 if (act_dtaObj != null)
                     act_dtaObj.dir("BUILD", ref dataBsites);
 
-                Cpl_Net.Main.cfgGet("*ELEVATION*", "ACT_LOT", ref actLot);
+                Cpl_Net.Main.cfgGet(new object[] { "*ELEVATION*", "ACT_LOT" }, ref actLot);
 
                 // The corrected active lot is saved back to the configuration, so the other
                 // handlers read the same lot that the dialog displays.
                 if (!dataBsites.Contains(actLot) && dataBsites.Length > 0)
                     actLot = (Cpl_Net.Ename)dataBsites[0];
 
-                Cpl_Net.Main.cfgSet("*ELEVATION*", "ACT_LOT", actLot);
+                Cpl_Net.Main.cfgSet(new object[] { "*ELEVATION*", "ACT_LOT" }, actLot);
 
                 // The total is the sum of the quantities of all lots of the object. For example,
                 // lots with NBR 2 and 5 give a total of 7.
                 foreach (object item in dataBsites) {
                     Cpl_Net.Ename entPrj = (Cpl_Net.Ename)item;
                     int nbr = 0;
-                    act_dtaObj.get("BUILD", entPrj, "NBR", ref nbr);
+                    act_dtaObj.get(new object[] { "BUILD", entPrj, "NBR" }, ref nbr);
                     total += nbr;
                 }
             }
@@ -445,10 +445,10 @@ namespace SolriNia.Dialoge
                 }
 
                 int nbr = 0;
-                act_dtaObj.get("BUILD", entPrj, "NBR", ref nbr);
+                act_dtaObj.get(new object[] { "BUILD", entPrj, "NBR" }, ref nbr);
 
                 string pos = "";
-                act_dtaObj.get("BUILD", entPrj, "CPOS", ref pos);
+                act_dtaObj.get(new object[] { "BUILD", entPrj, "CPOS" }, ref pos);
 
                 // Each list entry has the quantity and position on the first line and the lot name
                 // and label on the second.
@@ -484,9 +484,9 @@ namespace SolriNia.Dialoge
                     bindsLb.SelectedIndex = index;
 
                 int nbr = 0;
-                act_dtaObj.get("BUILD", actLot, "NBR", ref nbr);
+                act_dtaObj.get(new object[] { "BUILD", actLot, "NBR" }, ref nbr);
                 string pos = "";
-                act_dtaObj.get("BUILD", actLot, "CPOS", ref pos);
+                act_dtaObj.get(new object[] { "BUILD", actLot, "CPOS" }, ref pos);
 
                 Cpl_Net.Ename[] dataLots = new Cpl_Net.Ename[0];
                 dataNbr.get(actLot, ref dataLots);
@@ -504,7 +504,7 @@ namespace SolriNia.Dialoge
                 // builds the description from it.
                 gen.set("TXTGEN", textgen);
 
-                string desc = Cpl_Net.Main.objLabel(gen);
+                string desc = Cpl_Net.Main.objLabel(gen, "-1");
 
                 string[] positions = new string[0];
                 foreach (Cpl_Net.Ename entBim in dataLots) {
@@ -579,7 +579,7 @@ namespace SolriNia.Dialoge
                 return;
 
             int act = 0;
-            Cpl_Net.Main.cfgGet("*ELEVATION*", "ACT", ref act);
+            Cpl_Net.Main.cfgGet(new object[] { "*ELEVATION*", "ACT" }, ref act);
 
             Cpl_Net.Ename[] objects = new Cpl_Net.Ename[lstTv._treeMap.Values.Count];
             act = Math.Max(0, Math.Min(act, objects.Length - 1));
@@ -596,7 +596,7 @@ namespace SolriNia.Dialoge
             // The prefix is trimmed before saving and written back, so the box shows exactly the
             // stored value.
             string prefix = mullionBarPrefixTb.Text.Trim();
-            act_dtaObj.set("RENUMBER", "MULLION", "BAR", "PREFIX", prefix);
+            act_dtaObj.set(new object[] { "RENUMBER", "MULLION", "BAR", "PREFIX" }, prefix);
             mullionBarPrefixTb.Text = prefix;
 
             Cpl_Net.DtaFilePointer.close(ref act_dtaObj);
@@ -607,7 +607,7 @@ namespace SolriNia.Dialoge
                 return;
 
             int act = 0;
-            Cpl_Net.Main.cfgGet("*ELEVATION*", "ACT", ref act);
+            Cpl_Net.Main.cfgGet(new object[] { "*ELEVATION*", "ACT" }, ref act);
 
             Cpl_Net.Ename[] objects = new Cpl_Net.Ename[lstTv._treeMap.Values.Count];
             act = Math.Max(0, Math.Min(act, objects.Length - 1));
@@ -624,7 +624,7 @@ namespace SolriNia.Dialoge
             // The glazing prefix is trimmed and stored the same way as the bar prefix, in a
             // separate renumbering entry.
             string prefix = mullionGlazingPrefixTb.Text.Trim();
-            act_dtaObj.set("RENUMBER", "MULLION", "GLAZING", "PREFIX", prefix);
+            act_dtaObj.set(new object[] { "RENUMBER", "MULLION", "GLAZING", "PREFIX" }, prefix);
             mullionGlazingPrefixTb.Text = prefix;
 
             Cpl_Net.DtaFilePointer.close(ref act_dtaObj);

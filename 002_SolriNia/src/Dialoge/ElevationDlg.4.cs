@@ -382,7 +382,7 @@ namespace SolriNia.Dialoge
                     // current tag.
                     currPos.set("CPOS", tag);
 
-                    LabelLbl2.Text = Cpl_Net.Main.objLabel(currPos);
+                    LabelLbl2.Text = Cpl_Net.Main.objLabel(currPos, "-1");
                     // Called before the prefixes below are read.
                     Cpl_Net.Main.frontBuildRenumberInit(list);
                 }

@@ -2,11 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Malsys;
 
 using Cpl_Net;
-using Cpl_Net.Controls;
-using Cpl_NetBase;
 using SolriNia.Dialoge;
 using SolriNia.Controls;
 using SolriNia.Basics;
@@ -232,7 +229,7 @@ namespace SolriNia.Dialoge
             string bez = "";
             // MODE holds the last used tab name written by tabControl1_SelectedIndexChanged; an
             // empty value, such as on first use, falls back to the Objects tab.
-            Cpl_Net.Main.cfgGet("*ELEVATION*", "MODE", out bez);
+            Cpl_Net.Main.cfgGet(new object[] { "*ELEVATION*", "MODE" }, ref bez);
             defaults0();
             mainDefaults();
             // Setting SelectedTab raises SelectedIndexChanged, which also writes MODE and runs the
@@ -275,7 +272,7 @@ namespace SolriNia.Dialoge
 
             // ACT is used as a zero based index into the tree map values in their enumeration
             // order; if it is out of range, e stays an empty Ename and no file is opened.
-            Cpl_Net.Main.cfgGet("*ELEVATION*", "ACT", out act);
+            Cpl_Net.Main.cfgGet(new object[] { "*ELEVATION*", "ACT" }, ref act);
             allElEnames = new Cpl_Net.Ename[lstTv._treeMap.Values.Count];
             lstTv._treeMap.Values.CopyTo(allElEnames, 0);
             e = new Cpl_Net.Ename();
@@ -296,7 +293,7 @@ namespace SolriNia.Dialoge
             // that layout is shown for an empty selection. A subtype other than the three handled
             // leaves visibility as it was.
             obj_subtype = "LOGI_ELEM";
-            lDbObj.get("", "SUBTYPE", out obj_subtype);
+            lDbObj.get(new object[] { "", "SUBTYPE" }, ref obj_subtype);
             Cpl_Net.DtaFilePointer.close(ref lDbObj);
 
             if (this.tabControl1.SelectedTab == this.positioningTab)
@@ -460,12 +457,12 @@ namespace SolriNia.Dialoge
             obj = new Cpl_Net.Ename();
             // If OBJ is not set, objDp stays an unopened pointer, type stays empty and every item
             // is disabled.
-            b = Cpl_Net.Main.cfgGet("*ELEVATION*", "OBJ", out obj);
+            b = Cpl_Net.Main.cfgGet(new object[] { "*ELEVATION*", "OBJ" }, ref obj);
             objDp = new Cpl_Net.DtaFilePointer();
             if (b) objDp = Cpl_Net.DtaFilePointer.open(Cpl_Net.DtaType.kDCD, Cpl_Net.DtaFilePointer.kReadWrite, obj);
 
             type = "";
-            objDp.get("", "TYPE", out type);
+            objDp.get(new object[] { "", "TYPE" }, ref type);
 
             // Remove, copy, move, edit and tag only apply when the selected object is an elevation
             // itself.
@@ -484,13 +481,13 @@ namespace SolriNia.Dialoge
             if (m_defaults_is_running) return;
             if (this.tabControl1.SelectedTab == this.mainTab)
             {
-                Cpl_Net.Main.cfgSet("*ELEVATION*", "MODE", "MAIN");
+                Cpl_Net.Main.cfgSet(new object[] { "*ELEVATION*", "MODE" }, "MAIN");
                 defaults0();
                 mainDefaults();
             }
             else if (this.tabControl1.SelectedTab == this.projectTab)
             {
-                Cpl_Net.Main.cfgSet("*ELEVATION*", "MODE", "PROJECT");
+                Cpl_Net.Main.cfgSet(new object[] { "*ELEVATION*", "MODE" }, "PROJECT");
                 defaults0();
                 projectDefaults();
             }
@@ -499,13 +496,13 @@ namespace SolriNia.Dialoge
                 // The layout is updated before MODE is saved and the defaults run, so the
                 // positioning fields are shown for the current subtype when they are filled.
                 updateLayout();
-                Cpl_Net.Main.cfgSet("*ELEVATION*", "MODE", "POSITIONING");
+                Cpl_Net.Main.cfgSet(new object[] { "*ELEVATION*", "MODE" }, "POSITIONING");
                 defaults0();
                 positioningDefaults();
             }
             else if (this.tabControl1.SelectedTab == this.evaluationTab)
             {
-                Cpl_Net.Main.cfgSet("*ELEVATION*", "MODE", "EVALUATION");
+                Cpl_Net.Main.cfgSet(new object[] { "*ELEVATION*", "MODE" }, "EVALUATION");
                 defaults0();
                 evaluationDefaults();
             }

@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SolriNia.Basics;
 using SolriNia.Controls;
-using SolriNia.ExceptionHandling;
 using Cpl_Net;
-using Cpl_CSharp.Math.Structures;
 using LanlaVo;
 
 namespace SolriNia.Dialoge
@@ -602,7 +600,7 @@ namespace SolriNia.Dialoge
             lUnit unitDwg = Main.acadUnitGet();
             // Outline extents are stored in inches; fact converts them to drawing units, for
             // example 1.0 becomes 25.4 when the drawing unit is millimetres.
-            Main.acad_unit_cv(ref fact, lUnit.kInch, unitDwg);
+            Main.acad_unit_cv(ref fact, lUnit.INCH, unitDwg);
 
             double dx = Main.gVlExtmaxX(outl);
             dx = dx * fact;
@@ -971,7 +969,7 @@ namespace SolriNia.Dialoge
 
                         DataItem panel_dx = Main.panelGen(attach);
                         panel_dx.set("NAME", attach);
-                        panel_dx.set("INSUNIT", (int)lUnit.kInch);
+                        panel_dx.set("INSUNIT", (int)lUnit.INCH);
                         panel_dx.set("VT", vt);
                         txt_p = new string[0];
                         Main.objTxtGen(ref txt_p, panel_dx);
@@ -1021,7 +1019,7 @@ namespace SolriNia.Dialoge
                     fp_panel_prop.set("NAME", selected);
 
                     DataItem panel_dx = Main.panelGen(selected);
-                    panel_dx.set("INSUNIT", (int)lUnit.kInch);
+                    panel_dx.set("INSUNIT", (int)lUnit.INCH);
                     panel_dx.set("VT", vt);
                     txt_p = new string[0];
                     Main.objTxtGen(ref txt_p, panel_dx);

@@ -76,9 +76,9 @@ namespace SolriNia.Dialoge
             bool solid = (solid0 == 1);
 
             // CAD -> FE
-            lUnit insunit = lUnit.kMillimeter;
+            lUnit insunit = lUnit.MM;
             insunit = Main.acadUnitGet();
-            Matrix3d mtx_cad2fe = cpl_g_mtx_units(insunit, lUnit.kMillimeter);
+            Matrix3d mtx_cad2fe = cpl_g_mtx_units(insunit, lUnit.MM);
 
             // VALIDATE POSITION
             Ename project0 = new Ename();
@@ -768,7 +768,7 @@ namespace SolriNia.Dialoge
             tb_position.setEditFlags(edf);
             tb_label.setEditFlags(edf);
 
-            edf.baseUnits = lUnit.kMillimeter;
+            edf.baseUnits = lUnit.MM;
             edf.type = cplTextBox.type.kFloat;
             // Edit flags are reused between the text boxes; each assignment only changes the
             // fields listed, the rest carry over from the previous box.

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Cpl_Net;
-using Cpl_CSharp.Win.UI;
-using Cpl_CSharp.Win.Shell;
 using SolriNia.Basics;
 
 namespace SolriNia.Dialoge
