@@ -16,6 +16,13 @@ namespace Cpl_Net
 		public static DtaFilePointer open(DtaType type, int mode) { return new DtaFilePointer(new DataItem(), mode); }
 	}
 
+	// area: dialogs (logic)
+	public partial class DlgEnv
+	{
+		/// <summary>The handle of the window that the dialogs open over: the active window of the process (none: 0).</summary>
+		public IntPtr hWndParent => System.Windows.Forms.Form.ActiveForm?.Handle ?? IntPtr.Zero;
+	}
+
 	// area: geometry (geo)
 	public partial class Vector3d
 	{

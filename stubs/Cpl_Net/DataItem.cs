@@ -30,7 +30,8 @@ namespace Cpl_Net
 			return new DataItem { _entries = null, _value = CopyValue(value) };
 		}
 
-		static object CopyValue(object v) => v is Array a ? a.Clone() : v;
+		/// <summary>A copy of a value: arrays and geometry are copied, so that what is read or set is not shared with the tree.</summary>
+		static object CopyValue(object v) => v is Array a ? a.Clone() : v is VertexArray l ? new VertexArray(l) : v is Matrix3d m ? new Matrix3d(m) : v is Point3d p ? new Point3d(p) : v is Vector3d d ? new Vector3d(d) : v;
 
 		public bool isDir() { return _entries != null; }
 
@@ -199,7 +200,7 @@ namespace Cpl_Net
 		{
 			result = null;
 			if (v == null) return false;
-			if (t.IsInstanceOfType(v)) { result = v is Array a ? a.Clone() : v; return true; }
+			if (t.IsInstanceOfType(v)) { result = CopyValue(v); return true; }
 			if (t.IsArray && v is Array src)
 			{
 				var et = t.GetElementType();

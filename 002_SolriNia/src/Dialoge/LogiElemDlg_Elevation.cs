@@ -504,7 +504,7 @@ namespace SolriNia.Dialoge
             {
                 // test uniqness
 
-                DtaFilePointer fp_attach = null;
+                DtaFilePointer fp_attach = DtaFilePointer.open(DtaType.kObject, DtaFilePointer.kReadWrite, attach, null);
 
                 // Only entries whose INSERT list contains the edited attachment count as this
                 // element's own entry; its index is kept so its own name is not treated as a
@@ -665,7 +665,7 @@ namespace SolriNia.Dialoge
 
                 for (int i = 0; i < CplArray.Remove(elem_lst, orig).Length; i++)
                 {
-                    DtaFilePointer fp_single = DtaFilePointer.open(DtaType.kDwgProperty, DtaFilePointer.kReadWrite, elem_lst[i], null);
+                    DtaFilePointer fp_single = DtaFilePointer.open(DtaType.kDwgProperty, DtaFilePointer.kReadWrite, CplArray.Remove(elem_lst, orig)[i], null);
                     object nbr = (int)1;
                     fp_single.get("NBR", ref nbr);
                     DtaFilePointer.close(ref fp_single);
