@@ -146,22 +146,22 @@ namespace SolriNia.Basics
 		}
 
 		/// <summary>
-		/// The form in which the dialog shows lengths, as lFormat counts it, after the drawing's
-		/// LUNITS: 0 decimal (also for any other), 1 engineering, 2 architectural, 3 fractional.
-		/// </summary>
-		protected int getFormat()
-		{
-			int lunits = Convert.ToInt32(Cpl_Net.Main.acadGetVar("LUNITS"));
-			return lunits >= 3 && lunits <= 5 ? lunits - 2 : 0;
-		}
-
-		/// <summary>
 		/// True if this dialog was opened from another of these dialogs. A dialog opened that way
 		/// cannot close to let the user pick in the drawing.
 		/// </summary>
 		protected bool isSubDlg()
 		{
 			return m_isSubDlg;
+		}
+
+		/// <summary>
+		/// The form the drawing shows lengths in, as the number of its lFormat: the CAD variable
+		/// LUNITS less 2 (0 decimal, 1 engineering, 2 architectural, 3 fractional); scientific
+		/// (LUNITS 1) shows as decimal.
+		/// </summary>
+		protected int getFormat()
+		{
+			return Math.Max(0, Convert.ToInt32(Cpl_Net.Main.acadGetVar("LUNITS")) - 2);
 		}
 
 		/// <summary>
@@ -231,8 +231,13 @@ namespace SolriNia.Basics
 			m_ret = (int)eRet.recalc;
 		}
 
+		/// <summary>
+		/// Raises m_defaults_is_running first: the controls' change events that their disposal
+		/// fires (a grid clears its selection) must not write back.
+		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
+			m_defaults_is_running = true;
 			if (disposing && components != null)
 				components.Dispose();
 			base.Dispose(disposing);
