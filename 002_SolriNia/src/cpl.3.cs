@@ -151,10 +151,9 @@ namespace SolriNia
 				obj[i+2] = key[i];
 			}
 			DataItem dms = Main.cfgGet(obj);
-			// Second try at the global entry with an empty asz; key goes in as a single nested
-			// element rather than spread out.
+			// Second try at the global entry with an empty asz.
 			if (dms == null) {
-				obj = new object[]{"DIM_MODE", "", key};
+				obj = new object[]{"DIM_MODE", ""}.Append(key);
 				dms = Main.cfgGet(obj);
 			}
 			if (dms == null) {

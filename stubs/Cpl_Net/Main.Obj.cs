@@ -44,9 +44,9 @@ namespace Cpl_Net
 
 		/// <summary>
 		/// The bar parameters of a poly: its entries PLANANG, PA, GLAZING, EXCHG, STRUT and STRETCH
-		/// (the keys that SolriNia.ath.bar_parmp tests); null where it has none or <paramref name="fp"/> is null.
+		/// (the keys that SolriNia.ath.bar_parmp tests), in a pointer on memory; null where it has none or <paramref name="fp"/> is null.
 		/// </summary>
-		public static DataItem barParm0(DtaFilePointer fp)
+		public static DtaFilePointer barParm0(DtaFilePointer fp)
 		{
 			if (fp == null) return null;
 			DataItem parm = null;
@@ -57,7 +57,7 @@ namespace Cpl_Net
 				if (parm == null) parm = new DataItem();
 				parm.set(k, v);
 			}
-			return parm;
+			return parm == null ? null : DtaFilePointer.open(DtaType.MEM, DtaFilePointer.kReadWrite, parm);
 		}
 	}
 }

@@ -155,6 +155,18 @@ namespace SolriNia.Basics
 		}
 
 		/// <summary>
+		/// The form in which the dialog shows lengths: the drawing's, by its CAD variable LUNITS
+		/// (3 engineering, 4 architectural, 5 fractional, any other decimal).
+		/// </summary>
+		protected Cpl_Net.lFormat getFormat()
+		{
+			string[] names = { "ENGINEERING", "ARCHITECTURAL", "FRACTIONAL" };
+			int lunits = Convert.ToInt32(Cpl_Net.Main.acadGetVar("LUNITS"));
+			Cpl_Net.lFormat format;
+			return lunits >= 3 && lunits <= 5 && Enum.TryParse(names[lunits - 3], out format) ? format : Cpl_Net.lFormat.DECIMAL;
+		}
+
+		/// <summary>
 		/// Whether name stands for ctrl: its Name, its Tag string, or "parent.name" with the Name
 		/// of a control that holds it.
 		/// </summary>

@@ -243,7 +243,7 @@ namespace SolriNia.Dialoge {
             // configuration; otherwise it reads the passed item through a memory pointer.
             if (parm == null) parm_d = DtaFilePointer.open(DtaType.DC, DtaFilePointer.kRead, new DataKey(new object[] { "*BAR_PARM*", "PARM" }));
             else {
-                parm_d = DtaFilePointer.open(DtaType.MEM, DtaFilePointer.kRead);
+                parm_d = DtaFilePointer.open(DtaType.MEM, DtaFilePointer.kReadWrite);
                 parm_d.set(null, parm);
             }
             // Druckbild
@@ -790,7 +790,7 @@ namespace SolriNia.Dialoge {
             } else {
                 // Without a GLAZING directory only the inner group box is disabled, so the section
                 // can still be opened but not edited.
-                pop_glazing.gb.Enabled = false;
+                pop_glazing.InternalGroupBox.Enabled = false;
             }
             // schließen
             DtaFilePointer.close(ref obj);
