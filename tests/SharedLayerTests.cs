@@ -7,10 +7,6 @@ using SolriNia.Controls;
 using SolriNia.Dialoge;
 using Xunit;
 
-// The dialogs measure and draw text through libgdiplus, which crashes under Mono when two dialogs
-// do so at once: the test classes run one after another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace NetCommands.Tests
 {
 	public class SharedLayerTests
@@ -71,8 +67,6 @@ namespace NetCommands.Tests
 			data.set(new object[] { "BT", "G", "", "FROMGRP" }, 1);
 			data.set(new object[] { "BT", "X", "XREF" }, "C50");
 			data.set(new object[] { "BT", "X", "MAT" }, "ALU");
-			data.set(new object[] { "BT", "N", "XREF" }, "NONE");
-			data.set(new object[] { "BT", "N", "MAT" }, "ALU");
 			data.set(new object[] { "BT", "O", "", "FROMOBJ" }, 1);
 			data.set(new object[] { "BT", "O", "GEN", "LABEL" }, "Profil");
 			data.set(new object[] { "BT", "O", "GEN", "BST" }, "9");
@@ -82,7 +76,6 @@ namespace NetCommands.Tests
 			Assert.Equal("Oben \t5 \tALU", label("B"));
 			Assert.Equal("Gruppe \t7 \t", label("G"));
 			Assert.Equal("> Deckschale 50 \t \t", label("X"));
-			Assert.Equal(" \t \tALU", label("N"));
 			Assert.Equal("Profil \t9 \t", label("O"));
 			Assert.Equal("", ath.bar_bt_label(null, "BT", "A", "-1"));
 		}

@@ -6,11 +6,11 @@ using System.Globalization;
 
 namespace Cpl_Net
 {
-	/// <summary>Units of a drawing; FEET_INCH is inches shown as feet and inches.</summary>
-	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER }
+	/// <summary>Units of a drawing; FEET_INCH is inches shown as feet and inches; ANGLE the unit of an angle.</summary>
+	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, ANGLE }
 
-	/// <summary>Forms of a real as text.</summary>
-	public enum lFormat { DECIMAL }
+	/// <summary>Forms of a real as text, as the CAD system's LUNITS: decimal, feet and decimal inches, feet and fractional inches, fractional.</summary>
+	public enum lFormat { DECIMAL, ENGINEERING, ARCHITECTURAL, FRACTIONAL, LF_DECIMAL = DECIMAL }
 
 	public static partial class Main
 	{

@@ -155,15 +155,13 @@ namespace SolriNia.Basics
 		}
 
 		/// <summary>
-		/// The form in which the dialog shows lengths: the drawing's, by its CAD variable LUNITS
-		/// (3 engineering, 4 architectural, 5 fractional, any other decimal).
+		/// The form the drawing shows lengths in, as the number of its lFormat: the CAD variable
+		/// LUNITS less 2 (0 decimal, 1 engineering, 2 architectural, 3 fractional); scientific
+		/// (LUNITS 1) shows as decimal.
 		/// </summary>
-		protected Cpl_Net.lFormat getFormat()
+		protected int getFormat()
 		{
-			string[] names = { "ENGINEERING", "ARCHITECTURAL", "FRACTIONAL" };
-			int lunits = Convert.ToInt32(Cpl_Net.Main.acadGetVar("LUNITS"));
-			Cpl_Net.lFormat format;
-			return lunits >= 3 && lunits <= 5 && Enum.TryParse(names[lunits - 3], out format) ? format : Cpl_Net.lFormat.DECIMAL;
+			return Math.Max(0, Convert.ToInt32(Cpl_Net.Main.acadGetVar("LUNITS")) - 2);
 		}
 
 		/// <summary>
@@ -233,8 +231,13 @@ namespace SolriNia.Basics
 			m_ret = (int)eRet.recalc;
 		}
 
+		/// <summary>
+		/// Raises m_defaults_is_running first: the controls' change events that their disposal
+		/// fires (a grid clears its selection) must not write back.
+		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
+			m_defaults_is_running = true;
 			if (disposing && components != null)
 				components.Dispose();
 			base.Dispose(disposing);
