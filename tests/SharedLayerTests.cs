@@ -17,12 +17,20 @@ namespace NetCommands.Tests
 			TestEnv.OpenDrawing(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../config/bar.dwg")));
 		}
 
+		/// <summary>Runs <paramref name="test"/> on the configuration without its section <paramref name="key"/>, then puts the section back.</summary>
+		static void WithoutSection(string key, Action test)
+		{
+			DataItem saved = Main.cfgGet(key);
+			Main.cfgSet(key, null);
+			try { test(); }
+			finally { Main.cfgSet(key, saved); }
+		}
+
 		[Fact]
 		public void BarParmDlgShowsTheBarAndKeepsTheChosenVariantAndGlazingDepthOnOk()
 		{
 			OpenBarDrawing();
-			Main.cfgSet("*BAR_PARM*", null);
-			try
+			WithoutSection("*BAR_PARM*", () =>
 			{
 				Main.cfgSet(new object[] { "*BAR_PARM*", "OBJ" }, "R60");
 				var dlg = new BarParmDlg();
@@ -48,8 +56,7 @@ namespace NetCommands.Tests
 				Main.cfgGet(new object[] { "*BAR_PARM*", "PARM", "GD1" }, ref gd1);
 				Main.cfgGet(new object[] { "*BAR_PARM*", "PARM", "GD2" }, ref gd2);
 				Assert.Equal(new object[] { "C65", 32.0, 24.0, false }, new object[] { variant, gd1, gd2, Main.cfgGet(new object[] { "*BAR_PARM*", "MODE" }, ref mode) });
-			}
-			finally { Main.cfgSet("*BAR_PARM*", null); }
+			});
 		}
 
 		[Fact]
@@ -119,8 +126,7 @@ namespace NetCommands.Tests
 			Assert.Equal("0'-0 1/4\"", cpl.dim_dec_lst(true)[2]);
 			Assert.Equal("C:\\ a\\ b/ c", cpl.str_path_display("C:\\a\\b/c"));
 			// a dimension mode: the style's, else the global one (asz ""), else the default, kept for the style
-			Main.cfgSet("DIM_MODE", null);
-			try
+			WithoutSection("DIM_MODE", () =>
 			{
 				double offs = 0;
 				cpl.dim_mode_get("ISO", new[] { "OFFS" }).get(null, ref offs);
@@ -129,8 +135,7 @@ namespace NetCommands.Tests
 				cpl.dim_mode_get("DIN", new[] { "OFFS" }).get(null, ref offs);
 				Assert.Equal(200.0, offs);
 				Assert.True(Main.cfgGet(new object[] { "DIM_MODE", "DIN", "OFFS" }, ref offs));
-			}
-			finally { Main.cfgSet("DIM_MODE", null); }
+			});
 			Assert.Equal(new[] { "ORDER", "ORDER", "LAYOUT", "FOO" }, new[] { ath.plan_caption_att_name("order"), ath.plan_caption_att_name("auftr"), ath.plan_caption_att_name("Layout"), ath.plan_caption_att_name("foo") });
 			var sn = new DataItem();
 			sn.set(3, "a");

@@ -11,10 +11,6 @@ namespace Cpl_Net
 		public static DtaFilePointer lobjOpen(DataItem obj) { return obj != null && !obj.isDir() ? lobjOpen(obj.Value) : lobjOpen((object)obj); }
 
 		// area: object data
-		/// <summary>A pointer on new, empty data in memory.</summary>
-		public static DtaFilePointer open(DtaType type, int mode) { return new DtaFilePointer(new DataItem(), mode); }
-
-		// area: object data
 		/// <summary>A pointer on the configuration's node at <paramref name="key"/>; null where there is none.</summary>
 		public static DtaFilePointer open(DtaType type, int mode, DataKey key) { return open(type, mode, (object)Main.cfgGet(key)); }
 	}

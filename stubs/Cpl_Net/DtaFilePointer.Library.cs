@@ -5,8 +5,8 @@ namespace Cpl_Net
 {
 	public partial class DtaFilePointer
 	{
-		/// <summary>An empty pointer: it reads nothing and writes nothing.</summary>
-		public DtaFilePointer() : this(new DataItem(), kRead) { }
+		/// <summary>An empty pointer, bound to no object: it starts with no data and keeps what is written in memory.</summary>
+		public DtaFilePointer() : this(new DataItem(), kReadWrite) { }
 
 		/// <summary>
 		/// Opens a library object ("LIB:…") or catalog object ("ATE:…") by its reference, else the
@@ -17,7 +17,7 @@ namespace Cpl_Net
 		{
 			string[] path = null;
 			if (Main.libPath(name, ref path) || Main.atePath(name, ref path))
-				return open(type, mode, Main.cfgGet(path), extra);
+				return open(type, mode, Main.CfgNode(path), extra);
 			Ename e = Named(null, name);
 			return open(type, mode, e != null ? e : (object)name, extra);
 		}
@@ -39,9 +39,10 @@ namespace Cpl_Net
 			return e == null ? new DtaFilePointer() : open(type, mode, (object)e, extra);
 		}
 
-		/// <summary>Opens a library object: an object of the drawing, a reference, or its data; null where there is none.</summary>
+		/// <summary>Opens a library object: an object of the drawing, a reference, or its data (a value holding the object or reference opens that); null where there is none.</summary>
 		public static DtaFilePointer lobjOpen(object obj)
 		{
+			if (obj is DataItem d && !d.isDir()) obj = d.Value;
 			if (obj is string s) return open(DtaType.LOBJ, kReadWrite, s);
 			return obj == null ? null : open(DtaType.LOBJ, kReadWrite, obj);
 		}
