@@ -52,6 +52,8 @@ namespace NetCommands.Tests
 
 		static Ename Elevation => Main.dictObj("CPL_BIM", "E1");
 
+		static Ename W1 => Array.Find(Main.LogiElemAll(), SolriNia.ath.logiElemType);
+
 		[Fact]
 		public void LogiElemShowsTheElementAndWritesANewPositionToDrawingAndSettings() => With(() =>
 		{
@@ -64,7 +66,7 @@ namespace NetCommands.Tests
 			}));
 			Assert.Equal("P-100|Los 1|Nordseite|W1|1|1270 x 2540|FW 50 Fenster|Fenster", shown);
 			Assert.Equal("7", Cfg("", "*LOGI_ELEM*", "CPOS"));
-			Assert.Equal("7", Dwg(Main.LogiElemAll()[0], "", "CPOS"));
+			Assert.Equal("7", Dwg(W1, "", "CPOS"));
 		});
 
 		[Fact]
@@ -73,7 +75,7 @@ namespace NetCommands.Tests
 			Ename draw = Dwg(Elevation, new Ename[0], "DRAW")[0], bim = Dwg(Elevation, new Ename[0], "BIM")[0];
 			DtaFilePointer.open(DtaType.kEntity, DtaFilePointer.kReadWrite, draw, null).set("NBR", 2);
 			DtaFilePointer.open(DtaType.kEntity, DtaFilePointer.kReadWrite, bim, null).set("NBR", 3);
-			Main.cfgSet(new object[] { "*BUILD_MAP*", Dwg<Ename>(Elevation, null, "PROJECT"), "TAG", "ELEM", "W1" }, new[] { Main.LogiElemAll()[0], draw, bim });
+			Main.cfgSet(new object[] { "*BUILD_MAP*", Dwg<Ename>(Elevation, null, "PROJECT"), "TAG", "ELEM", "W1" }, new[] { W1, draw, bim });
 			var dlg = new LogiElemDlg_Elevation();
 			string msg = null;
 			TestEnv.Run(dlg, () => msg = Texts(dlg, "lbl_msg"));
@@ -111,7 +113,7 @@ namespace NetCommands.Tests
 			Assert.Equal(2, Cfg(-1, "*LOGI_INPUT*", "IDX"));
 		});
 
-		[Fact(Skip = "the settings control's defaults need cpl.ldrTxtHeff (cpl.7, branch barparm)")]
+		[Fact]
 		public void LogiObjImportListsThePositionsByStateAndKeepsTheChosenOnes() => With(() =>
 		{
 			Main.cfgSet(new object[] { "*LOGI_ELEM_IMPORT*", "ELEV" }, new[] { 1, 4 });
@@ -156,8 +158,8 @@ namespace NetCommands.Tests
 		public void ElevationProjectBumpsATakenPositionAndCountsNoLessThanThePlaced() => With(() =>
 		{
 			Main.cfgSet(new object[] { "*ELEVATION*", "ACT" }, 1);
-			Ename lot = Dwg<Ename>(Main.LogiElemAll()[0], null, "BUILD");
-			DtaFilePointer.open(DtaType.kEntity, DtaFilePointer.kReadWrite, Main.LogiElemAll()[0], null).set("CPOS", "5");
+			Ename lot = Dwg<Ename>(W1, null, "BUILD");
+			DtaFilePointer.open(DtaType.kEntity, DtaFilePointer.kReadWrite, W1, null).set("CPOS", "5");
 			var dlg = new ElevationDlg();
 			TestEnv.Run(dlg, () =>
 			{
@@ -168,7 +170,7 @@ namespace NetCommands.Tests
 			Assert.Equal("6", Dwg(Elevation, "", "BUILD", lot, "CPOS"));
 			Assert.Equal(2, Dwg(Elevation, 0, "BUILD", lot, "NBR"));
 			Assert.Equal(2, Dwg(Elevation, 0, "NBR"));
-		}, "(6 (\"\" (\"TYPE\" . \"ELEVATION\") (\"SUBTYPE\" . \"LOGI_ELEM\")) (\"PROJECT\" . #e1) (\"TAG\" . \"E1\") (\"NBR\" . 3) (\"BUILD\" (#e2 (\"CPOS\" . \"1\") (\"NBR\" . 3))) (\"BIM\" . #(#e8 #e17)))\n" +
+		}, "(6 (\"\" (\"TYPE\" . \"ELEVATION\") (\"SUBTYPE\" . \"LOGI_ELEM\")) (\"PROJECT\" . #e1) (\"TAG\" . \"E1\") (\"NBR\" . 3) (\"BUILD\" (#e2 (\"CPOS\" . \"1\") (\"NBR\" . 3))) (\"BIM\" . #(#e3 #e17)))\n" +
 			"(17 (\"ENTITY\" . \"CPL_ELEVATION\") (\"TYPE\" . \"LOGI_ELEM\") (\"SUBTYPE\" . \"BIM\") (\"BUILD\" . #e2))\n");
 
 		[Fact]
@@ -189,7 +191,7 @@ namespace NetCommands.Tests
 			Assert.Equal(new[] { "E1" }, Main.dictDir("CPL_BIM"));
 		}, "(16 (\"ENTITY\" . \"XRECORD\") (\"\" (\"TYPE\" . \"ELEVATION\") (\"SUBTYPE\" . \"LOGI_ELEM\")) (\"PROJECT\" . #e1) (\"TAG\" . \"E2\"))\n(\"DICTS\" (0 (\"CPL_BIM\" . #e10) (\"LOGI_OFFER\" . #e11)) (10 (\"E1\" . #e6) (\"E2\" . #e16)) (11 (\"A-7\" . #e9)))\n");
 
-		[Fact(Skip = "an element's elevation draws its preview with ElemDlg_Elevation.cpl_dcl_image_elem (branch elev1)")]
+		[Fact]
 		public void ElevationOfAnElementOffersNoPanelOutputWithoutLicence() => With(() =>
 		{
 			DtaFilePointer.open(DtaType.kEntity, DtaFilePointer.kReadWrite, Elevation, null).set(new object[] { "", "SUBTYPE" }, "ELEM");

@@ -1,6 +1,7 @@
 // Replacement of the core library's configuration: one DataItem tree, read from a plain text file
-// (DataText form) on first use and written back to it when the process ends. The file is named by
-// the environment variable CPL_CFG, else it is cpl.cfg beside this assembly.
+// (DataText form) on first use. The file is the one the environment variable CPL_CFG names, which
+// is written back when the process ends; else the shipped cpl.cfg beside this assembly, which a run
+// only reads (its changes last as long as the process, as the CAD session's would).
 using System;
 using System.IO;
 
@@ -25,20 +26,24 @@ namespace Cpl_Net
 				{
 					_cfgFile = FileBeside("CPL_CFG", "cpl.cfg");
 					_cfg = DataText.ReadFile(_cfgFile);
-					AppDomain.CurrentDomain.ProcessExit += (s, e) => File.WriteAllText(_cfgFile, DataText.Write(_cfg));
+					if (!string.IsNullOrEmpty(Environment.GetEnvironmentVariable("CPL_CFG")))
+						AppDomain.CurrentDomain.ProcessExit += (s, e) => File.WriteAllText(_cfgFile, DataText.Write(_cfg));
 				}
 				return _cfg;
 			}
 		}
 
-		/// <summary>The configuration's node at <paramref name="path"/>, or null.</summary>
-		public static DataItem cfgGet(object path) { return Cfg.get(path); }
+		/// <summary>A copy of the configuration's node at <paramref name="path"/>, or null.</summary>
+		public static DataItem cfgGet(object path) { var d = Cfg.get(path); return d == null ? null : new DataItem(d); }
+
+		/// <summary>The configuration's node at <paramref name="path"/> itself (writes go into the configuration), or null.</summary>
+		internal static DataItem CfgNode(object path) { return Cfg.get(path); }
 
 		/// <summary>Reads the configuration's value at <paramref name="path"/>; false where it is missing or of another kind.</summary>
 		public static bool cfgGet<T>(object path, ref T value) { return Cfg.get(path, ref value); }
 
-		/// <summary>Sets the configuration's value at <paramref name="path"/>; null removes it.</summary>
-		public static bool cfgSet(object path, object value) { return Cfg.set(path, value); }
+		/// <summary>Sets the configuration's value at <paramref name="path"/>; null, or an entity name of no entity, removes it.</summary>
+		public static bool cfgSet(object path, object value) { return Cfg.set(path, value is Ename e && e.isNullOrEmpty() ? null : value); }
 
 		/// <summary>The keys below <paramref name="path"/>; false where there is no directory.</summary>
 		public static bool cfgDir<T>(object path, ref T[] keys)

@@ -1,11 +1,10 @@
 // Replacement of the core library's elevations, logical elements and the building map, and of its
 // licence check. The drawing holds:
-//   building records   TYPE PROJECT or LOT (a lot's TOP is its project); NAME, OFFER, LABEL; EL the
-//                      objects placed in it
+//   building records   see Main.Build.cs (header TYPE PROJECT or LOT, a lot's TOP its project, EL
+//                      the objects placed in it)
 //   elevation records  in the dictionary CPL_BIM: ("" ("TYPE" . "ELEVATION") ("SUBTYPE" . FRONT|ELEM|
 //                      LOGI_ELEM)), PROJECT, TAG, VIEW, NBR, GEN (its generic data), BUILD (lot → CPOS,
-//                      NBR), DRAW and BIM (its inserted objects), BARS, RENUMBER (prefixes); a project
-//                      shown in the tree has ("" ("TYPE" . "PROJECT")) beside its TYPE
+//                      NBR), DRAW and BIM (its inserted objects), BARS, RENUMBER (prefixes)
 //   inserted objects   (ENTITY CPL_ELEVATION) TYPE, SUBTYPE BIM or DRAW, BUILD, CPOS, ("TAG" (1 . tag)),
 //                      PANEL (its panels, each with TAG), BOT (objects that hang on it)
 //   logical elements   (ENTITY ATH_POLY, TYPE LOGI_ELEM) BUILD, ("TAG" (1 . tag)), CPOS, NBR, OUTL, PANEL
@@ -34,15 +33,7 @@ namespace Cpl_Net
 
 		static T Val<T>(Ename e, object path, T def) { T v = def; Dta(e)?.get(path, ref v); return v; }
 
-		/// <summary>The lot of a building object: the first object of its chain of TOP links (itself first) whose TYPE is LOT; null where there is none.</summary>
-		public static Ename buildObjLot(Ename obj)
-		{
-			for (int i = 0; Dta(obj) != null && i < 100; i++, obj = Val<Ename>(obj, "TOP", null))
-				if (Val(obj, "TYPE", "") == "LOT") return obj;
-			return null;
-		}
-
-		/// <summary>Rebuilds the building map (*BUILD_MAP*) from the drawing's elevations and logical elements.</summary>
+		/// <summary>Rebuilds the building map (*BUILD_MAP*) from the drawing's elevations and logical elements (not their inserted objects).</summary>
 		public static void buildMap()
 		{
 			var map = new DataItem();
@@ -67,21 +58,14 @@ namespace Cpl_Net
 			}
 			foreach (Ename e in LogiElemAll())
 			{
+				string kind = "";
+				if (objectType(e, ref kind) && kind == "CPL_ELEVATION") continue;
 				Ename prj = buildObjProject(Val<Ename>(e, "BUILD", null));
 				string tag = Val(e, new object[] { "TAG", 1 }, ""), pos = Val(e, "CPOS", "");
 				if (tag.Length > 0) add(prj, new object[] { "TAG", "ELEM", tag }, e);
 				if (pos.Length > 0) add(prj, new object[] { "POSITION", pos }, e);
 			}
 			cfgSet("*BUILD_MAP*", map);
-		}
-
-		/// <summary>The positions taken in the project (by the building map, rebuilt first).</summary>
-		public static string[] buildObjPositions(Ename project)
-		{
-			buildMap();
-			string[] keys = new string[0];
-			cfgDir(new object[] { "*BUILD_MAP*", project, "POSITION" }, ref keys);
-			return keys;
 		}
 
 		/// <summary>Places <paramref name="attach"/> in the building object <paramref name="build"/> under <paramref name="position"/>: its BUILD and CPOS, and the build's EL list; false where either is missing.</summary>
@@ -259,16 +243,5 @@ namespace Cpl_Net
 		static Ename[] Append(Ename[] a, params Ename[] b) { var l = new List<Ename>(a); l.AddRange(b); return l.ToArray(); }
 
 		static Matrix3d Mirror() { var m = new Matrix3d(); m.M[0, 0] = -1; return m; }
-
-		/// <summary>The preview of a panel: its outline (VL).</summary>
-		public static GdxInterface gdx_image_panel(DtaFilePointer panel, DataItem parm)
-		{
-			var l = new List<DisplayItemInterface>();
-			VertexArray vl = null;
-			if (panel != null && panel.get("VL", ref vl)) l.Add(new DisplayItemInterface { type = 1, geomVl = vl });
-			var g = new GdxInterface();
-			g.setDisplayList(l);
-			return g;
-		}
 	}
 }
