@@ -45,7 +45,7 @@ namespace NetCommands.Tests
 			}) { IsBackground = true };
 			server.Start();
 			var handler = AcadApp.LispHandler;
-			AcadApp.LispHandler = rb => (string)rb.AsArray()[0].Value == "cpl_version" ? new ResultBuffer(new TypedValue(RTSTR, "20.0")) : null;
+			AcadApp.LispHandler = rb => (string)rb.AsArray()[0].Value == "cpl_version" ? new ResultBuffer(new TypedValue(RTSTR, "2015.3")) : null;
 			var output = Console.Out;
 			var printed = new StringWriter();
 			Console.SetOut(printed);
@@ -63,7 +63,7 @@ namespace NetCommands.Tests
 			return printed.ToString();
 		}
 
-		const string Newer = "<a mainversion=\"20\" releaseversion=\"c006\">", Older = "<a mainversion=\"20\" releaseversion=\"c000\"><a mainversion=\"21\" releaseversion=\"c009\">";
+		const string Newer = "<a mainversion=\"2015\" releaseversion=\"c005\">", Older = "<a mainversion=\"2015\" releaseversion=\"c003\"><a mainversion=\"2016\" releaseversion=\"c009\">";
 
 		[Fact]
 		public void CheckForUpdatesShowsTheBalloonOnlyForANewerReleaseOfTheRunningVersion()
@@ -97,7 +97,13 @@ namespace NetCommands.Tests
 					for (var end = DateTime.Now.AddSeconds(1); DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
 				}));
 			}
-			finally { Main.cfgSet("ONLINE_UPD_MSG", saved); }
+			finally
+			{
+				Main.cfgSet("ONLINE_UPD_MSG", saved);
+				// the plug-ins hooked LoadDLL's resolver, which asks the registry of an installed product
+				AppDomain.CurrentDomain.AssemblyResolve -= SolriNia.Basics.LoadDLL.MyResolveEventHandler;
+				AppDomain.CurrentDomain.AssemblyResolve -= SolriNia.Basics.LoadDLL.MyResolveEventHandler;
+			}
 		}
 
 		[Fact]

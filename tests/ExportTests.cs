@@ -162,26 +162,31 @@ namespace NetCommands.Tests
 		}, "*BAR_EXT*", "*WORKSHOP*", "*DWT*");
 
 		[Fact]
-		public void AiTestMessageBoxAnswersTheButtonPressed()
+		public void AiTestShowsTheMessagesThenAMessageBoxWithTheAnswer()
 		{
 			string msg = "Test...123!\n" + Main.getMsg("ATH_OBJ024", "Name vorhanden") + "\n" + Main.getMsg("ATH_OBJ019", "Daten ueberschreiben");
-			string shown = null;
-			EventHandler press = null;
-			press = (s, e) =>
+			string shown = null, answer = null;
+			EventHandler press = (s, e) =>
 			{
 				foreach (Form f in Application.OpenForms)
-					if (f is CplYesNoAllMsgBox box && box.Visible)
+					if (f is CplYesNoAllMsgBox box && box.Visible && shown == null)
 					{
-						Application.Idle -= press;
 						shown = box.Text + "|" + box.Message;
 						foreach (Control c in box.Controls[1].Controls) if (c.Text == "Nein") ((Button)c).PerformClick();
 						return;
 					}
+					else if (!(f is CplYesNoAllMsgBox) && f.Visible && shown != null)
+					{
+						answer = f.Text;
+						f.Close();
+						return;
+					}
 			};
 			Application.Idle += press;
-			MsgBoxResult res = MsgBox.Show(msg, Main.getMsg("BRAVATEC_DCL_154", "Bestätigen"), MsgBoxType.Information | MsgBoxType.Cancel);
-			Assert.Equal(MsgBoxResult.No, res);
-			Assert.Equal("Bestätigen|" + msg, shown);
+			try { new NetCommands.AthCommands().TestDlg(null); }
+			finally { Application.Idle -= press; }
+			Assert.Equal(Main.getMsg("CPL_DCL_154", "Bestätigen") + "|" + msg, shown);
+			Assert.NotNull(answer);
 		}
 
 		[Fact]

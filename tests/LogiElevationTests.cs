@@ -117,7 +117,7 @@ namespace NetCommands.Tests
 		public void LogiObjImportListsThePositionsByStateAndKeepsTheChosenOnes() => With(() =>
 		{
 			Main.cfgSet(new object[] { "*LOGI_ELEM_IMPORT*", "ELEV" }, new[] { 1, 4 });
-			var dlg = new LogiObjImportDlg_Elevation(new DlgEnv().hWndParent);
+			var dlg = new LogiObjImportDlg_Elevation(new IntPtr(new DlgEnv().hWndParent));
 			string lists = null;
 			int[] sel = null;
 			Assert.Equal(DialogResult.OK, TestEnv.Run(dlg, () =>

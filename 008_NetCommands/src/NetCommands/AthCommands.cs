@@ -599,9 +599,9 @@ namespace NetCommands
 
                 foreach (Match mitem in items)
                 {
-                    // Only a four-digit token sets the main version. Shorter plain digit runs are
+                    // Only a four-digit token without c sets the main version. Shorter plain digit runs are
                     // ignored.
-                    if (!string.IsNullOrEmpty(mitem.Value) && mitem.Value.Length == 4) //wenn von 2000-2999 z.B. 2017 für AthenaNumeration benutzt wird.
+                    if (!string.IsNullOrEmpty(mitem.Value) && mitem.Value.Length == 4 && mitem.Value.ToLower().IndexOf('c') < 0) //wenn von 2000-2999 z.B. 2017 für AthenaNumeration benutzt wird.
                     { if (!int.TryParse(mitem.Value, out mainVersion)) mainVersion = -1; }
                     else
                     {
