@@ -175,6 +175,9 @@ namespace NetCommands.Tests
 				string listed = null;
 				OnOpen<Form>(f =>
 				{
+					// Mono's file dialog lists the folder on a thread of its own and calls back into the
+					// dialog: let it finish, as a user would, before the dialog closes.
+					for (var end = DateTime.Now.AddMilliseconds(500); DateTime.Now < end; System.Threading.Thread.Sleep(10)) Application.DoEvents();
 					foreach (Control c in Controls(f).Where(c => c is ComboBox && c.Text == "")) c.Text = other;
 					Controls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
 				}, null, f => f.Text == "Öffnen");
