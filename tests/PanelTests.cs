@@ -69,7 +69,7 @@ namespace NetCommands.Tests
 			Assert.Equal(0, eval);
 			Ename e = new Ename();
 			Main.editObj(ref e, "PANEL");
-			Assert.Equal("G-430", Main.panelGen(e).get("ORDER").Value);
+			Assert.Equal("G-430", DtaFilePointer.open(DtaType.kOBJ, DtaFilePointer.kRead, e).get(new object[] { "", "ORDER" }).Value);
 		});
 
 		[Fact]

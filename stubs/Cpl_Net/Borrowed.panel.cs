@@ -48,10 +48,6 @@ namespace Cpl_Net
 			return acad_unit_cv(ref v, imperial ? lUnit.INCH : lUnit.MM, u) || u == lUnit.NONE;
 		}
 
-		// area: units (cplath)
-		/// <summary>Reads into <paramref name="u"/> the unit of an object's data (its header's INSUNIT); false where it has none.</summary>
-		public static bool lobjUnit(DataItem data, ref lUnit u) { return data != null && data.get(new object[] { "", "INSUNIT" }, ref u); }
-
 		// area: CAD tables (cplath)
 		/// <summary>The names of the drawing's text styles (its table STYLE; <paramref name="all"/>: with those of attached drawings, which it has none of); a drawing has Standard.</summary>
 		public static string[] acad_styles(bool all)

@@ -9,18 +9,6 @@ namespace Cpl_Net
 {
 	public static partial class Main
 	{
-		/// <summary>The generic data of the panel <paramref name="e"/>: its header completed by its type's preset (objGen), with its layers SN and thickness D; empty where e is no object.</summary>
-		public static DataItem panelGen(Ename e)
-		{
-			DataItem d = Drawing.Current.Data(e), gen = d?.get("") != null ? new DataItem(d.get("")) : new DataItem();
-			if (d == null) return gen;
-			if (gen.get("TYPE") == null) gen.set("TYPE", "PANEL");
-			objGen(ref gen);
-			gen.set("SN", d.get("SN"));
-			gen.set("D", d.get("D"));
-			return gen;
-		}
-
 		/// <summary>The generic data of an insulation (DM) of thickness <paramref name="d"/> (none where negative), with its preset's label for <paramref name="country"/>.</summary>
 		public static DataItem panelDmGen(double d, string country)
 		{
@@ -83,7 +71,7 @@ namespace Cpl_Net
 		}
 
 		/// <summary>
-		/// The edge seal <paramref name="name"/> of a pane build-up as a bar (section BT "1" VL): a
+		/// The edge seal <paramref name="name"/> of a pane build-up as a bar (section BT "1" VL, DB wide and DD deep): a
 		/// spacer <paramref name="szr"/> wide; a double one (<paramref name="szr2"/> &gt; 0) bridges the
 		/// middle pane <paramref name="gd1"/> thick, which sits <paramref name="ge1"/> deep in it, to
 		/// a second space szr2 wide. The spacer is 6.5 high (millimetres, else converted). An empty name
@@ -111,6 +99,8 @@ namespace Cpl_Net
 			var d = new DataItem();
 			d.set(new object[] { "", "TYPE" }, "BAR");
 			d.set(new object[] { "", "NAME" }, name);
+			d.set("DB", w);
+			d.set("DD", h);
 			d.set(new object[] { "BT", "1", "VL" }, new Vertex2Array(new VertexArray().fromPoints(pts, true)));
 			return DtaFilePointer.open(DtaType.DEVICE, DtaFilePointer.kReadWrite, d);
 		}
