@@ -11,7 +11,7 @@ namespace SolriNia
         /// The dialog form for stairs. The part shown here holds only the static style catalogue in
         /// the data region.
         /// </summary>
-        public class StairDlg : SolriNia.Basics.CplForm
+        public partial class StairDlg : SolriNia.Basics.CplForm
         {
 #region Daten
             /// <summary>

@@ -88,7 +88,7 @@ namespace Cpl_Net
 			var hits = new List<KeyValuePair<double, Point3d>>();
 			for (int i = 0; i < V.Count; i++)
 				foreach (var w in o.V)
-					foreach (var p in Geo.Meet(V[i], w))
+					foreach (var p in flag == VertexIntFlag.kExtendThis ? Geo.Raw(V[i], w).FindAll(q => w.On(q)) : Geo.Meet(V[i], w))
 						hits.Add(new KeyValuePair<double, Point3d>(i + V[i].Param(p), p));
 			hits.Sort((a, b) => a.Key.CompareTo(b.Key));
 			var r = new Point3dArray();

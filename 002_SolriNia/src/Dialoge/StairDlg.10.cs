@@ -1,13 +1,10 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Cpl;
 using SolriNia;
 using SolriNia.Basics;
 using SolriNia.Controls;
-using Cpl_CSharp;
 using Cpl_Net;
-using SolriNia.Basics.Net;
 
 namespace SolriNia.Dialoge
 {

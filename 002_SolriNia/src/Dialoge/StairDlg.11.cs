@@ -10,6 +10,9 @@ namespace SolriNia.Dialoge
 {
     public partial class StairDlg : CplForm
     {
+        /// <summary>The half turn, as the angle ranges of the platform types name it.</summary>
+        private const double c_M_PI = Math.PI;
+
         /// <summary>
         /// Fills the spiral-stair page from the stored stair: reads the active course, its first
         /// segment and first landing, writes the values into the controls and reopens the popup

@@ -9,32 +9,6 @@ namespace SolriNia.Dialoge
     public partial class StairDlg : CplForm
     {
 
-        private CheckBox is_incision_end_chk;
-        private cplTextBox incision_end_tb;
-        private Button idx1_end_minus_btn;
-        private Button idx1_end_plus_btn;
-        private Button idx1_end_nrm_btn;
-        private Button idx1_start_minus_btn;
-        private Button idx1_start_plus_btn;
-        private Button idx1_start_nrm_btn;
-        private CheckBox is_2p4_chk;
-        private Button idx0_end_minus_btn;
-        private Button idx0_end_plus_btn;
-        private Button idx0_end_nrm_btn;
-        private Button idx0_start_minus_btn;
-        private Button idx0_start_plus_btn;
-        private Button idx0_start_nrm_btn;
-        private CheckBox is_incision_start_chk;
-        private cplTextBox incision_start_tb;
-        private Label a_min_distort_lbl2;
-        private cplTextBox radial_tb;
-        private Button first5_btn;
-        private Button prev5_btn;
-        private Button next5_btn;
-        private Button last5_btn;
-        private Label label4;
-
-        private double m_scale;
 
         /// <summary>
         /// Fills the distortion section from the stair object of the flight stored in config "ACT":

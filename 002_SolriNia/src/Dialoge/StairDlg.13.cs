@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using Cpl_Net;
-using SolriNia.Communication;
 using SolriNia.Basics;
 
 namespace SolriNia.Dialoge {

@@ -11,48 +11,6 @@ namespace SolriNia.Dialoge
 {
     public partial class StairDlg : CplForm
     {
-        #region new fields
-        private Label obj_label_lbl;
-        private CplFlowLayoutForPopup cplFlowLayoutForPopup4;
-        private CplProdSysLabel prodsys_lbl;
-        private CplCountryComboBox stair_country_cb;
-        private CplLabelEditButton stair_label_edit_btn;
-        private CplLabelTextBox stair_label_tb;
-        private cplTextBox stair_order_tb;
-        private CplModalPopup output_display_mp;
-        private CplModalPopup output_ground_mp;
-        private CplModalPopup output_3d_mp;
-        private CplModalPopup output_proj_mp;
-        private CplModalPopup output_stepdia_mp;
-        private CplModalPopup output_steps_mp;
-        private CplModalPopup output_beams_mp;
-        private CheckBox is_course_chk;
-        private CheckBox is_beam_chk;
-        private CheckBox is_rail_chk;
-        private CheckBox is_course2_chk;
-        private CheckBox is_beam2_chk;
-        private CheckBox is_rail2_chk;
-        private CheckBox is_step_label_chk;
-        private Button stepdia_btn;
-        private Button first3_btn;
-        private Button prev3_btn;
-        private Button next3_btn;
-        private Button last3_btn;
-        private Button riser_btn;
-        private Button beams_btn;
-        private Button first4_btn;
-        private Button prev4_btn;
-        private Button next4_btn;
-        private Button last4_btn;
-        private CplDisplayImage img_dp;
-        private CheckBox is_steps_dim_chk;
-        private CheckBox is_steps_label_chk;
-        private Label label7;
-        private Label label8;
-        private CheckBox is_step_label_chk2;
-        private CplNameLabel name_lbl;
-        private Point m_clickedPoint;
-        #endregion
 
         /// <summary>
         /// Handles every output-page control; key names the control. Returns at once while a

@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using Cpl_Net;
 using SolriNia.Basics;
-using SolriNia.Attu;
-using SolriNia.Fac;
 using SolriNia;
 
 namespace SolriNia.Dialoge

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using SolriNia.Basics;
 using Cpl_Net;
-using CplWf;
-using Cpl;
 using LanlaVo;
 
 namespace SolriNia.Dialoge
@@ -31,11 +29,11 @@ namespace SolriNia.Dialoge
                 DtaFilePointer obj = new DtaFilePointer();
                 // The object is opened only when a stair is being edited; the current course
                 // number comes from the ACT setting.
-                if (Main.editObj(out name, "STAIR")) obj = DtaFilePointer.open(DtaType.Main, DtaFilePointer.kReadWrite, name, null);
+                if (Main.editObj(ref name, "STAIR")) obj = DtaFilePointer.open(DtaType.Main, DtaFilePointer.kReadWrite, name, null);
                 int c = 0;
-                Main.cfgGet("*STAIR*", "ACT", out c);
+                Main.cfgGet("*STAIR*", "ACT", ref c);
                 string t = "";
-                obj.lobjGet("C", c, "TYPE", out t);
+                obj.lobjGet("C", c, "TYPE", ref t);
                 // A platform step has a plan view but no cross-section; other courses get the plan
                 // view and the cross-section.
                 if (t == "PLATFORM")
@@ -59,7 +57,7 @@ namespace SolriNia.Dialoge
             else if ("PRESET" == mode)
             {
                 string mod = "";
-                Main.cfgGet("*STAIR*", "PRESET_MODE", out mod);
+                Main.cfgGet("*STAIR*", "PRESET_MODE", ref mod);
                 // These preset modes, including an empty mode, offer only the cross-section.
                 if (new string[] { "", "DISTORT", "SPIRAL", "PLATFORM" }.Contains(mod))
                 {
@@ -94,7 +92,7 @@ namespace SolriNia.Dialoge
                 // If the read fails, the short-circuit leaves i at 0. If the stored value is not
                 // in the list, IndexOf gives -1, and i is reset to 0 and "0" is written back.
                 // Either way, i is a valid index into v_l below.
-                if (!Main.cfgGet("*STAIR*", "VIEW", out vv) || (i = Array.IndexOf(vv_l, vv)) == -1)
+                if (!Main.cfgGet("*STAIR*", "VIEW", ref vv) || (i = Array.IndexOf(vv_l, vv)) == -1)
                 {
                     Main.cfgSet("*STAIR*", "VIEW", vv_l[i = 0]);
                 }
@@ -102,7 +100,7 @@ namespace SolriNia.Dialoge
             else
             {
                 string vv = "";
-                Main.cfgGet("*STAIR*", "CS_VIEW", out vv);
+                Main.cfgGet("*STAIR*", "CS_VIEW", ref vv);
 
                 // When both the plan view and the cross-section are allowed, only "0" or "CS" is
                 // kept; any other stored value is replaced by "0", and i stays 0.
@@ -200,9 +198,9 @@ namespace SolriNia.Dialoge
             if (null == obj) return 0;
 
             string mount = "";
-            bool b = obj.lobjGet("C", c, "BEAM", "MOUNT", out mount);
+            bool b = obj.lobjGet("C", c, "BEAM", "MOUNT", ref mount);
             string bside = "";
-            obj.lobjGet("C", c, "BEAM", "SIDE", out bside);
+            obj.lobjGet("C", c, "BEAM", "SIDE", ref bside);
             // "BOTH" resolves to the requested side, so a beam on both sides matches any side
             // asked for.
             bside = "BOTH" == bside ? side : bside;
@@ -221,17 +219,17 @@ namespace SolriNia.Dialoge
                 if (side.Length == 0)
                 {
                     double width = 0;
-                    obj.lobjGet("DEFAULT", "BEAM", "STRING", "WIDTH", out width);
+                    obj.lobjGet("DEFAULT", "BEAM", "STRING", "WIDTH", ref width);
                     double dist = 0;
-                    obj.lobjGet("DEFAULT", "BEAM", "STRING", "DIST", out dist);
+                    obj.lobjGet("DEFAULT", "BEAM", "STRING", "DIST", ref dist);
                     rslt = width + dist;
                 }
                 else if (side == bside)
                 {
                     double width = 0;
-                    obj.lobjGet("DEFAULT", "BEAM", "STRING", "WIDTH", out width);
+                    obj.lobjGet("DEFAULT", "BEAM", "STRING", "WIDTH", ref width);
                     double dist = 0;
-                    obj.lobjGet("DEFAULT", "BEAM", "STRING", "DIST", out dist);
+                    obj.lobjGet("DEFAULT", "BEAM", "STRING", "DIST", ref dist);
                     rslt = width + dist;
                 }
                 else
@@ -244,17 +242,17 @@ namespace SolriNia.Dialoge
                 if (side.Length == 0)
                 {
                     double width = 0;
-                    obj.lobjGet("DEFAULT", "BEAM", "LADDER", "WIDTH", out width);
+                    obj.lobjGet("DEFAULT", "BEAM", "LADDER", "WIDTH", ref width);
                     double dist = 0;
-                    obj.lobjGet("DEFAULT", "BEAM", "LADDER", "DIST", out dist);
+                    obj.lobjGet("DEFAULT", "BEAM", "LADDER", "DIST", ref dist);
                     rslt = width + dist;
                 }
                 else if (side == bside)
                 {
                     double width = 0;
-                    obj.lobjGet("DEFAULT", "BEAM", "LADDER", "WIDTH", out width);
+                    obj.lobjGet("DEFAULT", "BEAM", "LADDER", "WIDTH", ref width);
                     double dist = 0;
-                    obj.lobjGet("DEFAULT", "BEAM", "LADDER", "DIST", out dist);
+                    obj.lobjGet("DEFAULT", "BEAM", "LADDER", "DIST", ref dist);
                     rslt = width + dist;
                 }
                 else
@@ -277,12 +275,12 @@ namespace SolriNia.Dialoge
 
             // 1)
             string tp = "";
-            obj.lobjGet("C", c, "TYPE", out tp);
+            obj.lobjGet("C", c, "TYPE", ref tp);
 
             object[] segml = new object[0];
             if (null != obj)
             {
-                obj.dir("C", c, "SEGM", out segml);
+                obj.dir("C", c, "SEGM", ref segml);
                 // Segment keys are sorted so their order is stable.
                 if (segml.Length > 0) Array.Sort(segml);
             }
@@ -292,7 +290,7 @@ namespace SolriNia.Dialoge
             // 2)
             string rslt = "";
             if (tp == "PLATFORM")
-                obj.lobjGet("C", c, "CTYPE", out rslt);
+                obj.lobjGet("C", c, "CTYPE", ref rslt);
             else if (tp == "COURSE")
             {
                 // The shape follows the segment count: one segment is LIN and two are P4. Three
@@ -315,11 +313,11 @@ namespace SolriNia.Dialoge
             if (null == obj) return "";
 
             string tp = "";
-            obj.lobjGet("C", c, "TYPE", out tp);
+            obj.lobjGet("C", c, "TYPE", ref tp);
 
             object[] cours_l = new object[0];
             DataItem o = obj.get("C");
-            if (null != o) o.getKeyList(out cours_l);
+            if (null != o) o.getKeyList(ref cours_l);
             // Sorting puts the lowest course key first and the highest last, which the
             // first/last-course checks below rely on. The keys are cast to int there.
             Array.Sort(cours_l);
@@ -327,33 +325,33 @@ namespace SolriNia.Dialoge
             object[] segml = new object[0];
             if (null != obj)
             {
-                obj.dir("C", c, "SEGM", out segml);
+                obj.dir("C", c, "SEGM", ref segml);
                 if (segml.Length > 0) Array.Sort(segml);
             }
 
             string ss = "";
             if ("PLATFORM" == tp)
-                obj.lobjGet("C", c, "SIDE", out ss);
+                obj.lobjGet("C", c, "SIDE", ref ss);
             else
             {
                 // 1)
                 double rc_s = 0;
-                bool rc_s_b = obj.lobjGet("DEFAULT", "INCISION", "START", out rc_s);
+                bool rc_s_b = obj.lobjGet("DEFAULT", "INCISION", "START", ref rc_s);
                 double rc_e = 0;
-                bool rc_e_b = obj.lobjGet("DEFAULT", "INCISION", "END", out rc_e);
+                bool rc_e_b = obj.lobjGet("DEFAULT", "INCISION", "END", ref rc_e);
                 // A single-segment first course with an INCISION START default, or a
                 // single-segment last course with an INCISION END default, takes its side from
                 // segment 0 before the loop checks the segments.
                 if (segml != null && segml.Length == 1 && cours_l != null && cours_l.Length > 0 && c == (int)cours_l[0] && rc_s_b)
-                    obj.lobjGet("C", c, "SEGM", 0, "SIDE", out ss);
+                    obj.lobjGet("C", c, "SEGM", 0, "SIDE", ref ss);
                 else if (segml != null && segml.Length == 1 && cours_l != null && cours_l.Length > 0 && c == (int)cours_l[cours_l.Length - 1] && rc_e_b)
-                    obj.lobjGet("C", c, "SEGM", 0, "SIDE", out ss);
+                    obj.lobjGet("C", c, "SEGM", 0, "SIDE", ref ss);
 
                 // 2)
                 for (int i = 0; i < segml.Length; i++)
                 {
                     string s1 = "";
-                    obj.lobjGet("C", c, "SEGM", (int)segml[i], "SIDE", out s1);
+                    obj.lobjGet("C", c, "SEGM", (int)segml[i], "SIDE", ref s1);
                     // The first side found becomes the reference. Any segment with a different
                     // side returns "", which means the sides are mixed.
                     if (ss == "") ss = s1;
@@ -375,16 +373,16 @@ namespace SolriNia.Dialoge
             if (null != d1)
             {
                 object[] k = new object[0];
-                d1.getKeyList(out k);
+                d1.getKeyList(ref k);
                 Array.Sort(k);
                 foreach (object t in k)
                 {
                     string type = "";
-                    obj.lobjGet("C", t, "TYPE", out type);
+                    obj.lobjGet("C", t, "TYPE", ref type);
                     if (type == "COURSE" || type == "SPIRAL" || type == "SPINDLE")
                     {
                         double height = 0;
-                        if (obj.lobjGet("C", t, "HEIGHT", out height)) height_total += height;
+                        if (obj.lobjGet("C", t, "HEIGHT", ref height)) height_total += height;
                     }
                     // Every course gets an entry, but only COURSE, SPIRAL and SPINDLE add height,
                     // so a platform repeats the running total. For example, course 1 with HEIGHT
@@ -403,13 +401,13 @@ namespace SolriNia.Dialoge
             double rslt = 0;
             object[] segms = new object[0];
             DataItem d = obj.get("C",c,"SEGM");
-            if (null != d) d.getKeyList(out segms);
+            if (null != d) d.getKeyList(ref segms);
             // The loop starts at 1, so the first segment's DIR is left out and only the turns of
             // the following segments are summed. Key order does not change the sum.
             for (int i = 1; i < segms.Length; i++)
             {
                 double i_angle = 0;
-                if (obj.lobjGet("C", c, "SEGM", segms[i], "DIR", out i_angle)) rslt += i_angle;
+                if (obj.lobjGet("C", c, "SEGM", segms[i], "DIR", ref i_angle)) rslt += i_angle;
             }
             return rslt;
         } //ende cpl_stair_segment_dir
@@ -422,7 +420,7 @@ namespace SolriNia.Dialoge
             DataItem c_err = null;
             if (null != err) c_err = err.get("C");
             object[] c_num = new object[0];
-            if (null != c_err) c_err.getKeyList(out c_num);
+            if (null != c_err) c_err.getKeyList(ref c_num);
             // Empty keys are dropped, so "" is never used as a course, segment or length key when
             // writing.
             c_num = CplArray.Remove<object>(c_num, "");
@@ -431,21 +429,21 @@ namespace SolriNia.Dialoge
                 object[] seg_num = new object[0];
                 c_err = null;
                 if (null != err) c_err = err.get("C", c, "SEGM");
-                if (null != c_err) c_err.getKeyList(out seg_num);
+                if (null != c_err) c_err.getKeyList(ref seg_num);
                 seg_num = CplArray.Remove<object>(seg_num, "");
                 foreach (object seg in seg_num)
                 {
                     object[] len_num = new object[0];
                     c_err = null;
                     if (null != err) c_err = err.get("C", c, "SEGM", seg, "LEN");
-                    if (null != c_err) c_err.getKeyList(out len_num);
+                    if (null != c_err) c_err.getKeyList(ref len_num);
                     len_num = CplArray.Remove<object>(len_num, "");
                     foreach (object uu in len_num)
                     {
                         double d = 0;
                         // Only entries that read as a double are copied, and each one is written
                         // to the same C/SEGM/LEN path it came from in the error data.
-                        if (null != err && err.get("C", c, "SEGM", seg, "LEN", uu, out d))
+                        if (null != err && err.get("C", c, "SEGM", seg, "LEN", uu, ref d))
                         {
                             obj.lobjSet("C", c, "SEGM", seg, "LEN", uu, d);
                         }
@@ -461,7 +459,7 @@ namespace SolriNia.Dialoge
 
             int course = 0;
             object[] c_l = new object[0];
-            obj.dir("C", out c_l);
+            obj.dir("C", ref c_l);
             // With no courses yet, numbering starts at 1; a single existing course is followed by
             // the next number.
             if (c_l.Length == 0) course = 1;
@@ -477,14 +475,14 @@ namespace SolriNia.Dialoge
             {
                 // The same COURSE LEN default is written to both the "I" and "A" lengths of
                 // segment 0. If no default exists, both are left unset.
-                double length;
-                if (obj.lobjGet("DEFAULT", "COURSE", "LEN", out length))
+                double length = 0;
+                if (obj.lobjGet("DEFAULT", "COURSE", "LEN", ref length))
                     obj.lobjSet("C", course, "SEGM", 0, "LEN", "I", length);
             }
 
             {
                 double length = 0;
-                if (obj.lobjGet("DEFAULT", "COURSE", "LEN", out length))
+                if (obj.lobjGet("DEFAULT", "COURSE", "LEN", ref length))
                     obj.lobjSet("C", course, "SEGM", 0, "LEN", "A", length);
             }
 
@@ -493,13 +491,13 @@ namespace SolriNia.Dialoge
             {
                 string side = "";
                 // The segment side comes from the SPIRAL default even for a plain course.
-                if (obj.lobjGet("DEFAULT", "SPIRAL", "SIDE", out side))
+                if (obj.lobjGet("DEFAULT", "SPIRAL", "SIDE", ref side))
                     obj.lobjSet("C", course, "SEGM", 0, "SIDE", side);
             }
 
             {
                 double width = 0;
-                if (obj.lobjGet("DEFAULT", "COURSE", "WIDTH", out width))
+                if (obj.lobjGet("DEFAULT", "COURSE", "WIDTH", ref width))
                     obj.lobjSet("C", course, "SEGM", 0, "WIDTH", width);
             }
 
@@ -511,25 +509,25 @@ namespace SolriNia.Dialoge
             obj.set("C", course, "SEGM", 0, "RAIL", rail);
             // height 
             {
-                double height;
-                if (obj.lobjGet("DEFAULT", "COURSE", "HEIGHT", out height))
+                double height = 0;
+                if (obj.lobjGet("DEFAULT", "COURSE", "HEIGHT", ref height))
                     obj.lobjSet("C", course, "HEIGHT", height);
             }
             // spiral:RotaryAngle
             {
                 double rot = 0;
-                if (obj.lobjGet("DEFAULT", "SPIRAL", "RC", out rot)) obj.lobjSet("C", course, "RC", rot);
+                if (obj.lobjGet("DEFAULT", "SPIRAL", "RC", ref rot)) obj.lobjSet("C", course, "RC", rot);
             }
             // Step count
             {
                 double s = 0;
-                if (obj.lobjGet("DEFAULT", "STEP", "S", out s)) obj.lobjSet("C", course, "S", s);
+                if (obj.lobjGet("DEFAULT", "STEP", "S", ref s)) obj.lobjSet("C", course, "S", s);
             }
             //  C-Type is fixed to part
             obj.lobjSet("C", course, "CTYPE", "LIN");
 
-            double angl;
-            if (obj.lobjGet("DEFAULT", "SPIRAL", "ANG", out angl)) obj.lobjSet("C", course, "ANG", angl);
+            double angl = 0;
+            if (obj.lobjGet("DEFAULT", "SPIRAL", "ANG", ref angl)) obj.lobjSet("C", course, "ANG", angl);
             // Both ends start as steps with a zero angle.
             obj.lobjSet("C", course, "START", "STEP", "S");
             obj.lobjSet("C", course, "END", "STEP", "S");

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Cpl_Net;
 using DtaFP=Cpl_Net.DtaFilePointer;
 using SolriNia.Basics;
-using Cpl_CSharp.Basics;
 using SolriNia.Controls;
 
 namespace SolriNia.Dialoge {

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using Cpl_Net; using LanlaVo;
-using Status=Cpl_Net.CplDlgStatus;
 using IntFlag=Cpl_Net.VertexIntFlag;
-using POINT_EXTREME=Cpl_Net.PointExtreme;
 
 
 namespace SolriNia.Dialoge

@@ -99,7 +99,7 @@ public partial class StairDlg : SolriNia.Basics.CplForm
 		seg.set("IS_RISER_END", true);
 		// The walking line is copied before division so the way used for lotp and gVlCut stays
 		// unchanged.
-		VertexArray parts	= cpl.g_vl_divide1(new VertexArray(way), no);
+		Vertex2Array parts	= cpl.g_vl_divide1(new VertexArray(way), no);
 		int incision_start_n	= 0;
 		int incision_end_n		= 0;
 		bool incision_start_s	= false;

@@ -1,8 +1,5 @@
 using System.Windows.Forms;
-using Cpl;
 using SolriNia.Basics;
-using SolriNia.Main;
-using SolriNia.Filter;
 
 namespace SolriNia.Dialoge
 {

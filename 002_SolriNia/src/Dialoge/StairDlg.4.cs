@@ -6,9 +6,9 @@ using System.Windows.Forms;
 namespace SolriNia.Dialoge {
     using Basics;
     using Controls;
-    using Bravatec_Net;
+    using Cpl_Net;
 
-    public partial class StairDlg : BravatecForm {
+    public partial class StairDlg : CplForm {
 
         /// <summary>
         /// Each entry links a control name to a message key, with a German fallback text.
@@ -130,12 +130,12 @@ namespace SolriNia.Dialoge {
         private void wl_d_tb_Validating(object sender, CancelEventArgs e) {
             // The action fires only when the text was edited. Tabbing through an unchanged box
             // sends nothing, so the stair logic is not recomputed for values it already has.
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("wl_d");
             }
         }
         private void wl_r_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("wl_r");
             }
         }
@@ -146,19 +146,19 @@ namespace SolriNia.Dialoge {
             ath_stair_preset_action("start_is_s");
         }
         private void width_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // The key "width" is also sent by the stringer, girder and ladder width boxes. The
                 // key alone therefore does not tell which panel the value came from.
                 ath_stair_preset_action("width");
             }
         }
         private void len_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("len");
             }
         }
         private void height_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // The key "height" is also sent by the girder and ladder height boxes.
                 ath_stair_preset_action("height");
             }
@@ -181,7 +181,7 @@ namespace SolriNia.Dialoge {
             ath_stair_preset_action("is_s_back");
         }
         private void s_thick_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("s_thick");
             }
         }
@@ -189,32 +189,32 @@ namespace SolriNia.Dialoge {
             ath_stair_preset_action("is_thick");
         }
         private void s_max_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("s_max");
             }
         }
         private void s_min_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("s_min");
             }
         }
         private void s_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("s");
             }
         }
         private void a_thick_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("a_thick");
             }
         }
         private void u_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("u");
             }
         }
         private void a_fix_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("a_fix");
             }
         }
@@ -222,34 +222,34 @@ namespace SolriNia.Dialoge {
             ath_stair_preset_action("is_a_fix");
         }
         private void a_max_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("a_max");
             }
         }
         private void a_min_step_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // The key "a_min" is sent from three boxes: this one, the winder box and the
                 // spiral box.
                 ath_stair_preset_action("a_min");
             }
         }
         private void a_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("a");
             }
         }
         private void val_max_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("val_max");
             }
         }
         private void val_min_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("val_min");
             }
         }
         private void val_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("val");
             }
         }
@@ -277,13 +277,13 @@ namespace SolriNia.Dialoge {
             ath_stair_preset_action("method_batch");
         }
         private void a_min_distort_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // This is the same key as the step and spiral minimum boxes.
                 ath_stair_preset_action("a_min");
             }
         }
         private void stairwell_distort_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // The key "stairwell" is also sent by the platform stairwell box.
                 ath_stair_preset_action("stairwell");
             }
@@ -294,18 +294,18 @@ namespace SolriNia.Dialoge {
             ath_stair_preset_action("preset_spiral");
         }
         private void ang_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("ang");
             }
         }
         private void a_min_spiral_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // This is the same key as the step and winder minimum boxes.
                 ath_stair_preset_action("a_min");
             }
         }
         private void rc_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("rc");
             }
         }
@@ -327,7 +327,7 @@ namespace SolriNia.Dialoge {
             ath_stair_preset_action("is_arch");
         }
         private void stairwell_platform_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // This is the same key as the winder stairwell box.
                 ath_stair_preset_action("stairwell");
             }
@@ -345,27 +345,27 @@ namespace SolriNia.Dialoge {
             ath_stair_preset_action("is_stair");
         }
         private void f_thick_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("f_thick");
             }
         }
         private void f_dx_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("f_dx");
             }
         }
         private void f_floor_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("f_floor");
             }
         }
         private void f_ceil_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("f_ceil");
             }
         }
         private void f_wall_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("f_wall");
             }
         }
@@ -379,27 +379,27 @@ namespace SolriNia.Dialoge {
             ath_stair_preset_action("is_landing");
         }
         private void p_thick_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("p_thick");
             }
         }
         private void p_dx_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("p_dx");
             }
         }
         private void p_floor_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("p_floor");
             }
         }
         private void p_ceil_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("p_ceil");
             }
         }
         private void p_wall_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("p_wall");
             }
         }
@@ -416,24 +416,24 @@ namespace SolriNia.Dialoge {
             ath_stair_preset_action("is_bot");
         }
         private void width_string_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // This is the same "width" key as the course, girder and ladder width boxes.
                 ath_stair_preset_action("width");
             }
         }
         private void dist_string_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // The key "dist" is also sent by the ladder distance box.
                 ath_stair_preset_action("dist");
             }
         }
         private void top_string_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("top");
             }
         }
         private void bot_string_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // The key "bot" is also sent by the girder bottom box.
                 ath_stair_preset_action("bot");
             }
@@ -462,7 +462,7 @@ namespace SolriNia.Dialoge {
             ath_stair_preset_action("preset_girder");
         }
         private void dist_left_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("dist_left");
             }
         }
@@ -473,12 +473,12 @@ namespace SolriNia.Dialoge {
             ath_stair_preset_action("is_side");
         }
         private void dist_right_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("dist_right");
             }
         }
         private void bot_girder_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // This is the same "bot" key as the stringer bottom box.
                 ath_stair_preset_action("bot");
             }
@@ -493,13 +493,13 @@ namespace SolriNia.Dialoge {
             ath_stair_preset_action("is_step");
         }
         private void height_girder_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // This is the same "height" key as the course and ladder height boxes.
                 ath_stair_preset_action("height");
             }
         }
         private void width_girder_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // This is the same "width" key as the course, stringer and ladder width boxes.
                 ath_stair_preset_action("width");
             }
@@ -527,25 +527,25 @@ namespace SolriNia.Dialoge {
             ath_stair_preset_action("preset_ladder");
         }
         private void height_ladder_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // This is the same "height" key as the course and girder height boxes.
                 ath_stair_preset_action("height");
             }
         }
         private void dist_ladder_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // This is the same "dist" key as the stringer distance box.
                 ath_stair_preset_action("dist");
             }
         }
         private void width_ladder_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // This is the same "width" key as the course, stringer and girder width boxes.
                 ath_stair_preset_action("width");
             }
         }
         private void off_ladder_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("off");
             }
         }
@@ -568,17 +568,17 @@ namespace SolriNia.Dialoge {
             ath_stair_preset_action("preset_rail");
         }
         private void hr_height_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("hr_height");
             }
         }
         private void rail_d_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("rail_d");
             }
         }
         private void hrd_wall_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("hrd_wall");
             }
         }
@@ -592,7 +592,7 @@ namespace SolriNia.Dialoge {
             ath_stair_preset_action("rel_stair");
         }
         private void hrd_free_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_preset_action("hrd_free");
             }
         }
@@ -685,7 +685,7 @@ namespace SolriNia.Dialoge {
 
         }
         private void dir_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // Direction, height and start or end edits on the course panel go to the course
                 // action. The spindle and spiral panels have their own boxes that call their own
                 // actions.
@@ -698,7 +698,7 @@ namespace SolriNia.Dialoge {
             ath_stair_main_course_action("height_pick");
         }
         private void height2_tb_Validating(object sender, EventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // Only an edited value is sent, as with the other text boxes.
                 ath_stair_main_course_action("height");
             }
@@ -716,19 +716,19 @@ namespace SolriNia.Dialoge {
             ath_stair_main_course_action("end_is_a");
         }
         private void dir2_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // This is the spindle panel's direction box. The key "dir" is also used by the
                 // course and spiral panels, but each panel sends it to a different action.
                 ath_stair_main_spindle_action("dir");
             }
         }
         private void radius_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_main_spindle_action("radius");
             }
         }
         private void spd_step_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_main_spindle_action("spd_step");
             }
         }
@@ -738,7 +738,7 @@ namespace SolriNia.Dialoge {
             ath_stair_main_course_action("height_pick");
         }
         private void height3_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // The spindle height box sends to the spindle action, while its pick button goes
                 // to the course action.
                 ath_stair_main_spindle_action("height");
@@ -765,18 +765,18 @@ namespace SolriNia.Dialoge {
             ath_stair_main_spindle_action("end_is_a");
         }
         private void dir3_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // This is the spiral panel's direction box. It is routed to the spiral action.
                 ath_stair_main_spiral_action("dir");
             }
         }
         private void width3_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_main_spiral_action("width");
             }
         }
         private void rc2_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 ath_stair_main_spiral_action("rc");
             }
         }
@@ -786,7 +786,7 @@ namespace SolriNia.Dialoge {
             ath_stair_main_course_action("height_pick");
         }
         private void height4_tb_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) {
+            if (((cplTextBox)sender).Modified) {
                 // The spiral height box sends to the spiral action, while its pick button goes to
                 // the course action.
                 ath_stair_main_spiral_action("height");

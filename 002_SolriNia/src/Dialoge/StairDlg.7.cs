@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Bravatec_Net;
+using Cpl_Net;
 using SolriNia.Basics;
 
 namespace SolriNia.Dialoge
@@ -9,7 +9,7 @@ namespace SolriNia.Dialoge
     //---------------------------------------------------------------------------
     //---------------------------------------------------------------------------
     //---------------------------------------------------------------------------
-    public partial class StairDlg : BravatecForm
+    public partial class StairDlg : CplForm
     {
         //---------------------------------------------------------------------------
         void ath_stair_main_action0(string key)
@@ -81,7 +81,7 @@ namespace SolriNia.Dialoge
             }
             else if (key == "sym_lin")
             {
-                string sar_stair_segm_ctype = bravatec_stair_segment_ctype(sar_fph, STAIR_ACT);
+                string sar_stair_segm_ctype = cpl_stair_segment_ctype(sar_fph, STAIR_ACT);
                 Main.cfgSet(new object[] { "*STAIR*", "COURSE_MODE" }, "COURSE");
                 sar_fph.lobjSet(new object[] { "C", STAIR_ACT, "TYPE" }, "COURSE");
                 string sar_stair_course_side = "";
@@ -123,7 +123,7 @@ namespace SolriNia.Dialoge
             }
             else if (key == "sym_p4")
             {
-                string sar_stair_segm_ctype = bravatec_stair_segment_ctype(sar_fph, STAIR_ACT);
+                string sar_stair_segm_ctype = cpl_stair_segment_ctype(sar_fph, STAIR_ACT);
                 string sar_stair_course_side = "";
                 // Segment 0's side is read before any segment is removed or copied, so the mirror
                 // below flips from the state before this click.
@@ -168,7 +168,7 @@ namespace SolriNia.Dialoge
             }
             else if (key == "sym_p2")
             {
-                string sar_stair_segm_ctype = bravatec_stair_segment_ctype(sar_fph, STAIR_ACT);
+                string sar_stair_segm_ctype = cpl_stair_segment_ctype(sar_fph, STAIR_ACT);
                 string sar_stair_course_side = "";
                 sar_fph.lobjGet(new object[] { "C", STAIR_ACT, "SEGM", 0, "SIDE" }, ref sar_stair_course_side);
                 Main.cfgSet(new object[] { "*STAIR*", "COURSE_MODE" }, "COURSE");
@@ -197,9 +197,9 @@ namespace SolriNia.Dialoge
                 // handler adjust the data each time. The counter is tested after the calculation,
                 // so the calculation runs at most 101 times and the handler at most 100. The loop
                 // ends as soon as a calculation reports no error.
-                while ((ret_err = bravatec_stair_calc_course(sar_fph, STAIR_ACT)) != null && (ret_ecode = ret_err.get("ERROR")) != null && ix++ < 100)
+                while ((ret_err = cpl_stair_calc_course(sar_fph, STAIR_ACT)) != null && (ret_ecode = ret_err.get("ERROR")) != null && ix++ < 100)
                 {
-                    bravatec_stair_course_error_handle(sar_fph, ret_ecode);
+                    cpl_stair_course_error_handle(sar_fph, ret_ecode);
                 }
                 if (STAIR_COURSE_MODE != "COURSE")
                 {

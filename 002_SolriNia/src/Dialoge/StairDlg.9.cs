@@ -8,7 +8,6 @@ using SolriNia.Controls;
 using SolriNia.Basics;
 
 using Cpl_Net;
-using Cpl_NetBase;
 
 #endregion
 

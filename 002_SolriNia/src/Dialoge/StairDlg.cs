@@ -2,19 +2,8 @@ using System.Windows.Forms;
 
 using SolriNia.Basics;
 using SolriNia.Controls;
-using SolriNia.Diverse.Angular;
-using SolriNia.Diverse.Metric;
-using Cpl_CSharp.Basics;
-using Cpl_CSharp.Constants;
-using Cpl_CSharp.Constants.XML;
-using Cpl_CSharp.Constants.Errors;
-using Cpl_CSharp.Diverse.Angular;
-using Cpl_CSharp.Diverse.Metric;
-using Cpl_CSharp.Enumerations;
 
-using Cpl_CSharp.Properties;
 using System.Xml.Serialization;
-using SolriNia.Basics.Layer;
 
 namespace SolriNia.Dialoge
 {

@@ -1,12 +1,10 @@
 using System;
 using System.Windows.Forms;
 using SolriNia.Basics;
-using CplArrayList;
 using Cpl_Net;
 using System.Windows.Forms.Design;
 
 using SolriNia;
-using Cpl_CSharp;
 
 namespace SolriNia.Dialoge {
 	public partial class StairDlg : CplForm {
