@@ -185,6 +185,12 @@ namespace SolriNia.Dialoge
 				if (c is RadioButton || c is CheckBox) ((ButtonBase)c).TextAlign = ContentAlignment.MiddleLeft;
 				if (c is Label l) l.TextAlign = ContentAlignment.MiddleLeft;
 				if (c is Button b && b.Text == "") b.Text = ButtonText(c.Name);
+				if (c is DataGridView g)
+				{
+					g.AllowUserToAddRows = g.AllowUserToDeleteRows = g.RowHeadersVisible = g.MultiSelect = false;
+					g.ReadOnly = true;
+					g.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+				}
 			}
 			foreach (var s in sources)
 				foreach (EventInfo e in s.Value.GetType().GetEvents())
@@ -211,30 +217,30 @@ namespace SolriNia.Dialoge
 			this.sym_input_radio.Text = "...";
 
 			this.TabCtrl.Location = new Point(6, 6);
-			this.TabCtrl.Size = new Size(372, 540);
+			this.TabCtrl.Size = new Size(480, 540);
 			this.TabCtrl.TabPages.AddRange(new TabPage[] { preset_tab, course_tab, distort_tab, step_tab, beam_tab, output_tab, admin_tab });
 			foreach (TabPage page in TabCtrl.TabPages)
 			{
-				page.Size = new Size(364, 514);
+				page.Size = new Size(472, 514);
 				Arrange(page.Name, page, page.Width - 12);
 			}
-			this.obj_label_lbl.SetBounds(386, 8, 330, 18);
-			this.img_dp.SetBounds(386, 28, 330, 330);
+			this.obj_label_lbl.SetBounds(494, 8, 330, 18);
+			this.img_dp.SetBounds(494, 28, 330, 330);
 			this.img_dp.BorderStyle = BorderStyle.FixedSingle;
 			string[] views = { "NW", "N", "NE", "W", "0", "E", "SW", "S", "SE" };
 			for (int i = 0; i < views.Length; i++)
 			{
 				Control v = m_ctrls[views[i] == "0" ? "view0_radio" : "view_" + views[i] + "_radio"];
 				v.Text = views[i];
-				v.SetBounds(386 + i % 3 * 48, 366 + i / 3 * 24, 46, 22);
+				v.SetBounds(494 + i % 3 * 48, 366 + i / 3 * 24, 46, 22);
 				((RadioButton)v).Appearance = Appearance.Button;
 			}
 			this.view_CS_radio.Text = "CS";
-			this.view_CS_radio.SetBounds(540, 390, 46, 22);
+			this.view_CS_radio.SetBounds(648, 390, 46, 22);
 			this.view_CS_radio.Appearance = Appearance.Button;
-			this.panel4.Location = new Point(486, 522);
+			this.panel4.Location = new Point(594, 522);
 			this.Controls.AddRange(new Control[] { TabCtrl, obj_label_lbl, img_dp, view_NW_radio, view_N_radio, view_NE_radio, view_W_radio, view0_radio, view_E_radio, view_SW_radio, view_S_radio, view_SE_radio, view_CS_radio });
-			this.ClientSize = new Size(726, 552);
+			this.ClientSize = new Size(834, 552);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.MaximizeBox = this.MinimizeBox = false;
 			this.Name = "StairDlg";
