@@ -30,7 +30,27 @@ namespace Cpl_Net
 			return new DataItem { _entries = null, _value = value is Enum ? Convert.ToInt32(value) : CopyValue(value) };
 		}
 
-		static object CopyValue(object v) => v is Array a ? a.Clone() : v;
+		/// <summary>
+		/// A copy of a value that could be changed where it is held (arrays; points, vectors,
+		/// matrices, vertices and their plain arrays), so that a value set or read stays apart from
+		/// the caller's; other values as they are.
+		/// </summary>
+		internal static object CopyValue(object v)
+		{
+			switch (v)
+			{
+				case Array a: return a.Clone();
+				case Point3d p: return new Point3d(p);
+				case Vector3d x: return new Vector3d(x);
+				case Matrix3d m: return new Matrix3d(m);
+				case Vertex x: return new Vertex(x);
+				case VertexArray l when l.GetType() == typeof(VertexArray): return new VertexArray(l);
+				case Vertex2Array l when l.GetType() == typeof(Vertex2Array): return new Vertex2Array(l);
+				case Vertex3Array l: return new Vertex3Array(l);
+				case Point3dArray l: var c = new Point3dArray(); foreach (var q in l.P) c.append(q); return c;
+				default: return v;
+			}
+		}
 
 		public bool isDir() { return _entries != null; }
 
@@ -199,7 +219,7 @@ namespace Cpl_Net
 		{
 			result = null;
 			if (v == null) return false;
-			if (t.IsInstanceOfType(v)) { result = v is Array a ? a.Clone() : v; return true; }
+			if (t.IsInstanceOfType(v)) { result = CopyValue(v); return true; }
 			if (t.IsArray && v is Array src)
 			{
 				var et = t.GetElementType();
