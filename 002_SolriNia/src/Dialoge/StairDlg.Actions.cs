@@ -246,7 +246,7 @@ namespace SolriNia.Dialoge
 		/// Fills the platform panel of the course page from the platform stored in ACT: its type
 		/// and side (symbol buttons), what it meets at either end, its measures, the stairwell and
 		/// its build-up; fields that the way it meets the building makes meaningless are emptied
-		/// and locked, as on the presets page.
+		/// and locked, as on the presets page. The list of courses and the preview follow.
 		/// </summary>
 		private void ath_stair_main_platform_defaults()
 		{
@@ -296,6 +296,8 @@ namespace SolriNia.Dialoge
 			is_lin2_radio.Enabled = is_arch2_radio.Enabled = is_stairwell;
 			stairwell_txt2_lbl.Text = is_arch ? Main.getMsg("ATH_STAIR_231", "Radius") : Main.getMsg("ATH_STAIR_138", "Breite");
 
+			// the stair is laid out anew, as the platform may have changed, before it is listed and drawn
+			cpl_stair_calc(dp);
 			ath_stair_main_clst_defaults();
 			ath_stair_image();
 			DtaFilePointer.close(ref dp);

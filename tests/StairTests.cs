@@ -1,0 +1,191 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Cpl_Net;
+using SolriNia.Controls;
+using SolriNia.Dialoge;
+using Xunit;
+
+namespace NetCommands.Tests
+{
+	/// <summary>The stair dialogs as the CAD side opens them on the example stair, and the stair rules they rest on.</summary>
+	public class StairTests : IDisposable
+	{
+		static readonly string Config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../config/");
+		static readonly string[] Sections = { "*STAIR*", "*ATH_STAIR_STYLES*", "*STAIR_STYLE_EDIT*", "*STAIR_CALC*" };
+		readonly DataItem[] _saved;
+		readonly DtaFilePointer _stair;
+
+		/// <summary>Opens the example drawing and sets the example's stair sections of the configuration; Dispose sets them back.</summary>
+		public StairTests()
+		{
+			TestEnv.OpenDrawing(File.ReadAllText(Config + "stair.dwg"));
+			var cfg = Main.dwgInfo(Config + "cpl.cfg");
+			_saved = Array.ConvertAll(Sections, s => Main.cfgGet(s));
+			foreach (var key in Sections) Main.cfgSet(key, cfg.get(key));
+			Ename e = null;
+			Main.editObj(ref e, "STAIR");
+			_stair = DtaFilePointer.open(DtaType.kList, DtaFilePointer.kReadWrite, e);
+		}
+
+		public void Dispose()
+		{
+			for (int i = 0; i < Sections.Length; i++) Main.cfgSet(Sections[i], _saved[i]);
+		}
+
+		/// <summary>Raises the control's Validating, as leaving it does.</summary>
+		static void Leave(Control c)
+		{
+			typeof(Control).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new CancelEventArgs() });
+		}
+
+		static void Type(TextBox tb, string text)
+		{
+			tb.Text = text;
+			tb.Modified = true;
+			Leave(tb);
+		}
+
+		T Get<T>(params object[] path)
+		{
+			T v = default(T);
+			_stair.get(path, ref v);
+			return v;
+		}
+
+		[Fact]
+		public void StairDialogShowsTheCoursesAndWritesTheChangedHeightBack()
+		{
+			var dlg = new StairDlg();
+			string[] types = new string[3];
+			TestEnv.Run(dlg, () =>
+			{
+				var grid = TestEnv.Ctl<DataGridView>(dlg, "c_lst_dgv");
+				for (int i = 0; i < grid.RowCount; i++) types[i] = grid.Rows[i].Cells[1].Value + " " + grid.Rows[i].Cells[4].Value;
+				TestEnv.Ctl<CplModalPopup>(dlg, "main_course_prop_mp").InternalButton.PerformClick();
+				Type(TestEnv.Ctl<TextBox>(dlg, "height2_tb"), "3200");
+			});
+			Assert.Equal(1, dlg.m_ret);
+			Assert.Equal(new[] { "Lauf 3000", "Podest 0", "Lauf 2880" }, types);
+			Assert.Contains("(\"HEIGHT\" . 3200.0)", TestEnv.SaveDrawing());
+		}
+
+		[Fact]
+		public void StyleDialogKeepsTheEditedParameterInTheConfiguration()
+		{
+			DataItem parm = null;
+			var dlg = new StairStyleEditDlg();
+			TestEnv.Run(dlg, () =>
+			{
+				TestEnv.Ctl<CheckBox>(dlg, "toggle1_chk").Checked = false;
+				Type(TestEnv.Ctl<TextBox>(dlg, "parm1_tb"), "40");
+			});
+			parm = Main.cfgGet(new object[] { "*STAIR_STYLE_EDIT*", "PARM" });
+			double dtop = 0;
+			Assert.True(parm.get("DTOP", ref dtop));
+			Assert.Equal(40.0, dtop);
+		}
+
+		[Fact]
+		public void StepCountTakesTheTreadNearestTheMiddleAndTheStairsCorrection()
+		{
+			DataItem r = StairDlg.cpl_stair_calc_s(0, 3000, 3900, 210, 150, 300, 220, false, false);
+			int n = 0, na = 0;
+			double s = 0, a = 0;
+			r.get("N", ref n); r.get("S", ref s); r.get("A", ref a); r.get("NA", ref na);
+			Assert.Equal(new object[] { 16, 187.5, 260.0, 15 }, new object[] { n, s, a, na });
+			// a start that counts as a tread: one step less for the same going
+			StairDlg.cpl_stair_calc_s(0, 3000, 3900, 210, 150, 300, 220, true, false).get("N", ref n);
+			Assert.Equal(15, n);
+			// rise limits that leave one count: that count, whatever the tread
+			StairDlg.cpl_stair_calc_s(0, 3000, 3900, 200, 180, 120, 100, false, false).get("N", ref n);
+			Assert.Equal(16, n);
+			// the step page's correction of the flight
+			_stair.set(new object[] { "C", 0, "STEP", "NBR" }, 2);
+			StairDlg.cpl_stair_calc_s(0, 3000, 3900, 210, 150, 300, 220, false, false).get("N", ref n);
+			Assert.Equal(18, n);
+		}
+
+		[Fact]
+		public void CoursesFollowOnFromTheEndOfTheOneBefore()
+		{
+			DataItem erg = StairDlg.cpl_stair_calc(_stair);
+			Matrix3d m = null;
+			erg.get(new object[] { "C", 1, "END", "MTX" }, ref m);
+			Assert.Equal(4900, m.translation().y, 6);
+			erg.get(new object[] { "C", 2, "MTX" }, ref m);
+			Assert.Equal(4900, m.translation().y, 6);
+			double h = 0;
+			erg.get(new object[] { "C", 2, "END", "HEIGHT" }, ref h);
+			Assert.Equal(5880, h, 6);
+
+			// a quarter turn to the right: the flight ends turned, its treads along the walking line
+			_stair.set(new object[] { "C", 0, "SEGM", 1 }, _stair.get(new object[] { "C", 0, "SEGM", 0 }));
+			_stair.set(new object[] { "C", 0, "SEGM", 1, "DIR" }, -Math.PI / 2);
+			Assert.Equal("P4", StairDlg.cpl_stair_segment_ctype(_stair, 0));
+			erg = StairDlg.cpl_stair_calc(_stair);
+			erg.get(new object[] { "C", 0, "END", "MTX" }, ref m);
+			Vector3d x = m.axis(0);
+			Assert.Equal(0, x.x, 6);
+			Assert.Equal(1, Math.Abs(x.y), 6);
+		}
+
+		[Fact]
+		public void CourseTypeAndStringWidthFollowTheCourseData()
+		{
+			Assert.Equal("LIN", StairDlg.cpl_stair_segment_ctype(_stair, 0));
+			Assert.Equal("LIN", StairDlg.cpl_stair_segment_ctype(_stair, 1));
+			_stair.set(new object[] { "C", 0, "SEGM", 1 }, _stair.get(new object[] { "C", 0, "SEGM", 0 }));
+			_stair.set(new object[] { "C", 0, "SEGM", 2 }, _stair.get(new object[] { "C", 0, "SEGM", 0 }));
+			Assert.Equal("P2", StairDlg.cpl_stair_segment_ctype(_stair, 0));
+			_stair.set(new object[] { "C", 0, "SEGM", 2, "SIDE" }, "L");
+			Assert.Equal("FREE", StairDlg.cpl_stair_segment_ctype(_stair, 0));
+
+			// a string on both sides: its width and distance, whichever side is asked
+			Assert.Equal(60, StairDlg.cpl_stair_string_width(_stair, 0, "LEFT"));
+			_stair.set(new object[] { "C", 0, "BEAM", "SIDE" }, "RIGHT");
+			Assert.Equal(0, StairDlg.cpl_stair_string_width(_stair, 0, "LEFT"));
+			Assert.Equal(60, StairDlg.cpl_stair_string_width(_stair, 0, ""));
+			Assert.Equal(-1, StairDlg.cpl_stair_string_width(_stair, 1, "LEFT"));
+		}
+
+		[Fact]
+		public void PresetsPageWritesTheValueToTheOpenSection()
+		{
+			Main.cfgSet(new object[] { "*STAIR*", "MODE" }, "PRESET");
+			var dlg = new StairDlg();
+			TestEnv.Run(dlg, () =>
+			{
+				TestEnv.Ctl<CplModalPopup>(dlg, "preset_spiral_mp").InternalButton.PerformClick();
+				Type(TestEnv.Ctl<TextBox>(dlg, "a_min_spiral_tb"), "120");
+				TestEnv.Ctl<CplModalPopup>(dlg, "preset_step_mp").InternalButton.PerformClick();
+				Type(TestEnv.Ctl<TextBox>(dlg, "a_min_step_tb"), "230");
+				TestEnv.Ctl<CplModalPopup_Check>(dlg, "preset_string_chk_mp").InternalCheckBox.Checked = false;
+			});
+			Assert.Equal(new object[] { 120.0, 230.0, "N" }, new object[] { Get<double>("DEFAULT", "SPIRAL", "A_MIN"), Get<double>("DEFAULT", "STEP", "A_MIN"), Get<string>("DEFAULT", "BEAM", "MOUNT") });
+			// the closed section's value is left alone
+			Assert.Equal(100.0, Get<double>("DEFAULT", "DISTORT", "A_MIN"));
+		}
+
+		[Fact]
+		public void PlatformPageLocksWhatItsConstructionLeavesOut()
+		{
+			Main.cfgSet(new object[] { "*STAIR*", "ACT" }, 1);
+			Main.cfgSet(new object[] { "*STAIR*", "COURSE_MODE" }, "PLATFORM");
+			var dlg = new StairDlg();
+			bool[] platform = null, wall = null;
+			Func<bool[]> on = () => Array.ConvertAll(new[] { "thick_tb", "floor_tb", "ceil_tb", "wall_tb", "depth4_tb" }, n => TestEnv.Ctl<TextBox>(dlg, n).Enabled);
+			TestEnv.Run(dlg, () =>
+			{
+				platform = on();
+				TestEnv.Ctl<RadioButton>(dlg, "is_wall2_radio").PerformClick();
+				wall = on();
+			});
+			Assert.Equal(new[] { true, true, true, true, true }, platform);
+			Assert.Equal(new[] { false, true, false, true, true }, wall);
+			Assert.Equal("WALL", Get<string>("C", 1, "ARRIVE", "CONS"));
+		}
+	}
+}
