@@ -291,9 +291,7 @@ namespace SolriNia.Dialoge
 		private SolriNia.Controls.CplProdSysLabel prodsys_lbl;
 		/// <summary>
 		/// The namespace of this unqualified type is not written here, so it is found through the
-		/// using directives. Imported namespaces come in parallel pairs, such as
-		/// SolriNia.Diverse.Metric and Cpl_CSharp.Diverse.Metric. If both members of a pair held a
-		/// type of this name, the reference would become ambiguous and the file would not compile.
+		/// using directives.
 		/// </summary>
 		private CplCountryComboBox stair_country_cb;
 		private SolriNia.Controls.CplLabelEditButton stair_label_edit_btn;
