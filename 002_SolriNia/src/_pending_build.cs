@@ -3,14 +3,6 @@
 using System;
 using Cpl_Net;
 
-namespace SolriNia
-{
-	public partial class cpl
-	{
-		public static string version() { return System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString().Substring(0, 6); }
-	}
-}
-
 namespace SolriNia.Dialoge
 {
 	public class LogiElemOfferDlg

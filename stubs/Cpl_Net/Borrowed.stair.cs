@@ -8,7 +8,6 @@ namespace Cpl_Net
 	public static partial class Main
 	{
 		// area: configuration (core)
-		public static bool cfgGet<T>(object k1, object k2, ref T value) { return cfgGet(new[] { k1, k2 }, ref value); }
 		public static bool cfgSet(object k1, object k2, object value) { return cfgSet(new[] { k1, k2 }, value); }
 	}
 
@@ -23,7 +22,6 @@ namespace Cpl_Net
 	{
 		public DataItem get(params object[] path) { return get((object)path); }
 		public bool set(object k1, object k2, object k3, object k4, object k5, object value) { return set(new[] { k1, k2, k3, k4, k5 }, value); }
-		public bool set(object k1, object k2, object k3, object value) { return set(new[] { k1, k2, k3 }, value); }
 		public bool lobjGet<T>(object k1, object k2, object k3, ref T value) { return get(new[] { k1, k2, k3 }, ref value); }
 		public bool lobjGet<T>(object k1, object k2, object k3, object k4, ref T value) { return get(new[] { k1, k2, k3, k4 }, ref value); }
 		public bool lobjGet<T>(object k1, object k2, object k3, object k4, object k5, ref T value) { return get(new[] { k1, k2, k3, k4, k5 }, ref value); }
@@ -49,17 +47,7 @@ namespace Cpl_Net
 
 	public partial class Vector3d
 	{
-		/// <summary>A new vector, the cross product of this one and <paramref name="o"/>.</summary>
-		public Vector3d multiply(Vector3d o) { return new Vector3d(y * o.z - z * o.y, z * o.x - x * o.z, x * o.y - y * o.x); }
-		/// <summary>Scales this vector to length 1 (a zero vector stays) and returns it.</summary>
-		public Vector3d normalize() { double l = abs(); return l == 0 ? this : scale(1 / l); }
 		public Point3d asPoint() { return new Point3d(x, y, z); }
-	}
-
-	public partial class Matrix3d
-	{
-		/// <summary>Axis <paramref name="i"/> (0 x, 1 y, 2 z) of the coordinate system the matrix maps to.</summary>
-		public Vector3d axis(int i) { return new Vector3d(i == 0 ? 1 : 0, i == 1 ? 1 : 0, i == 2 ? 1 : 0).transformBy(this); }
 	}
 
 	public partial class Vertex
@@ -230,11 +218,13 @@ namespace Cpl_Net
 		public void solid() { if (_cur != null) _bodies.Add(_cur); _cur = null; }
 
 		/// <summary>
-		/// The edges of the solid seen through <paramref name="view"/>, flat in XY: each body's bottom
-		/// and top outlines and its edges along the height; no edge is hidden. False for no body.
+		/// The edges of the solid seen in the view whose coordinate system is <paramref name="view"/>
+		/// (x to the right, y up, z to the viewer), flat in its XY: each body's bottom and top outlines
+		/// and its edges along the height; no edge is hidden. False for no body.
 		/// </summary>
 		public bool project(Matrix3d view, bool hidden, ref Vertex2ArrayEx vis, ref Vertex2ArrayEx hid)
 		{
+			Matrix3d toView = view.inverse();
 			foreach (var b in _bodies)
 				foreach (var vl in b.Reg.L)
 				{
@@ -242,7 +232,7 @@ namespace Cpl_Net
 					var lines = new List<Point3dArray> { new Point3dArray(), new Point3dArray() };
 					foreach (var p in pts.P)
 					{
-						Point3d bot = Flat(p, 0, b, view), top = Flat(p, b.H, b, view);
+						Point3d bot = Flat(p, 0, b, toView), top = Flat(p, b.H, b, toView);
 						lines[0].append(bot); lines[1].append(top);
 						lines.Add(new Point3dArray().append(bot).append(top));
 					}
