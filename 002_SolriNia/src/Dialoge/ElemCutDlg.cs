@@ -1,7 +1,4 @@
-using Ath_Base;
 using SolriNia.Controls;
-using Cpl;
-using Cpl_Base;
 using Cpl_Net;
 using SolriNia.Basics;
 using SolriNia.Dialoge;

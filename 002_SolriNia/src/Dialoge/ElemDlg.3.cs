@@ -5,8 +5,6 @@ namespace SolriNia.Dialoge
     using Cpl_Net;
     using SolriNia.Basics;
     using SolriNia.Controls;
-    using SolriNia.Design;
-    using Cpl_CSharp;
 
     public partial class ElemDlg : CplForm
     {
@@ -31,7 +29,7 @@ namespace SolriNia.Dialoge
             if (cfg == null) cfg = new DataItem();
 
             int? view = null;
-            cfg.get(new string[] { "VIEW" }, out view);
+            cfg.get(new string[] { "VIEW" }, ref view);
 
             DataKey tree = new DataKey("TREE");
             DataItem tree_item = null;
@@ -39,20 +37,20 @@ namespace SolriNia.Dialoge
             if (tree_item == null) tree_item = new DataItem();
 
             string[] stack = { };
-            cfg.get(new string[] { "STACK" }, out stack);
+            cfg.get(new string[] { "STACK" }, ref stack);
 
             string s = "";
             // The field name is read from the tree at the path given by STACK with an empty last
             // segment appended. With no stack, s stays empty and the FIELD lookup uses an empty
             // segment.
-            if (stack != null && stack.Length > 0) tree_item.get(CplArray.Append(stack, ""), out s);
+            if (stack != null && stack.Length > 0) tree_item.get(CplArray.Append(stack, ""), ref s);
 
             string obj = "";
-            cfg.get(new string[] { "FIELD", s, "OBJ" }, out obj);
+            cfg.get(new string[] { "FIELD", s, "OBJ" }, ref obj);
 
             bool is_compound = false;
             int? val_i = null;
-            Main.cfgGet(new string[] { "*ATH_ELEM*", BaseKeyPath, obj, "", "COMPOUND" }, out val_i);
+            Main.cfgGet(new string[] { "*ATH_ELEM*", BaseKeyPath, obj, "", "COMPOUND" }, ref val_i);
             // Only a stored value of exactly 1 marks the element as compound. A missing value or
             // any other number leaves it false.
             if (val_i != null && val_i.Value == 1) is_compound = true;
@@ -64,12 +62,12 @@ namespace SolriNia.Dialoge
             string[] congenial = ath_elem_cogenial_lst(obj);
 
             string[] g_congenial = null;
-            Main.cfgGet(new string[] { "*ELEM*", "CONGENIAL" }, out g_congenial);
+            Main.cfgGet(new string[] { "*ELEM*", "CONGENIAL" }, ref g_congenial);
 
             int val_j = 1;
             // Editing is allowed when PARM_EDIT is absent or nonzero. Only an explicit 0 disables
             // it, so a missing setting means editable.
-            bool param_edit = !Main.cfgGet(new string[] { "*ATH_ELEM*", BaseKeyPath, obj, "", "PARM_EDIT" }, out val_j) || val_j != 0;
+            bool param_edit = !Main.cfgGet(new string[] { "*ATH_ELEM*", BaseKeyPath, obj, "", "PARM_EDIT" }, ref val_j) || val_j != 0;
 
             DataItem item = new DataItem();
             // View 1 maps each box to the field of the same index. In any other view, b2/b4 and
@@ -98,10 +96,10 @@ namespace SolriNia.Dialoge
                 {
                     string key = (string)o;
                     string bstr = "";
-                    item.get(key, out bstr);
+                    item.get(key, ref bstr);
                     double bval = 0;
                     // When there is no element field, or a field lacks the value, the box shows 0.
-                    if (elem_field != null) elem_field.get(bstr, out bval);
+                    if (elem_field != null) elem_field.get(bstr, ref bval);
                     int i = CplArray.IndexOf(Keys, key);
                     TB[i].setVal(bval);
                 }
@@ -175,7 +173,7 @@ namespace SolriNia.Dialoge
             if (m_defaults_is_running) return;
 
             string pr_mode = "";
-            Main.cfgGet(new string[] { "*ELEM*", "PR_MODE" }, out pr_mode);
+            Main.cfgGet(new string[] { "*ELEM*", "PR_MODE" }, ref pr_mode);
 
             if (key == "profile_frame")
             {
@@ -231,7 +229,7 @@ namespace SolriNia.Dialoge
         private void ath_elem_profile_defaults0()
         {
             string pr_mode = "";
-            Main.cfgGet(new string[] { "*ELEM*", "PR_MODE" }, out pr_mode);
+            Main.cfgGet(new string[] { "*ELEM*", "PR_MODE" }, ref pr_mode);
 
             switch (pr_mode)
             {
@@ -252,23 +250,23 @@ namespace SolriNia.Dialoge
 
             // sash:=
             double value_sash = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "SASH" }, out value_sash);              
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "SASH" }, ref value_sash);              
 
             // bottom:=
             double value_bottom = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "BOTTOM" }, out value_bottom);       
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "BOTTOM" }, ref value_bottom);       
 
             // door:=
             double value_door = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "DOOR" }, out value_door);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "DOOR" }, ref value_door);
 
             // fix:=
             double value_fix = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "FIX" }, out value_fix);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "FIX" }, ref value_fix);
 
             // bar:=
             double value_bar = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "BAR" }, out value_bar);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "BAR" }, ref value_bar);
 
             // is_fixing:=
             int val_i = 1;
@@ -276,22 +274,22 @@ namespace SolriNia.Dialoge
             // is why line 250 stores null, not 0, when the box is checked, so that unchecking
             // writes nothing. For consistency with line 374, check what cfgSet with null does
             // before relying on this.
-            bool value_is_fixing = !Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "IS_FIXING" }, out val_i) || val_i != 0;
+            bool value_is_fixing = !Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "IS_FIXING" }, ref val_i) || val_i != 0;
 
             // is_fixing.sill_fixing:=
-            bool value_sill_fixing = !Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "SILL_FIXING" }, out val_i) || val_i != 0;
+            bool value_sill_fixing = !Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "SILL_FIXING" }, ref val_i) || val_i != 0;
 
             // is_fixing.thick:=
             double value_thick = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "THICK" }, out value_thick);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "THICK" }, ref value_thick);
 
             // is_fixing.width:=
             double value_width = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "WIDTH" }, out value_width);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "WIDTH" }, ref value_width);
 
             // is_fixing.vt:=
             double value_vt = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "VT" }, out value_vt);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "VT" }, ref value_vt);
 
             if (key == "is_fixing")
             {                
@@ -410,43 +408,43 @@ namespace SolriNia.Dialoge
 
             // sash:=
             double value_sash = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "SASH" }, out value_sash);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "SASH" }, ref value_sash);
 
             // bottom:=
             double value_bottom = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "BOTTOM" }, out value_bottom);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "BOTTOM" }, ref value_bottom);
 
             // door:=
             double value_door = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "DOOR" }, out value_door);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "DOOR" }, ref value_door);
 
             // fix:=
             double value_fix = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "FIX" }, out value_fix);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "FIX" }, ref value_fix);
 
             // bar:=
             double value_bar = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "BAR" }, out value_bar);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "BAR" }, ref value_bar);
 
             // is_fixing:=
             int val_i = 1;
             // The same defaults as in the action handler: a missing flag means on.
-            bool value_is_fixing = !Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "IS_FIXING" }, out val_i) || val_i != 0;
+            bool value_is_fixing = !Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "IS_FIXING" }, ref val_i) || val_i != 0;
 
             // is_fixing.sill_fixing:=
-            bool value_sill_fixing = !Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "SILL_FIXING" }, out val_i) || val_i != 0;
+            bool value_sill_fixing = !Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "SILL_FIXING" }, ref val_i) || val_i != 0;
 
             // is_fixing.thick:=
             double value_thick = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "THICK" }, out value_thick);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "THICK" }, ref value_thick);
 
             // is_fixing.width:=
             double value_width = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "WIDTH" }, out value_width);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "WIDTH" }, ref value_width);
 
             // is_fixing.vt:=
             double value_vt = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "VT" }, out value_vt);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "VT" }, ref value_vt);
 
             tb_frame_sash.setVal(value_sash);
             tb_frame_bottom.setVal(value_bottom);
@@ -499,23 +497,23 @@ namespace SolriNia.Dialoge
 
             // frame:=
             double value_frame = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "FRAME" }, out value_frame);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "FRAME" }, ref value_frame);
 
             // bottom:=
             double value_bottom = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "BOTTOM" }, out value_bottom);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "BOTTOM" }, ref value_bottom);
 
             // door:=
             double value_door = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "DOOR" }, out value_door);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "DOOR" }, ref value_door);
 
             // fix:=
             double value_fix = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "FIX" }, out value_fix);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "FIX" }, ref value_fix);
 
             // bar:=
             double value_bar = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "BAR" }, out value_bar);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "BAR" }, ref value_bar);
      
 
             if (key == "frame")
@@ -586,23 +584,23 @@ namespace SolriNia.Dialoge
 
             // frame:=
             double value_frame = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "FRAME" }, out value_frame);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "FRAME" }, ref value_frame);
 
             // bottom:=
             double value_bottom = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "BOTTOM" }, out value_bottom);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "BOTTOM" }, ref value_bottom);
 
             // door:=
             double value_door = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "DOOR" }, out value_door);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "DOOR" }, ref value_door);
 
             // fix:=
             double value_fix = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "FIX" }, out value_fix);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "FIX" }, ref value_fix);
 
             // bar:=
             double value_bar = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "BAR" }, out value_bar);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "BAR" }, ref value_bar);
      
 
             tb_sash_frame.setVal(value_frame);
@@ -629,15 +627,15 @@ namespace SolriNia.Dialoge
 
             // thick:=
             double value_thick = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "INFILL", "PANEL", "THICK" }, out value_thick);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "INFILL", "PANEL", "THICK" }, ref value_thick);
 
             // inset:=
             double value_inset = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "INFILL", "PANEL", "INSET" }, out value_inset);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "INFILL", "PANEL", "INSET" }, ref value_inset);
 
             // vt:=
             double value_vt = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "INFILL", "PANEL", "VT" }, out value_vt);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "INFILL", "PANEL", "VT" }, ref value_vt);
      
 
             if (key == "thick")
@@ -686,15 +684,15 @@ namespace SolriNia.Dialoge
 
             // thick:=
             double value_thick = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "INFILL", "PANEL", "THICK" }, out value_thick);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "INFILL", "PANEL", "THICK" }, ref value_thick);
 
             // inset:=
             double value_inset = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "INFILL", "PANEL", "INSET" }, out value_inset);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "INFILL", "PANEL", "INSET" }, ref value_inset);
 
             // vt:=
             double value_vt = 0;
-            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "INFILL", "PANEL", "VT" }, out value_vt);
+            Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "INFILL", "PANEL", "VT" }, ref value_vt);
 
             tb_infill_thick.setVal(value_thick);
             tb_infill_inset.setVal(value_inset);

@@ -4,17 +4,17 @@ using System.Drawing;
 using System.Windows.Forms;
 using SolriNia.Basics;
 using SolriNia.Controls;
-using Bravatec_Net;
+using Cpl_Net;
 
 namespace SolriNia.Dialoge {
-    public partial class ElemDlg : BravatecForm {
+    public partial class ElemDlg : CplForm {
 
         private System.Windows.Forms.TabControl TabCtrl;
         private System.Windows.Forms.TabPage tab_main;
         private System.Windows.Forms.TabPage tab_param;
         private System.Windows.Forms.TabPage tab_axis;
         private System.Windows.Forms.TabPage tab_admin;
-        private SolriNia.Controls.BravatecDisplayImage displayImage1;
+        private SolriNia.Controls.CplDisplayImage displayImage1;
         private System.Windows.Forms.GroupBox gb4;
         private System.Windows.Forms.GroupBox gb2;
         private System.Windows.Forms.GroupBox gb1;
@@ -40,36 +40,36 @@ namespace SolriNia.Dialoge {
         private System.Windows.Forms.GroupBox gb6;
         private System.Windows.Forms.CheckBox chk_b_var;
         private System.Windows.Forms.Label lbl_b0;
-        private SolriNia.Controls.bravatecTextBox tb_b0;
+        private SolriNia.Controls.cplTextBox tb_b0;
         private System.Windows.Forms.Label lbl_b4;
         private System.Windows.Forms.Label lbl_b3;
         private System.Windows.Forms.Label lbl_b2;
         private System.Windows.Forms.Label lbl_b1;
-        private SolriNia.Controls.bravatecTextBox tb_b4;
-        private SolriNia.Controls.bravatecTextBox tb_b3;
-        private SolriNia.Controls.bravatecTextBox tb_b2;
-        private SolriNia.Controls.bravatecTextBox tb_b1;
+        private SolriNia.Controls.cplTextBox tb_b4;
+        private SolriNia.Controls.cplTextBox tb_b3;
+        private SolriNia.Controls.cplTextBox tb_b2;
+        private SolriNia.Controls.cplTextBox tb_b1;
         private System.Windows.Forms.Button btn_take;
         private System.Windows.Forms.ListBox lb_cogenial;
         private System.Windows.Forms.Label lbl_vt;
-        private SolriNia.Controls.bravatecTextBox tb_vt;
+        private SolriNia.Controls.cplTextBox tb_vt;
         private System.Windows.Forms.Label lbl_depth;
-        private SolriNia.Controls.bravatecTextBox tb_depth;
+        private SolriNia.Controls.cplTextBox tb_depth;
         private System.Windows.Forms.GroupBox gb7;
         private System.Windows.Forms.CheckBox chk_fb_var;
-        private SolriNia.Controls.bravatecTextBox tb_fb0;
-        private SolriNia.Controls.bravatecTextBox tb_fb4;
-        private SolriNia.Controls.bravatecTextBox tb_fb3;
-        private SolriNia.Controls.bravatecTextBox tb_fb2;
-        private SolriNia.Controls.bravatecTextBox tb_fb1;
+        private SolriNia.Controls.cplTextBox tb_fb0;
+        private SolriNia.Controls.cplTextBox tb_fb4;
+        private SolriNia.Controls.cplTextBox tb_fb3;
+        private SolriNia.Controls.cplTextBox tb_fb2;
+        private SolriNia.Controls.cplTextBox tb_fb1;
         private System.Windows.Forms.Button btn_reset;
         private System.Windows.Forms.GroupBox gb_prop;
-        private SolriNia.Controls.BravatecProdSysLabel lbl_prodsys;
-        private SolriNia.Controls.BravatecLabelTextBox tb_label;
-        private SolriNia.Controls.bravatecTextBox tb_order;
+        private SolriNia.Controls.CplProdSysLabel lbl_prodsys;
+        private SolriNia.Controls.CplLabelTextBox tb_label;
+        private SolriNia.Controls.cplTextBox tb_order;
         private System.Windows.Forms.Label lbl_order;
-        private SolriNia.Controls.BravatecLabelEditButton btn_label_edit;
-        private SolriNia.Controls.BravatecCountryComboBox cb_country;
+        private SolriNia.Controls.CplLabelEditButton btn_label_edit;
+        private SolriNia.Controls.CplCountryComboBox cb_country;
         private System.Windows.Forms.Label lbl_label;
         private System.Windows.Forms.Button btn_preset;
         private System.Windows.Forms.Label lbl100;
@@ -85,19 +85,19 @@ namespace SolriNia.Dialoge {
         private System.Windows.Forms.Label lbl_vt_2;
         private System.Windows.Forms.Label lbl_depth_2;
         private System.Windows.Forms.Label lbl_b0_2;
-        private SolriNia.Controls.bravatecTextBox tb_vt_2;
-        private SolriNia.Controls.bravatecTextBox tb_depth_2;
-        private SolriNia.Controls.bravatecTextBox tb_b0_2;
+        private SolriNia.Controls.cplTextBox tb_vt_2;
+        private SolriNia.Controls.cplTextBox tb_depth_2;
+        private SolriNia.Controls.cplTextBox tb_b0_2;
         private System.Windows.Forms.RadioButton radio_is_dlo;
         private System.Windows.Forms.RadioButton radio_div_mod;
         private System.Windows.Forms.Label lbl_offset;
         private System.Windows.Forms.Label lbl_abs;
         private System.Windows.Forms.Label lbl_rel;
-        private SolriNia.Controls.bravatecTextBox tb_offset;
-        private SolriNia.Controls.bravatecTextBox tb_abs;
-        private SolriNia.Controls.bravatecTextBox tb_rel;
+        private SolriNia.Controls.cplTextBox tb_offset;
+        private SolriNia.Controls.cplTextBox tb_abs;
+        private SolriNia.Controls.cplTextBox tb_rel;
         private System.Windows.Forms.Label lbl_msg;
-        private SolriNia.Controls.BravatecLayerButton btn_layer;
+        private SolriNia.Controls.CplLayerButton btn_layer;
         private System.Windows.Forms.Button btn_preset_rem;
         private System.Windows.Forms.TabPage tab_profile;
         private System.Windows.Forms.GroupBox gb13;
@@ -106,43 +106,43 @@ namespace SolriNia.Dialoge {
         private System.Windows.Forms.Label lbl_frame_vt;
         private System.Windows.Forms.Label lbl_frame_width;
         private System.Windows.Forms.Label lbl_frame_thick;
-        private SolriNia.Controls.bravatecTextBox tb_frame_vt;
-        private SolriNia.Controls.bravatecTextBox tb_frame_width;
-        private SolriNia.Controls.bravatecTextBox tb_frame_thick;
+        private SolriNia.Controls.cplTextBox tb_frame_vt;
+        private SolriNia.Controls.cplTextBox tb_frame_width;
+        private SolriNia.Controls.cplTextBox tb_frame_thick;
         private System.Windows.Forms.GroupBox gb12;
         private System.Windows.Forms.Label lbl_frame_sash;
-        private SolriNia.Controls.bravatecTextBox tb_frame_sash;
+        private SolriNia.Controls.cplTextBox tb_frame_sash;
         private System.Windows.Forms.Label lbl_frame_bar;
         private System.Windows.Forms.Label lbl_frame_fix;
         private System.Windows.Forms.Label lbl_frame_door;
         private System.Windows.Forms.Label lbl_frame_bottom;
-        private SolriNia.Controls.bravatecTextBox tb_frame_bar;
-        private SolriNia.Controls.bravatecTextBox tb_frame_fix;
-        private SolriNia.Controls.bravatecTextBox tb_frame_door;
-        private SolriNia.Controls.bravatecTextBox tb_frame_bottom;
+        private SolriNia.Controls.cplTextBox tb_frame_bar;
+        private SolriNia.Controls.cplTextBox tb_frame_fix;
+        private SolriNia.Controls.cplTextBox tb_frame_door;
+        private SolriNia.Controls.cplTextBox tb_frame_bottom;
         private System.Windows.Forms.Label lbl_sash_frame;
-        private SolriNia.Controls.bravatecTextBox tb_sash_frame;
+        private SolriNia.Controls.cplTextBox tb_sash_frame;
         private System.Windows.Forms.Label lbl_sash_bar;
         private System.Windows.Forms.Label lbl_sash_fix;
         private System.Windows.Forms.Label lbl_sash_door;
         private System.Windows.Forms.Label lbl_sash_bottom;
-        private SolriNia.Controls.bravatecTextBox tb_sash_bar;
-        private SolriNia.Controls.bravatecTextBox tb_sash_fix;
-        private SolriNia.Controls.bravatecTextBox tb_sash_door;
-        private SolriNia.Controls.bravatecTextBox tb_sash_bottom;
+        private SolriNia.Controls.cplTextBox tb_sash_bar;
+        private SolriNia.Controls.cplTextBox tb_sash_fix;
+        private SolriNia.Controls.cplTextBox tb_sash_door;
+        private SolriNia.Controls.cplTextBox tb_sash_bottom;
         private System.Windows.Forms.Label lbl_infill_thick;
-        private SolriNia.Controls.bravatecTextBox tb_infill_thick;
+        private SolriNia.Controls.cplTextBox tb_infill_thick;
         private System.Windows.Forms.Label lbl_infill_vt;
         private System.Windows.Forms.Label lbl_infill_inset;
-        private SolriNia.Controls.bravatecTextBox tb_infill_vt;
-        private SolriNia.Controls.bravatecTextBox tb_infill_inset;
-        private SolriNia.Controls.BravatecFlowLayoutForPopup athFlowLayoutForPopup1;
-        private SolriNia.Controls.BravatecTxtgenButton txtgen_btn;
-        private SolriNia.Controls.BravatecModalPopup athModalPopup3;
-        private SolriNia.Controls.BravatecModalPopup athModalPopup2;
-        private SolriNia.Controls.BravatecModalPopup athModalPopup1;
+        private SolriNia.Controls.cplTextBox tb_infill_vt;
+        private SolriNia.Controls.cplTextBox tb_infill_inset;
+        private SolriNia.Controls.CplFlowLayoutForPopup athFlowLayoutForPopup1;
+        private SolriNia.Controls.CplTxtgenButton txtgen_btn;
+        private SolriNia.Controls.CplModalPopup athModalPopup3;
+        private SolriNia.Controls.CplModalPopup athModalPopup2;
+        private SolriNia.Controls.CplModalPopup athModalPopup1;
         private System.Windows.Forms.Label lbl_folder;
-        private SolriNia.Controls.BravatecNameLabel lbl_name;
+        private SolriNia.Controls.CplNameLabel lbl_name;
         private System.Windows.Forms.Button elemPlusBtn;
         private System.ComponentModel.IContainer components = null;
 
@@ -168,11 +168,11 @@ namespace SolriNia.Dialoge {
             this.setRscMAP();
             this.setHelpMAP();
             // TextBox Edit Properties
-            bravatecEditProp EP = new bravatecEditProp();
+            cplEditProp EP = new cplEditProp();
             // The format comes from the form once and applies to every box set up below, except
             // tb_rel, which gets its own format afterwards.
             EP.format = (lFormat)this.getFormat();
-            EP.type  = bravatecTextBox.type.kFloat;
+            EP.type  = cplTextBox.type.kFloat;
             EP.flag = 71;
             EP.prec = 2;
             EP.baseUnits = lUnit.kMMI;
@@ -251,7 +251,7 @@ namespace SolriNia.Dialoge {
 
             // The label and article boxes switch EP to string input with flag 0. They still carry
             // the format and unit fields last set above.
-            EP.type = bravatecTextBox.type.kString;
+            EP.type = cplTextBox.type.kString;
             EP.flag = 0;
             tb_label.setEditFlags(EP);
             tb_order.setEditFlags(EP);
@@ -522,16 +522,16 @@ namespace SolriNia.Dialoge {
         }
 
         /// <summary>
-        /// The cast assumes the sender is a bravatecTextBox and throws InvalidCastException
+        /// The cast assumes the sender is a cplTextBox and throws InvalidCastException
         /// otherwise. The action runs only when the text was edited, so tabbing through without
         /// changes does not trigger it. e.Cancel is never set, so focus always leaves the box.
         /// </summary>
         private void tb_depth_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) ath_elem_param_action("depth");
+            if (((cplTextBox)sender).Modified) ath_elem_param_action("depth");
         }
 
         private void tb_b0_Validating(object sender, CancelEventArgs e) {
-            if (((bravatecTextBox)sender).Modified) ath_elem_param_action("b0");
+            if (((cplTextBox)sender).Modified) ath_elem_param_action("b0");
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using Athena_Cs.Ath_Forms.DLG_CUTLINE;
 using Cpl_Net;
 using System;
 using System.ComponentModel;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Cpl_Net;
-using Cpl_Gdx;
 using LanlaVo;
 using SolriNia.Properties;
 using SolriNia.Basics;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using Cpl_Net; using LanlaVo; using Cpl_NetBase;
+using Cpl_Net; using LanlaVo;
 using SolriNia.Basics; using SolriNia.Controls; using SolriNia.Dialoge;
 using cplctr=SolriNia.Controls;
 namespace SolriNia.Dialoge

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using SolriNia.Dialoge;
-using Cpl_CSharp;
 
 using Cpl_Net;
 using LanlaVo;

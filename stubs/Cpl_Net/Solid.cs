@@ -1,0 +1,4 @@
+namespace Cpl_Net
+{
+	public class Solid { }
+}
