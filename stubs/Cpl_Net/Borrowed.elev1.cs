@@ -67,8 +67,8 @@ namespace Cpl_Net
 	}
 
 	// area: geometry (geo)
-	/// <summary>The area values of an outline: its area fl.</summary>
-	public class Statics { public double fl; }
+	/// <summary>The area values of an outline: its area fl and its centre of gravity ps.</summary>
+	public class Statics { public double fl; public Point3d ps = new Point3d(); }
 
 	public static partial class Main
 	{
@@ -100,11 +100,19 @@ namespace Cpl_Net
 		}
 
 		// area: geometry (geo)
-		/// <summary>The area of the polygon through the points; false for fewer than three.</summary>
+		/// <summary>The area and centre of gravity of the polygon through the points; false for fewer than three.</summary>
 		public static bool gPlStatics(Point3dArray pts, ref Statics stat)
 		{
-			if (pts.len() < 3) return false;
-			stat = new Statics { fl = Math.Abs(Area(new VertexArray().fromPoints(pts, true))) };
+			double a = 0, cx = 0, cy = 0;
+			var p = pts.P;
+			for (int i = 0; i < p.Count; i++)
+			{
+				Point3d p1 = p[i], p2 = p[(i + 1) % p.Count];
+				double f = p1.x * p2.y - p2.x * p1.y;
+				a += f; cx += (p1.x + p2.x) * f; cy += (p1.y + p2.y) * f;
+			}
+			if (p.Count < 3) return false;
+			stat = new Statics { fl = Math.Abs(a / 2), ps = a == 0 ? new Point3d(p[0]) : new Point3d(cx / (3 * a), cy / (3 * a), p[0].z) };
 			return true;
 		}
 
@@ -135,7 +143,7 @@ namespace Cpl_Net
 		{
 			double d = 0, l = 0;
 			obj.get("D", ref d);
-			parm.get("L", ref l);
+			parm?.get("L", ref l);
 			var g = new GdxInterface();
 			g.setDisplayList(new List<DisplayItemInterface> { Item(gOutline(1, new Vector3d(), l, d), parm) });
 			return g;
@@ -145,8 +153,8 @@ namespace Cpl_Net
 		{
 			var m = new Matrix3d();
 			int cmode = 0;
-			parm.get("MTX", ref m);
-			parm.get("CMODE", ref cmode);
+			parm?.get("MTX", ref m);
+			parm?.get("CMODE", ref cmode);
 			return new DisplayItemInterface { type = 1, geomVl = vl, mtx = m, flag = (uint)(cmode == 1 ? 1 << 8 : 0) };
 		}
 
