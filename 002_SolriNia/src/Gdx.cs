@@ -71,6 +71,7 @@ namespace SolriNia
 
             //!Namen der Elementansicht: Feld, Achse, kolineare Achsen, Oktant
             COLOR_AREA = COLOR_BASE, COLOR_HL_AXIS = COLOR_HL, COLOR_HL_COLIN = COLOR_REF, NONE = COLOR_PARM, MATERIAL = COLOR_HL,
+            COLOR_FIELD = COLOR_AREA, COLOR_COLINHL = COLOR_HL_COLIN, COLOR_COLIN = COLOR_AXIS,
         };
         //! \enum Gdx::type
         //! Typ des Datensatztes

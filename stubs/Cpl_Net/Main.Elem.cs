@@ -164,15 +164,15 @@ namespace Cpl_Net
 			mtx = outl.extents(ref a, ref b) ? new Matrix3d().setToSRM(new Point3d(-1, 1, 1), 0, new Vector3d(a.x + b.x, 0, 0)) : new Matrix3d();
 		}
 
-		/// <summary>The generic data of a glass (foil) panel of material <paramref name="mat"/> and thickness <paramref name="d"/>.</summary>
-		public static DataItem panelFoGen(string mat, double d, string label) { return PanelGen("FO", mat, d, label); }
-		/// <summary>The generic data of a sheet panel of material <paramref name="mat"/> and thickness <paramref name="d"/>.</summary>
+		/// <summary>The generic data of a glass (foil) panel layer (FOLIE) of material <paramref name="mat"/> and thickness <paramref name="d"/>.</summary>
+		public static DataItem panelFoGen(string mat, double d, string label) { return PanelGen("FOLIE", mat, d, label); }
+		/// <summary>The generic data of a sheet panel layer (BLECH) of material <paramref name="mat"/> and thickness <paramref name="d"/>.</summary>
 		public static DataItem panelBlechGen(string mat, double d, string label) { return PanelGen("BLECH", mat, d, label); }
 
-		static DataItem PanelGen(string kind, string mat, double d, string label)
+		static DataItem PanelGen(string type, string mat, double d, string label)
 		{
 			var g = new DataItem();
-			g.set("TYPE", "PANEL"); g.set("KIND", kind); g.set("MAT", mat); g.set("D", d); g.set("LABEL", label); g.set("VERS", 1);
+			g.set("TYPE", type); g.set("MAT", mat); g.set("D", d); g.set("LABEL", label); g.set("VERS", 1);
 			return g;
 		}
 

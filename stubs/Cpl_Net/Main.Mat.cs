@@ -17,7 +17,7 @@ namespace Cpl_Net
 	}
 
 	/// <summary>Reads the material table.</summary>
-	public class MatMgr
+	public partial class MatMgr
 	{
 		/// <summary>The names of all materials of the table.</summary>
 		public string[] matExAll()

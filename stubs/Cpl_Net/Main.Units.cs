@@ -10,21 +10,22 @@ namespace Cpl_Net
 	/// Units of a drawing; FEET_INCH is inches shown as feet and inches; ANGLE the unit of an angle.
 	/// kUnitless (the drawing's unit) and kAlign (a value kept in the drawing's unit) are NONE as the
 	/// callers name it, kNoUnit too; the other k… and mm names are the same units under the names the dialogs use;
-	/// XUNIT_M_S is the drawing's own unit, the other XUNIT_ and U_ names are older names.
+	/// XUNIT_M_S is the drawing's own unit (kAUTO, kDisplayDist: shown in it), the other XUNIT_ and U_ names are older names.
 	/// </summary>
 	public enum lUnit { NONE, INCH, FEET, FEET_INCH, MM, CM, METER, ANGLE, ANGSTROM, kUnitless = NONE, kNoUnit = NONE, kAlign = NONE, kInch = INCH, kMilimeter = MM,
 		kDistUnspecified = NONE, kMillimeter = MM, kDistMillimeter = MM, mm = MM, kCentimeter = CM, kDistAngstrom = ANGSTROM,
-		XUNIT_M_S, XUNIT_MM = MM, XUNIT_M = METER, U_FR_DECIMAL_FEET = FEET, U_NONE = NONE }
+		XUNIT_M_S, XUNIT_MM = MM, XUNIT_M = METER, U_FR_DECIMAL_FEET = FEET, U_NONE = NONE,
+		kMMI = MM, kMM = MM, Millimeter = MM, LUNIT_CENTIMETER = CM, Inch = INCH, kFT = FEET, Fuss = FEET, kNONE = NONE, kAUTO = XUNIT_M_S, kDisplayDist = XUNIT_M_S }
 
 	/// <summary>
 	/// Forms of a real as text, as the CAD system's LUNITS: decimal, feet and decimal inches, feet and
 	/// fractional inches, fractional; then scientific and Angstrom; kLblLdr: the form of the lines of an
 	/// object's label; the other k… names are the same forms under the names the dialogs use (kV, kD,
-	/// kE, kS: the object library's lists).
+	/// kE, kS: the object library's lists; kBOTH: a share, the same in metric and imperial drawings).
 	/// </summary>
 	public enum lFormat { DECIMAL, ENGINEERING, ARCHITECTURAL, FRACTIONAL, SCIENTIFIC, ANGSTROM, LF_DECIMAL = DECIMAL, kLblLdr = 16,
 		kDecimal = DECIMAL, kPrec = DECIMAL, kEngU = ENGINEERING, kEngA = ARCHITECTURAL, kScientific = SCIENTIFIC, kAngstrom = ANGSTROM,
-		kV = DECIMAL, kD = ENGINEERING, kE = ARCHITECTURAL, kS = FRACTIONAL }
+		kV = DECIMAL, kD = ENGINEERING, kE = ARCHITECTURAL, kS = FRACTIONAL, kBOTH = DECIMAL }
 
 	public static partial class Main
 	{

@@ -510,7 +510,7 @@ namespace SolriNia.Dialoge
                 // that is closed when the using block ends. The preview is redrawn only when the
                 // dialog reports a change.
                 using (DtaFilePointer fp = DtaFilePointer.open(
-                    (DtaType)BDtaType.CPL,
+                    (DtaType)DtaType.CPL,
                     DtaFilePointer.kReadWrite,
                     "*COAT*")) {
                     if (btn_layer.openDlg("COAT", fp)) {

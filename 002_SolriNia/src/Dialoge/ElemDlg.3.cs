@@ -91,7 +91,7 @@ namespace SolriNia.Dialoge
             if (param_edit)
             {
                 object[] keylist = { };
-                if (item != null) item.getKeyList(out keylist);
+                if (item != null) item.getKeyList(ref keylist);
                 foreach (object o in keylist)
                 {
                     string key = (string)o;

@@ -475,7 +475,7 @@ namespace SolriNia.Dialoge
                 string mat1 = mat;
                 // Choosing the same material again counts as no change, so no regeneration takes
                 // place.
-                if (Cpl_Net.Dlg.MatTree (env, ref mat1) == Cpl_Net.Dlg.RetVal.kOk && mat1 != mat)
+                if (Cpl_Net.Dlg.MatTree (env, ref mat1) == (int)Cpl_Net.Dlg.RetVal.kOk && mat1 != mat)
                 {
                     Cpl_Net.Main.cfgSet (args, mat1);
 
@@ -494,7 +494,7 @@ namespace SolriNia.Dialoge
             // The object key is compared before and after the action. Only a real change of the
             // generated data triggers objGenObjPropSync. If either key is null or empty, the sync
             // is skipped even if the data changed.
-            if (oKey1 != null && oKey2 != null && oKey1.Length > 0 && oKey2.Length > 0) { if (oKey1.Equals(oKey2) == false) Methods.objGenObjPropSync("EXTR"); }
+            if (oKey1 != null && oKey2 != null && oKey1.Length > 0 && oKey2.Length > 0) { if (oKey1.Equals(oKey2) == false) Cpl_Net.Methods.objGenObjPropSync("EXTR"); }
             if (restart) ath_extr_main_defaults();
         }
         /// <summary>
