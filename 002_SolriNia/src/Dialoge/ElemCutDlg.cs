@@ -56,6 +56,9 @@ public class ElemCutDlg:CplForm
 		setRscMAP();
 		setHelpMAP();
 		
+		// The cuts are written through the elevation dialog's field data: read it from the element
+		// first, since this dialog is also opened without that dialog.
+		ElemDlg_Elevation.readDataItems();
 		defaults0();
 		defaults();
 
