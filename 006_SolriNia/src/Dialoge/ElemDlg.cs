@@ -873,8 +873,8 @@ public partial class ElemDlg : SolriNia.Basics.CplForm
         
         /// <summary>
         /// Stores a value for a field and for its object's FIELD0 defaults. For a compound field,
-        /// the value goes to each child whose object has a non-empty NOT_EDIT list that does not
-        /// contain the key's last part. Returns the value unchanged.
+        /// the value goes to each child whose object's NOT_EDIT list does not contain the key's
+        /// last part. Returns the value unchanged.
         /// </summary>
         public static object cpl_elem_field_set(string[] stack, string[] key, object val)
         {
@@ -933,13 +933,10 @@ public partial class ElemDlg : SolriNia.Basics.CplForm
                     {
                      fld = key[key.Length - 1];
 
-                     if (noKeys.Length != 0)
+                     if (!CplArray.Contains(noKeys, fld))
                      { 
-                         if (!CplArray.Contains(noKeys, fld))
-                         { 
-                             Main.cfgSet(CplArray.Append(new object[]{ "*ELEM*", "FIELD", k }, key), val);
-                             Main.cfgSet(CplArray.Append(new object[]{ "*ELEM*", "FIELD0", ox }, key), val);
-                         }
+                         Main.cfgSet(CplArray.Append(new object[]{ "*ELEM*", "FIELD", k }, key), val);
+                         Main.cfgSet(CplArray.Append(new object[]{ "*ELEM*", "FIELD0", ox }, key), val);
                      }
                     }
                 }
