@@ -55,8 +55,8 @@ namespace Cpl_Net
 
 		/// <summary>
 		/// Completes the data of wall <paramref name="obj"/> where it lacks them: from the wall preset,
-		/// then the drawing's unit as INSUNIT, a line (SYMBOL MAKE 0), open ends and corners joined by
-		/// layer.
+		/// then the drawing's unit as INSUNIT, a line (SYMBOL MAKE 0, LEN 0), open ends without stops
+		/// and corners joined by layer.
 		/// </summary>
 		public static void wallInit(DtaFilePointer obj)
 		{
@@ -67,8 +67,9 @@ namespace Cpl_Net
 			def.set(new object[] { "", "TYPE" }, "WALL");
 			def.set(new object[] { "", "INSUNIT" }, System.Convert.ToInt32(acadGetVar("INSUNITS") ?? 4));
 			def.set(new object[] { "SYMBOL", "MAKE" }, 0);
-			def.set(new object[] { "BORDER", "LEFT", "JOIN" }, 0);
-			def.set(new object[] { "BORDER", "RIGHT", "JOIN" }, 0);
+			def.set(new object[] { "SYMBOL", "LEN" }, 0.0);
+			foreach (string side in new[] { "LEFT", "RIGHT" })
+				foreach (string k in new[] { "JOIN", "THICK", "LEN" }) def.set(new object[] { "BORDER", side, k }, k == "JOIN" ? (object)0 : 0.0);
 			def.set(new object[] { "CORNER", "MODE" }, "SHELL");
 			d.mergeFrom(def, false);
 			obj.set(null, d);
