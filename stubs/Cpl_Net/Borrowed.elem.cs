@@ -2,7 +2,6 @@
 // and coat dialogs call, written here until those areas land (each names its area); at a merge one
 // copy of each is kept.
 using System;
-using System.Linq;
 
 namespace Cpl_Net
 {
