@@ -37,14 +37,6 @@ namespace Cpl_Net
 	// area: materials (cplath)
 	public partial class MatMgr
 	{
-		/// <summary>Reads into <paramref name="mats"/> the names of all materials of the table, sorted by name where <paramref name="sort"/>; false where there are none.</summary>
-		public bool matDrawAll(ref string[] mats, bool sort)
-		{
-			mats = matExAll();
-			if (sort) Array.Sort(mats, StringComparer.Ordinal);
-			return mats.Length > 0;
-		}
-
 		/// <summary>The labels of the materials <paramref name="mats"/> for <paramref name="country"/>, keyed by material, in that order.</summary>
 		public DataItem matTxt(string[] mats, string country)
 		{
