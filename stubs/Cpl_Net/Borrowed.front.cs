@@ -10,25 +10,8 @@ namespace Cpl_Net
 	public partial class Vertex
 	{
 		/// <summary>The points where this vertex meets <paramref name="o"/> (see <see cref="VertexIntFlag"/>).</summary>
-		public Point3dArray intersectWith(Vertex o, VertexIntFlag flag = VertexIntFlag.NONE) { return new VertexArray(this).intersectWith(new VertexArray(o), flag); }
 		public Point3dArray intersectWith(VertexArray o, VertexIntFlag flag = VertexIntFlag.NONE) { return new VertexArray(this).intersectWith(o, flag); }
 
-		/// <summary>The meeting point of the lines or circles carrying this vertex and <paramref name="o"/> nearest to <paramref name="p"/>; false where they do not meet.</summary>
-		public bool intNear(Vertex o, Point3d p, ref Point3d res)
-		{
-			var q = Main.gVxIntNear(this, o, p);
-			if (q == null) return false;
-			res = q;
-			return true;
-		}
-
-		/// <summary>Turns the vertex round in place and returns it.</summary>
-		public Vertex revert() { var t = p1; p1 = p2; p2 = t; bulg = -bulg; return this; }
-		/// <summary>The foot of <paramref name="p"/> on the vertex's line (on its circle for an arc).</summary>
-		public Point3d lotp(Point3d p) { return At(Param(p)); }
-		/// <summary>Moves the vertex by <paramref name="d"/> and returns it.</summary>
-		public Vertex move(Vector3d d) { p1 = p1.move(d); p2 = p2.move(d); return this; }
-		public Point3d center() { return cen(); }
 		/// <summary>The radius of an arc; 0 for a straight vertex.</summary>
 		public double radius() { return IsArc ? Radius : 0; }
 		/// <summary>Turns the vertex by <paramref name="a"/> about <paramref name="c"/> and returns it.</summary>
@@ -45,16 +28,8 @@ namespace Cpl_Net
 	{
 		public void setVertexAt(int i, Vertex v) { V[Ix(i, V.Count)] = new Vertex(v); }
 		public void insertAt(int i, Vertex v) { V.Insert(i, new Vertex(v)); }
-		public void remove(int i) { V.RemoveAt(Ix(i, V.Count)); }
 		/// <summary>Keeps the first <paramref name="n"/> vertices.</summary>
 		public void setLogicalLength(int n) { if (n < V.Count) V.RemoveRange(n, V.Count - n); }
-		/// <summary>Moves the start of the first vertex and returns this array.</summary>
-		public VertexArray setStartPoint(Point3d p) { if (V.Count > 0) V[0].setStartPoint(p); return this; }
-		/// <summary>Moves the end of the last vertex and returns this array.</summary>
-		public VertexArray setEndPoint(Point3d p) { if (V.Count > 0) V[V.Count - 1].setEndPoint(p); return this; }
-		/// <summary>Appends a vertex from the last end point (<paramref name="p"/> itself in an empty array) to <paramref name="p"/>.</summary>
-		public VertexArray append(Point3d p, double bulge = 0) { V.Add(new Vertex(V.Count > 0 ? V[V.Count - 1].p2 : p, p, bulge)); return this; }
-		public VertexArray fromPoints(Point3dArray pts) { return fromPoints(pts, false); }
 		/// <summary>Offsets the vertices (see <see cref="offset(double[])"/>); an open array stays open.</summary>
 		public VertexArray offset(double[] d, bool closed) { return offset(d); }
 		public VertexArray offset(double d, bool closed) { return offset(d); }
@@ -67,17 +42,7 @@ namespace Cpl_Net
 			return this;
 		}
 		/// <summary>Mirrors the array on the line through the origin in direction <paramref name="ang"/> and returns it.</summary>
-		public VertexArray mirror(double ang)
-		{
-			double c = Math.Cos(2 * ang), s = Math.Sin(2 * ang);
-			foreach (var v in V)
-			{
-				v.p1.set(c * v.p1.x + s * v.p1.y, s * v.p1.x - c * v.p1.y, v.p1.z);
-				v.p2.set(c * v.p2.x + s * v.p2.y, s * v.p2.x - c * v.p2.y, v.p2.z);
-				v.bulg = -v.bulg;
-			}
-			return this;
-		}
+		public VertexArray mirror(double ang) { return mirror(ang, new Point3d()); }
 	}
 
 	// area: geometry (geo)
@@ -85,8 +50,6 @@ namespace Cpl_Net
 	{
 		public void setVertexArrayAt(int i, VertexArray vl) { L[VertexArray.Ix(i, L.Count)] = new VertexArray(vl); }
 		public void insertAt(int i, VertexArray vl) { L.Insert(i, new VertexArray(vl)); }
-		/// <summary>Appends copies of the other array's outlines.</summary>
-		public void append(Vertex2Array o) { foreach (var vl in o.L.ToArray()) L.Add(new VertexArray(vl)); }
 	}
 
 	// area: geometry (geo)
@@ -99,14 +62,8 @@ namespace Cpl_Net
 	// area: geometry (geo)
 	public partial class Point3dArray
 	{
-		public void insertAt(int i, Point3d p) { P.Insert(i, new Point3d(p)); }
-		/// <summary>Sorts the points along the direction <paramref name="ang"/>.</summary>
-		public Point3dArray sort(double ang = 0)
-		{
-			double c = Math.Cos(ang), s = Math.Sin(ang);
-			P.Sort((a, b) => (a.x * c + a.y * s).CompareTo(b.x * c + b.y * s));
-			return this;
-		}
+		/// <summary>Sorts the points along the X axis.</summary>
+		public void sort() { sort(0); }
 		/// <summary>The index of the first point within <paramref name="tol"/> of <paramref name="p"/>; -1 for none.</summary>
 		public int indexOf(Point3d p, double tol) { return P.FindIndex(q => q.Same(p, tol)); }
 		/// <summary>Sets the array to the points of the list; false where it holds anything else.</summary>
@@ -243,13 +200,9 @@ namespace Cpl_Net
 	// area: data (core)
 	public partial class DataItem
 	{
-		public bool get<T>(object k1, object k2, object k3, ref T value) { return get(new[] { k1, k2, k3 }, ref value); }
 		public bool get<T>(object k1, object k2, object k3, object k4, object k5, ref T value) { return get(new[] { k1, k2, k3, k4, k5 }, ref value); }
 		/// <summary>The node at the keys, or null.</summary>
 		public DataItem get(object k1, object k2, params object[] more) { return get(Keys(k1, k2, more)); }
-		public bool set(object k1, object k2, object k3, object k4, object k5, object value) { return set(new[] { k1, k2, k3, k4, k5 }, value); }
-		/// <summary>Sorts the entries by key, ascending, and returns this directory.</summary>
-		public DataItem sort() { sort(true); return this; }
 
 		internal static object[] Keys(object k1, object k2, object[] more)
 		{
@@ -272,7 +225,6 @@ namespace Cpl_Net
 		/// <summary>A copy of the data at the keys, or null.</summary>
 		public DataItem get(object k1, object k2, params object[] more) { return get(DataItem.Keys(k1, k2, more)); }
 		public bool get<T>(object k1, object k2, object k3, object k4, object k5, ref T value) { return get(new[] { k1, k2, k3, k4, k5 }, ref value); }
-		public bool lobjGet<T>(object k1, object k2, object k3, object k4, ref T value) { return get(new[] { k1, k2, k3, k4 }, ref value); }
 		/// <summary>Sets the value (the last argument) at the keys before it.</summary>
 		public bool set(object k1, object k2, object k3, object k4, params object[] more)
 		{
@@ -285,30 +237,8 @@ namespace Cpl_Net
 		public bool lobjSet(object path) { return set(path, null); }
 	}
 
-	// area: layers and colours (cplath)
-	public partial class LayerProp
-	{
-		/// <summary>The layer's linetype: the layer settings' LTYPE entry of its name ("*CPL_LAYER*" "LTYPE" name), CONTINUOUS where none.</summary>
-		public string lineType()
-		{
-			string lt = "CONTINUOUS";
-			Main.cfgGet(new object[] { "*CPL_LAYER*", "LTYPE", name() }, ref lt);
-			return lt;
-		}
-	}
-
 	public static partial class Main
 	{
-		// area: layers and colours (cplath)
-		/// <summary>The dash lengths of the linetype <paramref name="name"/> (dash > 0, gap &lt; 0, in mm) from the configuration's "*CPL_LTYPE*"; false for a continuous line.</summary>
-		public static bool lineTypeGet(string name, ref double[] pattern)
-		{
-			double[] p = new double[0];
-			if (!cfgGet(new object[] { "*CPL_LTYPE*", (name ?? "").ToUpper() }, ref p) || p.Length == 0) return false;
-			pattern = p;
-			return true;
-		}
-
 		// area: materials (cplath)
 		/// <summary>The cut class seen from the other bar: S and Z, / and \, &lt; and &gt; swap; the others stay.</summary>
 		public static void matCutRevers(ref string cut)

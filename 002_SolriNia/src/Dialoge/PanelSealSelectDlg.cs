@@ -220,7 +220,7 @@ public partial class PanelSealSelectDlg : CplForm {
 	    dfp.set (null, data);
 
 	    img_dp.gdx().clear();
-	    BarAttachDlg.image_bar (img_dp.gdx(), dfp);
+	    BarAttachDlg.image_bar (img_dp.gdx(), dfp, null);
 	    
         Cpl_Net.DtaFilePointer.close (ref dfp);
 	    img_dp.zoomExtents();

@@ -2,19 +2,8 @@ using System.Windows.Forms;
 
 using SolriNia.Basics;
 using SolriNia.Controls;
-using SolriNia.Diverse.Angular;
-using SolriNia.Diverse.Metric;
-using Cpl_CSharp.Basics;
-using Cpl_CSharp.Constants;
-using Cpl_CSharp.Constants.XML;
-using Cpl_CSharp.Constants.Errors;
-using Cpl_CSharp.Diverse.Angular;
-using Cpl_CSharp.Diverse.Metric;
-using Cpl_CSharp.Enumerations;
 
-using Cpl_CSharp.Properties;
 using System.Xml.Serialization;
-using SolriNia.Basics.Layer;
 
 namespace SolriNia.Dialoge
 {
@@ -302,9 +291,7 @@ namespace SolriNia.Dialoge
 		private SolriNia.Controls.CplProdSysLabel prodsys_lbl;
 		/// <summary>
 		/// The namespace of this unqualified type is not written here, so it is found through the
-		/// using directives. Imported namespaces come in parallel pairs, such as
-		/// SolriNia.Diverse.Metric and Cpl_CSharp.Diverse.Metric. If both members of a pair held a
-		/// type of this name, the reference would become ambiguous and the file would not compile.
+		/// using directives.
 		/// </summary>
 		private CplCountryComboBox stair_country_cb;
 		private SolriNia.Controls.CplLabelEditButton stair_label_edit_btn;
