@@ -1,5 +1,5 @@
 // Members of other areas of the core library's replacement that the front dialogs (FrontDlg,
-// FrontPlusDlg, FrontDimControlDlg) call, each marked with the area it belongs to.
+// FrontDimControlDlg, FrontInfillDlg) call, each marked with the area it belongs to.
 using System;
 using System.Collections;
 using System.Collections.Generic;
