@@ -279,9 +279,5 @@ namespace Cpl_Net
 			cfgSet(new object[] { "*FRONT*", "MULLION", "ACT" }, null);
 			cfgSet(new object[] { "*FRONT*", "TRANSOM", "ACT" }, null);
 		}
-
-		// area: licence (core)
-		/// <summary>The licence check of a product part: it always refuses.</summary>
-		public static bool dlAuthorized(string product) { return false; }
 	}
 }

@@ -16,7 +16,7 @@ using System.Collections.Generic;
 namespace Cpl_Net
 {
 	/// <summary>The licensed products that dlAuthorized is asked about.</summary>
-	public enum AthenaProducts { kAthSystem }
+	public enum AthenaProducts { kAthSystem, FrontPlus }
 
 	internal sealed partial class Drawing
 	{

@@ -9,7 +9,7 @@ namespace SolriNia.Dialoge
     {
 public override  void DlgInit()
  { 
-            frontPlusBtn.Enabled = Main.dlAuthorized("FrontPlus");
+            frontPlusBtn.Enabled = Main.dlAuthorized(AthenaProducts.FrontPlus);
          
       // One property object is reused for every text box below. Each block sets type, flag and
       // prec again before its setEditFlags calls, so every box gets exactly the values written
