@@ -48,6 +48,12 @@ namespace NetCommands.Tests
 		{
 			TestEnv.OpenDrawing(Dwg);
 			DataItem[] saved = Array.ConvertAll(Sections, s => Main.cfgGet(s));
+			// what the CAD side leaves of element 8 and of a contour put in (mm)
+			Main.cfgSet("*LOGI_ELEM*", null);
+			foreach (var kv in new (string, object)[] { ("ORIG", E(8)), ("BUILD", E(2)), ("CPOS", "1"), ("NBR", 2), ("OBJECT", E(7)), ("LABEL", "Fenster"), ("DE", 80.0), ("OUTL", Rect(0, 0, 1200, 2400)) })
+				Main.cfgSet(new object[] { "*LOGI_ELEM*", kv.Item1 }, kv.Item2);
+			Main.cfgSet("*LOGI_INPUT*", null);
+			Main.cfgSet(new object[] { "*LOGI_INPUT*", "VL" }, Rect(0, 0, 1200, 2400));
 			try { test(); }
 			finally { for (int i = 0; i < Sections.Length; i++) Main.cfgSet(Sections[i], saved[i]); }
 		}

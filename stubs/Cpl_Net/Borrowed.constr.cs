@@ -180,8 +180,8 @@ namespace Cpl_Net
 		/// <summary>
 		/// Counts the trailing counter of <paramref name="s"/> on by <paramref name="step"/>: digits
 		/// as a number ("A9" → "A10"), else letters as a letter count ("A" → "B", "Z" → "AA", "az" →
-		/// "ba"); a name without counter gets "1" appended for a step other than 0. False where there
-		/// was no counter to count (the name stays as it is with step 0).
+		/// "ba"); a name without counter gets "1" appended for a step other than 0. False where
+		/// <paramref name="s"/> ends in no counter.
 		/// </summary>
 		public static bool strIncrement(ref string s, int step)
 		{
@@ -194,7 +194,7 @@ namespace Cpl_Net
 				return true;
 			}
 			while (i > 0 && char.IsLetter(s[i - 1]) && s[i - 1] < 128) i--;
-			if (i == s.Length) { if (step != 0) s += step; return step != 0; }
+			if (i == s.Length) { if (step != 0) s += step; return false; }
 			char a = char.IsUpper(s[s.Length - 1]) ? 'A' : 'a';
 			long n = 0;
 			foreach (char c in s.Substring(i)) n = n * 26 + char.ToLower(c) - 'a' + 1;

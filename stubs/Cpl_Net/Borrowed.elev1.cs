@@ -100,19 +100,19 @@ namespace Cpl_Net
 		}
 
 		// area: geometry (geo)
-		/// <summary>The area and centre of gravity of the polygon through the points; false for fewer than three or no area.</summary>
+		/// <summary>The area and centre of gravity of the polygon through the points; false for fewer than three.</summary>
 		public static bool gPlStatics(Point3dArray pts, ref Statics stat)
 		{
-			if (pts.len() < 3) return false;
 			double a = 0, cx = 0, cy = 0;
-			for (int i = 0; i < pts.len(); i++)
+			var p = pts.P;
+			for (int i = 0; i < p.Count; i++)
 			{
-				Point3d p = pts.P[i], q = pts.P[(i + 1) % pts.len()];
-				double c = p.x * q.y - q.x * p.y;
-				a += c; cx += (p.x + q.x) * c; cy += (p.y + q.y) * c;
+				Point3d p1 = p[i], p2 = p[(i + 1) % p.Count];
+				double f = p1.x * p2.y - p2.x * p1.y;
+				a += f; cx += (p1.x + p2.x) * f; cy += (p1.y + p2.y) * f;
 			}
-			if (a == 0) return false;
-			stat = new Statics { fl = Math.Abs(a / 2), ps = new Point3d(cx / (3 * a), cy / (3 * a), pts.P[0].z) };
+			if (p.Count < 3) return false;
+			stat = new Statics { fl = Math.Abs(a / 2), ps = a == 0 ? new Point3d(p[0]) : new Point3d(cx / (3 * a), cy / (3 * a), p[0].z) };
 			return true;
 		}
 
@@ -143,7 +143,7 @@ namespace Cpl_Net
 		{
 			double d = 0, l = 0;
 			obj.get("D", ref d);
-			parm.get("L", ref l);
+			parm?.get("L", ref l);
 			var g = new GdxInterface();
 			g.setDisplayList(new List<DisplayItemInterface> { Item(gOutline(1, new Vector3d(), l, d), parm) });
 			return g;
@@ -153,8 +153,8 @@ namespace Cpl_Net
 		{
 			var m = new Matrix3d();
 			int cmode = 0;
-			parm.get("MTX", ref m);
-			parm.get("CMODE", ref cmode);
+			parm?.get("MTX", ref m);
+			parm?.get("CMODE", ref cmode);
 			return new DisplayItemInterface { type = 1, geomVl = vl, mtx = m, flag = (uint)(cmode == 1 ? 1 << 8 : 0) };
 		}
 

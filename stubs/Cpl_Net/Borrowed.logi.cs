@@ -2,8 +2,6 @@
 // and norm dialogs call, written here until those areas have them (each names its area); at a merge
 // one copy of each is kept.
 using System;
-using System.Collections.Generic;
-using System.IO;
 
 namespace Cpl_Net
 {
@@ -120,20 +118,6 @@ namespace Cpl_Net
 		public void setColor(int rgb) { SetRgb(rgb & 0xFFFFFF); }
 	}
 
-	// area: geometry (geo)
-	public partial class Matrix3d
-	{
-		/// <summary>The axis <paramref name="i"/> (0 x, 1 y, 2 z) of the coordinate system the matrix maps to.</summary>
-		public Vector3d axis(int i) { return new Vector3d(m[0, i], m[1, i], m[2, i]); }
-	}
-
-	// area: data (DataItem.cs, DtaFilePointer.cs, Main.Cfg.cs)
-	public partial class DataKey
-	{
-		/// <summary>Sets the path to the keys given one by one.</summary>
-		public void set(params object[] keys) { Path = DataItem.PathOf(keys); }
-	}
-
 	// area: data (DataItem.cs, DtaFilePointer.cs, Main.Cfg.cs)
 	public partial class DtaFilePointer
 	{
@@ -141,16 +125,13 @@ namespace Cpl_Net
 		public static DtaFilePointer open(DtaType type, int mode, object target, object k1, object k2) { return open(type, mode, target, new[] { k1, k2 }); }
 
 		public bool lobjGet<T>(object k1, object k2, ref T value) { return get(new[] { k1, k2 }, ref value); }
-		public bool lobjGet<T>(object k1, object k2, object k3, ref T value) { return get(new[] { k1, k2, k3 }, ref value); }
 		public bool lobjSet(object k1, object k2, object value) { return set(new[] { k1, k2 }, value); }
 	}
 
 	public static partial class Main
 	{
 		// area: data (DataItem.cs, DtaFilePointer.cs, Main.Cfg.cs)
-		public static bool cfgGet<T>(object k1, object k2, ref T value) { return cfgGet(new[] { k1, k2 }, ref value); }
 		public static bool cfgGet<T>(object k1, object k2, object k3, ref T value) { return cfgGet(new[] { k1, k2, k3 }, ref value); }
-		public static bool cfgSet(object k1, object k2, object value) { return cfgSet(new[] { k1, k2 }, value); }
 
 		// area: CAD variables (cplath)
 		/// <summary>The hatch patterns of the CAD system by name, each with its description: the configuration's ("*ACAD*" "PATTERN"), else the CAD system's standard ones.</summary>
@@ -202,145 +183,8 @@ namespace Cpl_Net
 			return true;
 		}
 
-		// area: CAD tables (cplath)
-		/// <summary>The drawing's text styles; those of attached drawings (names with '|') only with <paramref name="xref"/>.</summary>
-		public static string[] acad_styles(bool xref)
-		{
-			string[] names = new string[0];
-			Table("STYLE").getKeyList(ref names);
-			if (Array.IndexOf(names, "Standard") < 0) names = CplInsert(names, "Standard");
-			return xref ? names : Array.FindAll(names, n => n.IndexOf('|') < 0);
-		}
-
-		static string[] CplInsert(string[] a, string s) { var l = new List<string>(a); l.Insert(0, s); return l.ToArray(); }
-
-		// area: units (cplath)
-		/// <summary>The names of the units, indexed by lUnit (INSUNITS): 1 inches, 4 millimetres, …</summary>
-		public static string[] acadUnits()
-		{
-			return new[] { "Ohne Einheit", "Zoll", "Fuß", "Fuß-Zoll", "Millimeter", "Zentimeter", "Meter", "Winkel", "Angström" };
-		}
-
-		// area: units (cplath)
-		/// <summary>Reads into <paramref name="val"/> a size in the drawing's unit: <paramref name="mm"/> millimetres in a metric drawing, <paramref name="inch"/> inches in an imperial one; false where the drawing has no unit.</summary>
-		public static bool acad_unit4_scale(double mm, double inch, ref double val)
-		{
-			lUnit u = acadUnitGet();
-			bool imp = u == lUnit.INCH || u == lUnit.FEET || u == lUnit.FEET_INCH;
-			double v = imp ? inch : mm;
-			if (!acad_unit_cv(ref v, imp ? lUnit.INCH : lUnit.MM, u)) return false;
-			val = v;
-			return true;
-		}
-
 		// area: geometry (geo)
-		/// <summary>The current user coordinate system (UCSORG, UCSXDIR, UCSYDIR) as a matrix to world coordinates.</summary>
-		public static Matrix3d gMtxUcs()
-		{
-			Point3d o = acadGetVar("UCSORG") as Point3d ?? new Point3d(), x = acadGetVar("UCSXDIR") as Point3d ?? new Point3d(1, 0, 0), y = acadGetVar("UCSYDIR") as Point3d ?? new Point3d(0, 1, 0);
-			var z = new Vector3d(x.y * y.z - x.z * y.y, x.z * y.x - x.x * y.z, x.x * y.y - x.y * y.x);
-			return new Matrix3d().setCoordSystem(o, x.asVector(), y.asVector(), z);
-		}
-
-		// area: geometry (geo)
-		/// <summary>The outline (VL) of entity <paramref name="e"/>, with <paramref name="ucs"/> in the current user coordinate system; empty where it has none.</summary>
-		public static VertexArray gEVl(Ename e, bool ucs = false)
-		{
-			VertexArray vl = null;
-			if (Drawing.Current.Data(e)?.get("VL", ref vl) != true) return new VertexArray();
-			return ucs ? vl.transformBy(gMtxUcs().inverse()) : vl;
-		}
-
-		// area: object/type helpers (cplath)
-		/// <summary>The label of the object group of the data's TYPE.</summary>
-		public static string objGrpBez(DataItem data, string country)
-		{
-			string type = "";
-			data?.get("TYPE", ref type);
-			return objTypeLabel(type);
-		}
-
-		// area: files (logic)
-		/// <summary>The value <paramref name="key"/> of the application's registry key (HKEY_CURRENT_USER\Software\<paramref name="app"/>); "" where there is none.</summary>
-		public static string regRead(string app, string key)
-		{
-			return Microsoft.Win32.Registry.GetValue(@"HKEY_CURRENT_USER\Software\" + app, key, "") as string ?? "";
-		}
-
-		// area: files (logic)
-		/// <summary>The data of the file <paramref name="file"/> (DataText form), merged into <paramref name="into"/> where given; null where there is no such file.</summary>
-		public static DataItem d_bread(DataItem into, string file)
-		{
-			if (!File.Exists(file)) return null;
-			DataItem d = DataText.ReadFile(file);
-			if (into == null) return d;
-			into.mergeFrom(d, true);
-			return into;
-		}
-
-		// area: files (logic)
-		/// <summary>Writes <paramref name="data"/> (its entry <paramref name="key"/> where given) to the file <paramref name="file"/> in DataText form; false where there is nothing to write.</summary>
-		public static bool d_bwrite(object key, string file, DataItem data)
-		{
-			DataItem d = key == null ? data : data?.get(key);
-			if (d == null || string.IsNullOrEmpty(file)) return false;
-			File.WriteAllText(file, DataText.Write(d));
-			return true;
-		}
-		// area: elevations and logical elements (elev2, Main.Elevation.cs)
-		/// <summary>Places <paramref name="attach"/> in the building object <paramref name="build"/> under <paramref name="position"/>: its BUILD and CPOS, and the build's EL list; false where either is missing.</summary>
-		public static bool buildObjAttach(Ename attach, Ename build, string position)
-		{
-			DataItem a = Drawing.Current.Data(attach), b = Drawing.Current.Data(build);
-			if (a == null || b == null) return false;
-			a.set("BUILD", build);
-			a.set("CPOS", position);
-			Ename[] el = new Ename[0];
-			b.get("EL", ref el);
-			if (!Array.Exists(el, x => x.Equals(attach))) { var l = new List<Ename>(el) { attach }; b.set("EL", l.ToArray()); }
-			return true;
-		}
-
-		// area: elevations and logical elements (elev2, Main.Elevation.cs)
-		/// <summary>The generic data of a panel: a copy of its data without its kind of CAD object.</summary>
-		public static DataItem panelGen(Ename panel)
-		{
-			var d = new DataItem(Drawing.Current.Data(panel));
-			d.set("ENTITY", null);
-			return d;
-		}
-
-		// area: elevations and logical elements (elev2, Main.Elevation.cs)
-		/// <summary>
-		/// The preview of a logical element or elevation: its outline (OUTL of <paramref name="parm"/>,
-		/// else its own OUTL), then the outlines (VL) of its panels, placed by the MTX of parm and
-		/// mirrored for the inside view (VIEW 0).
-		/// </summary>
-		public static GdxInterface gdx_image_logi(Ename e, DataItem parm)
-		{
-			DataItem d = Drawing.Current.Data(e) ?? new DataItem();
-			var l = new List<DisplayItemInterface>();
-			VertexArray outl = null;
-			if (parm?.get("OUTL", ref outl) != true) d.get("OUTL", ref outl);
-			Matrix3d mtx = null;
-			if (parm?.get("MTX", ref mtx) != true) mtx = new Matrix3d();
-			int view = 1;
-			if (parm?.get("VIEW", ref view) != true) d.get("VIEW", ref view);
-			if (view == 0) mtx = new Matrix3d().setCoordSystem(new Point3d(), new Vector3d(-1, 0, 0), new Vector3d(0, 1, 0), new Vector3d(0, 0, 1)).multiply(mtx);
-			void add(VertexArray vl, int color)
-			{
-				if (vl == null || vl.len() == 0) return;
-				var it = new DisplayItemInterface { type = 1, geomVl = vl, mtx = mtx };
-				it.color.setColorIndex(color);
-				l.Add(it);
-			}
-			add(outl, 7);
-			Ename[] panels = new Ename[0];
-			d.get("PANEL", ref panels);
-			foreach (Ename p in panels) { VertexArray vl = null; Drawing.Current.Data(p)?.get("VL", ref vl); add(vl, 3); }
-			var g = new GdxInterface();
-			g.setDisplayList(l);
-			return g;
-		}
+		/// <summary>The outline (VL) of entity <paramref name="e"/> in world coordinates (see gEVl).</summary>
+		public static VertexArray gEVl(Ename e) { return gEVl(e, false); }
 	}
 }

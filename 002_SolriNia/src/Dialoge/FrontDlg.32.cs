@@ -4,11 +4,10 @@ using System.Windows.Forms;
 using SolriNia.Basics;
 using Cpl_Net;
 using LanlaVo;
-using LanlaVo.AthException;
 
 namespace SolriNia.Dialoge
 {
-    public class FrontDlg : CplForm
+    public partial class FrontDlg : CplForm
     {
         public static void cpl_front_panel_tagging(DtaFilePointer obj, ref DataItem erg)
         {
@@ -118,7 +117,7 @@ namespace SolriNia.Dialoge
                         string this_region_name = "FIELD " + i_field_active + " " + i_infill_active;
                         // IDX is only a link into vl_mem for now. It is replaced by TAG once tags
                         // are assigned.
-                        erg.set("TAGGING", "FIELD", active_region_name, this_region_name, "IDX", matched_region);
+                        erg.set(new object[] { "TAGGING", "FIELD", active_region_name, this_region_name, "IDX" }, matched_region);
                     }
                     
                 }
@@ -176,10 +175,10 @@ namespace SolriNia.Dialoge
                     erg.get("TAGGING", "FIELD", region_keys[i_region], matched_regions_keys[i_matched], "IDX", ref matched_idx);
                     int tag = 0;
                     vl_mem.get(region_keys[i_region], matched_idx, "TAG", ref tag);
-                    erg.set("TAGGING", "FIELD", region_keys[i_region], matched_regions_keys[i_matched], "TAG", tag);
+                    erg.set(new object[] { "TAGGING", "FIELD", region_keys[i_region], matched_regions_keys[i_matched], "TAG" }, tag);
                     // Setting IDX to null removes the link, leaving only the final tag for each
                     // panel position.
-                    erg.set("TAGGING", "FIELD", region_keys[i_region], matched_regions_keys[i_matched], "IDX", null);
+                    erg.set(new object[] { "TAGGING", "FIELD", region_keys[i_region], matched_regions_keys[i_matched], "IDX" }, null);
                 }
             }
 
@@ -197,7 +196,7 @@ namespace SolriNia.Dialoge
                     vl_mem.get(region_keys[i_region], matched_regions_keys[i_matched], "TAG", ref matched_idx);
                     string[] keys = new string[] { "NBR", "FORM", "A", "U", "VL", "PANEL" };
                     for (int i = 0; i < keys.Length; ++i)
-                        erg.set("TAGGING", "PANEL", region_keys[i_region], matched_idx, keys[i],
+                        erg.set(new object[] { "TAGGING", "PANEL", region_keys[i_region], matched_idx, keys[i] },
                             vl_mem.get(region_keys[i_region], matched_regions_keys[i_matched], keys[i]));
                 }
             }
@@ -206,8 +205,7 @@ namespace SolriNia.Dialoge
             erg.get("TAGGING", "PANEL").getKeyList(ref region_keys);
             // Re-sort each region's entries so they are listed in tag order.
             for (int i_region = 0; i_region < region_keys.Length; i_region++)  /* sort by tag */
-                erg.set("TAGGING", "PANEL", region_keys[i_region],
-                    erg.get("TAGGING", "PANEL", region_keys[i_region]).sort());
+                erg.get("TAGGING", "PANEL", region_keys[i_region]).sort();
         }
     }
 }

@@ -25,13 +25,13 @@ namespace SolriNia.Dialoge
             double x = 0.0;
             /*  Startpunkt X-Koordinate*/
             if (!fdb.lobjGet(new object[] { "GRID", "X" }, ref (x)))
-                if (Main.acad_unit4_scale(500.0, 1.0, ref (x)))
+                if (Main.acad_unit4_scale(500.0, 1.0, out (x)))
                     fdb.lobjSet(new object[] { "GRID", "X" }, x);
 
             double y = 0.0;
             /*   Startpunkt Y-Koordinate*/
             if (!fdb.lobjGet(new object[] { "GRID", "Y" }, ref (y)))
-                if (Main.acad_unit4_scale(500.0, 1.0, ref (y)))
+                if (Main.acad_unit4_scale(500.0, 1.0, out (y)))
                     fdb.lobjSet(new object[] { "GRID", "Y" }, y);
 
             double dx = 0.0;
