@@ -1,7 +1,7 @@
 // Replacement of the core library's norm parts (screws, washers, nuts, sinks, … after DIN and ISO) and
 // of the screw connections (object type SCORD) made of them. The norm library is the configuration's
 // "*NORM*": a tree of categories and groups down to the norm objects, each node's entry "" holding its
-// TYPE (CATEGORY, GROUP, OBJECT), its texts (LABEL, REM, USE, one text a country, see bezGet) and, for
+// TYPE (CATEGORY, GROUP, NORM), its texts (LABEL, REM, USE, one text a country, see bezGet) and, for
 // an object, its numbers DIN and ISO and SCORD (the objects that go with it in a screw connection);
 // below an object its sizes, each with its DATA and its sizes (D, L, S, …). A norm part's generic data
 // is TYPE DIN, GRP (its group's key), NAM (its object's key), STACK (its path), ND (its size) and the
