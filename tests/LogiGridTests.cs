@@ -12,7 +12,7 @@ namespace NetCommands.Tests
 	public class LogiGridTests
 	{
 		/// <summary>
-		/// Project 1 with lot 2 (element 8 placed in it at position 1), the picked LogiKal job 3 and grid
+		/// Project 1 with lot 2 (element 8 placed in it at position 1), the picked job 3 and grid
 		/// 6 (plates of 1000 x 500 over 3000 x 2000 less a window), logical elements 8 and 9 (tag W1),
 		/// panels 4 and 5 of element 8, offers 7 (three positions, the first inserted as 8) and 11 in
 		/// LOGI_OFFER, drawing data 12-14 of the positions.
