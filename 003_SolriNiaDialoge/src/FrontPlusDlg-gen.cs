@@ -34,7 +34,7 @@ namespace SolriNia.Dialoge
       // The prefix is computed here but not used further in this method.
       string[] prefix=buildRenumberPrefix(buildP);
       
-      DataItem mullionTypeD=this.mullionTypes(frontP);
+      DataItem mullionTypeD=FrontPlusDlg.mullionTypes(frontP);
       
       bool   has_act=false, differ=false;
       object mullion=""; 
@@ -270,7 +270,7 @@ namespace SolriNia.Dialoge
       
       bool equalMullion=false;
       frontP.lobjGet(new object[] {"MULLION","EQUAL"},ref equalMullion);
-      DataItem mullionTypeD=this.mullionTypes(frontP);
+      DataItem mullionTypeD=FrontPlusDlg.mullionTypes(frontP);
       
       bool   has_act=false, differ=false;
       object mullion=""; 
@@ -367,7 +367,7 @@ namespace SolriNia.Dialoge
               if (!Ename.isNullOrEmpty(barE)) 
               { 
                 isBarMullionTabChk.Checked=true; 
-                barLabelMullionTabLbl.Text=Main.lobjLabel(barE);
+                barLabelMullionTabLbl.Text=Main.lobjLabel(barE, "-1");
               } 
               else                 
               { 
@@ -378,7 +378,7 @@ namespace SolriNia.Dialoge
               if (!Ename.isNullOrEmpty(glazingE)) 
               { 
                 isGlazingMullionTabChk.Checked=true; 
-                glazingLabelMullionTabLbl.Text=Main.lobjLabel(glazingE);
+                glazingLabelMullionTabLbl.Text=Main.lobjLabel(glazingE, "-1");
               }
               else                        
               { 

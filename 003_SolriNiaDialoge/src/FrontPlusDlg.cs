@@ -14,7 +14,7 @@ using Ename = Cpl_Net.Ename;
 using FormModeless = SolriNia.Basics.CplForm;
 using FormModal = SolriNia.Basics.CplForm;
 using Main = Cpl_Net.Main;
-using Methods = LanlaVo.Ath;
+using Methods = Cpl_Net.Methods;
 using Stream = System.IO.Stream;
 using SymbolDlg = LanlaVo.LspDlg;
 

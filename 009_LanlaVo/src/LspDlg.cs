@@ -45,6 +45,12 @@ namespace LanlaVo
 		/// <summary>The CAD side's bar editor on the bar being edited; true where it was changed. The CAD side is not here: nothing is changed.</summary>
 		public static bool BarEdit(bool edit, int intPtr) { return false; }
 
+		/// <summary>The CAD side's arrangement editor on the RASTER object being edited; true where it was changed. The CAD side is not here: nothing is changed.</summary>
+		public static bool rasterEdit(long intPtr) { return false; }
+
+		/// <summary>The object of the type picked in the CAD side's library, the window given as a long (see ObjSelect in Elevation.cs).</summary>
+		public static Ename ObjSelect(string type, Ename act, long intPtr) { return ObjSelect(type, act, (int)intPtr); }
+
 		/// <summary>The CAD side's library dialog that saves the object being edited; true where it was saved. The CAD side is not here: nothing is saved.</summary>
 		public static bool ObjSave(string type) { return false; }
 	}

@@ -23,13 +23,13 @@ namespace SolriNia.Dialoge
 			DataItem cr = obj.get();
 
 			Ename[] bars = new Ename[0];
-			cr.get(new object[] {"ATTACH", "BAR"}, out bars);
+			cr.get(new object[] {"ATTACH", "BAR"}, ref bars);
 			CplMap<string,Ename> bar_map = new CplMap<string,Ename>();
 			// Bars are keyed by label. List indexes refer to bar_map.Values, not to bars, because
 			// rasterDefaults fills barLstLb from bar_map.Keys in the same order.
 			foreach (Ename bar in bars) bar_map.Add(Main.lobjLabel(bar, "-1"), bar);
 			Ename actBar = new Ename();
-			Main.cfgGet(new object[] {"*FRONT*", "RASTER", "BAR"}, out actBar);
+			Main.cfgGet(new object[] {"*FRONT*", "RASTER", "BAR"}, ref actBar);
 			// A stored bar that is no longer attached to the front falls back to the first bar in
 			// the map. That choice is saved so later reads agree with it.
 			if (!CplArray.Contains<Ename>(bars, actBar) && bars != null && bars.Length > 0)
@@ -40,9 +40,9 @@ namespace SolriNia.Dialoge
 			object[] rsts = new object[0];
 			// rsts stays empty when no bar is active. Both the rst branch and rasterID then see an
 			// empty list.
-			if (null != obj && !Ename.isNullOrEmpty(actBar)) obj.dir(new object[] {"ATTACH", "RASTER", actBar}, out rsts);
+			if (null != obj && !Ename.isNullOrEmpty(actBar)) obj.dir(new object[] {"ATTACH", "RASTER", actBar}, ref rsts);
 			string actRst = "";
-			Main.cfgGet(new object[] {"*FRONT*", "RASTER", "RST"}, out actRst);
+			Main.cfgGet(new object[] {"*FRONT*", "RASTER", "RST"}, ref actRst);
 
 			if (key == "barLst") 
 			{
@@ -54,7 +54,7 @@ namespace SolriNia.Dialoge
 					Main.cfgSet(new object[] {"*FRONT*", "RASTER", "BAR"}, barObj);
 					// A bar without arrangements clears the stored arrangement key. rasterDefaults
 					// then shows the empty state instead of a key that belongs to another bar.
-					if (!obj.dir(new object[] {"ATTACH", "RASTER", barObj}, out rsts))
+					if (!obj.dir(new object[] {"ATTACH", "RASTER", barObj}, ref rsts))
 						Main.cfgSet(new object[] {"*FRONT*", "RASTER", "RST"}, null);
 					rasterDefaults();
 				}
@@ -126,7 +126,7 @@ namespace SolriNia.Dialoge
 						DataItem cs = rst_obj.get();
 
 string alloc = "";
-cs.get("ALLOC", out alloc);
+cs.get("ALLOC", ref alloc);
 string actRstNew = "";
 // START and END allocations get fixed keys, so each bar holds at most one start and one end
 // arrangement. Adding a second one replaces the first. Any other allocation gets a key from
@@ -170,7 +170,7 @@ break;
 cs.set(new object[] {"", "OBJ"}, null);
 
 string alloc = "";
-cs.get("ALLOC", out alloc);
+cs.get("ALLOC", ref alloc);
 string actRstNew = "";
 switch (alloc) {
 case "START":
@@ -213,7 +213,7 @@ Main.cfgSet(new object[] {"*FRONT*", "RASTER", "RST"}, actRstNew);
 			DataItem cr = obj.get();
 
 			Ename[] bars = new Ename[0];
-			cr.get(new object[] {"ATTACH", "BAR"}, out bars);
+			cr.get(new object[] {"ATTACH", "BAR"}, ref bars);
 			CplMap<string,Ename> bar_map = new CplMap<string,Ename>();
 			foreach (Ename bar in bars) 
 			{
@@ -221,7 +221,7 @@ Main.cfgSet(new object[] {"*FRONT*", "RASTER", "RST"}, actRstNew);
 				bar_map.Add(lab, bar);
 			}
 			Ename actBar = new Ename();
-			Main.cfgGet(new object[] {"*FRONT*", "RASTER", "BAR"}, out actBar);
+			Main.cfgGet(new object[] {"*FRONT*", "RASTER", "BAR"}, ref actBar);
 			// Same fallback as in rasterAction. Both methods must resolve the active bar the same
 			// way, or the list indexes point to different bars.
 			if (!CplArray.Contains<Ename>(bars, actBar) && bars != null && bars.Length > 0)
@@ -237,9 +237,9 @@ Main.cfgSet(new object[] {"*FRONT*", "RASTER", "RST"}, actRstNew);
 				int barIdx = bar_map.Values.IndexOf(actBar);
 				if (barIdx != -1) barLstLb.SelectedIndex = barIdx;
 				object[] rsts = new object[0];
-				if (null != obj) obj.dir(new object[] {"ATTACH", "RASTER", actBar}, out rsts);
+				if (null != obj) obj.dir(new object[] {"ATTACH", "RASTER", actBar}, ref rsts);
 				string actRst = "";
-				Main.cfgGet(new object[] {"*FRONT*", "RASTER", "RST"}, out actRst);
+				Main.cfgGet(new object[] {"*FRONT*", "RASTER", "RST"}, ref actRst);
 				// If the stored key is missing for this bar, the first arrangement is used. With
 				// no arrangements the key becomes empty, and that selects the "no arrangements"
 				// state below.
@@ -327,7 +327,7 @@ rstLb.Enabled = editContextMnu.Enabled = remContextMnu.Enabled = addContextMnu.E
 				obj = DtaFilePointer.open(DtaType.PROXY, DtaFilePointer.kReadWrite, e1, null);
 
 Ename objBuild = new Ename();
-Main.cfgGet(new object[] {"*FRONT*", "BUILD"}, out objBuild);
+Main.cfgGet(new object[] {"*FRONT*", "BUILD"}, ref objBuild);
 DtaFilePointer build_obj = new DtaFilePointer();
 if (!Ename.isNullOrEmpty(objBuild))
 {
@@ -340,18 +340,18 @@ string[] prefix = buildRenumberPrefix(build_obj);
 			DataItem map_infills = panelMapRet.get("INFILL");
 			if (null == map_infills) map_infills = new DataItem();
 			object[] infills = new object[0];
-			map_infills.getKeyList(out infills);
+			map_infills.getKeyList(ref infills);
 			// Sorted the same way as in panelDefaults, so a list index maps to the same infill key
 			// in both methods.
 			Array.Sort(infills);
 			string actInfill = "";
-			bool ok = Main.cfgGet(new object[] {"*FRONT*", "ACT_INFILL"}, out actInfill);
+			bool ok = Main.cfgGet(new object[] {"*FRONT*", "ACT_INFILL"}, ref actInfill);
 			Ename objInfill = new Ename();
 			// With no active infill, objInfill stays empty. ObjSelect then gets no preselection.
-			if (actInfill.Length > 0) map_infills.get(new object[] {actInfill, "OBJ"}, out objInfill);
+			if (actInfill.Length > 0) map_infills.get(new object[] {actInfill, "OBJ"}, ref objInfill);
 
 			string[] refNames = new string[0];
-			map_infills.get(new object[] {actInfill, "REF"}, out refNames);
+			map_infills.get(new object[] {actInfill, "REF"}, ref refNames);
 
 			if (key == "infills") 
 			{
@@ -438,7 +438,7 @@ string[] prefix = buildRenumberPrefix(build_obj);
 				obj = DtaFilePointer.open(DtaType.PROXY, DtaFilePointer.kReadWrite, e1, null);
 
 Ename objBuild = new Ename();
-Main.cfgGet(new object[] {"*FRONT*", "BUILD"}, out objBuild);
+Main.cfgGet(new object[] {"*FRONT*", "BUILD"}, ref objBuild);
 DtaFilePointer build_obj = new DtaFilePointer();
 if (!Ename.isNullOrEmpty(objBuild))
 {
@@ -449,10 +449,10 @@ if (!Ename.isNullOrEmpty(objBuild))
 			DataItem map_infills = panelMapRet.get("INFILL");
 			if (null == map_infills) map_infills = new DataItem();
 			object[] infills = new object[0];
-			map_infills.getKeyList(out infills);
+			map_infills.getKeyList(ref infills);
 			Array.Sort(infills);
 			string actInfill = "";
-			bool ok = Main.cfgGet(new object[] {"*FRONT*", "ACT_INFILL"}, out actInfill);
+			bool ok = Main.cfgGet(new object[] {"*FRONT*", "ACT_INFILL"}, ref actInfill);
 			if (infills.Length > 0 && !CplArray.Contains<object>(infills, actInfill)) actInfill = (string)infills[0];
 			// The value is written back only when the key was already present. A first call with
 			// no stored infill leaves the config untouched.
@@ -464,17 +464,17 @@ if (!Ename.isNullOrEmpty(objBuild))
 			foreach (string infill in infills)
 			{
 				string[] infillRefNames = new string[0];
-				map_infills.get(new object[] {infill, "REF"}, out infillRefNames);
+				map_infills.get(new object[] {infill, "REF"}, ref infillRefNames);
 				int ir = infillRefNames.Length;
 				Ename infillObj = new Ename();
-				map_infills.get(new object[] {infill, "OBJ"}, out infillObj);
+				map_infills.get(new object[] {infill, "OBJ"}, ref infillObj);
 				string nk = "";
 				string nv = "";
 				if (!Ename.isNullOrEmpty(infillObj))
 				{
 					DtaFilePointer nObj = DtaFilePointer.open(DtaType.PROXY, DtaFilePointer.kReadWrite, infillObj, null);
-					nObj.get(new object[] {"", "NAME"}, out nk);
-					nObj.get(new object[] {"", "LABEL"}, out nv);
+					nObj.get(new object[] {"", "NAME"}, ref nk);
+					nObj.get(new object[] {"", "LABEL"}, ref nv);
 					nv = Main.bezGet(nv);
 
 					DtaFilePointer.close(ref nObj);
@@ -493,7 +493,7 @@ if (!Ename.isNullOrEmpty(objBuild))
 				int actInfillIdx = CplArray.Contains<object>(infills, actInfill) ? CplArray.IndexOf<object>(infills, actInfill) : -1;
 				if (actInfillIdx != -1) infillsLb.SelectedIndex = actInfillIdx;
 				objInfill = new Ename();
-				map_infills.get(new object[] {actInfill, "OBJ"}, out objInfill);
+				map_infills.get(new object[] {actInfill, "OBJ"}, ref objInfill);
 				if (!Ename.isNullOrEmpty(objInfill))
 				{
 					isPanelChk.Enabled = true;
@@ -527,7 +527,7 @@ if (!Ename.isNullOrEmpty(objBuild))
 			string[] onames = new string[0];
 			// PANEL_REFS is set only when the active infill has references. The front preview then
 			// highlights those fields.
-			if (map_infills.get(new object[] {actInfill, "REF"}, out onames)) parm.set("PANEL_REFS", onames);
+			if (map_infills.get(new object[] {actInfill, "REF"}, ref onames)) parm.set("PANEL_REFS", onames);
 			imageFront(obj, parm);
 
 			DtaFilePointer.close(ref build_obj);
@@ -558,14 +558,14 @@ if (!Ename.isNullOrEmpty(objBuild))
 			if (null == obj) return new DataItem();
 
 			int int_count = 0;
-			obj.lobjGet(new object[] {"MULLION", "INT", "NBR"}, out int_count);
+			obj.lobjGet(new object[] {"MULLION", "INT", "NBR"}, ref int_count);
 			DataItem types = new DataItem();
 			// Intermediate mullions are listed only when present. Outer mullions are always
 			// listed.
 			if (0 < int_count) types.set("INT", Main.getMsg("ATH_FRONT_064", "Zwischenpfosten"));
 			types.set("OUT", Main.getMsg("ATH_FRONT_065", "Aussenpfosten"));
 			object[] numbers_in = new object[0];
-			obj.dir(new object[] {"MULLION", "DIFFER"}, out numbers_in);
+			obj.dir(new object[] {"MULLION", "DIFFER"}, ref numbers_in);
 			// DIFFER keys are sorted so numbered types are listed in ascending order. For example,
 			// keys 2 and 1 produce "Pfosten 1", then "Pfosten 2".
 			if (numbers_in.Length > 0) Array.Sort(numbers_in);
@@ -579,11 +579,11 @@ if (!Ename.isNullOrEmpty(objBuild))
 			if (null == obj) return new DataItem();
 
 			int int_count = 0;
-			obj.lobjGet(new object[] {"TRANSOM", "INT", "NBR"}, out int_count);
+			obj.lobjGet(new object[] {"TRANSOM", "INT", "NBR"}, ref int_count);
 			int head_count = 0;
-			obj.lobjGet(new object[] {"TRANSOM", "HEAD", "NBR"}, out head_count);
+			obj.lobjGet(new object[] {"TRANSOM", "HEAD", "NBR"}, ref head_count);
 			int sill_count = 0;
-			obj.lobjGet(new object[] {"TRANSOM", "SILL", "NBR"}, out sill_count);
+			obj.lobjGet(new object[] {"TRANSOM", "SILL", "NBR"}, ref sill_count);
 			DataItem types = new DataItem();
 			// Each transom kind is listed only when its count is positive. A front without
 			// transoms yields only numbered DIFFER entries, or an empty item.
@@ -591,7 +591,7 @@ if (!Ename.isNullOrEmpty(objBuild))
 			if (0 < head_count) types.set("HEAD", Main.getMsg("ATH_FRONT_012", "Kopfpunktriegel"));
 			if (0 < sill_count) types.set("SILL", Main.getMsg("ATH_FRONT_013", "Fusspunktriegel"));
 			object[] numbers_in = new object[0];
-			obj.dir(new object[] {"TRANSOM", "DIFFER"}, out numbers_in);
+			obj.dir(new object[] {"TRANSOM", "DIFFER"}, ref numbers_in);
 			if (numbers_in.Length > 0) Array.Sort(numbers_in);
 			foreach (object tlIndex in numbers_in) types.set(tlIndex, Main.getMsg("ATH_FRONT_003", "Riegel") + " " + tlIndex.ToString());
 

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Cpl_Net;
+using SolriNia.Controls;
 
 namespace SolriNia.Dialoge
 {
@@ -19,24 +20,36 @@ namespace SolriNia.Dialoge
 			m_isInitialized = true;
 		}
 
+		/// <summary>Sets the caption, the front's label and the offsets' input (lengths), then fills the page that is open.</summary>
 		public override void DlgInit()
 		{
 			setFormText("ATH_FRONT_CS_034", "Fassadenelement");
 			m_helpTopic = "ath_front";
 			m_bez = "FRONT";
-			if (TabCtrl.SelectedIndex == m_lastSel) TabCtrl_SelectedIndexChanged(TabCtrl, EventArgs.Empty);
-			else TabCtrl.SelectedIndex = m_lastSel;
+			cplEditProp prop = new cplEditProp();
+			prop.baseUnits = lUnit.DIM_DEZIMAL;
+			prop.type = cplTextBox.type.kFloat;
+			prop.flag = cplTextBox.NO_EMPTY | cplTextBox.AUTO_PREC;
+			prop.prec = 1;
+			prop.format = (lFormat)getFormat();
+			dist0Tb.setEditFlags(prop);
+			dist1Tb.setEditFlags(prop);
+			Ename front = new Ename();
+			objLabelLbl.Text = Main.editObj(ref front, "FRONT") ? Main.lobjLabel(front, "-1") : "";
+			TabCtrl_SelectedIndexChanged(TabCtrl, EventArgs.Empty);
 		}
 
+		/// <summary>Fills the page that was opened (the join page first gets its join types, joinDefaults0) and zooms the preview to fit.</summary>
 		void TabCtrl_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			m_lastSel = TabCtrl.SelectedIndex;
 			if (TabCtrl.SelectedTab == mullionTab) mullionDefaults();
 			else if (TabCtrl.SelectedTab == transomTab) transomDefaults();
 			else if (TabCtrl.SelectedTab == receptorTab) receptorDefaults();
-			else if (TabCtrl.SelectedTab == joinTab) joinDefaults0();
+			else if (TabCtrl.SelectedTab == joinTab) { joinDefaults0(); joinDefaults(); }
 			else if (TabCtrl.SelectedTab == rasterTab) rasterDefaults();
 			else if (TabCtrl.SelectedTab == panelTab) panelDefaults();
+			imgDp.zoomExtents();
 		}
 
 		void frontBtn_Click(object sender, EventArgs e) { m_ret = 2; Close(); }
@@ -88,8 +101,8 @@ namespace SolriNia.Dialoge
 		void addContextMnu_Click(object sender, EventArgs e) { rasterAction("add"); }
 		void editContextMnu_Click(object sender, EventArgs e) { rasterAction("edit"); }
 		void remContextMnu_Click(object sender, EventArgs e) { rasterAction("rem"); }
-		/// <summary>A bar group of the list can be edited or removed only while one is selected.</summary>
-		void contextMnu_Opening(object sender, CancelEventArgs e) { editContextMnu.Enabled = remContextMnu.Enabled = rstLb.SelectedIndex >= 0; }
+		/// <summary>The menu's items are enabled by rasterDefaults.</summary>
+		void contextMnu_Opening(object sender, CancelEventArgs e) { }
 
 		void infillsLb_SelectedIndexChanged(object sender, EventArgs e) { panelAction("infills"); }
 		void isPanelChk_CheckedChanged(object sender, EventArgs e) { panelAction("isPanel"); }

@@ -1,5 +1,5 @@
-// The images of the front dialogs (lock states in the distance lists, the dialog icon). The art is not
-// in the project: each is a blank placeholder of its size.
+// The images of the front dialogs (lock states in the distance lists, the dialog icon, the button
+// back to FrontDlg). The art is not in the project: each is a blank placeholder of its size.
 using System.Drawing;
 
 namespace SolriNia.Properties
@@ -10,5 +10,6 @@ namespace SolriNia.Properties
 		public static Bitmap schloß02 => new Bitmap(16, 16);
 		public static Bitmap is_differ => new Bitmap(16, 16);
 		public static Bitmap norsadex => new Bitmap(32, 32);
+		public static Bitmap front__to_front => new Bitmap(30, 30);
 	}
 }
