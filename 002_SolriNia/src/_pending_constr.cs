@@ -1,9 +1,0 @@
-// PENDING (branch constr): minimal local versions of what other branches bring in, only what the
-// construction dialogs touch, so that they compile and run here. Dropped at merge.
-using System;
-using System.Windows.Forms;
-using Cpl_Net;
-
-namespace SolriNia.Dialoge
-{
-}
