@@ -245,6 +245,20 @@ namespace Cpl_Net
 		}
 
 		public override string ToString() { return DataText.Write(this); }
+
+		/// <summary>Sorts the entries of this directory by key, numbers (by value) before texts; descending where not <paramref name="ascending"/>.</summary>
+		public void sort(bool ascending)
+		{
+			_entries?.Sort((a, b) =>
+			{
+				bool na = IsNumber(a.Key), nb = IsNumber(b.Key);
+				int c = na && nb ? Convert.ToDouble(a.Key).CompareTo(Convert.ToDouble(b.Key)) : na != nb ? (na ? -1 : 1) : string.CompareOrdinal(Convert.ToString(a.Key), Convert.ToString(b.Key));
+				return ascending ? c : -c;
+			});
+		}
+
+		/// <summary>Sorts the entries by key, in ascending order.</summary>
+		public void sort() { sort(true); }
 	}
 
 	/// <summary>A path of keys into a DataItem.</summary>

@@ -75,5 +75,20 @@ namespace Cpl_Net
 			}
 			return obj;
 		}
+
+		/// <summary>The groups of the drawing (the records of its dictionary BUILD_GROUP) by their NAME; null where it has none.</summary>
+		public static DataItem frontNamesMap()
+		{
+			var map = new DataItem();
+			Ename dict = Drawing.Current.Find(new object[] { "BUILD_GROUP" });
+			if (dict != null)
+				foreach (var g in Drawing.Current.Items(dict))
+				{
+					string name = g.Key;
+					Drawing.Current.Data(g.Value).get("NAME", ref name);
+					map.set(name, g.Value);
+				}
+			return map.Count > 0 ? map : null;
+		}
 	}
 }

@@ -87,5 +87,8 @@ namespace Cpl_Net
 			for (int i = 0; i < p.Count; i++) va.append(new Vertex(p[i], p[(i + 1) % p.Count]));
 			return va;
 		}
+
+		/// <summary>The elements of the drawing (TYPE ELEM).</summary>
+		public static Ename[] elemAll() { return Drawing.Current.OfType("ELEM"); }
 	}
 }

@@ -1,7 +1,8 @@
 // The drawing, as the replacement holds it: the entities of the document that the host stand-in
 // opened (AutoCAD's MdiActiveDocument), each a data tree with its TYPE, its LAYER and its object
 // data, keyed by handle. It is read from the document's plain text file (DataText form) on first use
-// and written back when the document's database is saved.
+// and written back when the document's database is saved. Beside the entities the tree holds the
+// drawing's own entries (LAYERS, STYLES, SELECTION, …).
 using Autodesk.AutoCAD.ApplicationServices;
 
 namespace Cpl_Net
@@ -37,5 +38,10 @@ namespace Cpl_Net
 			var d = Of(e)._root.get(new object[] { (int)e.e0 });
 			return d != null && d.isDir() ? d : null;
 		}
+
+		/// <summary>The node at <paramref name="path"/> of the drawing's own entries (LAYERS), or null.</summary>
+		internal DataItem Own(params object[] path) { return _root.get(path); }
+
+		internal void SetOwn(object[] path, object value) { _root.set(path, value); }
 	}
 }

@@ -46,5 +46,8 @@ namespace Cpl_Net
 			if (obj is string s) return open(DtaType.LOBJ, kReadWrite, s);
 			return obj == null ? null : open(DtaType.LOBJ, kReadWrite, obj);
 		}
+
+		/// <summary>Opens a library object given as data: what a leaf holds (an entity or a reference) is opened as such, a directory is the object's data.</summary>
+		public static DtaFilePointer lobjOpen(DataItem obj) { return obj != null && !obj.isDir() ? lobjOpen(obj.Value) : lobjOpen((object)obj); }
 	}
 }

@@ -54,5 +54,17 @@ namespace Cpl_Net
 		}
 
 		public bool lobjDir<T>(object path, ref T[] keys) { return dir(path, ref keys); }
+
+		/// <summary>A pointer on the configuration's node at <paramref name="key"/>; null where there is none.</summary>
+		public static DtaFilePointer open(DtaType type, int mode, DataKey key) { return open(type, mode, (object)Main.cfgGet(key)); }
+
+		/// <summary>Opens new, empty data of the kind <paramref name="type"/> in memory (a temporary object).</summary>
+		public static DtaFilePointer open(DtaType type, int mode) { return new DtaFilePointer(new DataItem(), mode); }
+
+		/// <summary>Removes the entry at <paramref name="path"/>.</summary>
+		public bool lobjSet(object path) { return set(path, null); }
+
+		/// <summary>The whole data of the object.</summary>
+		public DataItem get() { return Data; }
 	}
 }

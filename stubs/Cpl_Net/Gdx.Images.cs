@@ -2,7 +2,8 @@
 // show): a region, a drill and a screw connection, each in the view the dialog asks for (VIEW 1 top,
 // 33 bottom, 0/32 left/right, 2/34 front/back, 3 isometric). Lines are items of type 1, regions of
 // type 3 (flag 1 filled, 2 hatched); the active part is drawn in colour 1 (red), the rest in 7, axes
-// in 5.
+// in 5. Besides, the sections of a bar and a panel placed by the parameters' MTX, and the previews of
+// an arrangement ("*RASTER_PARM*") and of its bar.
 using System;
 using System.Collections.Generic;
 
@@ -192,6 +193,71 @@ namespace Cpl_Net
 				ytop -= h;
 			}
 			return Image(l);
+		}
+
+		/// <summary>
+		/// The section of a bar as display items: the outlines of its part "BT" "1" (REGL, else VL) as
+		/// lines, placed by the parameters' MTX; CMODE 1 draws them in the highlight colour class.
+		/// </summary>
+		public static GdxInterface gdx_image_bar(DtaFilePointer obj, DtaFilePointer parm)
+		{
+			var regl = new Vertex3Array();
+			var vl = new Vertex2Array();
+			if (!obj.get(new object[] { "BT", "1", "REGL" }, ref regl) && obj.get(new object[] { "BT", "1", "VL" }, ref vl)) regl = new Vertex3Array(vl);
+			var items = new List<DisplayItemInterface>();
+			foreach (var r in regl.L) foreach (var l in r.L) items.Add(Item(l, parm));
+			var g = new GdxInterface();
+			g.setDisplayList(items);
+			return g;
+		}
+
+		/// <summary>The section of a panel as display items: a rectangle of its length L (parameters) by its thickness D, placed by the parameters' MTX.</summary>
+		public static GdxInterface gdx_image_panel(DtaFilePointer obj, DtaFilePointer parm)
+		{
+			double d = 0, l = 0;
+			obj.get("D", ref d);
+			parm?.get("L", ref l);
+			var g = new GdxInterface();
+			g.setDisplayList(new List<DisplayItemInterface> { Item(gOutline(1, new Vector3d(), l, d), parm) });
+			return g;
+		}
+
+		static DisplayItemInterface Item(VertexArray vl, DtaFilePointer parm)
+		{
+			var m = new Matrix3d();
+			int cmode = 0;
+			parm?.get("MTX", ref m);
+			parm?.get("CMODE", ref cmode);
+			return new DisplayItemInterface { type = 1, geomVl = vl, mtx = m, flag = (uint)(cmode == 1 ? 1 << 8 : 0) };
+		}
+
+		/// <summary>The preview of the arrangement in the configuration's ("*RASTER_PARM*" "OBJ"): every outline (VL) it holds, seen from the top.</summary>
+		public static GdxInterface gdx_image_raster()
+		{
+			var items = new List<DisplayItemInterface>();
+			DataItem obj = cfgGet(new object[] { "*RASTER_PARM*", "OBJ" });
+			if (obj != null) Outlines(obj, "0", items);
+			var g = new GdxInterface();
+			g.setDisplayList(items);
+			return g;
+		}
+
+		/// <summary>
+		/// The preview of the arrangement's bar: the section of the bar in ("*RASTER_PARM*" "PARM" "BAR")
+		/// with the outlines of the arrangement's bar group (its BGR, an object or its data).
+		/// </summary>
+		public static GdxInterface gdx_image_raster_bar()
+		{
+			Ename bar = new Ename();
+			cfgGet(new object[] { "*RASTER_PARM*", "PARM", "BAR" }, ref bar);
+			DtaFilePointer lobj = Ename.isNullOrEmpty(bar) ? null : DtaFilePointer.lobjOpen(bar);
+			var items = lobj != null ? gdx_image_bar(lobj, null).getDisplayList() : new List<DisplayItemInterface>();
+			DataItem bgr = cfgGet(new object[] { "*RASTER_PARM*", "OBJ", "BGR" });
+			DataItem data = bgr == null ? null : bgr.isDir() ? bgr : DtaFilePointer.lobjOpen(bgr)?.get(null);
+			if (data != null) Outlines(data, "0", items);
+			var g = new GdxInterface();
+			g.setDisplayList(items);
+			return g;
 		}
 	}
 }

@@ -1,11 +1,12 @@
 // Replacement of the core library's side of the dialogs' preview drawing: colours (CAD colour
 // index or true colour), hatch settings, the display list as it passes between graphics
-// (GdxInterface, DisplayItemInterface), the host's background colour (AppPtr) and the conversion
-// of colour data and text to geometry.
+// (GdxInterface, DisplayItemInterface) and its drawing as a picture (refreshWmf), the host's
+// background colour (AppPtr), colours' names, colours as data, and the conversion of text to geometry.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Windows.Forms;
 
 namespace Cpl_Net
 {
@@ -52,6 +53,14 @@ namespace Cpl_Net
 			double[] rgb = h < 1 ? new[] { c, x, 0 } : h < 2 ? new[] { x, c, 0 } : h < 3 ? new[] { 0, c, x } : h < 4 ? new[] { 0, x, c } : h < 5 ? new[] { x, 0, c } : new[] { c, 0, x };
 			return (int)(rgb[0] + m) << 16 | (int)(rgb[1] + m) << 8 | (int)(rgb[2] + m);
 		}
+
+		internal int TrueRgb => _rgb;
+
+		/// <summary>The colour as text: its index, or "r,g,b" for a true colour.</summary>
+		public override string ToString() { return _rgb >= 0 ? (_rgb >> 16) + "," + (_rgb >> 8 & 255) + "," + (_rgb & 255) : _index.ToString(); }
+
+		/// <summary>Sets a true colour given as 0xRRGGBB.</summary>
+		public void setColor(int rgb) { SetRgb(rgb & 0xFFFFFF); }
 	}
 
 	/// <summary>A hatch: pattern name, angle, scale and whether it is crossed.</summary>
@@ -197,6 +206,74 @@ namespace Cpl_Net
 			gVllOrientSet(ref c);
 			regl = Group(c.L);
 			return regl.len() > 0;
+		}
+
+		/// <summary>The name of the colour: ByBlock, ByLayer, the name of the first seven indexes, "Farbe n", or "r,g,b" for a true colour.</summary>
+		public static string colorTxt(Color c, string country)
+		{
+			if (c.TrueRgb >= 0) return c.ToString();
+			int i = c.colorIndex();
+			if (i == 0) return getMsg("CPL_COLOR_000", "VonBlock");
+			if (i == 256 || i < 0) return getMsg("CPL_COLOR_256", "VonLayer");
+			string[] names = { "rot", "gelb", "grün", "cyan", "blau", "magenta", "weiß" };
+			return i <= 7 ? getMsg("CPL_COLOR_00" + i, names[i - 1]) : getMsg("CPL_COLOR", "Farbe") + " " + i;
+		}
+
+		/// <summary>Writes the colour as data, as colorFromData reads it: a colour index, or red, green, blue for a true colour.</summary>
+		public static void colorToData(Color c, ref DataItem d)
+		{
+			d = new DataItem();
+			if (c.TrueRgb >= 0) d.set(null, new double[] { c.TrueRgb >> 16, c.TrueRgb >> 8 & 255, c.TrueRgb & 255 });
+			else d.set(null, c.colorIndex());
+		}
+
+		/// <summary>The CAD side's colour dialog; 1 where a colour was chosen. The CAD side is not here: nothing is chosen.</summary>
+		public static int acadTruecolorDlg(ref Color c) { return 0; }
+
+		/// <summary>
+		/// Draws the display list of <paramref name="gd"/> as a picture of <paramref name="width"/>
+		/// by <paramref name="height"/> pixels on white: its view (else its extents) fitted in, then
+		/// its matrix; lines, region and text outlines and points, each in its colour (black for
+		/// white), hidden items (flag 4) left out. The picture goes to <paramref name="file"/> (PNG),
+		/// with no file to the clipboard.
+		/// </summary>
+		public static bool refreshWmf(GdxInterface gd, string file, int height, int width)
+		{
+			Point3d vMin = null, vMax = null, eMin = null, eMax = null;
+			Matrix3d zoom = null;
+			gd.getData(ref vMin, ref vMax, ref eMin, ref eMax, ref zoom);
+			if (vMin.distanceTo(vMax) == 0) { vMin = eMin; vMax = eMax; }
+			double dx = vMax.x - vMin.x, dy = vMax.y - vMin.y;
+			double s = Math.Min(dx > 0 ? (width - 8) / dx : double.MaxValue, dy > 0 ? (height - 8) / dy : double.MaxValue);
+			if (s == double.MaxValue || s <= 0) s = 1;
+			Matrix3d view = zoom.multiply(new Matrix3d().setCoordSystem(new Point3d(width / 2.0 - s * (vMin.x + vMax.x) / 2, height / 2.0 + s * (vMin.y + vMax.y) / 2), new Vector3d(s, 0), new Vector3d(0, -s), new Vector3d(0, 0, s)));
+			using (var bmp = new Bitmap(Math.Max(1, width), Math.Max(1, height)))
+			{
+				using (var g = Graphics.FromImage(bmp))
+				{
+					g.Clear(System.Drawing.Color.White);
+					foreach (var it in gd.getDisplayList())
+					{
+						if ((it.flag & 4) != 0) continue;
+						var vls = new List<VertexArray>();
+						if (it.type == 1) vls.Add(it.geomVl);
+						else if (it.type == 2) vls.Add(new VertexArray(new Vertex(it.geomPt, it.geomPt.move(new Vector3d(1 / s, 0)))));
+						else if (it.type == 3) vls.AddRange(it.geomReg.L);
+						else if (it.type == 5) foreach (var r in it.geomTxt.L) vls.AddRange(r.L);
+						System.Drawing.Color c = it.color.asColor();
+						using (var pen = new Pen(c.ToArgb() == System.Drawing.Color.White.ToArgb() ? System.Drawing.Color.Black : c))
+							foreach (var vl in vls)
+								foreach (var v in vl.getTransformedCopy(view.multiply(it.directionMtx.multiply(it.mtx))).V)
+								{
+									var p = new VertexArray(v).pts(true, Math.PI / 18).P.ConvertAll(q => new PointF((float)q.x, (float)q.y));
+									g.DrawLines(pen, p.ToArray());
+								}
+					}
+				}
+				if (file == null) Clipboard.SetImage(bmp);
+				else bmp.Save(file);
+			}
+			return true;
 		}
 	}
 }

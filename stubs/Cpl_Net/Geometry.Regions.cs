@@ -29,6 +29,9 @@ namespace Cpl_Net
 			r.m[0, 0] = s.x; r.m[1, 1] = s.y; r.m[2, 2] = s.z;
 			return r;
 		}
+
+		/// <summary>Sets this matrix to scale by <paramref name="s"/> (x, y, z), then turn by <paramref name="ang"/> about Z, then move by <paramref name="v"/>.</summary>
+		public Matrix3d setToSRM(Point3d s, double ang, Vector3d v) { return setToSRM(s, ang).setTranslation(v); }
 	}
 
 	public static partial class Main
@@ -110,6 +113,16 @@ namespace Cpl_Net
 			var d = new DataItem();
 			d.set("A", a);
 			return d;
+		}
+
+		/// <summary>The placement of a part: scale by its SCAL, turn by its ROT, move by its MOV (each missing one leaves the identity).</summary>
+		public static Matrix3d gMtxLocal(DataItem part)
+		{
+			Point3d mov = new Point3d();
+			Vector3d scal = new Vector3d(1, 1, 1);
+			double rot = 0;
+			if (part != null) { part.get("MOV", ref mov); part.get("SCAL", ref scal); part.get("ROT", ref rot); }
+			return new Matrix3d().setToSRM(new Point3d(scal.x, scal.y, scal.z), rot, mov.asVector());
 		}
 	}
 }

@@ -26,6 +26,12 @@ namespace Cpl_Net
 		public Point3d transformBy(Matrix3d m) { m.Apply(ref x, ref y, ref z, true); return this; }
 		internal bool Same(Point3d p, double tol = Geo.Eps) { return Math.Abs(p.x - x) <= tol && Math.Abs(p.y - y) <= tol && Math.Abs(p.z - z) <= tol; }
 		public override string ToString() { return "(" + x + "," + y + "," + z + ")"; }
+
+		/// <summary>True where <paramref name="p"/> lies within <paramref name="tol"/> in each coordinate.</summary>
+		public bool Equals(Point3d p, double tol) { return p != null && Same(p, tol); }
+
+		/// <summary>A new point, this one transformed.</summary>
+		public Point3d getTransformedCopy(Matrix3d m) { return new Point3d(this).transformBy(m); }
 	}
 
 	/// <summary>A vector in space; a reference type whose components may be set.</summary>
@@ -33,6 +39,7 @@ namespace Cpl_Net
 	{
 		public double x, y, z;
 		public Vector3d() { }
+		public Vector3d(double x) : this(x, 0) { }
 		public Vector3d(double x, double y, double z = 0) { this.x = x; this.y = y; this.z = z; }
 		public Vector3d(Vector3d v) : this(v.x, v.y, v.z) { }
 
@@ -45,6 +52,19 @@ namespace Cpl_Net
 		public double abs() { return Math.Sqrt(x * x + y * y + z * z); }
 		/// <summary>Transforms this vector (without the matrix's translation) and returns it.</summary>
 		public Vector3d transformBy(Matrix3d m) { m.Apply(ref x, ref y, ref z, false); return this; }
+
+		/// <summary>Makes this vector one long (a zero vector stays) and returns it.</summary>
+		public Vector3d normalize() { double l = abs(); if (l > 0) { x /= l; y /= l; z /= l; } return this; }
+
+		/// <summary>The cross product of this vector and <paramref name="v"/>.</summary>
+		public Vector3d multiply(Vector3d v) { return new Vector3d(y * v.z - z * v.y, z * v.x - x * v.z, x * v.y - y * v.x); }
+
+		/// <summary>A new vector, this one plus <paramref name="o"/>.</summary>
+		public Vector3d sum(Vector3d o) { return new Vector3d(x + o.x, y + o.y, z + o.z); }
+		/// <summary>Scales this vector by <paramref name="f"/> and returns it.</summary>
+		public Vector3d scale(double f) { x *= f; y *= f; z *= f; return this; }
+
+		public Point3d asPoint() { return new Point3d(x, y, z); }
 	}
 
 	/// <summary>An affine transformation of space as a 4x4 matrix; a new matrix is the identity.</summary>
@@ -144,5 +164,17 @@ namespace Cpl_Net
 		/// <summary>Replaces the translation part.</summary>
 		public Matrix3d setTranslation(Vector3d v) { m[0, 3] = v.x; m[1, 3] = v.y; m[2, 3] = v.z; return this; }
 		public Vector3d translation() { return new Vector3d(m[0, 3], m[1, 3], m[2, 3]); }
+
+		/// <summary>The axis <paramref name="i"/> (0 x, 1 y, 2 z) of the coordinate system the matrix maps to.</summary>
+		public Vector3d axis(int i) { return new Vector3d(m[0, i], m[1, i], m[2, i]); }
+
+		/// <summary>Sets this matrix to the coordinate system at <paramref name="origin"/> with the given axes (the images of the unit axes).</summary>
+		public Matrix3d setCoordSystem(Point3d origin, Vector3d xAxis, Vector3d yAxis, Vector3d zAxis)
+		{
+			setToIdentity();
+			Vector3d[] c = { xAxis, yAxis, zAxis, origin.asVector() };
+			for (int j = 0; j < 4; j++) { m[0, j] = c[j].x; m[1, j] = c[j].y; m[2, j] = c[j].z; }
+			return this;
+		}
 	}
 }

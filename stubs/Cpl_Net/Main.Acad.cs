@@ -1,11 +1,14 @@
-// Replacement of the CAD system's variables, annotation scale list and dimension styles, and of the
-// reading of a drawing file's information. They are kept in the configuration's "*ACAD*" section:
+// Replacement of the CAD system's variables, annotation scale list, dimension styles, tables and hatch
+// patterns, and of the reading of a drawing file's information. They are kept in the configuration's "*ACAD*" section:
 // ("VAR" (NAME . value) …), ("SCALES" (i ("NAME" . "1:50") ("SCALE" . 50.0)) …) and
 // ("DIMSTYLE" (name (VAR . value) …) …). Where one is missing, it is what the CAD system gives a new
 // metric drawing. CDATE is the clock, DWGPREFIX the folder of the active drawing; CANNOSCALEVALUE
-// follows CANNOSCALE.
+// follows CANNOSCALE. The tables LAYER, STYLE and BLOCK are the drawing's own entries LAYERS, STYLES
+// and BLOCKS, DIMSTYLE the dimension styles; a table entry's record (tblObjName) is an object of the
+// drawing's dictionary of that table.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Cpl_Net
 {
@@ -149,6 +152,119 @@ namespace Cpl_Net
 			foreach (var e in DataText.ReadFile(path).Entries)
 				if (e.Key is string) info.set(new object[] { e.Key }, e.Value);
 			return info;
+		}
+
+		/// <summary>
+		/// The entry <paramref name="name"/> of the drawing's table <paramref name="table"/>: LAYER,
+		/// STYLE or BLOCK (the drawing's own sections LAYERS, STYLES, BLOCKS; a drawing has the layer
+		/// "0") or DIMSTYLE (see acad_dimstyles). Null where there is none.
+		/// </summary>
+		public static DataItem tblsearch(string table, string name, bool next = false)
+		{
+			return string.IsNullOrEmpty(name) ? null : Table(table.ToUpper()).get(name);
+		}
+
+		static DataItem Table(string table)
+		{
+			if (table == "DIMSTYLE") return AcadDimstyles();
+			DataItem t = new DataItem(Drawing.Current.Own(table + "S"));
+			if (table == "LAYER" && t.get("0") == null) t.set(new object[] { "0", "COLOR" }, 7);
+			return t;
+		}
+
+		/// <summary>Sets the entry <paramref name="name"/> of the drawing's table <paramref name="table"/> (see tblsearch); null removes it.</summary>
+		public static void tblSet(string table, string name, DataItem entry)
+		{
+			table = table.ToUpper();
+			if (table != "DIMSTYLE") { Drawing.Current.SetOwn(new object[] { table + "S", name }, entry); return; }
+			DataItem all = AcadDimstyles();
+			all.set(name, entry);
+			cfgSet(new object[] { "*ACAD*", "DIMSTYLE" }, all);
+		}
+
+		/// <summary>The arrow block (DIMBLK) of the dimension style; "" for the closed filled arrow; null for an unknown style.</summary>
+		public static string acadDimblkGet(string dimstyle)
+		{
+			if (tblsearch("DIMSTYLE", dimstyle) == null) return null;
+			return acadDimstyleGet(dimstyle, "DIMBLK") as string ?? "";
+		}
+
+		/// <summary>Makes the arrow block <paramref name="name"/> known in the drawing's blocks; its entry ((2 . name)), null for the closed filled arrow ("").</summary>
+		public static DataItem acad_dimblk(string name)
+		{
+			if (string.IsNullOrEmpty(name)) return null;
+			DataItem b = tblsearch("BLOCK", name);
+			if (b == null) { b = new DataItem(); b.set(2, name); tblSet("BLOCK", name, b); }
+			return b;
+		}
+
+		/// <summary>Takes the dimension style <paramref name="name"/> from the configuration's *DIMSTYLE* into the drawing's dimension styles; false where it holds none.</summary>
+		public static bool dimStyleLoad(string name)
+		{
+			DataItem d = cfgGet(new object[] { "*DIMSTYLE*", name });
+			if (d != null) tblSet("DIMSTYLE", name, d);
+			return d != null;
+		}
+
+		/// <summary>The effective text height of dimensions: DIMTXT over CANNOSCALEVALUE where dimensions are annotative, else DIMTXT times DIMSCALE.</summary>
+		public static double dim_htxt()
+		{
+			double txt = Convert.ToDouble(acadGetVar("dimtxt"));
+			return Convert.ToInt32(acadGetVar("dimanno")) == 1 ? txt / Convert.ToDouble(acadGetVar("cannoscalevalue")) : txt * Convert.ToDouble(acadGetVar("dimscale"));
+		}
+
+		/// <summary>The hatch patterns of the CAD system by name, each with its description: the configuration's ("*ACAD*" "PATTERN"), else the CAD system's standard ones.</summary>
+		public static DataItem acadPattern()
+		{
+			DataItem p = cfgGet(new object[] { "*ACAD*", "PATTERN" });
+			if (p != null) return p;
+			p = new DataItem();
+			p.set("SOLID", "Solid fill");
+			p.set("ANSI31", "ANSI Iron, Brick, Stone masonry");
+			p.set("ANSI32", "ANSI Steel");
+			p.set("ANSI37", "ANSI Lead, Zinc, Magnesium, Sound/Heat/Elec Insulation");
+			p.set("AR-CONC", "Random dot and stone pattern");
+			p.set("EARTH", "Earth or ground (subterranean)");
+			p.set("INSUL", "Insulation material");
+			return p;
+		}
+
+		/// <summary>Sets the dimension scale (DIMSCALE) of the drawing.</summary>
+		public static bool dDimscale(double scale) { return acadSetVar("DIMSCALE", scale); }
+
+		/// <summary>
+		/// The record of <paramref name="name"/> in the drawing's table <paramref name="table"/>: the
+		/// object under that name in the drawing's dictionary of the table, made (with its NAME) for a
+		/// table entry that has none yet; null where the table has no such entry.
+		/// </summary>
+		public static Ename tblObjName(string table, string name)
+		{
+			table = table.ToUpper();
+			Ename rec = Drawing.Current.Find(new object[] { table, name ?? "" });
+			if (rec != null || tblsearch(table, name) == null) return rec;
+			rec = Drawing.Current.Find(new object[] { table, name }, true);
+			Drawing.Current.Data(rec).set("NAME", name);
+			return rec;
+		}
+
+		/// <summary>Makes the dimension style of the record <paramref name="style"/> (tblObjName) annotative or not (its DIMANNO, and the drawing's where it is the current style); false where there is no such style.</summary>
+		public static bool dimAnnotativeSet(Ename style, bool on)
+		{
+			string name = "";
+			DataItem st = Drawing.Current.Data(style)?.get("NAME", ref name) == true ? tblsearch("DIMSTYLE", name) : null;
+			if (st == null) return false;
+			st.set("DIMANNO", on ? 1 : 0);
+			tblSet("DIMSTYLE", name, st);
+			if (name == (string)acadGetVar("DIMSTYLE")) acadSetVar("DIMANNO", on ? 1 : 0);
+			return true;
+		}
+
+		/// <summary>The names of the drawing's text styles (its table STYLE; <paramref name="all"/>: with those of attached drawings, which it has none of); a drawing has Standard.</summary>
+		public static string[] acad_styles(bool all)
+		{
+			string[] names = new string[0];
+			Drawing.Current.Own("STYLES")?.getKeyList(ref names);
+			return names.Contains("Standard") ? names : new[] { "Standard" }.Concat(names).ToArray();
 		}
 	}
 }

@@ -146,5 +146,8 @@ namespace Cpl_Net
 			if (subs.Count > 0) d.set("SUB", subs.ToArray());
 			return e;
 		}
+
+		/// <summary>True where the data is a building object's record (a directory of its values NBR, CPOS, CCOM, COFFER, CPART).</summary>
+		public static bool objBuildGen(ref DataItem gen) { return gen != null && gen.isDir() && gen.Count > 0; }
 	}
 }

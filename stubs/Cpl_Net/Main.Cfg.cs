@@ -51,5 +51,16 @@ namespace Cpl_Net
 			var node = Cfg.get(path);
 			return node != null && node.getKeyList(ref keys);
 		}
+
+		/// <summary>A copy of the configuration's node at the keys, or null.</summary>
+		public static DataItem cfgGet(object k1, object k2) { return cfgGet(new[] { k1, k2 }); }
+		public static bool cfgGet<T>(object k1, object k2, ref T value) { return cfgGet(new[] { k1, k2 }, ref value); }
+		public static bool cfgGet<T>(object k1, object k2, object k3, ref T value) { return cfgGet(new[] { k1, k2, k3 }, ref value); }
+		public static bool cfgGet<T>(object k1, object k2, object k3, object k4, ref T value) { return cfgGet(new[] { k1, k2, k3, k4 }, ref value); }
+		public static bool cfgGet<T>(object k1, object k2, object k3, object k4, object k5, ref T value) { return cfgGet(new[] { k1, k2, k3, k4, k5 }, ref value); }
+		public static bool cfgGet<T>(object k1, object k2, object k3, object k4, object k5, object k6, ref T value) { return cfgGet(new[] { k1, k2, k3, k4, k5, k6 }, ref value); }
+		public static bool cfgDir<T>(object k1, object k2, object k3, ref T[] keys) { return cfgDir(new[] { k1, k2, k3 }, ref keys); }
+		public static bool cfgDir<T>(object k1, object k2, object k3, object k4, ref T[] keys) { return cfgDir(new[] { k1, k2, k3, k4 }, ref keys); }
+		public static bool cfgSet(object k1, object k2, object value) { return cfgSet(new[] { k1, k2 }, value); }
 	}
 }

@@ -454,5 +454,35 @@ namespace Cpl_Net
 				foreach (var vl in r.L) dl.Vl(vl);
 			return dl.Done();
 		}
+
+		/// <summary>The variables that a leader's text can hold, as the beginnings of their tags ("&lt;D:", …): the keys of the configuration's "*LDR_VAR*".</summary>
+		public static string[] ldrVarAll()
+		{
+			string[] keys = new string[0];
+			cfgDir("*LDR_VAR*", ref keys);
+			return keys;
+		}
+
+		/// <summary>Makes the leader subtype <paramref name="type"/> the current one (*LDR* TYPE and APPL) and its settings section (its SOURCE) of that TYPE; the section, null where the subtype has none.</summary>
+		public static DataItem ldrSubtypeInit(string type, string appl)
+		{
+			string source = "";
+			ldrSubtypes().get(new object[] { type, "SOURCE" }, ref source);
+			cfgSet(new object[] { "*LDR*", "TYPE" }, type);
+			cfgSet(new object[] { "*LDR*", "APPL" }, appl);
+			if (source.Length == 0) return null;
+			DataItem d = cfgGet(source) ?? new DataItem();
+			if (d.get("TYPE") == null) d.set("TYPE", type);
+			cfgSet(source, d);
+			return d;
+		}
+
+		/// <summary>Completes the current outline "*OUTL*" (see dlOutlInit) and reads into <paramref name="outl"/> the outline catalog ("*CPL_OUTLINE*"); false where there is none.</summary>
+		public static bool OutlineInit(ref DataItem outl)
+		{
+			dlOutlInit();
+			outl = cfgGet("*CPL_OUTLINE*");
+			return outl != null;
+		}
 	}
 }

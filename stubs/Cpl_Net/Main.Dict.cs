@@ -65,5 +65,18 @@ namespace Cpl_Net
 		{
 			return dict != null && Drawing.Current.Rename(dict, oldKey, newKey);
 		}
+
+		/// <summary>
+		/// Reads into <paramref name="e"/> the record at the key path <paramref name="path"/> below the
+		/// named object dictionary; where it is missing and <paramref name="create"/>, it is made (with
+		/// the dictionaries on the way). False where there is none.
+		/// </summary>
+		public static bool dictXRec(ref Ename e, string[] path, bool create)
+		{
+			Ename r = Drawing.Current.Find(path, create);
+			if (r == null) return false;
+			e = r;
+			return true;
+		}
 	}
 }

@@ -1,5 +1,5 @@
 // Replacement of the core library's elevations, logical elements and the building map, and of its
-// licence check. The drawing holds:
+// licence check, and the front dialogs' working state ("*FRONT*"). The drawing holds:
 //   building records   see Main.Build.cs (header TYPE PROJECT or LOT, a lot's TOP its project, EL
 //                      the objects placed in it)
 //   elevation records  in the dictionary CPL_BIM: ("" ("TYPE" . "ELEVATION") ("SUBTYPE" . FRONT|ELEM|
@@ -243,5 +243,19 @@ namespace Cpl_Net
 		static Ename[] Append(Ename[] a, params Ename[] b) { var l = new List<Ename>(a); l.AddRange(b); return l.ToArray(); }
 
 		static Matrix3d Mirror() { var m = new Matrix3d(); m.M[0, 0] = -1; return m; }
+
+		/// <summary>Sets the front dialogs' working state ("*FRONT*": the open page and section, the active members and field) back to the start, as for a newly loaded front.</summary>
+		public static void frontInit()
+		{
+			foreach (var k in new object[] { "MODE", "MAIN_MODE", "FIELD_CLASS", "SETTING_MODE", "ACT_FIELD", "ACT_INFILL" }) cfgSet(new object[] { "*FRONT*", k }, null);
+			cfgSet(new object[] { "*FRONT*", "MULLION", "ACT" }, null);
+			cfgSet(new object[] { "*FRONT*", "TRANSOM", "ACT" }, null);
+		}
+
+		/// <summary>The bars of the logical element <paramref name="elem"/>: its data's "BAR" entry, one entry a bar (by its key) with its LABEL; null where it has none.</summary>
+		public static DataItem logiElemBars(Ename elem)
+		{
+			return Drawing.Current.Data(elem)?.get("BAR");
+		}
 	}
 }

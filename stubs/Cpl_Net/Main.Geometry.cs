@@ -1,5 +1,6 @@
 // Replacement of the core library's geometry functions (angles in radians, counter-clockwise from
-// the X axis; polylines are VertexArrays, see Geometry.Arrays.cs).
+// the X axis; polylines are VertexArrays, see Geometry.Arrays.cs), with the outline (VL) and matrix
+// (MTX) of an entity and the user coordinate system (UCSORG, UCSXDIR, UCSYDIR).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,6 +11,8 @@ namespace Cpl_Net
 	{
 		/// <summary>The point at distance <paramref name="d"/> from <paramref name="p"/> in direction <paramref name="ang"/>.</summary>
 		public static Point3d polar(Point3d p, double ang, double d) { return new Point3d(p.x + d * Math.Cos(ang), p.y + d * Math.Sin(ang), p.z); }
+		/// <summary>A new vector of length <paramref name="d"/> at angle <paramref name="ang"/>.</summary>
+		public static Vector3d polar(double ang, double d) { return new Vector3d(d * Math.Cos(ang), d * Math.Sin(ang)); }
 		/// <summary>The direction angle from p1 to p2 in the XY plane, 0 to 2π.</summary>
 		public static double angle(Point3d p1, Point3d p2) { return gAng(Math.Atan2(p2.y - p1.y, p2.x - p1.x)); }
 		/// <summary>The angle brought into 0 to 2π.</summary>
@@ -261,5 +264,269 @@ namespace Cpl_Net
 				}
 			return s / (2 * Math.PI);
 		}
+
+		/// <summary>The matrix of the entity <paramref name="e"/> (its MTX); the identity where it has none.</summary>
+		public static Matrix3d gEMtx(Ename e)
+		{
+			Matrix3d m = new Matrix3d();
+			Drawing.Current.Data(e)?.get("MTX", ref m);
+			return m;
+		}
+
+		/// <summary>The outline (VL) of entity <paramref name="e"/>, with <paramref name="ucs"/> in the current user coordinate system; empty where it has none.</summary>
+		public static VertexArray gEVl(Ename e, bool ucs)
+		{
+			VertexArray vl = null;
+			if (Drawing.Current.Data(e)?.get("VL", ref vl) != true) return new VertexArray();
+			return ucs ? vl.transformBy(gMtxUcs().inverse()) : vl;
+		}
+
+		/// <summary>The outline (VL) of entity <paramref name="e"/> in world coordinates (see gEVl).</summary>
+		public static VertexArray gEVl(Ename e) { return gEVl(e, false); }
+
+		/// <summary>The current user coordinate system, from the CAD variables UCSORG, UCSXDIR and UCSYDIR (the world's where unset).</summary>
+		public static Matrix3d gMtxUcs()
+		{
+			Point3d o = acadGetVar("UCSORG") as Point3d ?? new Point3d(), x = acadGetVar("UCSXDIR") as Point3d ?? new Point3d(1, 0, 0), y = acadGetVar("UCSYDIR") as Point3d ?? new Point3d(0, 1, 0);
+			var z = new Vector3d(x.y * y.z - x.z * y.y, x.z * y.x - x.x * y.z, x.x * y.y - x.y * y.x);
+			return new Matrix3d().setCoordSystem(o, x.asVector(), y.asVector(), z);
+		}
+
+		/// <summary>The lower left and upper right corners of the points' extents; empty where there are none.</summary>
+		public static ArrayList gPlExtmax(Point3dArray pts)
+		{
+			if (pts.len() == 0) return new ArrayList();
+			Point3d a = pts.getPt(0), b = pts.getPt(0);
+			foreach (Point3d p in pts.P)
+			{
+				a.set(Math.Min(a.x, p.x), Math.Min(a.y, p.y), Math.Min(a.z, p.z));
+				b.set(Math.Max(b.x, p.x), Math.Max(b.y, p.y), Math.Max(b.z, p.z));
+			}
+			return new ArrayList { a, b };
+		}
+
+		/// <summary>
+		/// The outline <paramref name="vl"/> projected along <paramref name="dir"/> onto the XY plane of
+		/// the coordinate system <paramref name="mtx"/>, in that system's coordinates (z 0); edges that
+		/// the projection makes shorter than <paramref name="tol"/> are left out.
+		/// </summary>
+		public static VertexArray gVlProjeMtx1(VertexArray vl, Matrix3d mtx, Vector3d dir, double tol)
+		{
+			Matrix3d inv = mtx.inverse();
+			Vector3d n = mtx.axis(2), o = mtx.translation();
+			double dn = dir.x * n.x + dir.y * n.y + dir.z * n.z;
+			Func<Point3d, Point3d> proj = p =>
+			{
+				double t = dn == 0 ? 0 : ((p.x - o.x) * n.x + (p.y - o.y) * n.y + (p.z - o.z) * n.z) / dn;
+				Point3d q = new Point3d(p.x - dir.x * t, p.y - dir.y * t, p.z - dir.z * t).transformBy(inv);
+				q.z = 0;
+				return q;
+			};
+			var r = new VertexArray();
+			for (int i = 0; i < vl.len(); i++)
+			{
+				Vertex v = vl.getVertex(i);
+				Point3d a = proj(v.p1), b = proj(v.p2);
+				if (a.distanceTo(b) >= tol) r.append(new Vertex(a, b, v.bulg));
+			}
+			return r;
+		}
+
+		/// <summary>Stretches <paramref name="vl"/> away from <paramref name="p"/>: points right of it move by dx, left of it by -dx, above it by dy, below it by -dy.</summary>
+		public static void gVlStretch(ref VertexArray vl, Point3d p, double dx, double dy)
+		{
+			foreach (var v in vl.V)
+				foreach (var q in new[] { v.p1, v.p2 })
+				{
+					q.x += Math.Sign(Math.Round(q.x - p.x, 9)) * dx;
+					q.y += Math.Sign(Math.Round(q.y - p.y, 9)) * dy;
+				}
+		}
+
+		/// <summary>The vertex of <paramref name="vl"/> nearest to <paramref name="p"/> (the first of equals); an empty vertex for an empty array.</summary>
+		public static Vertex gVxSearchNear(VertexArray vl, Point3d p)
+		{
+			Vertex best = new Vertex();
+			double d = double.MaxValue;
+			foreach (var v in vl.V)
+			{
+				double t = Math.Max(0, Math.Min(1, v.Param(p))), dv = v.At(t).distanceTo(p);
+				if (dv < d) { d = dv; best = new Vertex(v); }
+			}
+			return best;
+		}
+
+		/// <summary>The distance from a to b measured along the direction <paramref name="ang"/>.</summary>
+		public static double gPDistW(Point3d a, Point3d b, double ang) { return Math.Abs((b.x - a.x) * Math.Cos(ang) + (b.y - a.y) * Math.Sin(ang)); }
+
+		/// <summary>Copies the outlines of <paramref name="vllx"/> into <paramref name="vll"/>.</summary>
+		public static void gVllExToVll(ref Vertex2Array vll, ref Vertex2ArrayEx vllx) { vll = new Vertex2Array(vllx); }
+
+		/// <summary>Puts the outline into the XY plane (z 0).</summary>
+		public static void g2d(ref VertexArray vl) { foreach (var v in vl.V) v.p1.z = v.p2.z = 0; }
+
+		/// <summary>The vertex of <paramref name="vl"/> nearest to <paramref name="p"/>.</summary>
+		public static Vertex gVlNear(VertexArray vl, Point3d p) { return gVxSearchNear(vl, p); }
+
+		/// <summary>The lower left and upper right corners of the array's extents; empty for an empty array.</summary>
+		public static ArrayList gVlExtmax(VertexArray vl) { return gVllExtmax(new Vertex2Array(vl)); }
+
+		/// <summary>The rectangle of the array's extents seen along the direction <paramref name="ang"/>, counter-clockwise from its lower left corner.</summary>
+		public static VertexArray gVlExtrect(VertexArray vl, double ang)
+		{
+			Point3d a = null, b = null;
+			if (!vl.getTransformedCopy(Matrix3d.Rotation(-ang)).extents(ref a, ref b)) return new VertexArray();
+			return gOutline(1, a.asVector(), b.x - a.x, b.y - a.y).transformBy(Matrix3d.Rotation(ang));
+		}
+
+		/// <summary>
+		/// The point of a rectangle (as gVlExtrect gives it) that <paramref name="code"/> names: row T, C,
+		/// B (top, centre, bottom) and column L, C, R; "00" the origin. Null for another code.
+		/// </summary>
+		public static Point3d gVlPoint(VertexArray rect, string code)
+		{
+			if (code == "00") return new Point3d();
+			if (rect.len() < 4 || code == null || code.Length != 2 || "TCB".IndexOf(code[0]) < 0 || "LCR".IndexOf(code[1]) < 0) return null;
+			Point3d o = rect.V[0].p1, px = rect.V[0].p2, py = rect.V[3].p1;
+			double fx = "LCR".IndexOf(code[1]) / 2.0, fy = (2 - "TCB".IndexOf(code[0])) / 2.0;
+			return new Point3d(o.x + (px.x - o.x) * fx + (py.x - o.x) * fy, o.y + (px.y - o.y) * fx + (py.y - o.y) * fy, o.z);
+		}
+
+		/// <summary>The area and centre of gravity of the polygon through the points; false for fewer than three.</summary>
+		public static bool gPlStatics(Point3dArray pts, ref Statics stat)
+		{
+			double a = 0, cx = 0, cy = 0;
+			var p = pts.P;
+			for (int i = 0; i < p.Count; i++)
+			{
+				Point3d p1 = p[i], p2 = p[(i + 1) % p.Count];
+				double f = p1.x * p2.y - p2.x * p1.y;
+				a += f; cx += (p1.x + p2.x) * f; cy += (p1.y + p2.y) * f;
+			}
+			if (p.Count < 3) return false;
+			stat = new Statics { fl = Math.Abs(a / 2), ps = a == 0 ? new Point3d(p[0]) : new Point3d(cx / (3 * a), cy / (3 * a), p[0].z) };
+			return true;
+		}
+
+		/// <summary>True where the vertices run on in the same or the opposite direction at <paramref name="p"/> (a tangential joint).</summary>
+		public static bool gVxIsTang(Vertex a, Vertex b, Point3d p) { return Math.Abs(Math.Sin(a.wTan(p) - b.wTan(p))) < 1e-6; }
+
+		/// <summary>The vertex's points sorted along it.</summary>
+		public static Point3dArray gPlSortVx(Point3dArray pl, Vertex vx)
+		{
+			var r = new Point3dArray();
+			r.P.AddRange(pl.P.ConvertAll(p => new Point3d(p)));
+			r.P.Sort((a, b) => vx.Param(a).CompareTo(vx.Param(b)));
+			return r;
+		}
+
+		/// <summary>The bulge of the arc from <paramref name="p1"/> through <paramref name="pm"/> to <paramref name="p2"/>; false where the points lie on a line.</summary>
+		public static bool gArc3pBulg(Point3d p1, Point3d pm, Point3d p2, ref double bulg)
+		{
+			double cr = (pm.x - p1.x) * (p2.y - pm.y) - (pm.y - p1.y) * (p2.x - pm.x);
+			if (Math.Abs(cr) < 1e-12) { bulg = 0; return false; }
+			double a = Math.Abs(gAng(angle(pm, p1) - angle(pm, p2)));
+			if (a > Math.PI) a = 2 * Math.PI - a;
+			bulg = Math.Sign(cr) * Math.Tan((Math.PI - a) / 2);
+			return true;
+		}
+
+		/// <summary>The bulge of the shorter arc about <paramref name="c"/> from <paramref name="p1"/> to <paramref name="p2"/>.</summary>
+		public static double gArcmpBulg(Point3d c, Point3d p1, Point3d p2)
+		{
+			double t = gAng(angle(c, p2) - angle(c, p1));
+			if (t > Math.PI) t -= 2 * Math.PI;
+			return Math.Tan(t / 4);
+		}
+
+		/// <summary>The midpoint of two points.</summary>
+		public static Point3d gMidp3d(Point3d a, Point3d b) { return new Point3d((a.x + b.x) / 2, (a.y + b.y) / 2, (a.z + b.z) / 2); }
+
+		/// <summary>Turns the outline counter-clockwise.</summary>
+		public static void gVlOrientSet(ref VertexArray vl) { if (Area(vl) < 0) Reverse(vl); }
+
+		/// <summary>A copy of the array with vertices of no length dropped and neighbours in line joined.</summary>
+		public static VertexArray gVlNormal(VertexArray vl) { return new VertexArray(vl).norm(); }
+
+		/// <summary>True where both arrays hold the same vertices in the same order.</summary>
+		public static bool gVlEqual(VertexArray a, VertexArray b)
+		{
+			if (a == null || b == null || a.len() != b.len()) return false;
+			for (int i = 0; i < a.len(); i++)
+				if (!a.V[i].p1.Same(b.V[i].p1) || !a.V[i].p2.Same(b.V[i].p2) || Math.Abs(a.V[i].bulg - b.V[i].bulg) > 1e-9) return false;
+			return true;
+		}
+
+		/// <summary>The pieces of <paramref name="vl"/> between the given points lying on it, in order.</summary>
+		public static Vertex2Array gVlBreak(VertexArray vl, Point3dArray pts)
+		{
+			var r = new Vertex2Array();
+			var cur = new VertexArray();
+			foreach (var v in gVlSplit(vl, pts).V)
+			{
+				cur.V.Add(v);
+				if (pts.P.Exists(p => p.Same(v.p2))) { r.L.Add(cur); cur = new VertexArray(); }
+			}
+			if (cur.len() > 0) r.L.Add(cur);
+			return r;
+		}
+
+		/// <summary>
+		/// Splits <paramref name="vl"/> where it crosses the outlines of <paramref name="reg"/>: the
+		/// pieces inside the region are hidden, the others visible, each run of pieces one array.
+		/// False for an empty array.
+		/// </summary>
+		public static bool gVlHide(VertexArray vl, Vertex2Array reg, ref Vertex2Array vis, ref Vertex2Array hid)
+		{
+			vis = new Vertex2Array(); hid = new Vertex2Array();
+			if (vl == null || vl.len() == 0) return false;
+			var cuts = new Point3dArray();
+			foreach (var o in reg.L) cuts.P.AddRange(vl.intersectWith(o).P);
+			VertexArray cur = null; bool curIn = false;
+			foreach (var v in gVlSplit(vl, cuts).V)
+			{
+				bool inside = Math.Abs(Winding(reg.L, v.mid())) > 0.5 && !reg.L.Exists(o => o.isPoint(v.mid()));
+				if (cur == null || inside != curIn || !cur.V[cur.V.Count - 1].p2.Same(v.p1))
+				{
+					cur = new VertexArray(); curIn = inside;
+					(inside ? hid : vis).L.Add(cur);
+				}
+				cur.V.Add(v);
+			}
+			return true;
+		}
+
+		/// <summary>The chord of a circle of radius <paramref name="r"/> over the angle <paramref name="a"/>.</summary>
+		public static double gSecLen(double r, double a) { return 2 * r * Math.Sin(a / 2); }
+		/// <summary>Each vertex of <paramref name="vl"/> as an array of its own.</summary>
+		public static Vertex2Array gVlToVll(VertexArray vl)
+		{
+			var r = new Vertex2Array();
+			foreach (var v in vl.V) r.L.Add(new VertexArray(v));
+			return r;
+		}
+		/// <summary>
+		/// A new array: <paramref name="vl"/> with the corners between straight neighbours rounded by
+		/// arcs of radius <paramref name="r"/> (a corner whose arc would not fit stays).
+		/// </summary>
+		public static VertexArray gVlFillet(VertexArray vl, double r)
+		{
+			var res = new VertexArray(vl);
+			if (r <= 0) return res;
+			for (int i = res.V.Count - 1; i > 0; i--)
+			{
+				Vertex a = res.V[i - 1], b = res.V[i];
+				if (a.IsArc || b.IsArc || !a.p2.Same(b.p1)) continue;
+				double turn = Math.IEEERemainder(angle(b.p1, b.p2) - angle(a.p1, a.p2), 2 * Math.PI), t = r * Math.Tan(Math.Abs(turn) / 2);
+				if (Math.Abs(turn) < 1e-9 || t > a.bulgLen() + Geo.Eps || t > b.bulgLen() + Geo.Eps) continue;
+				Point3d e = polar(a.p2, angle(a.p2, a.p1), t), s = polar(b.p1, angle(b.p1, b.p2), t);
+				a.p2 = e; b.p1 = s;
+				res.V.Insert(i, new Vertex(e, s, Math.Tan(turn / 4)));
+			}
+			return res.norm();
+		}
 	}
+
+	/// <summary>The area values of an outline: its area fl and its centre of gravity ps.</summary>
+	public class Statics { public double fl; public Point3d ps = new Point3d(); }
 }

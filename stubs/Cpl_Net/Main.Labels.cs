@@ -38,5 +38,18 @@ namespace Cpl_Net
 					sb.Append(sb.Length > 0 ? "x" : "").Append(System.Convert.ToDouble(e.Value.Value).ToString(CultureInfo.InvariantCulture));
 			return (label + " " + sb).Trim();
 		}
+
+		/// <summary>Sets in <paramref name="label"/> the text for <paramref name="country"/> ("COUNTRY:text" parts joined by '|'); an empty text removes the country's part, a label of one text for every country starts anew.</summary>
+		public static void bezSet(ref string label, string text, string country)
+		{
+			var parts = new System.Collections.Generic.List<string>();
+			foreach (string p in (label ?? "").Split('|'))
+				if (p.IndexOf(':') > 0 && p.Substring(0, p.IndexOf(':')) != country) parts.Add(p);
+			if (!string.IsNullOrEmpty(text)) parts.Add(country + ":" + text);
+			label = string.Join("|", parts);
+		}
+
+		/// <summary>The text of a label to show: its text for <paramref name="country"/> (null: the first).</summary>
+		public static string dLabel(string label, string country = null) { return bezGet(label, country ?? "-1"); }
 	}
 }

@@ -8,7 +8,8 @@
 //     ("BAR:R60" ("" ("TYPE" . "BAR") ("NAME" . "R60")) ("BT" …)))
 // The current library file of a type is the configuration's ("*OBJ_LIB*" TYPE "LBR"). An object is
 // referred to by a string: "LIB:TYPE:Folder\…\Name" in the loaded library, "ATE:TYPE:Folder\…\Name"
-// in the catalog. In the drawing, library objects sit in the dictionary tree "CPL_OBJ" (same keys).
+// in the catalog. In the drawing, library objects sit in the dictionary tree "CPL_OBJ" (same keys);
+// a library object lists the inserts that show it in its REFS.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -135,6 +136,81 @@ namespace Cpl_Net
 			if (d == null) return false;
 			File.WriteAllText(file, DataText.Write(d));
 			return true;
+		}
+
+		/// <summary>The unit of a library object's data: its header's UNIT, a unit's name such as "MM"; false, and unit unchanged, where it has none.</summary>
+		public static bool lobjUnit(DataItem obj, ref lUnit unit)
+		{
+			string u = null;
+			lUnit l;
+			if (obj == null || !obj.get(new object[] { "", "UNIT" }, ref u) || !Enum.TryParse(u, out l)) return false;
+			unit = l;
+			return true;
+		}
+
+		/// <summary>
+		/// Whether <paramref name="xref"/> names an object of the catalog's <paramref name="type"/>: a
+		/// reference to it, or its name, which is then replaced by its reference.
+		/// </summary>
+		public static bool ateRefSearch(ref DataItem xref, string type)
+		{
+			string s = xref?.Value as string, r = null;
+			string[] path = null;
+			if (ateRefp(s)) return atePath(s, ref path) && cfgGet(path) != null;
+			if (s == null || (r = FindRef(cfgGet("*ATE*"), new string[0], strLib(type, strLibName(s)), type)) == null) return false;
+			xref = new DataItem();
+			xref.set(null, r);
+			return true;
+		}
+
+		/// <summary>The reference of the object keyed <paramref name="key"/> in the folder <paramref name="dir"/> at <paramref name="path"/> or below it; null where there is none.</summary>
+		static string FindRef(DataItem dir, string[] path, string key, string type)
+		{
+			if (dir == null) return null;
+			foreach (var e in dir.Entries)
+			{
+				if (!(e.Key is string k) || !e.Value.isDir()) continue;
+				string[] p = new string[path.Length + 1];
+				path.CopyTo(p, 0);
+				p[path.Length] = k;
+				if (k == key) return ateRef(type, p);
+				if (k.StartsWith("FOLDER:") && (k = FindRef(e.Value, p, key, type)) != null) return k;
+			}
+			return null;
+		}
+
+		/// <summary>The product and system that the library object open in <paramref name="obj"/> belongs to (its header's PROD and SYS) as a folder path, e.g. "R60\Fenster".</summary>
+		public static string lobjProdSys(DtaFilePointer obj)
+		{
+			string prod = "", sys = "";
+			if (obj == null) return "";
+			obj.get(new object[] { "", "PROD" }, ref prod);
+			obj.get(new object[] { "", "SYS" }, ref sys);
+			return libFolderPath(Array.FindAll(new[] { prod, sys }, s => s.Length > 0));
+		}
+
+		/// <summary>Notes that the insert <paramref name="ins"/> shows the library object <paramref name="obj"/>: the object's REFS list gains it.</summary>
+		public static bool lobjMapRef(Ename ins, Ename obj) { return MapRefs(ins, obj, true); }
+
+		/// <summary>Takes the insert <paramref name="ins"/> off the REFS list of the library object <paramref name="obj"/>.</summary>
+		public static bool lobjMapUnref(Ename ins, Ename obj) { return MapRefs(ins, obj, false); }
+
+		static bool MapRefs(Ename ins, Ename obj, bool add)
+		{
+			DataItem d = Drawing.Current.Data(obj);
+			if (d == null || ins == null) return false;
+			Ename[] refs = new Ename[0];
+			d.get("REFS", ref refs);
+			var l = new List<Ename>(refs);
+			l.RemoveAll(ins.Equals);
+			if (add) l.Add(ins);
+			return d.set("REFS", l.ToArray());
+		}
+
+		/// <summary>The library objects of <paramref name="type"/> that the drawing holds (its dictionary objDict(type), e.g. ATH_RASTER).</summary>
+		public static List<Ename> libDwgObjects(string type)
+		{
+			return new List<Ename>(objDictDir(objDict(type)));
 		}
 	}
 }

@@ -15,5 +15,8 @@ namespace Cpl_Net
 			int i = key == null ? -1 : key.IndexOf('\\');
 			return key != null && _msg.get(new object[] { i < 0 ? key : key.Substring(0, i) }, ref text) ? text + (i < 0 ? "" : key.Substring(i + 1)) : defaultText;
 		}
+
+		/// <summary>The catalog's text for <paramref name="key"/>, else <paramref name="defaultText"/>; the catalog holds the texts of one country, which <paramref name="country"/> does not change.</summary>
+		public static string getMsg(string key, string defaultText, string country) { return getMsg(key, defaultText); }
 	}
 }
