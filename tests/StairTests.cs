@@ -73,6 +73,19 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
+		public void StepPageShowsTheFlightsHeightAndInclinationInDegrees()
+		{
+			var dlg = new StairDlg();
+			string[] shown = null;
+			TestEnv.Run(dlg, () =>
+			{
+				TestEnv.Ctl<TabControl>(dlg, "TabCtrl").SelectedTab = TestEnv.Ctl<TabPage>(dlg, "step_tab");
+				shown = Array.ConvertAll(new[] { "y_lbl", "incl0_lbl", "incl_lbl" }, n => TestEnv.Ctl<Label>(dlg, n).Text);
+			});
+			Assert.Equal(new[] { "3000", "30", "35.8" }, shown);
+		}
+
+		[Fact]
 		public void StyleDialogKeepsTheEditedParameterInTheConfiguration()
 		{
 			DataItem parm = null;

@@ -216,13 +216,12 @@ namespace Cpl_Net
 		/// <summary>
 		/// Writes <paramref name="val"/> into <paramref name="s"/> as the labels show it: "kFloat" a
 		/// length in the form <paramref name="format"/> with <paramref name="prec"/> decimals, "kAngle"
-		/// radians as degrees, "kInt" a whole number; trailing zeros go where DIMZIN says, or always
+		/// degrees as they are, "kInt" a whole number; trailing zeros go where DIMZIN says, or always
 		/// with <paramref name="trim"/>.
 		/// </summary>
 		public static bool LabelFormatVal(ref string s, double val, string type, int prec, lFormat format, bool trim = false)
 		{
 			if (type == "kInt") { s = Math.Round(val).ToString(CultureInfo.InvariantCulture); return true; }
-			if (type == "kAngle") val = Main.gDeg(val);
 			Main.cplRtoS(ref s, val, format, prec);
 			if (trim && s.IndexOf('.') >= 0) s = s.TrimEnd('0').TrimEnd('.');
 			return true;

@@ -52,7 +52,7 @@ namespace SolriNia.Dialoge {
 			double   s_val_min = 0.0;
 
 			dfp.lobjGet(new object[] { "C", act_step, "TYPE" }, ref typ);
-			dfp.lobjGet(new object[] { "C", act_step, "Height" }, ref h);
+			dfp.lobjGet(new object[] { "C", act_step, "HEIGHT" }, ref h);
 			dfp.lobjGet(new object[] { "C", act_step, "S" }, ref s);
 			dfp.lobjGet(new object[] { "DEFAULT","STEP", "S_MIN" }, ref s_min);
 			dfp.lobjGet(new object[] { "DEFAULT","STEP", "S_MAX" }, ref s_max);
