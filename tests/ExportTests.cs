@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Cpl_Net;
 using SolriNia.Controls;
@@ -60,8 +61,10 @@ namespace NetCommands.Tests
 		static string[] GetStrings(params object[] path) { string[] s = new string[0]; Main.cfgGet(path, ref s); return s; }
 
 		[Fact]
-		public void IfcExportCountsTheChosenOrdersSolidsAndShowsTheBarLabel() => With(() =>
+		public void IfcExportCountsTheChosenOrdersSolidsShowsTheBarLabelAndExportsOnlyThatOrder() => With(() =>
 		{
+			string dwg = TestEnv.OpenDrawing(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../config/exp.dwg")));
+			Main.cfgSet(new object[] { "*IFC_EXPORT*", "TARGET" }, Path.GetTempPath());
 			var dlg = new IfcExportDlg();
 			string all = null, one = null;
 			string label = null;
@@ -84,6 +87,9 @@ namespace NetCommands.Tests
 			Main.cfgGet(new object[] { "*IFC_EXPORT*", "MODE" }, ref mode);
 			Assert.Equal("BAR", mode);
 			Assert.Equal("TXTGEN=3;TXTSEQU=1 2;TXTLINE=0 1;PREFIX=S-;", label);
+			new NetCommands.AthCommands().ExportIfc(null);
+			string ifc = File.ReadAllText(Path.ChangeExtension(dwg, ".ifc"));
+			Assert.Equal(new[] { "B3" }, Regex.Matches(ifc, @"IFCMEMBER\('[^']*',#\d+,'([^']*)'").Cast<Match>().Select(m => m.Groups[1].Value));
 		}, "*IFC_EXPORT*");
 
 		[Fact]

@@ -23,20 +23,37 @@ namespace NetBase.Ifc
         /// <summary>
         /// Exports the fronts and logical elements of the drawing, and its bars and panels, each in
         /// the container that its TOP names (a front, a logical element, or else a build; the default
-        /// build where it names none). The file is the configuration's ("*IFC_EXPORT*" "TARGET"); where
+        /// build where it names none): those that hold a solid of the orders chosen in the dialog
+        /// ("*IFC_EXPORT*" "ORDERS", each "ORDER" order "SOLIDS"; all orders where none is chosen),
+        /// and the containers of these. The file is the configuration's ("*IFC_EXPORT*" "TARGET"); where
         /// that is unset or a folder, the drawing's name with .ifc in it (or beside the drawing); with
         /// no drawing either, the user picks it.
         /// </summary>
         public void ExportIfc()
         {
+            string[] orders = new string[0];
+            Main.cfgGet(new object[] { "*IFC_EXPORT*", "ORDERS" }, ref orders);
+            if (orders.Length == 0)
+                Main.cfgDir(new object[] { "*IFC_EXPORT*", "ORDER" }, ref orders);
+            List<Ename> solids = new List<Ename>();
+            foreach (string order in orders)
+            {
+                Ename[] s = new Ename[0];
+                Main.cfgGet(new object[] { "*IFC_EXPORT*", "ORDER", order, "SOLIDS" }, ref s);
+                solids.AddRange(s);
+            }
+            Predicate<Ename> chosen = e => { Ename[] s = new Ename[0]; Data(e).get("SOLIDS", ref s); return Array.Exists(s, solids.Contains); };
+
             foreach (Ename e in Main.buildFrontAll())
-                Container(e);
+                if (chosen(e)) Container(e);
             foreach (Ename e in Main.LogiElemAll())
-                Container(e);
+                if (chosen(e)) Container(e);
             foreach (string type in new string[] { "BAR", "PANEL" })
             {
                 foreach (Ename e in type == "BAR" ? Main.buildBarAll() : Main.buildPanelAll())
                 {
+                    if (!chosen(e))
+                        continue;
                     Ename top = new Ename();
                     Data(e).get("TOP", ref top);
                     _converter.StartParentObjectDefinition(Container(top));
