@@ -10,7 +10,7 @@ namespace NetCommands.Tests
 		public void ObjLabelTakesTheLabelOfTheFirstCountryElseTypeAndDimensions()
 		{
 			var gen = new DataItem();
-			gen.set("LABEL", "DE:Rohr 60|EN:Pipe 60");
+			gen.set("LABEL", "DE\\Rohr 60|EN\\Pipe 60");
 			Assert.Equal("Rohr 60", Ath.ObjLabel(gen));
 			Assert.Equal("Pipe 60", Ath.ObjLabel(gen, "EN"));
 

@@ -91,9 +91,11 @@ namespace NetCommands.Tests
 			{
 				shown = Texts(dlg, "project_lbl", "offer_lbl", "lot_lbl", "tb_tag", "tb_de");
 				Type(dlg, "tb_de", "80", "tb_tag");
+				shown += "|" + Texts(dlg, "tb_label");
 			}));
-			Assert.Equal("P-100|A-7|Los 1|W1|50", shown);
+			Assert.Equal("P-100|A-7|Los 1|W1|50|Fenster", shown);
 			Assert.Equal(new[] { 80.0, 80.0, 80.0 }, Cfg(new double[0], "*LOGI_INPUT*", "DL"));
+			Assert.Equal("49\\Fenster", Cfg("", "*LOGI_ELEM*", "LABEL"));
 		});
 
 		[Fact]

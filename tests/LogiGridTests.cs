@@ -110,8 +110,11 @@ namespace NetCommands.Tests
 		public void LogiElemInputDialogOffsetsTheContourByTheNewDepth() => With(() =>
 		{
 			var dlg = new LogiElemInputDlg();
-			TestEnv.Run(dlg, () => Type(dlg, "tb_de", "100"));
+			string label = null;
+			TestEnv.Run(dlg, () => { Type(dlg, "tb_de", "100"); label = TestEnv.Ctl<TextBox>(dlg, "tb_label").Text; });
 			Assert.Equal(100.0, Cfg<double>("*LOGI_ELEM*", "DE"));
+			Assert.Equal("Fenster", label);
+			Assert.Equal("49\\Fenster", Cfg<string>("*LOGI_ELEM*", "LABEL"));
 			Assert.Equal(new[] { 100.0, 100, 100, 100 }, Cfg<double[]>("*LOGI_INPUT*", "DL"));
 			VertexArray outl = Cfg<VertexArray>("*LOGI_ELEM*", "OUTL");
 			Assert.Equal(1400, Main.gVlExtmaxX(outl), 6);

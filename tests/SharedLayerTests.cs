@@ -68,7 +68,7 @@ namespace NetCommands.Tests
 			data.set("ORDER", "7");
 			data.set(new object[] { "BT", "A", "", "TOP" }, "B");
 			data.set(new object[] { "BT", "A", "XREF" }, "C50");
-			data.set(new object[] { "BT", "B", "LABEL" }, "49:Oben|44:Top");
+			data.set(new object[] { "BT", "B", "LABEL" }, "49\\Oben|44\\Top");
 			data.set(new object[] { "BT", "B", "ORDER" }, "5");
 			data.set(new object[] { "BT", "B", "MAT" }, "ALU");
 			data.set(new object[] { "BT", "G", "", "FROMGRP" }, 1);
@@ -110,7 +110,7 @@ namespace NetCommands.Tests
 			// a label: the text and number of the "" header, the bare name without them
 			data.set(new object[] { "", "NAME" }, "R60");
 			Assert.Equal("R60", BarParmDlg.ath_bar_label1(obj, "-1"));
-			data.set(new object[] { "", "LABEL" }, "49:Riegel");
+			data.set(new object[] { "", "LABEL" }, "49\\Riegel");
 			data.set(new object[] { "", "ORDER" }, "2");
 			Assert.Equal("Riegel 2", BarParmDlg.ath_bar_label1(obj, "-1"));
 		}

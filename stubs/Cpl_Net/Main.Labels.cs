@@ -1,5 +1,5 @@
 // Replacement of the core library's object labels. A label holds one text for every country, or one
-// text a country as "COUNTRY:text" parts joined by '|', e.g. "DE:Rohr|EN:Pipe".
+// text a country as "COUNTRY\text" parts joined by '|', e.g. "49\Rohr|44\Pipe".
 using System.Globalization;
 using System.Text;
 
@@ -12,10 +12,10 @@ namespace Cpl_Net
 		{
 			if (string.IsNullOrEmpty(label)) return "";
 			string[] parts = label.Split('|');
-			if (parts.Length == 1 && label.IndexOf(':') < 0) return label;
+			if (parts.Length == 1 && label.IndexOf('\\') < 0) return label;
 			foreach (string p in parts)
 			{
-				int i = p.IndexOf(':');
+				int i = p.IndexOf('\\');
 				if (i < 0) continue;
 				if (country == null || country == "-1" || p.Substring(0, i) == country) return p.Substring(i + 1);
 			}
@@ -39,13 +39,13 @@ namespace Cpl_Net
 			return (label + " " + sb).Trim();
 		}
 
-		/// <summary>Sets in <paramref name="label"/> the text for <paramref name="country"/> ("COUNTRY:text" parts joined by '|'); an empty text removes the country's part, a label of one text for every country starts anew.</summary>
+		/// <summary>Sets in <paramref name="label"/> the text for <paramref name="country"/> ("COUNTRY\text" parts joined by '|'); an empty text removes the country's part, a label of one text for every country starts anew.</summary>
 		public static void bezSet(ref string label, string text, string country)
 		{
 			var parts = new System.Collections.Generic.List<string>();
 			foreach (string p in (label ?? "").Split('|'))
-				if (p.IndexOf(':') > 0 && p.Substring(0, p.IndexOf(':')) != country) parts.Add(p);
-			if (!string.IsNullOrEmpty(text)) parts.Add(country + ":" + text);
+				if (p.IndexOf('\\') > 0 && p.Substring(0, p.IndexOf('\\')) != country) parts.Add(p);
+			if (!string.IsNullOrEmpty(text)) parts.Add(country + "\\" + text);
 			label = string.Join("|", parts);
 		}
 

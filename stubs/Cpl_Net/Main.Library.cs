@@ -4,7 +4,7 @@
 // entry "" (TYPE, NAME, LABEL, CREATE, CHANGE) beside its data. A library file holds such a tree in
 // the plain DataText form, with the file's own header "" (TYPE "LIBRARY", FORMAT, CREATE, CHANGE):
 //   ("" ("TYPE" . "LIBRARY") ("FORMAT" . "2014"))
-//   ("FOLDER:Profiles" ("" ("TYPE" . "FOLDER") ("LABEL" . "49:Profile"))
+//   ("FOLDER:Profiles" ("" ("TYPE" . "FOLDER") ("LABEL" . "49\\Profile"))
 //     ("BAR:R60" ("" ("TYPE" . "BAR") ("NAME" . "R60")) ("BT" …)))
 // The current library file of a type is the configuration's ("*OBJ_LIB*" TYPE "LBR"). An object is
 // referred to by a string: "LIB:TYPE:Folder\…\Name" in the loaded library, "ATE:TYPE:Folder\…\Name"
