@@ -159,6 +159,8 @@ namespace NetCommands.Tests
 			});
 			Assert.Equal("175", shown);
 			Assert.Equal((150.0, 1, 1), (Obj<double>(1, "SN", 1, "GEN", "THICK"), Obj<int>(1, "SN", 1, "GEN", "LEFT"), Obj<int>(1, "SN", 1, "GEN", "RIGHT")));
+			// the separate shell S-01 keeps its own data
+			Assert.Equal((115.0, 10.0), (Obj<double>(2, "GEN", "THICK"), Obj<double>(2, "GEN", "CHAMFER")));
 		}
 
 		[Fact]

@@ -81,10 +81,17 @@ namespace NetCommands.Tests
 		{
 			FrontDlg.cpl_front_calc(_fp);
 			var dlg = new FrontDimControlDlg();
-			TestEnv.Run(dlg, () => TestEnv.Ctl<CheckBox>(dlg, "chk_is_width").Checked = true);
+			string eff = "";
+			TestEnv.Run(dlg, () =>
+			{
+				TestEnv.Ctl<CheckBox>(dlg, "chk_is_width").Checked = true;
+				eff = TestEnv.Ctl<Label>(dlg, "lbl_eff_right").Text;
+			});
 			int make = 0;
 			Assert.True(_fp.lobjGet(new object[] { "SETTING", "DIM", "WIDTH", "MAKE" }, ref make));
 			Assert.Equal(1, make);
+			// the first dimension line 1.5 text heights with their gaps (2.5 + 2 x 0.625) off the outline
+			Assert.Equal("5.625", eff);
 		}
 
 		[Fact]

@@ -30,6 +30,16 @@ namespace Cpl_Net
 
 		internal static void CloseFile(long file) { _files.Remove(file); }
 
+		/// <summary>A temporary object of the kind <paramref name="type"/> (its TYPE and header TYPE), alone in a drawing held in memory, never saved.</summary>
+		internal static Ename NewTemp(string type)
+		{
+			var d = new Drawing(new DataItem());
+			d._root.set(new object[] { 1, "TYPE" }, type);
+			d._root.set(new object[] { 1, "", "TYPE" }, type);
+			_files[++_lastFile] = d;
+			return new Ename { e0 = 1, e1 = _lastFile };
+		}
+
 		internal static Drawing File(long file) { return _files.TryGetValue(file, out Drawing d) ? d : null; }
 
 		static void Tag(DataItem d, long file)

@@ -5,7 +5,8 @@
 // An object's generic data (its TYPE and the values that make it what it is) is completed from its
 // type's preset in the configuration's "*ATH_OBJ_PROP*" ("*TYPE*"); its key (objKey) and the lines of
 // its label (objTxtGen, after its TXTGEN bits: StdId) are made from it. The object a command edits is
-// the first of the drawing's SELECTION entry of that type (editObj).
+// the first of the drawing's SELECTION entry of that type (editObj); another kind that it asks for is a
+// temporary object.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -91,13 +92,32 @@ namespace Cpl_Net
 			return l;
 		}
 
+		static System.Windows.Forms.Form _cmd;
+		static string _cmdType;
+		static readonly Dictionary<string, Ename> _cmdTemp = new Dictionary<string, Ename>();
+
 		/// <summary>
 		/// The object of the kind <paramref name="type"/> that the command works on: the first entity
 		/// of the drawing's selection (its entry SELECTION, the objects picked before the command, as
-		/// the CAD side keeps them) whose kind (objectType) or header TYPE is that type.
+		/// the CAD side keeps them) whose kind (objectType) or header TYPE is that type. The command is
+		/// the dialog the CAD side opened (the first open form, none before it shows), and its object
+		/// is of the kind it asks for first; for any other kind it is handed a temporary object of that
+		/// kind, the same until the command ends (the shell in which WallDlg edits a layer in ShellDlg).
 		/// </summary>
 		public static bool editObj(ref Ename e, string type)
 		{
+			var form = System.Windows.Forms.Application.OpenForms.Count > 0 ? System.Windows.Forms.Application.OpenForms[0] : null;
+			if (form == null || form != _cmd)
+			{
+				foreach (Ename t in _cmdTemp.Values) Drawing.CloseFile(t.e1);
+				_cmd = form; _cmdType = type; _cmdTemp.Clear();
+			}
+			if (type != _cmdType)
+			{
+				if (!_cmdTemp.TryGetValue(type, out Ename t)) _cmdTemp[type] = t = Drawing.NewTemp(type);
+				e = new Ename { e0 = t.e0, e1 = t.e1 };
+				return true;
+			}
 			Ename[] sel = new Ename[0];
 			Drawing.Current.Own("SELECTION")?.get(null, ref sel);
 			foreach (Ename s in sel)
