@@ -284,15 +284,18 @@ namespace NetCommands.Tests
 		public void ListMenusListTheProjectsOrdersAndKeepTheChosen(string menu, string section, string items) => With(() =>
 		{
 			string shown = null;
+			bool whole = false;
 			OnShown<BarTaggingListDlg>(d =>
 			{
 				var lb = TestEnv.Ctl<ListBox>(d, "order_lst_lb");
 				shown = string.Join("|", lb.Items.Cast<string>());
 				lb.SetSelected(0, false);
 				if (lb.Items.Count == 1) lb.SetSelected(0, true);
+				whole = TestEnv.Whole(d, "btn_OK") && TestEnv.Whole(d, "btn_Cancel");
 			});
 			Assert.True((bool)typeof(BarTaggingListDlg).GetMethod(menu).Invoke(null, null));
 			Assert.Equal(items, shown);
+			Assert.True(whole);
 			string[] keys = items.Split('|').Select(s => s.Split('\t')[0]).ToArray();
 			Assert.Equal(keys.Skip(keys.Length > 1 ? 1 : 0), Get<string[]>(section, "ACT_ORDER"));
 		});

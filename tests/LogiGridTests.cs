@@ -210,12 +210,17 @@ namespace NetCommands.Tests
 		});
 
 		[Fact]
-		public void MaterialFormatDialogStoresThePrecisionInTheMaterial() => With(() =>
+		public void MaterialFormatDialogStoresThePrecisionAndTheRoundingInTheMaterial() => With(() =>
 		{
 			Main.cfgSet(new object[] { "*CPL_MAT*", "MAT", "S235", "IS_FORM" }, 0);
-			OnOpen<MatFormatDlg>(d => TestEnv.Ctl<ComboBox>(d, "dec_cb").SelectedIndex = 3);
+			OnOpen<MatFormatDlg>(d =>
+			{
+				TestEnv.Ctl<ComboBox>(d, "dec_cb").SelectedIndex = 3;
+				Type(d, "rnd_tb", "0.25");
+			});
 			Assert.True(MatFormatDlg.ath_mat_format());
 			Assert.Equal(3, Cfg<int>("*CPL_MAT*", "MAT", "S235", "FORMAT", "DEC"));
+			Assert.Equal(0.25, Cfg<double>("*CPL_MAT*", "MAT", "S235", "FORMAT", "RND"));
 		});
 
 		[Fact]
@@ -237,11 +242,14 @@ namespace NetCommands.Tests
 		public void PhysicsDialogStoresTheDensityInMetricUnits() => With(() =>
 		{
 			var dlg = new MatSysPhysDlg();
+			bool whole = false;
 			TestEnv.Run(dlg, () =>
 			{
 				TestEnv.Ctl<RadioButton>(dlg, "radio_inches_us").PerformClick();
 				Type(dlg, "tb_dichte", "0.289019");
+				whole = TestEnv.Whole(dlg, "btn_OK") && TestEnv.Whole(dlg, "btn_Cancel");
 			});
+			Assert.True(whole);
 			Assert.Equal(500.0, Cfg<double>("*CPL_MAT*", "MAT", "S235", "PHYS", "DICHTE"), 3);
 			Assert.Equal(210.0, Cfg<double>("*CPL_MAT*", "MAT", "S235", "PHYS", "E-MODUL"));
 		});

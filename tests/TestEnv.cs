@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Application = Autodesk.AutoCAD.ApplicationServices.Application;
 using Xunit;
@@ -33,6 +35,14 @@ namespace NetCommands.Tests
 		public static T Ctl<T>(Form form, string name) where T : Control
 		{
 			return (T)form.Controls.Find(name, true)[0];
+		}
+
+		/// <summary>Whether the named button of panel4 shows whole: its corners lie in the dialog's client area, where no other control covers them.</summary>
+		public static bool Whole(Form form, string button)
+		{
+			var b = Ctl<Button>(form, button);
+			Rectangle r = form.RectangleToClient(b.RectangleToScreen(b.ClientRectangle));
+			return new[] { r.Location, new Point(r.Right - 1, r.Bottom - 1) }.All(p => form.ClientRectangle.Contains(p) && form.GetChildAtPoint(p) == b.Parent);
 		}
 
 		/// <summary>

@@ -270,6 +270,7 @@ namespace SolriNia.Basics
 			this.panel4.Controls.Add(this.btn_OK);
 			this.panel4.Controls.Add(this.btn_Cancel);
 			this.panel4.Controls.Add(this.btn_Help);
+			this.panel4.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			this.panel4.Location = new System.Drawing.Point(41, 226);
 			this.panel4.Name = "panel4";
 			this.panel4.Size = new System.Drawing.Size(231, 24);

@@ -20,8 +20,8 @@ namespace SolriNia.Dialoge
 			tb_join.ScrollBars = ScrollBars.Both;
 			tb_join.Text = (Cpl_Net.Main.cfgGet("*C3D_JOIN*")?.ToString() ?? "").Replace("\n", "\r\n");
 			Controls.Add(tb_join);
-			panel4.Location = new Point(141, 222);
 			ClientSize = new Size(384, 256);
+			panel4.Location = new Point(141, 222);
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			MaximizeBox = MinimizeBox = false;
 			StartPosition = FormStartPosition.CenterParent;

@@ -19,8 +19,8 @@ namespace SolriNia.Dialoge
 			radio_all.Checked = true;
 			Controls.Add(radio_all);
 			Controls.Add(radio_attach);
-			panel4.Location = new Point(41, 66);
 			ClientSize = new Size(284, 100);
+			panel4.Location = new Point(41, 66);
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			MaximizeBox = MinimizeBox = false;
 			StartPosition = FormStartPosition.CenterParent;

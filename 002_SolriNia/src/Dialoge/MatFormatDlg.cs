@@ -144,9 +144,6 @@ namespace SolriNia.Dialoge
         obj = stack[stack.Length - 1];
         obj = obj.Substring(obj.LastIndexOf('\\') + 1);
       }
-      // The properties are read again from the manager on every change. This replaces m_matProp,
-      // so earlier edits that were never passed to propSet are lost.
-      m_matMgr.propGet(obj, ref m_matProp);
       DataItem dataItem = new DataItem();
       dataItem.set((object)"dec", (object)"DIMDEC");
       dataItem.set((object)"adec", (object)"DIMADEC");

@@ -102,7 +102,7 @@ namespace SolriNia.Dialoge
             // 
             // panel4
             // 
-            this.panel4.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.panel4.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.panel4.Location = new System.Drawing.Point(320, 510);
             this.panel4.TabIndex = 0;
             // 
@@ -417,20 +417,18 @@ namespace SolriNia.Dialoge
             this.setHelpMAP();
 
             // Sheets (gb4) and machining (gb5) apply only to bars. For other kinds they are hidden
-            // and panel4 moves up, from y 510 to y 421, into the space they leave.
+            // and panel4 moves up, from below gb3 to just below gb7, into the space they leave.
             if (m_obj_type == "BAR")
             {
                 gb4.Visible = true;
                 gb5.Visible = true;
-
-                panel4.Location = new System.Drawing.Point(320, 510);
             }
             else
             {
                 gb4.Visible = false;
                 gb5.Visible = false;
 
-                panel4.Location = new System.Drawing.Point(320, 421);
+                panel4.Top = gb7.Bottom + 6;
             }
 
             if (m_obj_type == "BAR")
