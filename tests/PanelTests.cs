@@ -132,12 +132,18 @@ namespace NetCommands.Tests
 			string label = null;
 			bool prev = false;
 			int page = 0;
+			int[] items = null;
+			double[] sides = null;
 			Assert.Equal(DialogResult.OK, TestEnv.Run(dlg, () =>
 			{
 				TestEnv.Ctl<ListBox>(dlg, "lb_txt_lst").SelectedIndex = 12;
 				label = TestEnv.Ctl<Label>(dlg, "lbl_text").Text;
 				prev = TestEnv.Ctl<Button>(dlg, "btn_prev").Enabled;
 				page = Get<int>("*DL_SLD*", "PAGE");
+				// The page's frames 37, 21, 2, 18, 3 (a rhombus) and 19: the divided ones with their dividing line.
+				items = Enumerable.Range(0, 6).Select(i => TestEnv.Ctl<SolriNia.Controls.CplDisplayImage>(dlg, "img" + i).gdx().lenGet()).ToArray();
+				VertexArray rhombus = TestEnv.Ctl<SolriNia.Controls.CplDisplayImage>(dlg, "img4").gdx().getDisplayList()[0].geomVl;
+				sides = Enumerable.Range(0, rhombus.len()).Select(i => Math.Round(rhombus.getVertex(i).bulgLen(), 6)).Distinct().ToArray();
 				typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
 					.Invoke(TestEnv.Ctl<Control>(dlg, "img4"), new object[] { EventArgs.Empty });
 			}, "btn_Cancel"));
@@ -145,6 +151,14 @@ namespace NetCommands.Tests
 			Assert.True(prev);
 			Assert.Equal(1, page);
 			Assert.Equal(13, Get<int>("*DL_SLD*", "N"));
+			Assert.Equal(new[] { 2, 2, 1, 2, 1, 2 }, items);
+			Assert.Single(sides);
+			// The symbols kept for the CAD side read back from the configuration as the host writes it on exit.
+			string file = Path.GetTempFileName();
+			File.WriteAllText(file, Main.cfgGet("*DL_SLD*").ToString());
+			DataItem[] kept = null, read = null;
+			Assert.True(Main.cfgGet(new object[] { "*DL_SLD*", "SYM_LST" }, ref kept) && Main.dwgInfo(file).get("SYM_LST", ref read));
+			Assert.Equal(kept.Select(d => d.ToString()), read.Select(d => d.ToString()));
 		});
 
 		[Fact]

@@ -1,7 +1,8 @@
 // The plain text form of a DataItem, used by the replacement for the configuration, the message
 // catalog, the drawing file and the object library. One entry a list, Lisp-like:
 //   ("KEY" . value)        a leaf;  value: 12, 1.5, "text", T, nil, #e7 (entity 7),
-//                          #p(x y z) (point), #(v v ...) (array), geometry (DataText.Geometry.cs)
+//                          #p(x y z) (point), #(v v ...) (array), #d(entry …) (a directory in an
+//                          array), geometry (DataText.Geometry.cs)
 //   ("KEY" entry entry …)  a directory; keys are strings or integers.
 // ';' starts a comment to the end of the line.
 using System;
@@ -57,6 +58,7 @@ namespace Cpl_Net
 					for (int i = 0; i < a.Length; i++) { if (i > 0) sb.Append(' '); WriteValue(sb, a.GetValue(i)); }
 					sb.Append(')');
 					break;
+				case DataItem d2 when d2.isDir(): sb.Append("#d("); foreach (var e in d2.Entries) WriteEntry(sb, e.Key, e.Value, 0); sb.Append(')'); break;
 				case DataItem d2: WriteValue(sb, d2.Value); break;
 				default: if (!WriteGeom(sb, v)) sb.Append(Convert.ToString(v, Inv)); break;
 			}
@@ -111,10 +113,15 @@ namespace Cpl_Net
 					Expect(')');
 					return;
 				}
+				parent.set(new[] { key }, Dir());
+			}
+
+			DataItem Dir()
+			{
 				var dir = new DataItem();
 				while (SkipSpace() && _t[_i] != ')') Entry(dir);
 				Expect(')');
-				parent.set(new[] { key }, dir);
+				return dir;
 			}
 
 			object Atom()
@@ -141,6 +148,7 @@ namespace Cpl_Net
 					if (k == 'e') { _i += 2; return new Ename(Convert.ToInt64(Word(), Inv)); }
 					if (k == 'p') { _i += 2; var v = List(); return new Point3d(Convert.ToDouble(v[0]), Convert.ToDouble(v[1]), v.Count > 2 ? Convert.ToDouble(v[2]) : 0); }
 					if (k == '(') { _i += 1; return ToArray(List()); }
+					if (k == 'd') { _i += 2; Expect('('); return Dir(); }
 				}
 				if (c == '#' && _i + 1 < _t.Length && "vmxlrq".IndexOf(_t[_i + 1]) >= 0) { char g = _t[_i + 1]; _i += 2; return ReadGeom(g, List()); }
 				string w = Word();

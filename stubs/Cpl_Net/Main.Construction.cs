@@ -397,8 +397,9 @@ namespace Cpl_Net
 		/// The preview of the leader in *LDR_PARM*: GEN its settings, PARM its placement (MTX) and kind
 		/// (TYPE). It draws the leader line VL and its text (TXT; a section symbol's, TYPE CSSYM, is
 		/// *CSSYM* START and TXT) DIMTXT high, the text's box held at the end of the line by the
-		/// point ALIGN names (T, C, B and L, C, R, e.g. CR), framed as FRAME's base shape says (1
-		/// a rectangle, 2 a circle, 3 a triangle, 4 a hexagon; 8 and others none) in its colour SDIMCLRT.
+		/// point ALIGN names (T, C, B and L, C, R, e.g. CR), framed as FRAME's low four bits say (1
+		/// and 5 a rectangle, 2 a circle, 3 a rhombus, 4 a hexagon, 6 rounded; 8 and others none),
+		/// divided across by 16 and upright by 32, in its colour SDIMCLRT.
 		/// </summary>
 		public static GdxInterface gdx_image_ldr()
 		{
@@ -424,13 +425,19 @@ namespace Cpl_Net
 			Vector3d mv = new Vector3d(end.x + dx, end.y + dy);
 			dl.Txt(regl.move(mv), 1, c);
 			double g = h / 4, cx = mv.x + w / 2, cy = mv.y + h / 2, s = Math.Max(w, h) / 2 + g;
-			switch (frame & 7)
+			VertexArray f = new VertexArray();
+			switch (frame & 15)
 			{
-				case 1: dl.Vl(gOutline(0x01, new Vector3d(mv.x - g, mv.y - g), w + 2 * g, h + 2 * g), 0, c); break;
-				case 2: dl.Vl(gOutline(0x16, new Vector3d(cx, cy), s * 1.2), 0, c); break;
-				case 3: dl.Vl(gOutline(0x1c, new Vector3d(cx, cy), s * 2), 0, c); break;
-				case 4: dl.Vl(gOutline(0x22, new Vector3d(cx, cy), s * 1.3).rotate(Math.PI / 2, new Point3d(cx, cy)), 0, c); break;
+				case 1: case 5: f = gOutline(0x01, new Vector3d(mv.x - g, mv.y - g), w + 2 * g, h + 2 * g); break;
+				case 2: f = gOutline(0x16, new Vector3d(cx, cy), s * 1.2); break;
+				case 3: f = gOutline(0x1c, new Vector3d(cx, cy), s * 2); break;
+				case 4: f = gOutline(0x22, new Vector3d(cx, cy), s * 1.3).rotate(Math.PI / 2, new Point3d(cx, cy)); break;
+				case 6: f = gOutline(0x21, new Vector3d(cx, cy), h + 2 * g, w + h + 4 * g).rotate(Math.PI / 2, new Point3d(cx, cy)); break;
 			}
+			dl.Vl(f, 0, c);
+			Point3d lo = null, hi = null;
+			if (f.extents(ref lo, ref hi) && (frame & 16) != 0) dl.Vl(Line(lo.x, cy, hi.x, cy), 0, c);
+			if (f.extents(ref lo, ref hi) && (frame & 32) != 0) dl.Vl(Line(cx, lo.y, cx, hi.y), 0, c);
 			return dl.Done();
 		}
 

@@ -58,9 +58,9 @@ namespace Cpl_Net
 		/// <summary>
 		/// A standard outline at <paramref name="basis"/>: 0x01 a rectangle of width p[0] and height
 		/// p[1] from that corner, 0x0a one centred on it, 0x16 a circle of radius |p[0]| about it (two
-		/// half arcs from +X), 0x1c a triangle about it with corners |p[0]| away (point up, down for a
-		/// negative p[0]; the side facing the point halved), 0x22 a hexagon about it with corners
-		/// |p[0]| away (a side at +X). Other codes give an empty array.
+		/// half arcs from +X), 0x1c a rhombus about it with corners |p[0]| away (from +X), 0x21 one
+		/// rounded at both ends about it, p[0] wide and p[1] long along Y (from its lower end), 0x22
+		/// a hexagon about it with corners |p[0]| away (a side at +X). Other codes give an empty array.
 		/// </summary>
 		public static VertexArray gOutline(int type, Vector3d basis, params double[] p)
 		{
@@ -79,11 +79,17 @@ namespace Cpl_Net
 			else if (type == 0x0a && p.Length >= 2) return gOutline(0x01, new Vector3d(o.x - p[0] / 2, o.y - p[1] / 2, o.z), p[0], p[1]);
 			else if ((type == 0x1c || type == 0x22) && p.Length >= 1)
 			{
-				double r = Math.Abs(p[0]), up = p[0] < 0 ? -1 : 1;
+				double r = Math.Abs(p[0]);
 				var c = new List<Point3d>();
 				if (type == 0x22) for (int i = 0; i < 6; i++) c.Add(polar(o, Math.PI / 6 + i * Math.PI / 3, r));
-				else { c.Add(polar(o, up * Math.PI * 7 / 6, r)); c.Add(polar(o, up * Math.PI / 2, r)); c.Add(polar(o, -up * Math.PI / 6, r)); c.Add(new Point3d(o.x, o.y - up * r / 2, o.z)); }
+				else for (int i = 0; i < 4; i++) c.Add(polar(o, i * Math.PI / 2, r));
 				for (int i = 0; i < c.Count; i++) vl.append(new Vertex(c[i], c[(i + 1) % c.Count]));
+			}
+			else if (type == 0x21 && p.Length >= 2)
+			{
+				double r = p[0] / 2, l = p[1] / 2 - r;
+				Point3d a = new Point3d(o.x - r, o.y - l, o.z), b = new Point3d(o.x + r, o.y - l, o.z), c = new Point3d(o.x + r, o.y + l, o.z), d = new Point3d(o.x - r, o.y + l, o.z);
+				vl.append(new Vertex(a, b, 1)).append(new Vertex(b, c)).append(new Vertex(c, d, 1)).append(new Vertex(d, a));
 			}
 			return vl;
 		}
