@@ -82,6 +82,7 @@ namespace NetCommands.Tests
 			string[] lots = null;
 			TestEnv.Run(dlg, () =>
 			{
+				Type(dlg, "architect_tb", "Neu", "floor_tb");
 				OnOpen<BuildObjNewDlg>(n => Type(n, "name_tb", "DG", "is_copy_chk"));
 				TestEnv.Ctl<Button>(dlg, "add_btn").PerformClick();
 				lots = Nodes(TestEnv.Ctl<TreeView>(dlg, "project_tv").Nodes[0].Nodes[0]);
@@ -92,6 +93,10 @@ namespace NetCommands.Tests
 			Assert.Equal(E(1), Get<Ename>(dg, "TOP"));
 			Assert.Contains(dg, Get<Ename[]>(E(1), "SUB"));
 			Assert.Equal("LOT", Get<string>(dg, new object[] { "", "TYPE" }));
+			// the lots' own architects stay empty and inherit the project's
+			Assert.Equal(new[] { "", "" }, new[] { Get<string>(E(2), "ARCHITECT"), Get<string>(dg, "ARCHITECT") });
+			string architect = "";
+			Assert.True(Main.buildDataGet(E(2), "ARCHITECT", ref architect) && architect == "Neu");
 			Ename obj = null;
 			Assert.True(Main.cfgGet(new object[] { "*BUILD*", "OBJ" }, ref obj) && obj.Equals(dg));
 			Assert.Contains("\"DG\"", TestEnv.SaveDrawing());

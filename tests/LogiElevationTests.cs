@@ -62,11 +62,13 @@ namespace NetCommands.Tests
 			Assert.Equal(DialogResult.OK, TestEnv.Run(dlg, () =>
 			{
 				shown = Texts(dlg, "project_lbl", "lot_lbl", "lot_label_lbl", "tb_tag", "tb_position", "lbl_dim", "lbl_serie", "tb_label");
-				Type(dlg, "tb_position", "7", "tb_nbr");
+				Type(dlg, "tb_position", "2", "tb_nbr");
 			}));
 			Assert.Equal("P-100|Los 1|Nordseite|W1|1|1270 x 2540|FW 50 Fenster|Fenster", shown);
-			Assert.Equal("7", Cfg("", "*LOGI_ELEM*", "CPOS"));
-			Assert.Equal("7", Dwg(W1, "", "CPOS"));
+			// 2 to 4 are the offer's other positions; the offer's entry of the element is renamed
+			Assert.Equal("5", Cfg("", "*LOGI_ELEM*", "CPOS"));
+			Assert.Equal("5", Dwg(W1, "", "CPOS"));
+			Assert.Equal("5", Dwg(Main.dictObj("LOGI_OFFER", "A-7"), "", "ELEVATION", 1, "NAME"));
 		});
 
 		[Fact]

@@ -29,7 +29,7 @@ namespace NetCommands.Tests
 (7 (""ENTITY"" . ""XRECORD"") (""JOB"" . ""J-30"") (""OFFER"" . ""A-30"") (""OBJECT"" . ""Schule Nord"")
   (""ELEVATION"" (1 (""NAME"" . ""1"") (""NBR"" . 2) (""LABEL"" . ""Fenster"") (""XREC"" . #e12) (""INSERT"" . #(#e8)))
     (2 (""NAME"" . ""2"") (""NBR"" . 1) (""LABEL"" . ""Tür"") (""XREC"" . #e13)) (3 (""NAME"" . ""3"") (""NBR"" . 4) (""LABEL"" . ""Oberlicht"") (""XREC"" . #e14))))
-(8 (""ENTITY"" . ""ATH_POLY"") (""TYPE"" . ""LOGI_ELEM"") (""BUILD"" . #e2) (""TAG"" (1 . ""W1"")) (""CPOS"" . ""1"") (""NBR"" . 2) (""PANEL"" . #(#e4 #e5))
+(8 (""ENTITY"" . ""ATH_POLY"") (""TYPE"" . ""LOGI_ELEM"") (""BUILD"" . #e2) (""TAG"" (1 . ""W1"")) (""CPOS"" . ""1"") (""NBR"" . 2) (""OBJECT"" . #e7) (""PANEL"" . #(#e4 #e5))
   (""OUTL"" . #l(#x(0 0 0 1200 0 0 0) #x(1200 0 0 1200 2400 0 0) #x(1200 2400 0 0 2400 0 0) #x(0 2400 0 0 0 0 0))))
 (9 (""ENTITY"" . ""ATH_POLY"") (""TYPE"" . ""LOGI_ELEM"") (""TAG"" (1 . ""W1"")) (""CPOS"" . ""2"") (""NBR"" . 3))
 (10 (""ENTITY"" . ""DICTIONARY""))
@@ -98,12 +98,14 @@ namespace NetCommands.Tests
 			{
 				dim = TestEnv.Ctl<Label>(dlg, "lbl_dim").Text;
 				msg = TestEnv.Ctl<Label>(dlg, "lbl_msg").Text;
-				Type(dlg, "tb_position", "7");
+				Type(dlg, "tb_position", "2");
 			});
 			Assert.Equal("1200 x 2400", dim);
 			Assert.Equal("W1 : 1 Objekte - Anzahl gesamt:5", msg);
-			Assert.Equal("7", Get<string>(E(8), "CPOS"));
-			Assert.Equal("7", Cfg<string>("*LOGI_ELEM*", "CPOS"));
+			// 2 and 3 are the offer's other positions; the offer's entry of the element is renamed
+			Assert.Equal("4", Get<string>(E(8), "CPOS"));
+			Assert.Equal("4", Cfg<string>("*LOGI_ELEM*", "CPOS"));
+			Assert.Equal("4", Get<string>(E(7), new object[] { "ELEVATION", 1, "NAME" }));
 		});
 
 		[Fact]

@@ -10,6 +10,11 @@ namespace Cpl_Net
 
 		internal readonly DataItem Data;
 		internal readonly int Mode;
+		/// <summary>True where the pointer is on an object's building record (BUILD), which lies over its data.</summary>
+		bool Build;
+		DataItem Rec => Build ? Data.get("OBJ_PROP") : null;
+		/// <summary>Where <paramref name="path"/> is: the building record where it holds it, else the object's data.</summary>
+		DataItem Over(object path) => Rec?.get(path) != null ? Rec : Data;
 
 		internal DtaFilePointer(DataItem data, int mode) { Data = data; Mode = mode; }
 
@@ -22,8 +27,13 @@ namespace Cpl_Net
 			else if (target is string s && (Main.cfgGet(s) != null || mode == kReadWrite && Main.cfgSet(s, new DataItem()))) data = Main.CfgNode(s);
 			// An object's property record (OBJ_PROP: its label settings) is a store of its own beside its data.
 			if (target is Ename && data != null && type == DtaType.OBJ_PROP && (data.get("OBJ_PROP") != null || mode == kReadWrite && data.set("OBJ_PROP", new DataItem()))) data = data.get("OBJ_PROP");
+			// An insert of an object (kObject on an entity naming its OBJECT, as a logical element names its offer) opens that object's data.
+			Ename obj = null;
+			if (target is Ename && data != null && type == DtaType.kObject && data.get("OBJECT", ref obj) && Drawing.Current.Data(obj) != null) data = Drawing.Current.Data(obj);
 			if (extra is object[] sub && data != null && (data.get(sub) != null || mode == kReadWrite && data.set(sub, new DataItem()))) data = data.get(sub);
-			return data == null ? null : new DtaFilePointer(data, mode);
+			// The building record (BUILD: the text settings that BuildObjNewDlg writes as OBJ_PROP, and the values that
+			// BuildAdminDlg caches, inherited ones too) is that record as a whole; a key it lacks is the object's own.
+			return data == null ? null : new DtaFilePointer(data, mode) { Build = target is Ename && type == DtaType.BUILD };
 		}
 
 		public static void close(ref DtaFilePointer fp) { fp = null; }
@@ -31,13 +41,14 @@ namespace Cpl_Net
 		public void Dispose() { }
 
 		/// <summary>A copy of the data at <paramref name="path"/>, or null.</summary>
-		public DataItem get(object path) { var d = Data.get(path); return d == null ? null : new DataItem(d); }
-		public bool get<T>(object path, ref T value) { return Data.get(path, ref value); }
+		public DataItem get(object path) { var d = Build && DataItem.PathOf(path).Length == 0 ? Rec : Over(path).get(path); return d == null ? null : new DataItem(d); }
+		public bool get<T>(object path, ref T value) { return Over(path).get(path, ref value); }
 		/// <summary>Sets the data at <paramref name="path"/>; all of it for an empty path, where the object keeps its own entry "" (its type) and ENTITY (its kind of CAD object) that the new data lacks.</summary>
 		public bool set(object path, object value)
 		{
 			if (Mode == kRead || Mode == kReadOnly) return false;
-			if (DataItem.PathOf(path).Length > 0 || !(value is DataItem d)) return Data.set(path, value);
+			if (Build && DataItem.PathOf(path).Length == 0) return Data.set("OBJ_PROP", value);
+			if (DataItem.PathOf(path).Length > 0 || !(value is DataItem d)) return Over(path).set(path, value);
 			DataItem own = new DataItem(Data), all = new DataItem(d);
 			foreach (string k in new[] { "", "ENTITY" }) if (all.get(k) == null && own.get(k) != null) all.set(k, own.get(k));
 			return Data.set(null, all);
@@ -49,7 +60,7 @@ namespace Cpl_Net
 		/// <summary>The keys of the directory at <paramref name="path"/>; false where there is none.</summary>
 		public bool dir<T>(object path, ref T[] keys)
 		{
-			var node = Data.get(path);
+			var node = Over(path).get(path);
 			return node != null && node.getKeyList(ref keys);
 		}
 

@@ -1,6 +1,7 @@
 // Replacement of the core library's DtaType: the kind of data store that DtaFilePointer.open is asked
-// for, with every name that the plug-in passes. The replacement keeps one data tree per object, so
-// the kind does not change where the data is read or written.
+// for, with every name that the plug-in passes. The replacement keeps an object's data in one tree;
+// the kinds that callers open as stores of their own are told apart in DtaFilePointer.open: OBJ_PROP
+// and BUILD (the object's property record), kObject (the object that an insert names).
 namespace Cpl_Net
 {
 	public enum DtaType

@@ -366,7 +366,7 @@ namespace SolriNia.Dialoge
                 #region position evaluation
 
                 // build fp
-                DtaFilePointer fp_build0 = null;
+                DtaFilePointer fp_build0 = DtaFilePointer.open(DtaType.kObject, DtaFilePointer.kReadWrite, panel_act);
                 int build_elevation = -1;
                 DataItem dblot = null;
                 DataKey dbkey = new DataKey();
@@ -383,7 +383,7 @@ namespace SolriNia.Dialoge
                     if (fp_build0.get(new object[]{ "ELEVATION", (int)elevations[i], "INSERT" }, ref edat))
                     {
                         if (edat.Contains(panel_act))
-                            build_elevation = i;
+                            build_elevation = (int)elevations[i];
                     }
                 }
 

@@ -507,7 +507,7 @@ namespace SolriNia.Dialoge
                 DtaFilePointer fp_attach = DtaFilePointer.open(DtaType.kObject, DtaFilePointer.kReadWrite, attach, null);
 
                 // Only entries whose INSERT list contains the edited attachment count as this
-                // element's own entry; its index is kept so its own name is not treated as a
+                // element's own entry; its key is kept so its own name is not treated as a
                 // clash.
                 object[] id_lst = new object[0];
                 fp_attach.dir("ELEVATION", ref id_lst);
@@ -520,7 +520,7 @@ namespace SolriNia.Dialoge
                     if (fp_attach.get(new object[] { "ELEVATION", (int)id_lst[i], "INSERT" }, ref _attach_lst))
                     {
                         if (CplArray.Contains(_attach_lst, attach))
-                            own = i;
+                            own = (int)id_lst[i];
                     }
                 }
 
