@@ -120,6 +120,18 @@ namespace NetCommands.Tests
 		});
 
 		[Fact]
+		public void RenumberingOpensOnTheShippedProjectOfTheExampleDrawing() => With(1, () =>
+		{
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			TestEnv.OpenDrawing(File.ReadAllText(Path.Combine(dir, "..", "..", "config", "build.dwg")));
+			Main.cfgSet("*BUILD*", Main.dwgInfo(Path.Combine(dir, "cpl.cfg")).get("*BUILD*"));
+			var dlg = new BuildRenumberDlg();
+			string order = null, start = null;
+			TestEnv.Run(dlg, () => { order = TestEnv.Ctl<Label>(dlg, "order_lbl").Text; start = TestEnv.Ctl<TextBox>(dlg, "position_tb").Text; }, "btn_Cancel");
+			Assert.Equal(new[] { "P-200", "3" }, new[] { order, start });
+		});
+
+		[Fact]
 		public void RenumberingStartsPastTheNumbersInUseAndTakesOneFromTheList() => With(1, () =>
 		{
 			Main.cfgSet(new object[] { "*BUILD*", "RENUMBER", "BUILD" }, E(1));
