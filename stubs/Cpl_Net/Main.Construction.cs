@@ -436,8 +436,11 @@ namespace Cpl_Net
 			}
 			dl.Vl(f, 0, c);
 			Point3d lo = null, hi = null;
-			if (f.extents(ref lo, ref hi) && (frame & 16) != 0) dl.Vl(Line(lo.x, cy, hi.x, cy), 0, c);
-			if (f.extents(ref lo, ref hi) && (frame & 32) != 0) dl.Vl(Line(cx, lo.y, cx, hi.y), 0, c);
+			if (f.extents(ref lo, ref hi))
+			{
+				if ((frame & 16) != 0) dl.Vl(Line(lo.x, cy, hi.x, cy), 0, c);
+				if ((frame & 32) != 0) dl.Vl(Line(cx, lo.y, cx, hi.y), 0, c);
+			}
 			return dl.Done();
 		}
 
