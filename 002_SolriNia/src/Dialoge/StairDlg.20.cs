@@ -16,7 +16,8 @@ namespace SolriNia.Dialoge {
         /// each step moves by two.
         /// </summary>
         private void ath_stair_course_update(DtaFP obj, int c) {
-            if (obj == null)
+            // c names no entry where a landing is the stair's first one: there is no flight to spread.
+            if (obj == null || obj.get(new object[]{ "C", c }) == null)
                 return;
 
             // Sub-paths under "BEAM" that are copied. Any other beam setting on the neighbouring
