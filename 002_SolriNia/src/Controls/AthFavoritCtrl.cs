@@ -407,8 +407,7 @@ namespace SolriNia.Controls
 
 		/// <summary>
 		/// If a disabled entry is selected, the selection moves forward to the next enabled entry,
-		/// wrapping to index 0 at the end. At least one entry must be enabled, or the loop never
-		/// ends.
+		/// wrapping to index 0 at the end. If no entry is enabled, the selection is left as it is.
 		/// </summary>
 		private void CplListbox_SelectedIndexChanged(object sender, EventArgs e)
 		{
@@ -427,11 +426,12 @@ namespace SolriNia.Controls
 						selectedIndex = 0;
 
 					nextItem = Items[selectedIndex] as ListBoxItem;
-				} while (!nextItem.Enabled);
+				} while (!nextItem.Enabled && selectedIndex != this.SelectedIndex);
 
 				// Selecting the new entry raises this event again, but that entry is enabled, so
 				// the handler stops there.
-				SetSelected(selectedIndex, true);
+				if (nextItem.Enabled && selectedIndex != this.SelectedIndex)
+					SetSelected(selectedIndex, true);
 			}
 		}
 
@@ -589,7 +589,7 @@ namespace SolriNia.Controls
 				if (ok && _treeMapInvers != null && _treeMapInvers.ContainsKey(lastSelectedElem))
 					selectItem(lastSelectedElem);
 				else
-					this.SelectedNode = this.Nodes[0];
+					this.SelectedNode = this.Nodes.Count > 0 ? this.Nodes[0] : null;
 
 				this.Select();
 				return false;
@@ -597,7 +597,7 @@ namespace SolriNia.Controls
 
 			if(!_treeMapInvers.ContainsKey(e))
 			{
-				this.SelectedNode = this.Nodes[0];
+				this.SelectedNode = this.Nodes.Count > 0 ? this.Nodes[0] : null;
 				return false;
 			}
 
