@@ -307,7 +307,7 @@ namespace SolriNia.Controls
 		{
 			// Does nothing until the control has a window handle, so property setters that run
 			// during designer initialisation do not build the tree.
-			if (!IsHandleCreated || !Enabled)
+			if (!IsHandleCreated || !Enabled || _objLibrary == null || _objCatalog == null || _objDrawing == null)
 				return;
 
 			_objLibrary.CurrentFilter = LibType;
