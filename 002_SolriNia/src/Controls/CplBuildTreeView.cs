@@ -195,9 +195,9 @@ namespace SolriNia.Controls {
           buildSubTree(nd, e[i]);  // Rekursion
         }
       }
-      // With a file set, the group pass reuses the lot array from above.
+      // With a file set, only the SUB lots above are listed; the groups come from this drawing.
+      e = new Ename[0];
       if (m_fileName == null) {
-        e = new Ename[0];
         string[] ss = Main.dictDir("BUILD_GROUP");
         for (int i = 0; i < ss.GetLength(0); i++) {
           string[] path = new string[] { "BUILD_GROUP", ss[i] };
@@ -208,9 +208,12 @@ namespace SolriNia.Controls {
         }
       }
       for (int i = 0; i < e.GetLength(0); i++) {
-        // e1 stays a fresh Ename, so a group is added only when e0 matches an empty one.
+        // e1 is read from the group's TOP, so a group is added only under its parent.
         Ename e1 = new Ename();
         using (DtaFilePointer fp = DtaFilePointer.open(DtaType.IRIS, DtaFilePointer.kReadWrite, e[i])) {
+          DataKey key = new DataKey();
+          key.set("TOP");
+          fp.get(key, ref e1);
           if (e1.e0 == e0.e0 && e1.e1 == e0.e1) {
             TreeNode nd = root.Nodes.Add(itemText(e[i]));
             Map.Add(nd, e[i]);
