@@ -41,10 +41,24 @@ namespace SolriNia.Controls
 			if (data != null)
 			{
 				data.getKeyList(ref lstKeys);
-				// The combo index is taken to be the key's index, which holds only when no value
-				// was skipped in addDataItemValues.
+				// The combo index is the key's index less the keys before it whose value was
+				// skipped in addDataItemValues.
 				if (lstKeys.Length > 0 && CplArray.Contains(lstKeys, key))
-					SelectedIndex = CplArray.IndexOf(lstKeys, key);
+				{
+					int keyIndex = CplArray.IndexOf(lstKeys, key);
+					int comboIndex = 0;
+					for (int i = 0; i < keyIndex; i++)
+					{
+						string strValue = "";
+						data.get(lstKeys[i], ref strValue);
+						if (strValue.Length > 0)
+							comboIndex++;
+					}
+					string strKeyValue = "";
+					data.get(lstKeys[keyIndex], ref strKeyValue);
+					if (strKeyValue.Length > 0 && comboIndex < Items.Count)
+						SelectedIndex = comboIndex;
+				}
 			}
 		}
 
@@ -55,10 +69,19 @@ namespace SolriNia.Controls
 			if (data != null)
 			{
 				data.getKeyList(ref lstKeys);
-				// A negative index such as -1 (no selection) passes this check and throws when
-				// read.
-				if (lstKeys.Length > selectedIndex)
-					strKey = (string)lstKeys[selectedIndex];
+				// The combo index counts only the keys whose value is not empty, as
+				// addDataItemValues adds them. A negative index such as -1 (no selection) yields
+				// an empty key.
+				for (int i = 0, n = -1; i < lstKeys.Length && selectedIndex >= 0; i++)
+				{
+					string strValue = "";
+					data.get(lstKeys[i], ref strValue);
+					if (strValue.Length > 0 && ++n == selectedIndex)
+					{
+						strKey = (string)lstKeys[i];
+						break;
+					}
+				}
 			}
 			return strKey;
 		}
