@@ -32,7 +32,7 @@ namespace SolriNia.Controls {
           string value = "";
           if (d.get(c, ref value) == true) {
             m_countryMap.Add(c, value);
-            Items.Insert(i, value);
+            Items.Add(value);
           }
         }
       }
