@@ -602,8 +602,8 @@ namespace SolriNia.Controls
                     try {
                         val = Main.cplAtoF(input);
                         // Integer input is parsed with the same number parser and stored as
-                        // double.
-                        val_tmp = val;
+                        // int.
+                        val_tmp = (int)val;
                     }
                     catch {
                         error = Main.getMsg("ATH_OBJ026", "Eintragung ungültig");
@@ -656,11 +656,11 @@ namespace SolriNia.Controls
                     // Jetzt wird ° entsorgt. Immer in deg...
                     string val = e.Value.ToString().TrimEnd(new char[] { ' ', '°' });
                     try {
-                        double ret_val = Convert.ToDouble(val);
+                        double ret_val = Convert.ToDouble(val, System.Globalization.CultureInfo.InvariantCulture);
                         // Angles are normalised to one decimal with a degree sign. For example,
                         // "45 °" becomes "45.0°". Text that does not parse is left for
                         // CellValidating to reject.
-                        e.Value = ret_val.ToString("F1") + '°';
+                        e.Value = ret_val.ToString("F1", System.Globalization.CultureInfo.InvariantCulture) + '°';
                         e.ParsingApplied = true;
                     }
                     catch {
@@ -760,10 +760,10 @@ namespace SolriNia.Controls
             if(0 > row || row >= m_Data.Count || 0 > col || col >= ((object[])m_Data[row]).Length)
                 return false;
 
-            if(CurrentCell is DataGridViewComboBoxCell) {
-                // For combobox cells the result is the position of the current cell's value in the
+            if(Rows[row].Cells[col] is DataGridViewComboBoxCell) {
+                // For combobox cells the result is the position of the requested cell's value in the
                 // column's pick list.
-                val = CplArray.IndexOf<object>((object[])((object[])m_ColumnData[col])[3], CurrentCell.Value);
+                val = CplArray.IndexOf<object>((object[])((object[])m_ColumnData[col])[3], Rows[row].Cells[col].Value);
                 return true;
             }
             else {
