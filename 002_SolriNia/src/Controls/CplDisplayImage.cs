@@ -442,6 +442,7 @@ namespace SolriNia.Controls
                                     {
 #region hatch pattern calc
                                         hatchProp = m_gdx.hatchGet(i);
+                                        if (hatchProp == null) flag = flag.Value & ~2u;
                                         if (hatchProp != null)
                                         {
                                             // Patterns are cached by name for the life of the
@@ -706,9 +707,11 @@ namespace SolriNia.Controls
                                             }
                                         }
                                         if (bmp != null)
-                                            ic = Icon.FromHandle(bmp.GetHicon());
-                                        if (ic != null)
+                                            dc.DrawImage(bmp, rcFig);
+                                        else if (ic != null)
                                             dc.DrawIcon(ic, rcFig);
+                                        if (ic != null) ic.Dispose();
+                                        if (bmp != null) bmp.Dispose();
                                     }
                                     else
                                     {
