@@ -379,7 +379,7 @@ namespace SolriNia.Controls
             this.project_SWITCH.TabIndex = 11;
             this.project_SWITCH.UseVisualStyleBackColor = true;
             this.project_SWITCH.Visible = false;
-            this.project_SWITCH.CheckedChanged += new System.EventHandler(this.project_SWITCH_Click);
+            this.project_SWITCH.Click += new System.EventHandler(this.project_SWITCH_Click);
             this.viewPanel.Controls.Add(this.project_NW);
             this.viewPanel.Controls.Add(this.project_NE);
             this.viewPanel.Controls.Add(this.project_SE);
@@ -403,7 +403,7 @@ namespace SolriNia.Controls
             this.project_NW.Size = new System.Drawing.Size(30, 30);
             this.project_NW.TabIndex = 9;
             this.project_NW.UseVisualStyleBackColor = true;
-            this.project_NW.CheckedChanged += new System.EventHandler(this.project_NW_Click);
+            this.project_NW.Click += new System.EventHandler(this.project_NW_Click);
             this.project_NE.Appearance = System.Windows.Forms.Appearance.Button;
             this.project_NE.BackgroundImage = global::SolriNia.Properties.Resources.iso_ne_b_3d;
             this.project_NE.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
@@ -413,7 +413,7 @@ namespace SolriNia.Controls
             this.project_NE.Size = new System.Drawing.Size(30, 30);
             this.project_NE.TabIndex = 8;
             this.project_NE.UseVisualStyleBackColor = true;
-            this.project_NE.CheckedChanged += new System.EventHandler(this.project_NE_Click);
+            this.project_NE.Click += new System.EventHandler(this.project_NE_Click);
             this.project_SE.Appearance = System.Windows.Forms.Appearance.Button;
             this.project_SE.BackgroundImage = global::SolriNia.Properties.Resources.iso_es_b_3d;
             this.project_SE.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
@@ -423,7 +423,7 @@ namespace SolriNia.Controls
             this.project_SE.Size = new System.Drawing.Size(30, 30);
             this.project_SE.TabIndex = 7;
             this.project_SE.UseVisualStyleBackColor = true;
-            this.project_SE.CheckedChanged += new System.EventHandler(this.project_SE_Click);
+            this.project_SE.Click += new System.EventHandler(this.project_SE_Click);
             this.project_SW.Appearance = System.Windows.Forms.Appearance.Button;
             this.project_SW.BackgroundImage = global::SolriNia.Properties.Resources.iso_sw_b_3d;
             this.project_SW.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
@@ -433,7 +433,7 @@ namespace SolriNia.Controls
             this.project_SW.Size = new System.Drawing.Size(30, 30);
             this.project_SW.TabIndex = 6;
             this.project_SW.UseVisualStyleBackColor = true;
-            this.project_SW.CheckedChanged += new System.EventHandler(this.project_SW_Click);
+            this.project_SW.Click += new System.EventHandler(this.project_SW_Click);
             this.project_E.Appearance = System.Windows.Forms.Appearance.Button;
             this.project_E.BackgroundImage = global::SolriNia.Properties.Resources.right_b_2d;
             this.project_E.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
@@ -444,7 +444,7 @@ namespace SolriNia.Controls
             this.project_E.TabIndex = 3;
             this.project_E.Tag = global::SolriNia.Properties.Resources.String1;
             this.project_E.UseVisualStyleBackColor = true;
-            this.project_E.CheckedChanged += new System.EventHandler(this.project_E_Click);
+            this.project_E.Click += new System.EventHandler(this.project_E_Click);
             this.project_S.Appearance = System.Windows.Forms.Appearance.Button;
             this.project_S.BackgroundImage = global::SolriNia.Properties.Resources.front_b_2d;
             this.project_S.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
@@ -455,7 +455,7 @@ namespace SolriNia.Controls
             this.project_S.TabIndex = 4;
             this.project_S.Tag = global::SolriNia.Properties.Resources.String1;
             this.project_S.UseVisualStyleBackColor = true;
-            this.project_S.CheckedChanged += new System.EventHandler(this.project_S_Click);
+            this.project_S.Click += new System.EventHandler(this.project_S_Click);
             this.project_N.Appearance = System.Windows.Forms.Appearance.Button;
             this.project_N.BackgroundImage = global::SolriNia.Properties.Resources.back_b_2d;
             this.project_N.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
@@ -466,7 +466,7 @@ namespace SolriNia.Controls
             this.project_N.TabIndex = 5;
             this.project_N.Tag = global::SolriNia.Properties.Resources.String1;
             this.project_N.UseVisualStyleBackColor = true;
-            this.project_N.CheckedChanged += new System.EventHandler(this.project_N_Click);
+            this.project_N.Click += new System.EventHandler(this.project_N_Click);
             this.project_U.Appearance = System.Windows.Forms.Appearance.Button;
             this.project_U.BackgroundImage = global::SolriNia.Properties.Resources.bottom_b_2d;
             this.project_U.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
@@ -477,7 +477,7 @@ namespace SolriNia.Controls
             this.project_U.TabIndex = 1;
             this.project_U.Tag = global::SolriNia.Properties.Resources.String1;
             this.project_U.UseVisualStyleBackColor = true;
-            this.project_U.CheckedChanged += new System.EventHandler(this.project_U_Click);
+            this.project_U.Click += new System.EventHandler(this.project_U_Click);
             this.project_W.Appearance = System.Windows.Forms.Appearance.Button;
             this.project_W.BackgroundImage = global::SolriNia.Properties.Resources.left_b_2d;
             this.project_W.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
@@ -488,7 +488,7 @@ namespace SolriNia.Controls
             this.project_W.TabIndex = 2;
             this.project_W.Tag = global::SolriNia.Properties.Resources.String1;
             this.project_W.UseVisualStyleBackColor = true;
-            this.project_W.CheckedChanged += new System.EventHandler(this.project_W_Click);
+            this.project_W.Click += new System.EventHandler(this.project_W_Click);
             this.project_0.Appearance = System.Windows.Forms.Appearance.Button;
             this.project_0.BackgroundImage = global::SolriNia.Properties.Resources.top_b_2d;
             this.project_0.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
@@ -509,7 +509,7 @@ namespace SolriNia.Controls
             this.project_FULL.TabIndex = 10;
             this.project_FULL.UseVisualStyleBackColor = true;
             this.project_FULL.Visible = false;
-            this.project_FULL.CheckedChanged += new System.EventHandler(this.project_FULL_Click);
+            this.project_FULL.Click += new System.EventHandler(this.project_FULL_Click);
             this.imgDp.BackColor = System.Drawing.SystemColors.Control;
             this.imgDp.Cursor = System.Windows.Forms.Cursors.Default;
             this.imgDp.Enabled = false;
