@@ -231,6 +231,7 @@ namespace SolriNia.Dialoge
 				nuAxis = 4 | axis;		// set bit
 			else
 				nuAxis = 4 == (4 & axis) ? axis - 4 : axis;		// clear bit
+			if ( barD == null) barD = new DataItem();
 			barD.set( "AXIS", nuAxis);
 			_banisterData.att_set( "BAR", barD);
 			propDefaults();
@@ -251,6 +252,7 @@ namespace SolriNia.Dialoge
 				nuAxis = 16 | axis;		// set bit
 			else
 				nuAxis = 16 == (16 & axis) ? axis - 16 : axis;		// clear bit
+			if ( barD == null) barD = new DataItem();
 			barD.set( "AXIS", nuAxis);
 			_banisterData.att_set( "BAR", barD);
 			propDefaults();
@@ -579,6 +581,7 @@ namespace SolriNia.Dialoge
 			if ( m_defaults_is_running == true) return;
 			// change source
 			DataItem barD = _banisterData.att_get( "BAR");
+			if ( barD == null) barD = new DataItem();
 			// VIEW is forced to 0 for the editor and put back only when the editor returns a new
 			// bar.
 			int view = 0; barD.get( "VIEW", ref view);		// disable view editing
@@ -598,6 +601,7 @@ namespace SolriNia.Dialoge
 		{
 			if ( m_defaults_is_running == true) return;
 			DataItem barD = _banisterData.att_get( "BAR");
+			if ( barD == null) barD = new DataItem();
 			barD.set( "VIEW", 1);
 			_banisterData.att_set( "BAR", barD);
 			propDefaults();
@@ -609,6 +613,7 @@ namespace SolriNia.Dialoge
 		{
 			if ( m_defaults_is_running == true) return;
 			DataItem barD = _banisterData.att_get( "BAR");
+			if ( barD == null) barD = new DataItem();
 			barD.set( "VIEW", 33);
 			_banisterData.att_set( "BAR", barD);
 			propDefaults();
@@ -620,6 +625,7 @@ namespace SolriNia.Dialoge
 		{
 			if ( m_defaults_is_running == true) return;
 			DataItem barD = _banisterData.att_get( "BAR");
+			if ( barD == null) barD = new DataItem();
 			barD.set( "VIEW", 2);
 			_banisterData.att_set( "BAR", barD);
 			propDefaults();
@@ -631,6 +637,7 @@ namespace SolriNia.Dialoge
 		{
 			if ( m_defaults_is_running == true) return;
 			DataItem barD = _banisterData.att_get( "BAR");
+			if ( barD == null) barD = new DataItem();
 			barD.set( "VIEW", 34);
 			_banisterData.att_set( "BAR", barD);
 			propDefaults();
