@@ -240,12 +240,13 @@ namespace SolriNia.Dialoge
 
 				Main.cfgGet(new string[] {"*CS_EDIT*","OBJ"},ref t_master);
 				// OBJ holds the assembly reference and E the bar element; after detaching, OBJ is
-				// replaced by the returned element, which is null when detaching failed.
+				// replaced by the returned element, but only when detaching succeeded.
 				Main.cfgGet(new string[] {"*CS_EDIT*","E"  },ref obj);
 				
 				Ename e = ath_bar_cs_detach(obj,t_master);
 				
-				Main.cfgSet(new string[] {"*CS_EDIT*","OBJ"},e);
+				if(e!=null)
+					Main.cfgSet(new string[] {"*CS_EDIT*","OBJ"},e);
 				
 				defaults();
 			}
