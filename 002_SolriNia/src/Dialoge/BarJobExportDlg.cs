@@ -448,7 +448,7 @@ namespace SolriNia.Dialoge
                             System.IO.Path.GetExtension(file) : "";
                         file_path = 
                             file.Length > 0 ? 
-                                (ext.Length > 0 ? file.Replace(ext, "") : "") 
+                                (ext.Length > 0 ? file.Replace(ext, "") : file) 
                             : file;
 
                         Cpl_Net.Main.cfgSet(new object[] { "*JOB_EXPORT*", "FILE" }, file_path);
