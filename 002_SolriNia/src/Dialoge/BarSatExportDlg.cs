@@ -583,9 +583,9 @@ namespace SolriNia.Dialoge
 		}
 
 		/// <summary>
-		/// Refreshes the options tab. Each file field shows the full path when cpl_file_find
-		/// locates it, only the bare name plus a "not found" message when it does not, and nothing
-		/// when the setting is empty.
+		/// Refreshes the options tab. Each file field shows the bare name, with the full path in
+		/// the message when cpl_file_find locates it, a "not found" message when it does not, and
+		/// nothing when the setting is empty.
 		/// </summary>
 		private void optionDefaults()
 		{
@@ -631,7 +631,8 @@ namespace SolriNia.Dialoge
 			Main.cpl_file_find(iniVal, ref inifnam);
 			if (iniVal.Length > 0 && inifnam.Length > 0)
 			{
-				iniTb.Text				= iniErrorMsg.Text = iniVal;
+				iniTb.Text				= System.IO.Path.GetFileNameWithoutExtension(iniVal);
+				iniErrorMsg.Text		= iniVal;
 				iniErrorMsg.error_pb.Visible    = false;
 			}
 			else if (iniVal.Length > 0)
@@ -656,7 +657,8 @@ namespace SolriNia.Dialoge
 			Main.cpl_file_find(tooldefVal, ref toolfnam);
 			if (tooldefVal.Length > 0 && toolfnam.Length > 0)
 			{
-				tooldefTb.Text					= tooldefErrorMsg.Text = tooldefVal;
+				tooldefTb.Text					= System.IO.Path.GetFileNameWithoutExtension(tooldefVal);
+				tooldefErrorMsg.Text			= tooldefVal;
 				tooldefErrorMsg.error_pb.Visible		= false;
 			}
 			else if (tooldefVal.Length > 0)
