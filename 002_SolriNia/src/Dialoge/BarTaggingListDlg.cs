@@ -222,7 +222,7 @@ void ath_bar_tagging_list_action( string key ) {
   object[] barKeys = new object[] { };  // bars, die zum gewaehlten Projekt gehoeren
 
   if ( hasProject ) {
-    if ( mode == "TAGGING" ) {
+    if ( mode == "TAGGING" || mode == "TAG_POSITIONS" ) {
       p_dfp.dir( new object[] { "TAG0", "BAR" }, ref barKeys );
     }
     else {
@@ -597,8 +597,9 @@ void ath_panel_tagging_list_action( string key ) {
 
 }
 /// <summary>
-/// The panel list always comes from the *PANEL_TAG* data of p1, in every mode. The loop below only
-/// keeps keys that appear in that same list.
+/// The panel list comes from the *PANEL_TAG* data of p1, except in TAGGING and TAG_POSITIONS modes
+/// without an elevation, where it comes from the sort file. The loop below only keeps keys that
+/// also appear in the tag data.
 /// </summary>
 void ath_panel_tagging_list_defaults() {
   m_defaults_is_running = true;
@@ -637,7 +638,9 @@ void ath_panel_tagging_list_defaults() {
   if ( hasProject1 ) {
     object[] panelKeys = new object[] { };// sind Ids
     DataItem buildTagI = bravatec.cfgGet( new object[] { "*PANEL_TAG*", p1 } );
-    buildTagI?.getKeyList( ref panelKeys );
+    Ename e = new Ename();
+    if ( ! bravatec.cfgGet( new object[] { "*PANEL_TAGGING*", "ELEVATION" }, ref e ) && ( mode == "TAGGING" || mode == "TAG_POSITIONS" ) ) p1_dfp.dir( new object[] { "TAG0", "PANEL" }, ref panelKeys );
+    else buildTagI?.getKeyList( ref panelKeys );
     string[] actOrderKeys = new string[] { };
     bravatec.cfgGet( new object[] { "*PANEL_TAGGING_LIST*", "ACT_ORDER" }, ref actOrderKeys );
     foreach ( string panelKey in panelKeys ) {
@@ -751,7 +754,7 @@ void ath_front_list_action( string key ) {
     }
     else {
       DataItem buildTagI = bravatec.cfgGet( new object[] { "*FRONT_TAG*", p } );
-      buildTagI?.getKeyList( ref frontKeys );
+      if ( buildTagI != null && buildTagI.getKeyList( ref frontKeys ) ) frontKeys = frontKeys.Remove( "" );
     }
   }
 
@@ -765,6 +768,10 @@ void ath_front_list_action( string key ) {
   }
   else if ( key == "summe" ) {
     bravatec.cfgSet( new object[] { "*FRONT_TAGGING_LIST*", "MODE" }, "SUMME" );
+    ath_front_list_defaults();
+  }
+  else if ( key == "tag_positions" ) {
+    // Fronts have no Kennung-Position mode; the refresh restores the radio of the stored mode.
     ath_front_list_defaults();
   }
   else if ( key == "project" ) {
