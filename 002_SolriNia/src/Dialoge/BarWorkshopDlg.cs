@@ -1604,7 +1604,7 @@ namespace SolriNia.Dialoge
 			int_0 = 0;
 			// ROWS is copied to *LDR* only when the symbol defines it. Otherwise the previous row
 			// count stays.
-			if(settings_dim_cls.get(new object[] { symbol, "ROWS" }, ref int_0))
+			if(settings_dim_cls != null && settings_dim_cls.get(new object[] { symbol, "ROWS" }, ref int_0))
 				Main.cfgSet(new object[] { "*LDR*", "ROWS" }, int_0);
 			Main.cfgSet(new object[] { "*LDR*", "LAYER" }, layer);
 			if(scalebar) {
