@@ -360,7 +360,7 @@ namespace SolriNia.Dialoge
         // was first among its siblings. The target must also be a mapped tree node, otherwise the
         // selection resets to the top.
         TreeNode tn = project_tv.SelectedNode.PrevNode == null ? project_tv.SelectedNode.Parent : project_tv.SelectedNode.PrevNode;
-        bool tn_null = !project_tv.Map.ContainsKey(tn);
+        bool tn_null = tn == null || !project_tv.Map.ContainsKey(tn);
         if (tn != null && !tn_null)
         {
           //Vorne
@@ -1342,7 +1342,7 @@ namespace SolriNia.Dialoge
       DtaFilePointer obj_fp = new DtaFilePointer();
       bool ok = Cpl.cfgGet(new object[] { "*BUILD*", "OBJ" }, ref obj);
       if (ok && !b_act) obj_fp = DtaFilePointer.open(DtaType.DATA, DtaFilePointer.kReadWrite, obj);
-      if (obj_fp == null) return;
+      if (obj_fp == null) { m_defaults_is_running = false; return; }
 
       //Objekttype
       string type = "";
@@ -1396,6 +1396,7 @@ namespace SolriNia.Dialoge
         project_fp.lobjGet(new object[] { "TAG", "BAR" }, ref bar);
         project_fp.lobjGet(new object[] { "TAG", "PANEL" }, ref panel);
         project_fp.lobjGet(new object[] { "TAG", "ELEM" }, ref elem);
+        DtaFilePointer.close(ref project_fp);
 
         bar_tb.Text = bar;
         panel_tb.Text = panel;
@@ -1572,7 +1573,7 @@ namespace SolriNia.Dialoge
       DtaFilePointer obj_fp = new DtaFilePointer();
       bool ok = Cpl.cfgGet(new object[] { "*BUILD*", "OBJ" }, ref obj);
       if (ok && !b_act) obj_fp = DtaFilePointer.open(DtaType.DATA, DtaFilePointer.kReadWrite, obj);
-      if (obj_fp == null) return;
+      if (obj_fp == null) { m_defaults_is_running = false; return; }
 
       //Objekttype
       string type = "";
@@ -1701,6 +1702,8 @@ namespace SolriNia.Dialoge
       // The SUB list is read again after the recursion because purged children may have cleared
       // it. A null set removes this node's record.
       if (!obj_fp.get("SUB", ref children_at) && !obj_fp.get("EL", ref children_at)) obj_fp.set(null, null);
+
+      if (!Ename.isNullOrEmpty(obj)) DtaFilePointer.close(ref obj_fp);
     }
 
     /// <summary>
