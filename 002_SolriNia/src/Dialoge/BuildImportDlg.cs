@@ -357,7 +357,10 @@ namespace SolriNia.Dialoge
 				bool bProjectObj = eProject != null && eProject.e0 != 0L && eProject.e1 != 0L;
 
 				if(bProjectObj)
+				{
 					autProject = Cpl_Net.DtaFilePointer.open(Cpl_Net.DtaType.BUILD, Cpl_Net.DtaFilePointer.kReadWrite, eProject, null);
+					Cpl_Net.DtaFilePointer.close(ref autProject);
+				}
 			}
 
 			project_tv.defaults();
