@@ -688,6 +688,7 @@ namespace SolriNia.Dialoge
                         // created.
                         if (p_old.lobjGet(s, ref value) && top_has) top_p.lobjSet(s, value);
                     }
+                    DtaFilePointer.close(ref p_old);
                     }
                 //--- copy lots with their attributes to top_lib
                 if (has && je_db_is_sel_cpy && je_db_is_lot)
@@ -698,6 +699,8 @@ namespace SolriNia.Dialoge
                     p_old.get("SUB", ref subs);
                     foreach (Ename sub in subs)
                     {
+                        if (lot_has) DtaFilePointer.close(ref lot_p);
+                        if (lot_lib_has) DtaFilePointer.close(ref lot_lib_p);
                         lot_has = (null != sub) && sub.e0 != 0L && sub.e1 != 0L;
                         if (lot_has) lot_p = DtaFilePointer.open(DtaType.BUILD_OBJ, DtaFilePointer.kReadWrite, sub, null);
                         String lot_name = "";
@@ -739,6 +742,7 @@ namespace SolriNia.Dialoge
                             }
                         }
                     }
+                    DtaFilePointer.close(ref p_old);
                 }
                 //--- update and set return
                 Cpl_Net.Main.cfgSet(new object[] { "*BUILD*", "ACT" }, act + 1);
