@@ -339,7 +339,7 @@ namespace SolriNia.Dialoge {
                         c.Enabled = true;
                     if (CplArray.Contains(new string[] { "OWN" }, action)) action = "REFS";
                 } else {
-                    foreach (Control c in new Control[] { new_radio, own_radio, all_radio })
+                    foreach (Control c in new Control[] { new_radio, own_radio, all_radio, refs_radio })
                         c.Enabled = true;
                 }
             }
@@ -360,6 +360,7 @@ namespace SolriNia.Dialoge {
             bar_chk.Checked = (1 == (obj_flag & 1));
             panel_chk.Checked = (2 == (obj_flag & 2));
             elem_chk.Checked = (4 == (obj_flag & 4));
+            front_chk.Checked = (8 == (obj_flag & 8));
 
             project_tv.defaults();
 
