@@ -116,7 +116,7 @@ namespace SolriNia.Dialoge
             if (buildIS && !isFILE) dtaBUILD = DtaFilePointer.open(DtaType.xData, DtaFilePointer.kReadWrite, BUILD, null);
 
             Ename project = Main.buildObjProject(BUILD);
-            DtaFilePointer dtaProject = DtaFilePointer.open(DtaType.xData, DtaFilePointer.kReadWrite, project, null);
+            DtaFilePointer dtaProject = DtaFilePointer.open(DtaType.xData, DtaFilePointer.kReadWrite, project, null) ?? new DtaFilePointer();
 
             Ename lot = new Ename();
 
@@ -124,7 +124,7 @@ namespace SolriNia.Dialoge
             if (Main.buildFrontType(BUILD)) { }
             else lot = Main.buildObjLot(BUILD);
 
-            DtaFilePointer dtaLot = DtaFilePointer.open(DtaType.xData, DtaFilePointer.kReadWrite, lot, null);
+            DtaFilePointer dtaLot = DtaFilePointer.open(DtaType.xData, DtaFilePointer.kReadWrite, lot, null) ?? new DtaFilePointer();
 
             string[] posTOTAL = new string[] { };
             if (project != null) posTOTAL = Main.buildObjPositions(project);
@@ -153,7 +153,7 @@ namespace SolriNia.Dialoge
 
             // The same handle for lot and project means there is no separate sub-order, so the lot
             // caption and value are cleared.
-            if (project.e0 == lot.e0 && project.e1 == lot.e1)
+            if (project != null && project.e0 == lot.e0 && project.e1 == lot.e1)
             {
                 this.lot_txt.Text = "";
                 this.lot_lbl.Text = "";
