@@ -402,11 +402,11 @@ namespace SolriNia.Dialoge
                 }
             }
             else if (key == "scale") {
-                double scale = htxt;
+                double scale = htxt / (double)Main.acadGetVar("dimtxt");
                 tb_scale.getVal(ref scale);
                 // The inverse of the scale shown in ath_coat_defaults: the entered factor times
                 // DIMTXT is stored as the effective height. A factor of 1.4 with DIMTXT 2.5 stores
-                // 3.5. If the box cannot be read, the current height is passed to getVal as its
+                // 3.5. If the box cannot be read, the current scale is passed to getVal as its
                 // fallback.
                 Main.cfgSet(
                     new object[] { "*COAT*", "HTXT" },
