@@ -25,8 +25,10 @@ namespace SolriNia.Dialoge {
 			double dimscale = 0.0;
 			cfg.get("DIMSCALE", ref dimscale);
 			double currTxt = 0.0;
-			if (!cfg.get("DIMTXT", ref currTxt))currTxt = (double)Main.acadDimstyleGet(currDimsty, "DIMTXT");
-			double txt = (double)Main.acadDimstyleGet(currDimsty, "DIMTXT");
+			double txt = 0.0;
+			object dimtxt = Main.acadDimstyleGet(currDimsty, "DIMTXT");
+			if (dimtxt!=null) txt = (double)dimtxt;
+			if (!cfg.get("DIMTXT", ref currTxt))currTxt = txt;
             Ename origEnt = null;
 			Main.cfgGet(new object[]{"*CSSYM*", "ORIG"}, ref origEnt);
             Ename origSubEnt = null;
