@@ -637,7 +637,7 @@ namespace SolriNia.Dialoge
                     else if (i2 == 2)
                         i5 = 2;
                     else if (i2 == 3)
-                        i5 = 1;
+                        i5 = 0;
                 }
                 else
                 {
@@ -695,8 +695,8 @@ namespace SolriNia.Dialoge
         }
 
         /// <summary>
-        /// Refreshes the primary unit tab. Decimal units enable the leading and trailing zero boxes
-        /// and the separator. Every other unit enables only the feet and inch boxes.
+        /// Refreshes the primary unit tab. Feet and inch units (ba) enable only the feet and inch
+        /// boxes. Every other unit enables the leading and trailing zero boxes and the separator.
         /// </summary>
         private void action_unit_defaults()
         {
