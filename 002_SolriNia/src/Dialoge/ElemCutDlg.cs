@@ -403,7 +403,7 @@ public class ElemCutDlg:CplForm
 		foreach (string ct in cog)
 		{
 			if (f0!= null)  f0.getKeyList(ref key2,ct);
-			if (key2.Length==0)
+			if (f0!=null && key2.Length==0)
 			{
 				f0.set(new object[]{ct,"OBJ"},ct);
 				string[] cpg=new string[]{typ,ct,"FIELD","0"};
