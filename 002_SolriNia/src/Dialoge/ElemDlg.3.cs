@@ -102,6 +102,7 @@ namespace SolriNia.Dialoge
                     if (elem_field != null) elem_field.get(bstr, ref bval);
                     int i = CplArray.IndexOf(Keys, key);
                     TB[i].setVal(bval);
+                    TB[i].Enabled = true;
                 }
 
                 // A checked "variable" box means the widths are not all equal. Equal B values
@@ -109,15 +110,17 @@ namespace SolriNia.Dialoge
                 // applies to FB.
                 chk_b_var.Checked = (is_b) ? false : true;
                 chk_fb_var.Checked = (is_fb) ? false : true;
+                chk_b_var.Enabled = true;
+                chk_fb_var.Enabled = true;
+                btn_take.Enabled = true;
 
                 cplTextBox[] B = { tb_b1, tb_b2, tb_b3, tb_b4 };
                 foreach (cplTextBox xB in B) xB.Enabled = (is_b) ? false : true;
                 cplTextBox[] FB = { tb_fb1, tb_fb2, tb_fb3, tb_fb4 };
                 foreach (cplTextBox xFB in FB) xFB.Enabled = (is_fb) ? false : true;
 
-                // g_congenial is iterated without a null check, so the CONGENIAL setting must
-                // exist whenever editing is enabled.
-                foreach (string con in g_congenial)
+                // A missing CONGENIAL setting is treated as an empty list.
+                foreach (string con in g_congenial ?? new string[0])
                 {
                     // The list box entries are obj followed by its congenial list, so an entry's
                     // index is its position in that combined array. Index 0 is always obj itself.
@@ -270,10 +273,8 @@ namespace SolriNia.Dialoge
 
             // is_fixing:=
             int val_i = 1;
-            // Missing IS_FIXING and SILL_FIXING count as on. Only a stored 0 turns them off. This
-            // is why line 250 stores null, not 0, when the box is checked, so that unchecking
-            // writes nothing. For consistency with line 374, check what cfgSet with null does
-            // before relying on this.
+            // Missing IS_FIXING and SILL_FIXING count as on. Only a stored 0 turns them off, so
+            // unchecking a box stores 0.
             bool value_is_fixing = !Main.cfgGet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "IS_FIXING" }, ref val_i) || val_i != 0;
 
             // is_fixing.sill_fixing:=
@@ -293,14 +294,14 @@ namespace SolriNia.Dialoge
 
             if (key == "is_fixing")
             {                
-                // Checking stores 1 and unchecking stores null. The reload then sets the box and
+                // Checking stores 1 and unchecking stores 0. The reload then sets the box and
                 // enables or disables the dependent fixing fields to match.
-                Main.cfgSet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "IS_FIXING" }, (chk_is_fixing.Checked) ? (object)1 : null);
+                Main.cfgSet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "IS_FIXING" }, (chk_is_fixing.Checked) ? (object)1 : (object)0);
                 ath_elem_profile_frame_defaults();
             }
             else if (key == "sill_fixing")
             {
-                Main.cfgSet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "SILL_FIXING" }, (chk_sill_fixing.Checked) ? (object)1 : null);
+                Main.cfgSet(new string[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "SILL_FIXING" }, (chk_sill_fixing.Checked) ? (object)1 : (object)0);
                 ath_elem_profile_frame_defaults();
             }
             else if (key == "sash")

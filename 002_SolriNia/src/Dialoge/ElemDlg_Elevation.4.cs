@@ -198,6 +198,7 @@ namespace SolriNia.Dialoge
         tb_over.setVal(aOver);
         tb_depth.setVal(aTiefe);
         tb_vt.setVal(aVT);
+        tb_depth.Enabled=tb_vt.Enabled=true;
 
         // The "equal" buttons are enabled only when the value differs from the project default.
         btn_width_equal.Enabled=!aWidthDefEqual;
