@@ -51,6 +51,7 @@ namespace SolriNia.Dialoge {
                     // CREATE and CHANGE get the same date.
                     f.lobjSet(new Object[] { "", "CREATE" }, (double) Main.acadGetVar("cdate"));
                     f.lobjSet(new Object[] { "", "CHANGE" }, (double) Main.acadGetVar("cdate"));
+                    DtaFilePointer.close(ref f);
                 }
                 Main.elemInit();
             }
