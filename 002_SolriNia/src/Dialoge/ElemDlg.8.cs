@@ -223,7 +223,7 @@ namespace SolriNia.Dialoge
                     },
                     ref t
                     );
-                else n2.get("TYPE", ref t);
+                else if (n2 != null) n2.get("TYPE", ref t);
 
                 if (t == "SASH" && over.HasValue && vt0.HasValue)
                 {

@@ -126,12 +126,12 @@ else if("FRAME" == ptype)
 	string ptype2 = "";
 	DataItem item = null;
 	// NB2 is either a field name string or a nested item. If it is neither, item stays null and
-	// reading TYPE throws.
+	// the part has no neighbour type.
 	if(false == data.get("NB2",ref nb2))
 		item = data.get("NB2");
 	if(nb2.Length > 0)
 		Main.cfgGet("*ELEM*","FIELD",nb2,"TYPE",ref ptype2);
-	else
+	else if(item != null)
 		item.get("TYPE",ref ptype2);
 	if(("SASH" == ptype2) && (over != null) && (vt0 != null))
 		{
