@@ -985,6 +985,7 @@ namespace SolriNia.Dialoge
                     this.main_defaults();
                 }
 
+                _elemData.att_set("VIEW", iView.Value);
             }
             else if (key == "fld_g")
             {
