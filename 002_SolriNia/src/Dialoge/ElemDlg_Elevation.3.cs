@@ -105,8 +105,8 @@ namespace SolriNia.Dialoge
                 e_data = Main.elemGet(ent_type, e_name, "");
                 //-----------------------------------
                 string atyp = "";
-                // Unlike the branch above, e_data is not checked for null here.
-                e_data.get("TYPE", ref atyp);
+                // As in the branch above, e_data is checked for null here.
+                if (e_data != null) e_data.get("TYPE", ref atyp);
                 fld_all = (atyp == "FRAME") ? frm_all : fld_all;
                 if (CplArray.IndexOf(fld_all, e_name) == -1) fld_all = new string[] { e_name };
                 //-----------------------------------
@@ -173,7 +173,7 @@ namespace SolriNia.Dialoge
                 {
                     e_data =
                         Main.elemGet(ent_type, key, "");
-                    e_data.get("LABEL", ref lbl);
+                    if (e_data != null) e_data.get("LABEL", ref lbl);
                 }
                 cb_field.Items.Add(Main.getMsg(lbl, lbl));
             }
