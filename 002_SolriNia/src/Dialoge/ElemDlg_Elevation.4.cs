@@ -56,7 +56,7 @@ namespace SolriNia.Dialoge
 
       // Element-spezifische Algorithmen bereits bei der Auswahl pr?fen 
       string[] aAthColin=cpl_elem_cogenial(aNamedSet);
-      string[] aColinDef=null;
+      string[] aColinDef=new string[0];
       _elemData.att_get("CONGENIAL", ref aColinDef);          
       int aCheckElemAlgo=1;
       // Parameter editierbar?
