@@ -564,7 +564,7 @@ namespace SolriNia.Dialoge
             // The preview view is flipped when the original renders first. For example, VIEW 0
             // with b_orig_render_first true gives dim_view 1. The stored VIEW itself is left as it
             // is.
-            var dim_view = b_orig_render_first ? 1 - (int)view : (int)view;
+            var dim_view = b_orig_render_first ? 1 - view.GetValueOrDefault() : view.GetValueOrDefault();
 
             // Writing the country back turns a config fallback into an element attribute.
             _elemData.att_set("COUNTRY", country);
