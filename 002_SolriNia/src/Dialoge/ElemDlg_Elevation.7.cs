@@ -118,16 +118,16 @@ namespace SolriNia.Dialoge
          tmp1_vals.CopyTo(tmp2_vals,0);
          // Keys are ordered by divide position, not by name; for example positions 0.5, 0.0, 1.0
          // give the keys in order 0.0, 0.5, 1.0.
-         Array.Sort(tmp2_vals);
+         Array.Sort(tmp2_vals,tmp2_keys);
 
          // Discards the list built in the loop above; only keys with a numeric position in valData
          // reach the result.
          sort_keys=new string[] {};
          for(int kx=0;kx<tmp2_vals.Length;kx++)
          {
-            // IndexOfValue returns the first key holding a value, so two axes with the same divide
-            // position both map to the first key and the second key never appears in the result.
-            int idx=valList.IndexOfValue(tmp2_vals[kx]);
+            // The keys were sorted together with their positions, so each axis keeps its own key,
+            // also when two axes share the same divide position.
+            int idx=kx;
             sort_keys=CplArray.Append(sort_keys,tmp2_keys[idx]);
          }
 
@@ -465,6 +465,7 @@ namespace SolriNia.Dialoge
                foreach(string key0 in keys1)
                {
                   object[] keys2=Main.elemDir(new string[] {type,key,"FIELD","0","FRAME",key0});
+                  if(keys2==null) keys2=new object[] {};
                   foreach(string key1 in keys2)
                   {
                      double? val1=null;

@@ -231,9 +231,8 @@ public partial class ElemDlg : SolriNia.Basics.CplForm
             }
         }
 
-        // Keys are copied in key order and values are sorted separately, then each sorted value is
-        // mapped back to its key. Axes with equal split values resolve to the same key through
-        // IndexOfValue, so that axis can repeat while the other is left out.
+        // Keys are copied in key order and sorted together with their split values, so axes with
+        // equal split values each keep their own key.
         IList<string> nKeyLst = arLst.Keys;
         string[] nAxLst = new string[nKeyLst.Count];
         nKeyLst.CopyTo(nAxLst, 0);
@@ -242,12 +241,12 @@ public partial class ElemDlg : SolriNia.Basics.CplForm
         double[] nValues = new double[nValLst.Count];
         nValLst.CopyTo(nValues, 0);
         
-        Array.Sort(nValues);
+        Array.Sort(nValues, nAxLst);
 
         rst = new string[0];
         for (int j = 0; j < nValues.Length; j++)
         {
-            int iI = arLst.IndexOfValue(nValues[j]);
+            int iI = j;
             rst = CplArray.Append(rst, nAxLst[iI]);
         }
 
