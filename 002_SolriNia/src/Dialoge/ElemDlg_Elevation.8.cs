@@ -28,7 +28,7 @@ namespace SolriNia.Dialoge
 
         if(subObject) {
             object[] stackKeys = new object[0];
-                    object[] treePath = CplArray.Append<object>(new object[] { "TREE" }, (object[])stack);
+                    object[] treePath = (object[])stack;
                     if (_treeData != null) _treeData.getKeyList(ref stackKeys, (object)treePath);
                     
             string subStackObj = "";
