@@ -47,6 +47,7 @@ namespace SolriNia.Dialoge
 				var fieldsOrg = new object[] {};
 				_fieldData.set( new object[] { name, "OBJ" }, source );
 				fieldsOrg = Cpl_Net.Main.elemDir( new[] { type, source, "FIELD", "0" } );
+				if ( fieldsOrg == null ) fieldsOrg = new object[] {};
 				if ( fieldsOrg != null && fieldsOrg.Length > 0 ) fieldsOrg = CplArray.Remove<object>( fieldsOrg, "FRAME" );
 
 				var no0 = false;
@@ -92,6 +93,7 @@ namespace SolriNia.Dialoge
 
 				// init field from source
 				var frames = Cpl_Net.Main.elemDir( new[] { type, source, "FIELD", "0", "FRAME" } );
+				if ( frames == null ) frames = new object[] {};
 				foreach ( String frame in frames )
 				{
 					var params_ = Cpl_Net.Main.elemDir( new[] { type, source, "FIELD", "0", "FRAME", frame } );
