@@ -249,7 +249,7 @@ namespace SolriNia.Dialoge
 			tb_b0.setEditFlags(prop);
 			tb_depth_2.setEditFlags(prop);
 			prop.flag = 67;
-			tb_vt.setEditFlags(prop);
+			tb_vt_2.setEditFlags(prop);
 
 			prop.flag = 69;
 			tb_frame_sash.setEditFlags(prop);
