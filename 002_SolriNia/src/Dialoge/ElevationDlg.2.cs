@@ -410,6 +410,7 @@ namespace SolriNia.Dialoge
         Ename[] draws = new Ename[] { };
         v_dta.get("DRAW", ref draws);
         if ((v_type == "ELEVATION") && (bims.Length == 0) && (draws.Length == 0)) has_empty_elevation = true;
+        DtaFilePointer.close(ref v_dta);
       }
 
       ///////////////////////////////////////////////////////
@@ -600,6 +601,8 @@ namespace SolriNia.Dialoge
         errorMsg.Text = Main.getMsg("ATH_CS_BIM_004", "Keine Elemente");
       }
 
+      DtaFilePointer.close(ref elevationDta);
+
       // Cleared last, so the handlers react only to changes the user makes after the refresh.
       m_defaults_is_running = false;
     }
@@ -617,6 +620,7 @@ namespace SolriNia.Dialoge
 
       object[] lots = new object[] { };
       if (elevationDta != null) elevationDta.dir("BUILD", ref lots);
+      if (elevationDta != null) DtaFilePointer.close(ref elevationDta);
 
       int act = this.bindsLb.SelectedIndex;
       Ename new_lot = new Ename();
