@@ -99,6 +99,14 @@ namespace SolriNia.Dialoge
                             bauGrpObjFile.lobjSet("EL", data);
                             Cpl_Net.DtaFilePointer.close(ref bauGrpObjFile);
                         }
+                        if (!Cpl_Net.Ename.isNullOrEmpty(actLot)) {
+                            bauGrpObjFile = Cpl_Net.DtaFilePointer.open(Cpl_Net.DtaType.DtaObj, Cpl_Net.DtaFilePointer.kReadWrite, actLot, null);
+                            Cpl_Net.Ename[] oldData = new Cpl_Net.Ename[0];
+                            bauGrpObjFile.get("EL", ref oldData);
+                            oldData = CplArray.Remove(oldData, objEn);
+                            bauGrpObjFile.lobjSet("EL", oldData);
+                            Cpl_Net.DtaFilePointer.close(ref bauGrpObjFile);
+                        }
 
                         // The position map entry, the active lot and the consistency check must
                         // all be updated after the lot list changes, and projectDefaults is called
@@ -145,9 +153,9 @@ namespace SolriNia.Dialoge
                         projectDefaults();
                     }
                 }
-                Cpl_Net.DtaFilePointer.close(ref obj);
                 Cpl_Net.DtaFilePointer.close(ref actPrj);
             }
+            Cpl_Net.DtaFilePointer.close(ref obj);
         }
 
         private void remBtn2_Click(object sender, EventArgs e)
@@ -394,6 +402,7 @@ namespace SolriNia.Dialoge
                 Cpl_Net.DtaFilePointer act_dtaObj_actEn = new Cpl_Net.DtaFilePointer();
                 if (!Cpl_Net.Ename.isNullOrEmpty(actEn))
                     act_dtaObj_actEn = Cpl_Net.DtaFilePointer.open(Cpl_Net.DtaType.DtaStairDlgMullion, Cpl_Net.DtaFilePointer.kReadWrite, actEn);
+                Cpl_Net.DtaFilePointer.close(ref act_dtaObj_actEn);
 
                 act_dtaObj.get("PROJECT", ref prjEn);
 
