@@ -385,6 +385,8 @@ namespace SolriNia.Dialoge
                     LabelLbl2.Text = Cpl_Net.Main.objLabel(currPos, "-1");
                     // Called before the prefixes below are read.
                     Cpl_Net.Main.frontBuildRenumberInit(list);
+
+                    Cpl_Net.DtaFilePointer.close(ref typeFp);
                 }
 
                 // BAR
