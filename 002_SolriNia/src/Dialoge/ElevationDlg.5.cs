@@ -130,6 +130,7 @@ namespace SolriNia.Dialoge
 					dataItem.set("CPOS", text4);
 					DataItem dataItem2 = dataItem.get("BUILD");
 					this.labelLbl1.Text = this.labelLbl3.Text = this.labelLbl4.Text = Main.objLabel(dataItem, "-1");
+					DtaFilePointer.close(ref dtaFilePointer2);
 				}
 				this.isLabelChk.Enabled =
 					this.isDimChk.Enabled =
@@ -365,7 +366,7 @@ namespace SolriNia.Dialoge
 				this.cplFlowLayoutForPopup1.CloseAll();
 			}
 			// Only the header pointer is closed here. dtaFilePointer2, opened in the ELEVATION
-			// branch, is not closed in this method.
+			// branch, is closed in that branch.
 			DtaFilePointer.close(ref dtaFilePointer);
 			this.m_defaults_is_running = false;
 		}
