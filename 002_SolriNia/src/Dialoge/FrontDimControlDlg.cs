@@ -1604,10 +1604,10 @@ namespace SolriNia.Dialoge
                 sills = CplArray.RemoveAt(trans, trans.Length-1);
             }
 
-            // Without a sill transom the sills are recomputed from the full transom list,
-            // replacing the result of the head-transom step above.
-            if (!has_trans2)
-                 sills = CplArray.RemoveAt(trans, trans.Length - 1);
+            // Without a sill transom the first (lowest) axis is dropped as well, on top of the
+            // result of the head-transom step above.
+            if (!has_trans2 && sills.Length > 0)
+                 sills = CplArray.RemoveAt(sills, 0);
 
 
 
