@@ -118,8 +118,8 @@ namespace SolriNia.Dialoge {
       // den letzten aktuellen Wert holen
       int[] act_mullion = new int[0];
       lst_loc = new double[0];
-      // ACT is first read as a double array and converted to ints. If that read fails, the int
-      // read below goes into a buffer that is never used, so act_mullion falls back to { 0 }.
+      // ACT is first read as a double array and converted to ints. If that read fails, it is
+      // read as an int array instead; with no entries act_mullion falls back to { 0 }.
       if (Main.cfgGet(new object[] { "*FRONT*", "MULLION", "ACT" }, ref lst_loc)) { // active number was a double befor
         for (i = 0; i < lst_loc.Length; i++)
           act_mullion = CplArray.Append<int>(act_mullion, Convert.ToInt32(lst_loc[i]));
@@ -127,6 +127,7 @@ namespace SolriNia.Dialoge {
       else { // active number is an integer
         int[] buffer_this_to_change_to_type_int = new int[0];
         Main.cfgGet(new object[] { "*FRONT*", "MULLION", "ACT" }, ref buffer_this_to_change_to_type_int);
+        act_mullion = buffer_this_to_change_to_type_int;
       }
       if (act_mullion.Length == 0) // default
         act_mullion = new int[] { 0 };
@@ -374,16 +375,18 @@ namespace SolriNia.Dialoge {
         int ix = act_mullion[0];
         // The current cell is not moved while the list handler is running, which avoids
         // re-entering it; the selection is still set.
-        if (!m_dist_lst_is_running) {
-          // Row ix must exist, which relies on act_mullion[0] being a list key after the check
-          // above. An empty list still resets ix to 0 and would fail here.
-          dgv_dist_lst_dist.CurrentCell = dgv_dist_lst_dist.Rows[ix].Cells[1];
-          dgv_dist_lst_dlo.CurrentCell = dgv_dist_lst_dlo.Rows[ix].Cells[1];
-          dgv_dist_lst_axis.CurrentCell = dgv_dist_lst_axis.Rows[ix].Cells[1];
+        if (o4.Length > 0) {
+          if (!m_dist_lst_is_running) {
+            // Row ix must exist, which relies on act_mullion[0] being a list key after the check
+            // above. An empty list selects no row.
+            dgv_dist_lst_dist.CurrentCell = dgv_dist_lst_dist.Rows[ix].Cells[1];
+            dgv_dist_lst_dlo.CurrentCell = dgv_dist_lst_dlo.Rows[ix].Cells[1];
+            dgv_dist_lst_axis.CurrentCell = dgv_dist_lst_axis.Rows[ix].Cells[1];
+          }
+          dgv_dist_lst_dist.Rows[ix].Selected = true;
+          dgv_dist_lst_dlo.Rows[ix].Selected = true;
+          dgv_dist_lst_axis.Rows[ix].Selected = true;
         }
-        dgv_dist_lst_dist.Rows[ix].Selected = true;
-        dgv_dist_lst_dlo.Rows[ix].Selected = true;
-        dgv_dist_lst_axis.Rows[ix].Selected = true;
         if (mode == "DIST")
           dgv_dist_lst_dist.Focus();
         else if (mode == "DLO")
