@@ -181,7 +181,7 @@ namespace SolriNia.Dialoge
                     obj.lobjGet(act_list_key, ref sill_style);
                     sill_store = sill_style == "STORE";
                 }
-                double sill_inset = double.MaxValue;
+                double sill_inset = 0.0;
                 {
                     object[] act_list_key = { "TRANSOM", "SILL", "INSET" };
                     obj.lobjGet(act_list_key, ref sill_inset);
@@ -462,7 +462,7 @@ namespace SolriNia.Dialoge
                     datakey.set("SETTING", "LAYER");
                     DataItem ath_obj_lay_wrk = new DataItem();
                     if (obj != null)
-                        ath_obj_lay_wrk = obj.get(datakey);
+                        ath_obj_lay_wrk = obj.get(datakey) ?? new DataItem();
                     ath_obj_lay_wrk.mergeFrom(lay_tmp, true);
                     obj.set(datakey, ath_obj_lay_wrk);
                     object[] key = { "SETTING", "LAYER", "IS_LAY" };

@@ -214,9 +214,9 @@ namespace SolriNia.Dialoge
 				s	= "";
 				obj.lobjGet(a, ref s);
 				s_d = s == "STORE";
-				// If INSET is not stored, i_breite stays at double.MaxValue. It only takes part in
-				// s_br when exactly one sill exists and its style is not STORE.
-				i_breite	= double.MaxValue;
+				// If INSET is not stored, i_breite stays at 0. It only takes part in s_br when
+				// exactly one sill exists and its style is not STORE.
+				i_breite	= 0.0;
 				a = new  object[] { "TRANSOM", "SILL", "INSET" };
 				obj.lobjGet(a, ref i_breite);
 				s_width		= 0.0;
