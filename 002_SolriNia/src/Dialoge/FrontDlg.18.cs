@@ -322,9 +322,9 @@ namespace SolriNia.Dialoge
 					{
 						dst = 0.0;
 						hdobj.get(el, ref dst);
-						// In this mode the sill offset is taken off index 0 whether or not it is
-						// the axis being split.
-						if (el == 0) dst = dst - s_br;
+						// In this mode the sill offset is taken off index 0 only when it is the
+						// axis being split.
+						if (el == 0 && act == el) dst = dst - s_br;
 						if (act == el)
 						{
 							if (el == 0)
@@ -653,8 +653,8 @@ namespace SolriNia.Dialoge
 			hkey =new DataKey();
 			hkey.set(max);
 			var aldif = new DataItem();
-			// aldif is read from obj at the top level under key max, not from the DIFFER item.
-			if (obj != null) aldif = obj.get(hkey);
+			// aldif is read from the DIFFER item under key max.
+			if (obj != null) aldif = hdobj.get(hkey);
 			// The entry at max is cleared before copying, so it does not also end up in resit
 			// under its shifted key.
 			hdobj.set(max, null);
@@ -705,7 +705,7 @@ namespace SolriNia.Dialoge
 			hkey =new DataKey();
 			hkey.set(max);
 			var aldif = new DataItem();
-			if (obj != null) aldif = obj.get(hkey);
+			if (obj != null) aldif = hdobj.get(hkey);
 			hdobj.set(max,null);
 			res = new DataItem();
 			foreach (int el in alist)
