@@ -321,7 +321,7 @@ namespace SolriNia.Dialoge {
 				}
 			}
 			else if (typ == "TRANSOM") {
-				double nbr_transom = 0;
+				int nbr_transom = 0;
 				object[] mask;
 				mask = new object[]{"TRANSOM","INT","NBR"};
 				obj.lobjGet(mask,ref nbr_transom);
