@@ -201,8 +201,8 @@ if (typ == "MULLION")
     else if (pre_acs.Length > 2)
       {
         pre_act = pre_acs[0]; 
-        for (Int32 i = 1; i < pre_acs.Length-1; i++)
-          pre_act = Math.Max (pre_act, pre_acs [i+1]);  
+        for (Int32 i = 1; i < pre_acs.Length; i++)
+          pre_act = Math.Max (pre_act, pre_acs [i]);  
       }                
 
     Int32[]    nxt_acs = new Int32[0];
@@ -215,8 +215,8 @@ if (typ == "MULLION")
     else if (nxt_acs.Length > 0)
       {
         nxt_act = nxt_acs[0];
-        for (Int32 i = 1; i < nxt_acs.Length-1; i++)
-          nxt_act = Math.Min (nxt_act, nxt_acs [i+1]);  
+        for (Int32 i = 1; i < nxt_acs.Length; i++)
+          nxt_act = Math.Min (nxt_act, nxt_acs [i]);  
       }             
            
     if (mode == "DIST" || mode == "DLO")
@@ -308,8 +308,8 @@ else if (typ == "TRANSOM")
     else if (pre_acs.Length > 0)
       {
         pre_act = pre_acs[0];
-        for (Int32 i = 1; i < pre_acs.Length-1; i++)
-          pre_act = Math.Max (pre_act, pre_acs [i+1]);      
+        for (Int32 i = 1; i < pre_acs.Length; i++)
+          pre_act = Math.Max (pre_act, pre_acs [i]);      
       }        
 
     Int32[]    nxt_acs = new Int32[0];
@@ -321,8 +321,8 @@ else if (typ == "TRANSOM")
     else if (nxt_acs.Length > 0)
       {
         nxt_act = nxt_acs[0];      
-        for (Int32 i = 1; i < nxt_acs.Length-1; i++)
-          nxt_act = Math.Min (nxt_act, nxt_acs [i+1]); 
+        for (Int32 i = 1; i < nxt_acs.Length; i++)
+          nxt_act = Math.Min (nxt_act, nxt_acs [i]); 
       }     
                        
     // Transom distances are only written back for DIST or DLO mode.
@@ -415,8 +415,8 @@ public static Boolean cpl_front_DistDlo_chg
   else if (pre_acs.Length > 2)
     {
       pre_act = pre_acs[0];  
-      for (Int32 i = 1; i < pre_acs.Length-1; i++)
-        pre_act = Math.Max (pre_act, pre_acs [i+1]); 
+      for (Int32 i = 1; i < pre_acs.Length; i++)
+        pre_act = Math.Max (pre_act, pre_acs [i]); 
     }          
     
   Int32[]    nxt_acs = new Int32[0];
@@ -428,8 +428,8 @@ public static Boolean cpl_front_DistDlo_chg
   else if (nxt_acs.Length > 0)
     {
       nxt_act = nxt_acs[0];
-      for (Int32 i = 1; i < nxt_acs.Length-1; i++)
-        nxt_act = Math.Min (nxt_act, nxt_acs [i+1]);  
+      for (Int32 i = 1; i < nxt_acs.Length; i++)
+        nxt_act = Math.Min (nxt_act, nxt_acs [i]);  
     }       
           
 
