@@ -329,8 +329,12 @@ namespace SolriNia.Dialoge
 			}
 			VertexArray outl = cpl_front_calc_outl(obj,false);
 			// The rough outline must have exactly four vertices. Anything else fails without a
-			// message or a rollback of the tangent groups.
-			if(outl == null || outl.len() != 4) return false;
+			// message, the entry put back.
+			if(outl == null || outl.len() != 4)
+			{
+				obj.set(save_key,save_val);
+				return false;
+			}
 
 			bool success = true;
 			DataItem gap_del = null, rec_del = null, tran_del = null, mull_del = null;
