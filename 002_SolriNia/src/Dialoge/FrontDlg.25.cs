@@ -751,7 +751,7 @@ namespace SolriNia.Dialoge
 
 			// Rows are scanned from the top down and the scan stops at the first row that adds no
 			// cell.
-			for (int i = transom_nbr - 1; i >= 0; i--) {   //--untern
+			for (int i = transom_nbr; i >= 0; i--) {   //--untern
 				bool   next   = false;
 
 				for (int j = 0; j <= mullio_nbr; j++) {
