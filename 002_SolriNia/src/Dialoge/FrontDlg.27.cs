@@ -436,6 +436,8 @@ namespace SolriNia.Dialoge
 			//交圈高度
 			double overRoughHead = gap_sill+over_sill_val;
 			double overRoughSill = height-gap_head-over_head_val;
+			if (flag_nbr_sill && flag_cont_sill)
+				overRoughHead += width_header;
 			if (flag_nbr_head && flag_cont_head)
 				overRoughSill -= width_sill;
 
