@@ -541,9 +541,9 @@ namespace SolriNia.Dialoge
 
                 axis0.setEndPoint(pm);
 
-                // The strip runs from y 0 to half the head width above the meeting point, and is
-                // clipped to the frame outline.
-                Point3d run = pm.move(new Vector3d(0, 0 - pm.y));
+                // The strip runs from midway along the top axis segment to half the head width
+                // above the meeting point, and is clipped to the frame outline.
+                Point3d run = pm.move(new Vector3d(0, 0.5 * (vx_end.p1.y + pm.y) - pm.y));
                 Point3d away = pm.move(new Vector3d(0, 0.5 * gl_width));
                 Vertex ax0 = new Vertex(run, away);
 

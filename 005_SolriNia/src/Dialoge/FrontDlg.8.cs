@@ -598,9 +598,9 @@ public static void cpl_front_mullion_head_korr(DtaFilePointer obj, ref DataItem 
         vl_ax.setVertexAt(vl_ax.len()-1,v1);
         axis0.setEndPoint(p01);
 
-        // The extension runs from y = 0 up to half the head transom width above the new end point,
-        // and is later clipped to the frame.
-        Point3d p51 = p01.move(new Vector3d(0,-p01.y));
+        // The extension runs from midway along the top axis segment up to half the head transom
+        // width above the new end point, and is later clipped to the frame.
+        Point3d p51 = p01.move(new Vector3d(0,0.5*(v1.p1.y+p01.y)-p01.y));
         Point3d p52 = p01.move(new Vector3d(0,0.5*tw));
         Vertex vxi = new Vertex(p51,p52);
         VertexArray vl_tmp1 = Main.gVlThick(new VertexArray(vxi),bd).getVertexArray(0);

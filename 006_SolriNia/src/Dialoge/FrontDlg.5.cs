@@ -783,7 +783,7 @@ namespace SolriNia.Dialoge
                 // zum Frame - bzw im InnerHaus zur Fügung
                 //----------------------------------------------------
                 // weg vom Rahmen um inset_head - und noch weiter 1 - unten begrenzt
-                Point3d pt_d = vx_intMulHor.move(new Vector3d(0, -vx_intMulHor.y));
+                Point3d pt_d = vx_intMulHor.move(new Vector3d(0, 0.5 * (vx_endStock.p1.y + vx_intMulHor.y) - vx_intMulHor.y));
                 Point3d pt_oh = vx_intMulHor.move(new Vector3d(0, 0.5 * inset_head_transom));
 
                 VertexArray vl = Main.gVlThick(
