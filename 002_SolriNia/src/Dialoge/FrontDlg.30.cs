@@ -111,10 +111,12 @@ namespace SolriNia.Dialoge
       else
         obj.lobjGet(new object[] { "TRANSOM", "SILL", "WIDTH" }, ref trs_width);
 
-      vi_alist.Sort();
-      foreach (object o in vi_alist) // 1.3.2 : sonst falsche Mullions
+      ArrayList vi_sorted = new ArrayList(vi_alist);
+      vi_sorted.Sort();
+      foreach (object o in vi_sorted) // 1.3.2 : sonst falsche Mullions
       {
         int i = (int)o;
+        fl_vr = vl_fl.getVertex(0);
         VertexArray vl_AXIS = new VertexArray();
         Vertex vr_AXIS0 = new Vertex();
         Vertex2Array vl_VLL = new Vertex2Array();
@@ -131,8 +133,8 @@ namespace SolriNia.Dialoge
         {
           double GAP_SILL = 0;
           obj.lobjGet(new object[] { "GAP", "SILL" }, ref GAP_SILL);
-          // fl_vr is a shared copy of the first frame segment, so once an extending mullion lowers
-          // it to the sill gap, later mullions in this loop intersect at that lowered height too.
+          // fl_vr is a fresh copy of the first frame segment for each mullion, so lowering it to
+          // the sill gap affects only this extending mullion.
           fl_vr.p1.y = fl_vr.p2.y = GAP_SILL;
         }
 

@@ -147,6 +147,7 @@ namespace SolriNia.Dialoge
 			ary_mull_lst.Sort( );
 			foreach( int ldx in ary_mull_lst )
 			{
+				vpt_top = vlf_out.getVertex(0);
 				VertexArray			vla_axis = new VertexArray( );
 				VertexArray			vla_body = null;
 				Vertex				via_axis = new Vertex( );
@@ -167,8 +168,8 @@ namespace SolriNia.Dialoge
 					double			flt_gap = 0;
 					obj.lobjGet( new object[] {
 						"GAP", "SILL" }, ref flt_gap );
-					// For full extension the reference top edge is moved to the sill gap height;
-					// this changes the shared first frame vertex for every later post in the loop.
+					// For full extension the reference top edge is moved to the sill gap height,
+					// for this post only.
 					vpt_top.p1.y = vpt_top.p2.y = flt_gap;
 				}
 				Point3d				pt0 = new Point3d ( );
