@@ -52,7 +52,7 @@ namespace Cpl_Net
 		Point3d _start;
 
 		public VertexArray() { }
-		public VertexArray(Vertex v) { V.Add(new Vertex(v)); }
+		public VertexArray(Vertex v) { if (v != null) V.Add(new Vertex(v)); }
 		public VertexArray(VertexArray o) { append(o); }
 		public VertexArray(Vertex[] vs) { foreach (var v in vs) append(v); }
 

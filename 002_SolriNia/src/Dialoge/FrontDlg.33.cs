@@ -911,7 +911,7 @@ static public void cpl_front_calc (DtaFilePointer obj) {
         // closed region.
         if (headNot.Count > 0 || headNotPlus.Length > 0) {
             VertexArray closed = new VertexArray(region);
-            closed.append(recInner.reverse());
+            if (recInner != null) closed.append(recInner.reverse());
             glassRegions = new Vertex2Array(closed);
             hidden = new Vertex2Array();
             foreach (int cell in headNot) {
@@ -1187,7 +1187,7 @@ static public void cpl_front_calc (DtaFilePointer obj) {
             }
 
             VertexArray closed = new VertexArray(region);
-            closed.append(recInner.reverse());
+            if (recInner != null) closed.append(recInner.reverse());
             glassRegions = new Vertex2Array(closed);
             hidden = new Vertex2Array();
             for (int i = 0; i < cells.Count; i++) {
@@ -1376,7 +1376,7 @@ static public void cpl_front_calc (DtaFilePointer obj) {
         dnot.set(new object[] {"RECEPTOR","LEFT","AXIS0"},recAxis);
         // Axis, region and hidden line are written only while the inner line still runs downward
         // after the limits.
-        if (recInner.p2.y < recInner.p1.y) {
+        if (recInner == null ? recLine.p2.y < recLine.p1.y : recInner.p2.y < recInner.p1.y) {
             dnot.set(new object[] {"RECEPTOR","LEFT","AXIS"},new VertexArray(recLine));
             dnot.set(new object[] {"RECEPTOR","LEFT","VLL"},new Vertex2Array(region));
             dnot.set(new object[] {"RECEPTOR","LEFT","HIDDEN"},new Vertex2Array(new VertexArray(recInner)));
@@ -1512,7 +1512,7 @@ static public void cpl_front_calc (DtaFilePointer obj) {
             recInner = null;
         }
         dnot.set(new object[] {"RECEPTOR","RIGHT","AXIS0"},recAxis);
-        if (recInner.p1.y < recInner.p2.y) {
+        if (recInner == null ? recLine.p1.y < recLine.p2.y : recInner.p1.y < recInner.p2.y) {
             dnot.set(new object[] {"RECEPTOR","RIGHT","AXIS"},new VertexArray(recLine));
             dnot.set(new object[] {"RECEPTOR","RIGHT","VLL"},new Vertex2Array(region));
             dnot.set(new object[] {"RECEPTOR","RIGHT","HIDDEN"},new Vertex2Array(new VertexArray(recInner)));
