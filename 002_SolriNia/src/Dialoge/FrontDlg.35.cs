@@ -54,7 +54,7 @@ namespace SolriNia.Dialoge
 
             DataItem item = Main.cfgGet("*FRONT_CALC*");
             // Without the *FRONT_CALC* directory there are no axes to cut, so nothing is computed.
-            if (item == null || !item.isDir()) return;
+            if (item == null || !item.isDir()) { DtaFilePointer.close(ref fp); return; }
 
             // This value is used only if the config has no _RNDL. It is the tolerance for every
             // point comparison below.
@@ -485,8 +485,8 @@ namespace SolriNia.Dialoge
                     bool is_differ_flag = CplArray.Contains(maintenance_MULLIONs, MULLION_KEY);
                     cpl_front_calc_nodes_write(pt, new string[] { "*FRONT_NODES*", "I_JOIN", MULLION_JOIN_NODE, i.ToString() }, "G",
                       fp,
-                      is_differ_flag ? new object[] { "MULLION", "DIFFER", MULLION_KEY, "BAR" } : new string[] { "MULLION", "OUT", "BAR" },
-                      is_differ_flag ? new object[] { "MULLION", "DIFFER", MULLION_KEY, "GLAZING" } : new string[] { "MULLION", "OUT", "GLAZING" }, null, null);
+                      is_differ_flag ? new object[] { "MULLION", "DIFFER", MULLION_KEY, "BAR" } : new string[] { "MULLION", (MULLION_KEY is int && (int)MULLION_KEY != 0 && (int)MULLION_KEY != MULLION_NBR) ? "INT" : "OUT", "BAR" },
+                      is_differ_flag ? new object[] { "MULLION", "DIFFER", MULLION_KEY, "GLAZING" } : new string[] { "MULLION", (MULLION_KEY is int && (int)MULLION_KEY != 0 && (int)MULLION_KEY != MULLION_NBR) ? "INT" : "OUT", "GLAZING" }, null, null);
                     i++;
                 }
                 // >>>

@@ -225,7 +225,7 @@ namespace SolriNia.Dialoge
 
             DataItem item = Main.cfgGet( "*FRONT_CALC*");
 
-            if( item == null || item.isDir( ) == false ) return;
+            if( item == null || item.isDir( ) == false ) { DtaFilePointer.close( ref obj ); return; }
 
             #region
 
@@ -784,12 +784,12 @@ namespace SolriNia.Dialoge
 
                     bool lisDif = CplArray.Contains( difMullion, jObj );
 
-                    // In-line joints that take no DIFFER entry always use the "OUT" mullion
-                    // profile, even on internal mullions.
+                    // In-line joints that take no DIFFER entry use the "OUT" or "INT" mullion
+                    // profile, as the joints with the transoms.
                     cpl_front_calc_nodes_write( curP, new string[ ] { 
                         "*FRONT_NODES*", "I_JOIN", mMullion, ujoin.ToString( )
                     }, "G",
-                    obj, lisDif == true ? new object[ ] { "MULLION", "DIFFER", jObj, "BAR" } : new string[ ] { "MULLION", "OUT", "BAR" }, lisDif == true ? new object[ ] { "MULLION", "DIFFER", jObj, "GLAZING" } : new string[ ] { "MULLION", "OUT", "GLAZING" }, null, null
+                    obj, lisDif == true ? new object[ ] { "MULLION", "DIFFER", jObj, "BAR" } : new string[ ] { "MULLION", ( jObj is int && (int)jObj != 0 && (int)jObj != lmulania ? "INT" : "OUT" ), "BAR" }, lisDif == true ? new object[ ] { "MULLION", "DIFFER", jObj, "GLAZING" } : new string[ ] { "MULLION", ( jObj is int && (int)jObj != 0 && (int)jObj != lmulania ? "INT" : "OUT" ), "GLAZING" }, null, null
                     );
 
                     ujoin ++;
@@ -970,8 +970,7 @@ namespace SolriNia.Dialoge
             obj.set( new string[ ] { "ATTACH", "PANEL" }, panList.ToArray( ) );
             obj.set( new string[ ] { "ATTACH", "ELEM" }, frmList.ToArray( ) );
 
-            // The pointer is closed here even when it was passed in by the caller; the early
-            // returns above leave it open.
+            // The pointer is closed here even when it was passed in by the caller.
             DtaFilePointer.close( ref obj );
 
         }
