@@ -69,7 +69,7 @@ namespace SolriNia.Dialoge {
 // -----------------------------------------------------
 // calculate gap
 // -----------------------------------------------------
-      double  gap_top = double.MaxValue ;
+      double  gap_top = 0 ;
       double  gap_bot = 0 ;
       double  gap_left = 0 ;
       double  gap_right = 0 ;
