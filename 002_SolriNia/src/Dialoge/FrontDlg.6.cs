@@ -365,7 +365,7 @@ namespace SolriNia.Dialoge
         string loc_style = "";
         // Only a positive inset changes transom positions when the continuity changes. With inset
         // 0, or the unset value double.MaxValue, only the style is written.
-        if (head_inset > 0 && fmr.lobjGet(args, ref loc_style) &&
+        if (head_inset > 0 && head_inset != double.MaxValue && fmr.lobjGet(args, ref loc_style) &&
           (loc_style == "STORE") != chk_head_continuous.Checked)
         {
           // check if we have to move the specify transoms
@@ -492,11 +492,11 @@ namespace SolriNia.Dialoge
 
             double loc_width = 0.0;
             fmr.lobjGet(new object[] { "TRANSOM", "SILL", "WIDTH" }, ref loc_width);
-            // The sill side tests axis 0 for a distance lock, and the sill inset is always added.
+            // The sill side tests axis 0 for a distance lock, and the sill inset is added whenever set.
             // This differs from the head, where the inset is added only when the crossbar is not
             // continuous.
             if (Array.IndexOf(loc_tmp_lock_dist, 0) > -1) loc_width /= 2.0;
-            loc_width += sill_inset;
+            if (sill_inset != double.MaxValue) loc_width += sill_inset;
 
             bool loc_accept = false;
 
