@@ -243,9 +243,8 @@ namespace SolriNia.Dialoge
 			else if (key == "is_style_axro") // dim stilius axro
 			{
 				string l_style = cb_style_axro.SelectedItem.ToString();
-				// This path uses lowercase "axro", while the read and the style_axro branch use
-				// "AXRO".
-				l_dta.lobjSet(new object[] { "SETTING", "DIM", "axro", "DIMSTYLE" }, (chk_is_style_axro.Checked ? (l_style.Length > 0 ? l_style : null) : null));
+				// This path uses "AXRO", like the read and the style_axro branch.
+				l_dta.lobjSet(new object[] { "SETTING", "DIM", "AXRO", "DIMSTYLE" }, (chk_is_style_axro.Checked ? (l_style.Length > 0 ? l_style : null) : null));
 				ath_front_setting_dim_defaults();
 			}
 			else if (key == "style_axis")
