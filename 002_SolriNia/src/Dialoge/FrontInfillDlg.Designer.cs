@@ -177,7 +177,7 @@ namespace SolriNia.Dialoge
                 field_key.set(actFieldKeyAsInt);
 
                 // bekommt das akt. Feld von der Feld Liste mit dem entsprechenden Schlüssel 
-                Cpl.DataItem field_props = field_lst.get(field_key);
+                Cpl.DataItem field_props = field_lst != null ? field_lst.get(field_key) : null;
 
                 // sind fehlende Feld Attribute??
                 if (field_props == null)
@@ -411,7 +411,7 @@ namespace SolriNia.Dialoge
                 field_key.set(actFieldKeyAsInt);
 
                 // bekommt das akt. Feld von der Feld Liste mit dem entsprechenden Schlüssel 
-                Cpl.DataItem field_props = field_lst.get(field_key);
+                Cpl.DataItem field_props = field_lst != null ? field_lst.get(field_key) : null;
 
                 // sind fehlende Feld Attribute??
                 if (field_props == null)
