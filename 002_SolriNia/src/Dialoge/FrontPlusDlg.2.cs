@@ -127,11 +127,12 @@ namespace SolriNia.Dialoge
             {
                 if (contLst.Length > 0 && CplArray.Contains(contLst, contEn))
                     contLstCb.SelectedIndex = CplArray.IndexOf(contLst, contEn);
+                contLstCb.Enabled = true;
             }
             else
             {
-                // The continuous list is only ever disabled here, never re-enabled, unlike the
-                // adjoining list below.
+                // The continuous list is disabled when no profile is set, like the adjoining
+                // list below.
                 contLstCb.Enabled = false;
             }
 
@@ -262,7 +263,8 @@ namespace SolriNia.Dialoge
                 // This is not null-guarded like the dir calls above; the loop runs only when
                 // cutLst was filled, which needs fullFp to have been set.
                 fullFp.lobjGet(new object[] { "ATTACH", strTypeStr, strBarType, contEn, adjEn, "ADJ", joinCutCur, "CUT" }, ref cut);
-                prev = cpl.lst_cons_uniq(cut, cutData);
+                cutData = cpl.lst_cons_uniq(cut, cutData);
+                prev = cutData;
 
                 DataItem joinAssCur = fullFp.get(new object[] { "ATTACH", strTypeStr, strBarType, contEn, adjEn, "ADJ", joinCutCur });
                 DataItem joinAssLast = fullFp.get(new object[] { "ATTACH", strTypeStr, strBarType, contEn, adjEn, "ADJ", joinCut });
@@ -281,9 +283,9 @@ namespace SolriNia.Dialoge
 
             if (prev.Length > 1)
                 isContCutMulti = true;
-            // SetDiff of the first offset against all offsets is non-empty when any offset
+            // SetDiff of all offsets against the first offset is non-empty when any offset
             // differs. For example, offsets {5, 5, 8} set the flag and {5, 5} do not.
-            if (distData.Length > 1 && CplArray.SetDiff(new double[] { distData[0] }, distData).Length > 0)
+            if (distData.Length > 1 && CplArray.SetDiff(distData, new double[] { distData[0] }).Length > 0)
                 isContDistMulti = true;
 
             prev = new string[0];
@@ -297,7 +299,8 @@ namespace SolriNia.Dialoge
                     string joinCutCur = strCut;
                     string cut = "";
                     fullFp.lobjGet(new object[] { "ATTACH", strTypeStr, strBarType, contEn, adjEn, "CONT", joinCutCur, "CUT" }, ref cut);
-                    prev = cpl.lst_cons_uniq(cut, cutData);
+                    cutData = cpl.lst_cons_uniq(cut, cutData);
+                    prev = cutData;
 
                     DataItem joinAssCur = fullFp.get(new object[] { "ATTACH", strTypeStr, strBarType, contEn, adjEn, "CONT", joinCutCur });
                     DataItem joinAssLast = fullFp.get(new object[] { "ATTACH", strTypeStr, strBarType, contEn, adjEn, "CONT", joinCut });
@@ -310,7 +313,7 @@ namespace SolriNia.Dialoge
             }
             if (prev.Length > 1)
                 isAdjCutMulti = true;
-            if (distData.Length > 1 && CplArray.SetDiff(new double[] { distData[0] }, distData).Length > 0)
+            if (distData.Length > 1 && CplArray.SetDiff(distData, new double[] { distData[0] }).Length > 0)
                 isAdjDistMulti = true;
 
             if (cutLst.Length > 0 && !Ename.isNullOrEmpty(contEn) && !Ename.isNullOrEmpty(adjEn))

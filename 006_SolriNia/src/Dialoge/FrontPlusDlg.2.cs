@@ -225,11 +225,11 @@ namespace SolriNia.Dialoge
         {
           contLstCb.SelectedIndex = CplArray.IndexOf(attach_type_lst, join_ent);
         }
+        contLstCb.Enabled = true;
       }
       else
       {
-        // With no container bar, the list is disabled. It is not re-enabled on this path once a
-        // bar exists again.
+        // With no container bar, the list is disabled.
         contLstCb.Enabled = false;
       }
 
@@ -411,9 +411,8 @@ namespace SolriNia.Dialoge
         join_parent_fp.lobjGet(new object[] { "ATTACH", attach_type, join_bar_type, join_ent, join_join_ent,
                                    "ADJ", join_cut_lbl, "CUT" }, ref join_adj_cut);
 
-        // join_cut_keys is replaced on each pass, so after the loop it holds whatever the last
-        // call returned. adj_join_cut_checked_lst itself is never changed by this loop.
-        join_cut_keys = cpl.lst_cons_uniq(join_adj_cut, adj_join_cut_checked_lst);
+        adj_join_cut_checked_lst = cpl.lst_cons_uniq(join_adj_cut, adj_join_cut_checked_lst);
+        join_cut_keys = adj_join_cut_checked_lst;
 
         DataItem join_adj_item = join_parent_fp.get(new object[] { "ATTACH", attach_type, join_bar_type, 
                                     join_ent, join_join_ent, "ADJ", join_cut_lbl });
@@ -468,7 +467,7 @@ namespace SolriNia.Dialoge
       // Offsets differ when any value is unequal to the first. Example: {10,10,12} minus {10}
       // leaves {12}, so the flag is set. Fewer than two values never set it.
       is_adj_differs_off = (adj_join_distl.Length > 1)
-                ? CplArray.SetDiff(new double[] { adj_join_distl[0] }, adj_join_distl).Length != 0 : false;
+                ? CplArray.SetDiff(adj_join_distl, new double[] { adj_join_distl[0] }).Length != 0 : false;
 
       // cont checks
 
@@ -488,7 +487,8 @@ namespace SolriNia.Dialoge
           join_parent_fp.lobjGet(new object[] { "ATTACH", attach_type, join_bar_type, 
                                      join_ent, join_join_ent, "CONT", join_cut_lbl, "CUT" }, ref join_cont_cut);
 
-          join_cut_keys = cpl.lst_cons_uniq(join_cont_cut, adj_join_cut_checked_lst);
+          adj_join_cut_checked_lst = cpl.lst_cons_uniq(join_cont_cut, adj_join_cut_checked_lst);
+          join_cut_keys = adj_join_cut_checked_lst;
 
           DataItem join_cont_item = join_parent_fp.get(new object[] { "ATTACH", attach_type, join_bar_type, 
                                         join_ent, join_join_ent, "CONT", join_cut_lbl });
@@ -515,7 +515,7 @@ namespace SolriNia.Dialoge
       }
 
       is_cont_differs_off = (adj_join_distl.Length > 1)
-                ? CplArray.SetDiff(new double[] { adj_join_distl[0] }, adj_join_distl).Length != 0 : false;
+                ? CplArray.SetDiff(adj_join_distl, new double[] { adj_join_distl[0] }).Length != 0 : false;
 
       // -- set join parameters --
 
