@@ -359,7 +359,7 @@ string[] prefix = buildRenumberPrefix(build_obj);
 				var infill = "";
 				// When infillIdx is -1 (nothing selected), the element read is skipped and the
 				// infill stays empty. An empty key clears the active infill.
-				if (infills.Length > infillIdx) infill = (string)infills[infillIdx];
+				if (infillIdx != -1 && infills.Length > infillIdx) infill = (string)infills[infillIdx];
 				Main.cfgSet(new object[] {"*FRONT*", "ACT_INFILL"}, infill);
 				panelDefaults();
 			}
