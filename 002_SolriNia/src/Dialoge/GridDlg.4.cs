@@ -202,11 +202,11 @@ namespace SolriNia.Dialoge
             {
                 string bez;
                 bez = btn_label_edit.Clicked(k_label, k_country);
-                // The label is stored only when a label key exists.
-                if (k_label.Length > 0)
+                // An empty result means the edit was cancelled, and the label is kept.
+                if (bez.Length > 0)
                 {
-                    tb_label.Text = Main.bezGet(k_label, k_country);
-                    fp.lobjSet(new[] { "", "LABEL" }, k_label);
+                    tb_label.Text = Main.bezGet(bez, k_country);
+                    fp.lobjSet(new[] { "", "LABEL" }, bez);
                     lbl_obj_label.Text = Main.objLabelHeader(ath_grid_init());
                 }
             }
@@ -549,7 +549,8 @@ namespace SolriNia.Dialoge
             cfg.get("DIMSTYLE", ref ldr_dimstyle);
             if (CplArray.Contains(Main.acad_dimstyles(false), ldr_dimstyle) == false)
                 ldr_dimstyle = "";
-            ldr_dimstyle = (string)Main.acadGetVar("dimstyle");
+            if (ldr_dimstyle.Length == 0)
+                ldr_dimstyle = (string)Main.acadGetVar("dimstyle");
             int baseline = 0;
             cfg.get("BASELINE", ref baseline);
             int frame = 130;
