@@ -297,7 +297,7 @@ namespace SolriNia.Dialoge
             {
                 // The type comes from the stored MODE, not from the button that was clicked. All
                 // five txtgen buttons end up here and open through buildTxtgenBtn.
-                var p = new object[]{ "*IFC_EXPORT*","TYPE",mode.ToUpper(),"GEN" };
+                var p = new object[]{ "*IFC_EXPORT*","TYPE",mode.ToUpper() == "FRAME" ? "LOGI_ELEM" : mode.ToUpper(),"GEN" };
                 using (var gen = DtaFilePointer.open(DtaType.kList,DtaFilePointer.kReadWrite,p))
                 {
                     // The grids are refreshed only when the text dialog reports true.
