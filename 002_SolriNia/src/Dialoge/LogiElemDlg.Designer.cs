@@ -485,6 +485,8 @@ namespace SolriNia.Dialoge
             this.athLogiElemSettingCtrl1.Name = "athLogiElemSettingCtrl1";
             this.athLogiElemSettingCtrl1.Size = new System.Drawing.Size(401, 395);
             this.athLogiElemSettingCtrl1.TabIndex = 0;
+            this.athLogiElemSettingCtrl1.UpdateImage += this.athLogiElemSettingCtrl1_UpdateImage;
+            this.athLogiElemSettingCtrl1.ClearImage += this.athLogiElemSettingCtrl1_ClearImage;
             // 
             // tab_panel
             // 

@@ -1293,6 +1293,9 @@ namespace SolriNia.Dialoge
             this.athLogiElemSettingCtrl1.Name = "athLogiElemSettingCtrl1";
             this.athLogiElemSettingCtrl1.Size = new System.Drawing.Size(399, 397);
             this.athLogiElemSettingCtrl1.TabIndex = 0;
+            this.athLogiElemSettingCtrl1.UpdateImage += this.athLogiElemSettingCtrl1_UpdateImage;
+            this.athLogiElemSettingCtrl1.UpdateImage2 += this.athLogiElemSettingCtrl1_UpdateImage2;
+            this.athLogiElemSettingCtrl1.ClearImage += this.athLogiElemSettingCtrl1_ClearImage;
             // btn_prev
             this.btn_prev.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.btn_prev.Location = new System.Drawing.Point(151, 512);

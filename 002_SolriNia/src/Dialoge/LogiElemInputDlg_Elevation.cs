@@ -1427,6 +1427,9 @@ namespace SolriNia.Dialoge
             this.athLogiElemSettingCtrl1.Name = "athLogiElemSettingCtrl1";
             this.athLogiElemSettingCtrl1.Size = new System.Drawing.Size(399, 464);
             this.athLogiElemSettingCtrl1.TabIndex = 0;
+            this.athLogiElemSettingCtrl1.UpdateImage += this.image_logi;
+            this.athLogiElemSettingCtrl1.UpdateImage2 += this.cpl_dcl_image_logi_input;
+            this.athLogiElemSettingCtrl1.ClearImage += this.athLogiElemSettingCtrl1_ClearImage;
             // 
             // btn_prev
             // 
