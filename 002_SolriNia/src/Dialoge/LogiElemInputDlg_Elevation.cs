@@ -552,9 +552,8 @@ namespace SolriNia.Dialoge
                 if (logiLabel.Length > 0)
                 {
                     tb_label.Text = Main.bezGet(logiLabel, country);
-                    // The edited label is stored in the global configuration, not in this
-                    // element's data.
-                    Main.cfgSet(new object[] { "*LOGI_ELEM*", "LABEL" }, logiLabel);
+                    // The edited label is stored in this element's data.
+                    _logiElemData.att_set("LABEL", logiLabel);
                 }
             }
             else if (key == "label")
