@@ -116,7 +116,7 @@ namespace SolriNia.Dialoge
             // Each key is inserted at the front, so the stored order runs from the last selected
             // index back to the first.
             foreach (int index in selIndex)
-                order = CplArray.InsertAt<string>(order, 0, (string)keys[index]);
+                order = CplArray.InsertAt<string>(order, 0, this.orderLv.Items[index].SubItems[1].Text);
             mgr.att_set("LABEL_BAR\\ORDER", order);
         }
 
@@ -143,17 +143,17 @@ namespace SolriNia.Dialoge
 					flag2 = bimHandle.get(keys, ref bimEnt);
                 }
                 if (flag2)
-                    bimHandle = DtaFilePointer.open(DtaType.OBJECT, DtaFilePointer.kReadWrite, bimEnt, null);
+                    file2 = DtaFilePointer.open(DtaType.OBJECT, DtaFilePointer.kReadWrite, bimEnt, null);
             }
             string[] order = new string[0];
-            if (bimHandle != null)
+            if ((flag2 ? file2 : bimHandle) != null)
             {
                 keys = new object[4]; 
 				keys[0]="DIMENSION";
 				keys[1]="LABEL";
 				keys[2]="BAR";
 				keys[3]="ORDER";
-				bimHandle.get(keys, ref order);
+				(flag2 ? file2 : bimHandle).get(keys, ref order);
             }
             DataItem obj2 = null;
             if (flag2)
@@ -231,6 +231,12 @@ namespace SolriNia.Dialoge
                 if (mgr.att_get("LABEL_BAR\\ORDER", ref order))
                 {
                     DtaFilePointer barFh = DtaFilePointer.open(DtaType.OBJECT, DtaFilePointer.kReadWrite, ent, null);
+                    Ename bimEnt = new Ename();
+                    if (cpl.elevationType(ent) && (barFh != null) && barFh.get(new object[] { "BIM_MODEL" }, ref bimEnt))
+                    {
+                        DtaFilePointer.close(ref barFh);
+                        barFh = DtaFilePointer.open(DtaType.OBJECT, DtaFilePointer.kReadWrite, bimEnt, null);
+                    }
                     if (barFh != null)
                         barFh.set(new object[] { "DIMENSION", "LABEL", "BAR", "ORDER" }, order);
                     DtaFilePointer.close(ref barFh);
