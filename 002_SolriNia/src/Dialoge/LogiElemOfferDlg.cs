@@ -657,7 +657,7 @@ namespace SolriNia.Dialoge
                         // edited insertion.
                         Main.dictXRec(ref prefix_ghost, new string[]{"LOGI_OFFER", new_name}, true);
                         DtaFilePointer ghost = DtaFilePointer.open(DtaType.xrec, DtaFilePointer.kReadWrite, prefix_ghost);
-                        ghost.@set(new object[]{"LOGI_OFFER", new_name}, orig.@get(null));
+                        ghost.@set(null, orig.@get(null));
                         // The copy always starts with elevation 1, since all inherited elevations
                         // are cleared on the next line before the single elevation is copied in.
                         index = 1;
@@ -671,7 +671,7 @@ namespace SolriNia.Dialoge
                         if (ghost.lobjGet("JOB", ref ccom)) { cobj.@set("CCOM", ccom); }
                         if (ghost.lobjGet("OFFER", ref offer)) { cobj.@set("COFFER", offer); }
 						if (found) {
-                            cobj.@set("OBJECT", cfg_dict);
+                            cobj.@set("OBJECT", prefix_ghost);
                         }
                         Main.objUpd(cfg_orig);
                         ccom = "";
