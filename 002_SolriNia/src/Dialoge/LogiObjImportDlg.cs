@@ -629,13 +629,16 @@ namespace SolriNia.Dialoge
 
                             // Bounds
                             VertexArray bounds = new VertexArray();
-                            xrec_fp.get("BOUNDS", ref bounds);
+                            if (xrec_fp != null)
+                            {
+                                xrec_fp.get("BOUNDS", ref bounds);
 
-                            DtaFilePointer.close(ref xrec_fp);
+                                DtaFilePointer.close(ref xrec_fp);
+                            }
 
 
                             // Used?
-                            usable = (all && massbild_elem) || (massbild_elem && solid && bounds.len() > 0 && !view0);
+                            usable = usable || (all && massbild_elem) || (massbild_elem && solid && bounds.len() > 0 && !view0);
                         }
                     }
 
@@ -658,6 +661,8 @@ namespace SolriNia.Dialoge
 
 
             DtaFilePointer OBJ_FP = DtaFilePointer.open(DtaType.OBJDTA, DtaFilePointer.kReadWrite, obj_ename, null);
+            if (OBJ_FP == null)
+                return elevation;
 
             DataItem dataitem = OBJ_FP.get("ELEVATION");
             object[] keys = new object[0];
@@ -689,9 +694,12 @@ namespace SolriNia.Dialoge
 
                     // Bounds
                     VertexArray bounds = new VertexArray();
-                    xrec_fp.get("BOUNDS", ref bounds);
+                    if (xrec_fp != null)
+                    {
+                        xrec_fp.get("BOUNDS", ref bounds);
 
-                    DtaFilePointer.close(ref xrec_fp);
+                        DtaFilePointer.close(ref xrec_fp);
+                    }
 
 
                     Ename[] view = new Ename[0];
