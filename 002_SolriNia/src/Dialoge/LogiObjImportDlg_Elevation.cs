@@ -632,13 +632,13 @@ namespace SolriNia.Dialoge
 
                             // Definition Begrenzungsbox der Fertigungspositionsansicht holen
                             VertexArray c_data_bound = new VertexArray();
-                            c_fptr_info2.get("BOUNDS", ref c_data_bound);
+                            if (c_fptr_info2 != null) c_fptr_info2.get("BOUNDS", ref c_data_bound);
 
                             // Datei wird geschlossen
                             DtaFilePointer.close(ref c_fptr_info2);
 
                             // Ist es benutzbar
-                            b_int = (all && is_row_structure_ent) || (is_row_structure_ent && is_bound != false && c_data_bound.len() > 0 && !is_exist);
+                            b_int = b_int || (all && is_row_structure_ent) || (is_row_structure_ent && is_bound != false && c_data_bound.len() > 0 && !is_exist);
                         }
                     }
 
@@ -665,6 +665,7 @@ namespace SolriNia.Dialoge
 
             // Datei oeffnen
             DtaFilePointer c_fptr_object = DtaFilePointer.open(DtaType.DICT, DtaFilePointer.kReadWrite, obj_ename, null);
+            if (c_fptr_object == null) return elev_usable;
 
             // Element-Fertigungsinfo ermitteln
             DataItem c_data_item = c_fptr_object.get("ELEVATION");
@@ -698,7 +699,7 @@ namespace SolriNia.Dialoge
 
                     // Definition Begrenzungsbox der Fertigungspositionsansicht holen
                     VertexArray c_data_bound = new VertexArray();
-                    c_fptr_info2.get("BOUNDS", ref c_data_bound);
+                    if (c_fptr_info2 != null) c_fptr_info2.get("BOUNDS", ref c_data_bound);
 
                     // Datei wird geschlossen
                     DtaFilePointer.close(ref c_fptr_info2);
