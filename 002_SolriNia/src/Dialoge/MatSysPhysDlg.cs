@@ -279,7 +279,7 @@ namespace SolriNia.Dialoge
             // length. Displayed value = metric * factor. For example, a US density of 1000 kg/m³ *
             // 0.000578038 shows as 0.578038.
             double[] decimalToBitish = new double[] { 1.0, 1.0, 1.0, 1.0, 1.0, 1.040025, 1.0, 0.429915, 0.31699 };
-            double[] decimalToUs     = new double[] { 0.000578038, 145.040, 1.0, 0.14504, 0.14504, 1.040025, 1.0, 0.429915, 0.31699 };
+            double[] decimalToUs     = new double[] { 0.000578038, 145.040, 1.0, 0.14504, 0.14504, 1.040025 / 1.8, 1.0 / 1.8, 0.429915 / 1.8, 0.31699 / 1.8 };
 
             // Only the nine value fields reach this branch. Unit and omega keys are handled
             // separately.
@@ -463,7 +463,7 @@ namespace SolriNia.Dialoge
             // These must match the factor tables in ath_mat_sys_phys_action. The display here and
             // the back-conversion there rely on the same numbers.
             double[] decimalToBitish = new double[] { 1.0, 1.0, 1.0, 1.0, 1.0, 1.040025, 1.0, 0.429915, 0.31699 };
-            double[] decimalToUs = new double[] { 0.000578038, 145.040, 1.0, 0.14504, 0.14504, 1.040025, 1.0, 0.429915, 0.31699 };
+            double[] decimalToUs = new double[] { 0.000578038, 145.040, 1.0, 0.14504, 0.14504, 1.040025 / 1.8, 1.0 / 1.8, 0.429915 / 1.8, 0.31699 / 1.8 };
 
             for (int i = 0; i < keys.Length; i++)
             {
@@ -508,6 +508,7 @@ namespace SolriNia.Dialoge
 
             if (omega != null && omega.Length > 0)
             {
+                dgv.Rows.Clear();
                 // Row numbers start at 1 while omega indices start at 0.
                 for (int i = 0; i < omega.Length; i++) dgv.AddLine(new object[] { i + 1, omega[i] });
             }
