@@ -103,12 +103,13 @@ namespace SolriNia.Dialoge
 
         int zk = _stackLst.Length;
 
-        // An empty level leaves the old pictures and selection indexes untouched and only disables
-        // navigation.
+        // An empty level leaves the old pictures and selection indexes untouched and keeps the
+        // entries of the level still shown.
         if (zk == 0)
         {
+          _stackLst = getStackLst(_curStack, false);
           m_defaults_is_running = false;
-          backBtn.Enabled = false;
+          backBtn.Enabled = _curStack.Length >= 2;
           pathLbl.Text = "";
           
           picsFlowLayout.Enabled = false;
@@ -334,6 +335,8 @@ namespace SolriNia.Dialoge
         _lastIndex = _curIndex;
 
         _curIndex = txtLv.SelectedIndices[0];
+        if (_stackLst.Length > 0)
+          _curStack = _stackLst[_curIndex];
 
         DataItem item = Main.normGet(CFG.Path(new object[] { _curStack, "" }));
         string val = "";
