@@ -186,7 +186,7 @@ namespace SolriNia.Dialoge
 					mapping.set("",Main.cfgGet(mPath));
 				}
 			}
-			else if(obj.isDir()){
+			else if(obj != null && obj.isDir()){
 				mapping = new DataItem(obj);
 				mPath = new string[]{};
 				if(mapping.get(new object[]{"","PATH"},ref mPath))
@@ -204,6 +204,7 @@ namespace SolriNia.Dialoge
 			}
 			
 			// Mapping
+			if(mapping == null) mapping = new DataItem();
 			string    vlabel    = "";
 			mapping.get(new object[]{"","LABEL"},ref vlabel);
 			vlabel = Main.bezGet(vlabel);
