@@ -266,6 +266,7 @@ namespace SolriNia.Dialoge
                     enames.CopyTo(res, 0);
                 }
                 Cpl_Net.DtaFilePointer.close(ref xrefdfp);
+                Cpl_Net.DtaFilePointer.close(ref dfp);
             }
             else if (obj.GetType() == typeof(string) && Cpl_Net.Main.libRefp((string)obj))
             {
