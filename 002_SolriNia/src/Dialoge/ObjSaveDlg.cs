@@ -351,7 +351,7 @@ namespace SolriNia.Dialoge
                 foreach (string p in pathLst)
                 {
                     string part = Cpl.strLibName(p);
-                    if(NAME.Length > 0)
+                    if(part.Length > 0)
                         ACTIVE_FOLDER = CplArray.Append(ACTIVE_FOLDER, part);
                 }
             }
