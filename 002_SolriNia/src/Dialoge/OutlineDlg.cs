@@ -539,7 +539,7 @@ namespace SolriNia.Dialoge
             {
               if(buf_string.Length>0)
               {
-                buf = Convert.ToDouble(buf_string);
+                if(!double.TryParse(buf_string, out buf)) buf = val;
 
                 cplEditProp ep = new cplEditProp();
                 ep.format    = (lFormat)getFormat();
