@@ -107,7 +107,7 @@ namespace SolriNia.Dialoge
 			  {
 				// The grid row indexes the sorted key list, so row 2 selects the third layer
 				// number, not layer number 2.
-				if(SN.Length > m_curRow)
+				if(SN.Length > 0 && SN.Length > m_curRow)
 					sn = (m_curRow!=-1 ? (int)SN[m_curRow]: (int)SN[0]);
 
 				object[] snrKeyLst  = {"*PANEL_EDIT*","SNR"}; 
