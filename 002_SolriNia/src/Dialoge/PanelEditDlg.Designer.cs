@@ -279,8 +279,8 @@ namespace SolriNia.Dialoge
                     if(Cpl_Net.Main.matEdgeEnable(mat))
                     {
                         data.set(new object[] {sn, "GEN"}, Cpl_Net.Main.panelBlechGen(mat, szr));
+                    }else{
                         data.set(new object[] {sn, "GEN"}, Cpl_Net.Main.panelFoGen(mat, szr));
-
                     }
                 }
 

@@ -102,10 +102,7 @@ namespace SolriNia.Dialoge
 
                 if (dd != null && dd.get(new object[] { i, "GEN" }) == null && Main.matEdgeEnable(fxt0))
                 {
-                    // Both calls write the same GEN key, so the foil data from the second call
-                    // replaces the sheet data from the first.
                     dd.set(new object[] { i, "GEN" }, Main.panelBlechGen(fxt0, d0, ""));
-                    dd.set(new object[] { i, "GEN" }, Main.panelFoGen(fxt0, d0, ""));
                 }
 
                 string fill = "";
