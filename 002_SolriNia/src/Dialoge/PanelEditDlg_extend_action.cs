@@ -78,7 +78,7 @@ if ( key == "sn_lst" ) {
     int iC = m_curRow;
     // The row index is only used when it lies within the key list. Row -1 falls back to the first
     // key, and with an empty list snr2 stays equal to snr, so nothing is written.
-    if ( keys_SN.Length > iC )
+    if ( keys_SN.Length > 0 && keys_SN.Length > iC )
         snr2 = (iC != -1) ? (int)keys_SN[iC] : (int)keys_SN[0];
 
     // Only a real change of layer is stored and refreshed. Re-selecting the current row does
@@ -311,6 +311,7 @@ else if ( key == "is_fill" ) {
         // The FILL and SUFFIX values are then written through sSn at their own paths.
         sn_k.set(new object[] { snr, "GEN" }, Main.panelFoGen(mat, d, label));
         sn_k.set(new object[] { snr, "FILL" }, vs);
+        sSn.set("SN", sn_k);
         sSn.set(new object[] { "SN", snr, "FILL" }, vs);
         sSn.set(new object[] { "SN", snr, "GEN", "SUFFIX" }, key_suffix);
         extend_defaults();
