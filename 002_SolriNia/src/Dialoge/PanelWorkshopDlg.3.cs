@@ -336,15 +336,15 @@ namespace SolriNia.Dialoge
 
             DataKey data_key=new DataKey();
             data_key.set( new object[] {ath_sym,"GEN"} );
-            DataItem dim_use= ath_syms.get( data_key );
+            DataItem dim_use= ath_syms!=null?ath_syms.get( data_key ):null;
 
             // The symbol's GEN settings are merged over the existing *DIM_BGLA* table rather than
             // replacing it. Keys the symbol does not define survive.
             DataItem ldr_use=Main.cfgGet("*DIM_BGLA*");
-            if(ldr_use!=null){
+            if(ldr_use!=null && dim_use!=null){
                 ldr_use.mergeFrom(dim_use,true);
                 Main.cfgSet("*DIM_BGLA*",ldr_use);
-            }else Main.cfgSet("*DIM_BGLA*",dim_use);
+            }else if(dim_use!=null) Main.cfgSet("*DIM_BGLA*",dim_use);
 
             bool is_dim=false;
             Main.cfgGet(new object[]{"*BGLA*","IS_DIM"},ref is_dim);
