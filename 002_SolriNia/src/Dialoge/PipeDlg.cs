@@ -422,8 +422,10 @@ namespace SolriNia.Dialoge
 
             string[] path = new string[0];
             _pipeData.att_get("STACK", ref path);
-            DataItem po = Cpl_Net.Main.pipeGet(NetBase.CFG.PathAsStrArr(new object[] {path, ""}));
-            DataItem ll = po.get((object) "LL");
+            string dn = "";
+            _pipeData.att_get("DN", ref dn);
+            DataItem po = Cpl_Net.Main.pipeGet(NetBase.CFG.PathAsStrArr(new object[] {path, dn, ""}));
+            DataItem ll = (po != null) ? po.get((object) "LL") : null;
             object[] arry = new object[0];
             string lid = "";
             if (ll != null)
@@ -1579,6 +1581,7 @@ namespace SolriNia.Dialoge
             this.layerBtn.Size = new Size(40, 40);
             this.layerBtn.TabIndex = 25;
             this.layerBtn.UseVisualStyleBackColor = true;
+            this.layerBtn.Click += new EventHandler(this.layerBtn_Click);
             // 
             // gb1
             // 
