@@ -67,7 +67,7 @@ namespace SolriNia.Dialoge
             lUnit lun = lUnit.mm;
             int l_un = int.MaxValue;
             fp.lobjGet(new object[] { "", "INSUNIT" },ref l_un);
-            lun = (lUnit)l_un;
+            if (l_un != int.MaxValue) lun = (lUnit)l_un;
             DtaFilePointer.close(ref fp);
 
             // One property object serves all four fields. The float settings go to thickness and

@@ -170,11 +170,10 @@ namespace SolriNia.Dialoge
             if(Cpl_Net.Main.editObj(ref ename, "WALL"))
                 obj = Cpl_Net.DtaFilePointer.open(Cpl_Net.DtaType.kDataItem, Cpl_Net.DtaFilePointer.kReadWrite, ename);
             Cpl_Net.lUnit insUnit = Cpl_Net.lUnit.kMM;
-            // Int32.MaxValue marks "not read". If INSUNIT is missing, that sentinel is what gets
-            // cast to lUnit.
+            // Int32.MaxValue marks "not read". If INSUNIT is missing, millimetres stay the unit.
             int ii = Int32.MaxValue;
             obj.lobjGet(new object[]{"", "INSUNIT"}, ref ii);
-            insUnit = (Cpl_Net.lUnit)ii;
+            if(ii != Int32.MaxValue) insUnit = (Cpl_Net.lUnit)ii;
             Cpl_Net.DtaFilePointer.close(ref obj);
 
             // One property set is shared by all length fields, so they all show the same format
