@@ -153,11 +153,12 @@ namespace SolriNia.Dialoge
 					if( erg.get( new object[]{ "SILL", im, "VLL" }, ref vaSIL ) && vaSIL.len() > 0 )
 						vaVLS.append( vaSIL );
 				}
-				// Unlike the mullion and transom passes, this one has no check that two corners
-				// came back, so it relies on at least one sill edge line being present.
+				// Like the mullion and transom passes, the sill is only handled when two corners
+				// came back.
 				ArrayList llAllXtmax = Main.gVllExtmax( vaVLS );
 				Point3dArray vAllXtmax = new Point3dArray();
-				vAllXtmax.fromArrayList( llAllXtmax );
+				if( vAllXtmax.fromArrayList( llAllXtmax ) && vAllXtmax.len() == 2 /*must be 2*/ )
+				{
 				vAllXtmax.insertAt( 1, new Point3d( ((Point3d)llAllXtmax[1]).x, ((Point3d)llAllXtmax[0]).y ) );
 				vAllXtmax.append( new Point3d( ((Point3d)llAllXtmax[0]).x, ((Point3d)llAllXtmax[1]).y ) );
 
@@ -193,6 +194,7 @@ namespace SolriNia.Dialoge
 
 					erg.set( new object[]{ "SILL", im, "VIS" }, vaVL_vis );
 					erg.set( new object[]{ "SILL", im, "HID" }, vaVL_hid );
+				}
 				}
 			}
 
@@ -295,8 +297,8 @@ namespace SolriNia.Dialoge
 
 				ArrayList llAllXtmax = Main.gVllExtmax( vaVL );
 				Point3dArray vAllXtmax = new Point3dArray();
-				// Like the sill pass, the result of fromArrayList is not checked here.
-				vAllXtmax.fromArrayList( llAllXtmax );
+				// Like the sill pass, the head is only handled when two corners came back.
+				if( !vAllXtmax.fromArrayList( llAllXtmax ) || vAllXtmax.len() != 2 /*must be 2*/ ) return;
 				vAllXtmax.insertAt( 1, new Point3d( ((Point3d)llAllXtmax[1]).x, ((Point3d)llAllXtmax[0]).y ) );
 				vAllXtmax.append( new Point3d( ((Point3d)llAllXtmax[0]).x, ((Point3d)llAllXtmax[1]).y ) );
 
