@@ -439,8 +439,8 @@ namespace SolriNia.Dialoge
                         dta.lobjSet(new object[] { Str.C, cidx, "SIDE" }, "R");
 
                     double dir = dir_valid ? dir_was : Math.PI;
-                    // P2 keeps the stored angle only when it is above π/2; otherwise it becomes π.
-                    double dir2 = Math.PI / 2.0 < dir ? dir : Math.PI;
+                    // P2 keeps the stored angle only within (π/2, π]; otherwise it becomes π.
+                    double dir2 = Math.PI / 2.0 < dir && dir <= Math.PI ? dir : Math.PI;
                     dta.lobjSet(new object[] { Str.C, cidx, "CTYPE" }, Str.P2);
                     dta.lobjSet(new object[] { Str.C, cidx, "DIR" }, dir2);
                 }

@@ -327,11 +327,11 @@ namespace SolriNia.Dialoge
                 {
                     if (side == "") dp.lobjSet(new object[] { "C", ci, "SIDE" }, "R");
 
-                    // For P2 a missing angle becomes a half turn, and any angle of a quarter turn
-                    // or less is replaced by a half turn, matching the P2 range checked under the
-                    // dir key.
+                    // For P2 a missing angle becomes a half turn, and any angle outside (quarter
+                    // turn, half turn] is replaced by a half turn, matching the P2 range checked
+                    // under the dir key.
                     dir = dir_exists ? dir : c_M_PI;
-                    double dir_new = (dir > 0.5*c_M_PI) ? dir : c_M_PI;
+                    double dir_new = (dir > 0.5*c_M_PI && dir <= c_M_PI) ? dir : c_M_PI;
 
                     dp.lobjSet(new object[] { "C", ci, "CTYPE" }, "P2"); dp.lobjSet(new object[] { "C", ci, "DIR" }, dir_new);
                 }
