@@ -36,11 +36,13 @@ namespace SolriNia.Dialoge
             if (l_stair.dir("C", ref st_list)) Array.Sort(st_list);
 
             string stype = "";
-            // The type is read from the first flight only. It decides whether the incision fields
-            // can be used at all.
+            // The start type is read from the first flight and the end type from the last flight.
+            // They decide whether the incision fields can be used at all.
             if (l_stair != null && st_list.Length > 0) l_stair.lobjGet(new object[] { "C", st_list[0], "TYPE" }, ref stype);
+            string etype = "";
+            if (l_stair != null && st_list.Length > 0) l_stair.lobjGet(new object[] { "C", st_list[st_list.Length - 1], "TYPE" }, ref etype);
             bool is_step_list_mod = stype == "COURSE";
-            bool is_t_list_mod = stype == "COURSE";
+            bool is_t_list_mod = etype == "COURSE";
 
             double istart = 0;
             bool is_istart = l_stair.lobjGet(new object[] { "DEFAULT", "INCISION", "START" }, ref istart);
