@@ -52,10 +52,10 @@ namespace SolriNia.Dialoge
       ptr.lobjGet ( new object[] {"C", act, "BEAM", "MOUNT"}, ref has_beam) ;
       // get the default beam type of girdes
       string girder_type = "" ;
-      // These defaults are read from the DEFAULT branch, not from storey act. The "M" test on
-      // girder_type below therefore follows the default girder type, not the TYPE set per storey
-      // by b_side/b_mid.
+      // These defaults are read from the DEFAULT branch, not from storey act. The girder type is
+      // then overridden by the TYPE set per storey by b_side/b_mid, when one is stored.
       ptr.lobjGet ( new object[] { "DEFAULT", "BEAM", "GIRDER", "TYPE" }, ref girder_type) ;
+      ptr.lobjGet ( new object[] { "C", act, "BEAM", "GIRDER", "TYPE" }, ref girder_type) ;
       string girder_lead = "" ;
       ptr.lobjGet ( new object[] { "DEFAULT", "BEAM", "GIRDER", "LEAD" }, ref girder_lead) ;
       // get the default girder widths

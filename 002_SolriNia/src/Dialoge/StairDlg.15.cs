@@ -308,6 +308,7 @@ namespace SolriNia.Dialoge
 
                 string cs_5_type = "";
                 dir_FP.lobjGet(new object[] { "DEFAULT", "BEAM", "GIRDER", "TYPE" }, ref cs_5_type);
+                dir_FP.lobjGet(new object[] { "C", act_lvl, "BEAM", "GIRDER", "TYPE" }, ref cs_5_type);
 
 
                 double c_dist1 = 0.0;
