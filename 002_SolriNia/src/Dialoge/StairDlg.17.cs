@@ -346,7 +346,7 @@ namespace SolriNia.Dialoge
             if(!dfp.lobjGet(new object[]{"C", c, "SEGM", s_01, "WIDTH"}, ref width)) dfp.lobjGet(new object[]{"DEFAULT", "COURSE", "WIDTH"}, ref width);
             // The fallback segment angle is a quarter turn in radians.
             double angle = Math.PI / 2.0;
-            dfp.lobjGet(new object[]{"C", c, "SEGM", s_01, "ANGLE"}, ref angle);
+            dfp.lobjGet(new object[]{"C", c, "SEGM", s_01, "DIR"}, ref angle);
             // A segment without its own SIDE inherits the spiral side. The same variable is then
             // written back as the segment's SIDE.
             if(!dfp.lobjGet(new object[]{"C", c, "SEGM", s_01, "SIDE"}, ref side)) dfp.lobjGet(new object[]{"DEFAULT", "SPIRAL", "SIDE"}, ref side);
