@@ -36,7 +36,9 @@ namespace SolriNia.Dialoge
 			// Parts are stored under "C" by index. Sorting the keys makes the parts chain in index
 			// order, since each part starts where the one before it ended.
 			if (obj.dir("C", ref ind)) {
-				System.Array.Sort( ind );
+				System.Array.Sort( ind, (a, b) => (((a is int) && (b is int)) 
+								? ((int)a).CompareTo((int)b) 
+								: (a is int).CompareTo(b is int)) );
 			}
 			for (int i = 0; (i < ind.Length); ++i) {
 				Cpl_Net.DataItem itStep = null;
@@ -147,7 +149,7 @@ namespace SolriNia.Dialoge
 						Cpl_Net.VertexArray vlOutline = new Cpl_Net.VertexArray(new Cpl_Net.Vertex(vlInnerSteps.getVertex(0).p1, vlOuterSteps.getVertex(0).p1));
 						vlOutline.append(vlOuterSteps);
 						vlOutline.append(vlInnerSteps.getVertex(-1).p2);
-						vlOutline.append(vlInnerSteps.revert());
+						vlOutline.append(new Cpl_Net.VertexArray(vlInnerSteps).revert());
 						itStep.set("OUTL", vlOutline);
 						Cpl_Net.VertexArray vlStepWalk = null;
 						// A walking line already supplied by the flight calculation is kept as it
@@ -428,7 +430,7 @@ namespace SolriNia.Dialoge
 							if ((vlOuterArrive.len() > 0)) {
 								vlOuterArrive.move(vxOffset);
 								vlRight = new Cpl_Net.VertexArray(vlOuterArrive);
-								vlRight.offset(widthPrevLeft);
+								vlRight.offset(widthPrevRight);
 							}
 							if ((bStep != false)) {
 								string sside = "";
@@ -1190,7 +1192,7 @@ namespace SolriNia.Dialoge
 													"START",
 													"STEP"}, ref s99) 
 												&& (s99 == "S"))) {
-										Cpl_Net.Vertex vtx0x = outl.getVertex(4).revert();
+										Cpl_Net.Vertex vtx0x = outl.getVertex(((outl.len() == 6) ? 4 : 3)).revert();
 										Cpl_Net.Vertex vtxOutx = new Cpl_Net.Vertex(vtx0x).offset((-d99)).revert();
 										Cpl_Net.VertexArray vlBnd = new Cpl_Net.VertexArray(vtx0x);
 										vlBnd.append(vtxOutx.p1);
