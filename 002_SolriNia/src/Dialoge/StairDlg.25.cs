@@ -495,7 +495,7 @@ namespace SolriNia.Dialoge
              * letzter Punkt wurde ja noch nicht bestimmt
              */
             Main.inters(p1, Main.polar(p1, dir, 1), lp10, Main.polar(lp10, dir + Math.PI / 2, 1), false, ref ip1);
-            Main.inters(p2, Main.polar(p2, dir, 1), lp10, Main.polar(lp20, dir + Math.PI / 2, 1), false, ref ip2);
+            Main.inters(p2, Main.polar(p2, dir, 1), lp20, Main.polar(lp20, dir + Math.PI / 2, 1), false, ref ip2);
 
           }
 
