@@ -143,8 +143,8 @@ namespace SolriNia.Dialoge {
                     // The limit uses the original lengths while the length passed in shrinks. If
                     // the solver ever returns tread depth 0, the method returns false.
                     while (dS3 > 2 + (int)(dLen1 / dOpt1) + (int)(dLen3 / dOpt1)) {
-                        dOff1 = dOff1 - dDefA * 0.01;
-                        dOff3 = dOff3 - dDefA * 0.01;
+                        dOff1 = dOff1 - (dDefA > 0.0 ? dDefA : dOpt1) * 0.01;
+                        dOff3 = dOff3 - (dDefA > 0.0 ? dDefA : dOpt1) * 0.01;
                         dAOpt1 = cpl_stair_calc_s(c, dHeight, dOff1 + dDefA + dOff3, dDefSMax, dDefSMin, dDefAMax, dDefAMin, bCrsAStart, bCrsAEnd);
                         dAOpt1.get("A", ref dOpt1);
                         dAOpt1.get("NA", ref dS3);
@@ -679,7 +679,7 @@ namespace SolriNia.Dialoge {
                     Point3d ptA_ = null;
                     Point3d ptB_ = vlLeft.getVertex(0).lotp(ptB);
                     if (Count1 == 0)
-                        ptA_ = vxIncStart != null ? vxIncStart.p1 : vlRight.getVertex(0).lotp(ptA);
+                        ptA_ = vxIncStart != null ? vxIncStart.p1 : vlLeft.getVertex(0).lotp(ptA);
                     else
                         ptA_ = vlLeft.getVertex(0).lotp(ptA);
                     dStepValues.set("MP1", ptA_);
