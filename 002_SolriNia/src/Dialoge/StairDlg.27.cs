@@ -228,17 +228,17 @@ namespace SolriNia.Dialoge
                     vx_l1 = new Vertex(vx1).offset(-u);
                     vx_l2 = new Vertex(vx_l1).offset(-s_thick);
                     Vertex vx_tmp = new Vertex();
-                    Main.gVxSearch(vl_left, p_left2, ref vx_tmp);
-                    Point3d pl1 = Main.gVxIntNear(vx_l1, vx_tmp, p_left2);
+                    Main.gVxSearch(vl_left, p_left1, ref vx_tmp);
+                    Point3d pl1 = Main.gVxIntNear(vx_l1, vx_tmp, p_left1);
 
-                    Main.gVxSearch(vl_right, p_right2, ref vx_tmp);
-                    Point3d pr1 = Main.gVxIntNear(vx_l1, vx_tmp, p_right2);
+                    Main.gVxSearch(vl_right, p_right1, ref vx_tmp);
+                    Point3d pr1 = Main.gVxIntNear(vx_l1, vx_tmp, p_right1);
 
-                    Main.gVxSearch(vl_right, p_right2, ref vx_tmp);
-                    Point3d pr2 = Main.gVxIntNear(vx_l2, vx_tmp, p_right2);
+                    Main.gVxSearch(vl_right, p_right1, ref vx_tmp);
+                    Point3d pr2 = Main.gVxIntNear(vx_l2, vx_tmp, p_right1);
 
-                    Main.gVxSearch(vl_left, p_left2, ref vx_tmp);
-                    Point3d pl2 = Main.gVxIntNear(vx_l2, vx_tmp, p_left2);
+                    Main.gVxSearch(vl_left, p_left1, ref vx_tmp);
+                    Point3d pl2 = Main.gVxIntNear(vx_l2, vx_tmp, p_left1);
 
                     vx_l1 = new Vertex(pl1, pr1);
                     vx_l2 = new Vertex(pr2, pl2);
