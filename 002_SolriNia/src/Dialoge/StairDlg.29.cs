@@ -390,9 +390,9 @@ namespace SolriNia.Dialoge
             vlCIdx_max = vlCIdx_zst.Value;
           else if (!((vlCIdx_nb <= vlCIdx_max) && (vlCIdx_max <= vlCIdx_Anfang)))
             vlCIdx_max = vlCIdx_zst.Value;
-          // When the first group's start lies before vlCIdx_Ende, or the point was not found, the
+          // When the second group's found start lies before vlCIdx_Ende, or the point was not found, the
           // second group's normal start becomes the middle index.
-          if (!vlCIdx_5e.HasValue || (vlCIdx_f.Value < vlCIdx_Ende)) vlCIdx_5e = vlCIdx_Ende;
+          if (!vlCIdx_5e.HasValue || (vlCIdx_5e.Value < vlCIdx_Ende)) vlCIdx_5e = vlCIdx_Ende;
           if (!vlCIdx_7e.HasValue) vlCIdx_7e = nLast;
           int vlCIdx_f1 = 0;
           int vlCIdx_zst1 = 0;
