@@ -217,7 +217,7 @@ namespace SolriNia.Dialoge
                     // Если обе ступени захватили примыкание к прямой лестнице, то не сдвигаем нижнюю границу и оставляем простенок под 1-й накл. ступенью
                     var o_start = "";
                     // Start "S" begins at one riser above the floor instead.
-                    if(o_c.get("START", ref o_start) && o_start == "S")
+                    if(o_c.get(new[]{"START", "STEP"}, ref o_start) && o_start == "S")
                         ff = 0.0;
                     // FIX forces the overlap to twice the step depth. Otherwise U is capped at
                     // that value so the overlap cannot exceed the step.
