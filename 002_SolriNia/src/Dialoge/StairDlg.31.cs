@@ -52,8 +52,10 @@ namespace SolriNia.Dialoge
                 // the same first segment.
                 Array.Sort(segm_keys);
             }
-            // segm_dir is used even when it is not a directory; the guard above only returns early
-            // when the key list is empty or cannot be read.
+            else
+                return null;
+            // The guard above returns early when segm_dir is not a directory or when the key list
+            // is empty or cannot be read.
             segm_dir.get(new object[] { segm_keys[0], "WIDTH" }, ref beam_w_stroke);
             segm_dir.get(new object[] { segm_keys[0], "SIDE" }, ref string_mount);
 
@@ -168,8 +170,8 @@ namespace SolriNia.Dialoge
             var walk = new VertexArray(beam_is_right ? outl_right : outl_left).offset(beam_is_right ? -hrd_free - walk_d : hrd_free + walk_d);
 
             // The spindle radius measured from ptcr adds the rail clearance, the walking distance
-            // and the right stringer width to rc.
-            double ptcofs = rc + hrd_free + walk_d + beam_w_right;
+            // and the width of the stringer on the mounted side to rc.
+            double ptcofs = rc + hrd_free + walk_d + (beam_is_right ? beam_w_right : beam_w_left);
             // The landing's own angle is taken out of the flight angle before the steps are
             // spread, and the last argument tells the spread whether one landing is counted.
             var prop_o = cpl_stair_calc_spindle_prop(obj, c, ang - (plat_i == null ? 0 : plat_angle), ptcofs, plat_i == null ? 0 : 1);
