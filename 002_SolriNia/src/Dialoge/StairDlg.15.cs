@@ -578,16 +578,15 @@ namespace SolriNia.Dialoge
 			    if (depart_item != null) depart_item.getKeyList(ref depart_keys);
 			    if (depart_keys != null){
 				    for (int itm2 = 0; itm2 < depart_keys.Length; itm2++){
-					    // Only string keys become list entries. The item index is also the key
-					    // index, so this assumes all keys are strings; otherwise Insert would be
-					    // called past the end of the list.
+					    // Only string keys become list entries, appended in key order; the
+					    // selection is the list position of the stored style.
 					    if (depart_keys[itm2].GetType() == typeof(string)){
 						    string buf = "";
 						    depart_item.get(depart_keys[itm2], ref buf);
-						    depart_cb_1.Items.Insert(itm2, buf);
+						    int pos = depart_cb_1.Items.Add(buf);
 						    if (depart_style == depart_keys[itm2].ToString())
 						    {
-							    depart_idx = itm2;
+							    depart_idx = pos;
                             }
                         }
                     }
@@ -604,10 +603,10 @@ namespace SolriNia.Dialoge
 					    if (arrive_keys[itm3].GetType() == typeof(string)){
 						    string buf = "";
 						    arrive_item.get(arrive_keys[itm3], ref buf);
-						    arrive_cb_1.Items.Insert(itm3, buf);
+						    int pos = arrive_cb_1.Items.Add(buf);
 						    if (arrive_style == arrive_keys[itm3].ToString())
 						    {
-							    arrive_idx = itm3;
+							    arrive_idx = pos;
                             }
                         }
                     }

@@ -619,18 +619,16 @@ namespace SolriNia.Dialoge
                 keys = new object[] { };
                 if (depart_pool != null)
                     depart_pool.getKeyList(ref keys);
-                // Items are inserted at the key index j. If a non-string key is skipped, later
-                // indexes can point past the end of the list, and Insert then throws. The
-                // selection index j is meant to match the list position only when all keys are
-                // strings.
+                // Items are appended in key order and non-string keys are skipped. The selection
+                // index is the list position of the item whose key matches the stored name.
                 for (int j = 0; j < keys.Length; j++)
                 {
                     if (keys[j].GetType() == typeof(string))
                     {
                         string nm = "";
                         depart_pool.get(keys[j], ref nm);
-                        depart_style_cb.Items.Insert(j, nm);
-                        if (depart_name_val == keys[j].ToString()) jidx = j;
+                        int pos = depart_style_cb.Items.Add(nm);
+                        if (depart_name_val == keys[j].ToString()) jidx = pos;
                     }
                 }
                 // If no key matches the stored name, the combo keeps no selection after Clear.
@@ -650,8 +648,8 @@ namespace SolriNia.Dialoge
                     {
                         string nm = "";
                         arrive_pool.get(keys[k], ref nm);
-                        arrive_style_cb.Items.Insert(k, nm);
-                        if (arrive_name_val == keys[k].ToString()) kidx = k;
+                        int pos = arrive_style_cb.Items.Add(nm);
+                        if (arrive_name_val == keys[k].ToString()) kidx = pos;
                     }
                 }
                 if (!(kidx == -1))
@@ -809,8 +807,8 @@ namespace SolriNia.Dialoge
                     {
                         string nm = "";
                         depart_pool.get(keys[j], ref nm);
-                        depart_style2_cb.Items.Insert(j, nm);
-                        if (depart_name_val == keys[j].ToString()) jidx = j;
+                        int pos = depart_style2_cb.Items.Add(nm);
+                        if (depart_name_val == keys[j].ToString()) jidx = pos;
                     }
                 }
                 if (!(jidx == -1)) depart_style2_cb.SelectedIndex = jidx;
@@ -828,9 +826,9 @@ namespace SolriNia.Dialoge
                     {
                         string nm = "";
                         arrive_pool.get(keys[k], ref nm);
-                        arrive_style2_cb.Items.Insert(k, nm);
+                        int pos = arrive_style2_cb.Items.Add(nm);
                         if (arrive_name_val == keys[k].ToString())
-                            kidx = k;
+                            kidx = pos;
                     }
                 }
                 if (!(kidx == -1))
@@ -917,8 +915,8 @@ namespace SolriNia.Dialoge
                     {
                         string nm = "";
                         depart_pool.get(keys[j], ref nm);
-                        depart_style3_cb.Items.Insert(j, nm);
-                        if (depart_name_val == keys[j].ToString()) jidx = j;
+                        int pos = depart_style3_cb.Items.Add(nm);
+                        if (depart_name_val == keys[j].ToString()) jidx = pos;
                     }
                 }
                 if (!(jidx == -1))
@@ -937,8 +935,8 @@ namespace SolriNia.Dialoge
                     {
                         string nm = "";
                         arrive_pool.get(keys[k], ref nm);
-                        arrive_style3_cb.Items.Insert(k, nm);
-                        if (arrive_name_val == keys[k].ToString()) kidx = k;
+                        int pos = arrive_style3_cb.Items.Add(nm);
+                        if (arrive_name_val == keys[k].ToString()) kidx = pos;
                     }
                 }
                 if (!(kidx == -1))
