@@ -227,14 +227,14 @@ namespace SolriNia.Dialoge
             else if (key == "segm_lst")
             {
                 a = null;
-                if (segms.Length > 0 && m_curRow < segms.Length)
+                if (segms.Length > 0 && m_curRow >= 0 && m_curRow < segms.Length)
                 {
                     a = segms[m_curRow];
                 }
 
                 // a is the segment id at the selected row; it is compared against the current
                 // segment so that only a real change of selection is saved and refreshed.
-                if ((int)a != curseg)
+                if (a != null && (int)a != curseg)
                 {
                     Main.cfgSet(new object[] { "*STAIR*", "SEGM" }, a);
                     ath_stair_main_course_defaults();
