@@ -548,7 +548,7 @@ namespace SolriNia.Dialoge
 			}
 
 			// Action
-			this.rem_context_item.Enabled = !(act == (int) cs[0]);
+			this.rem_context_item.Enabled = cs.Length > 0 && !(act == (int) cs[0]);
 
 			DtaFilePointer.close(ref xp);
 		}
