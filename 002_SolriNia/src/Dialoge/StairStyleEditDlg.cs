@@ -703,6 +703,7 @@ namespace SolriNia.Dialoge {
 			//## get the dim /app of the beam elemnt
 			if (mount == "STRING" || mount == "LADDER" || mount == "GIRDER") {
 				DataItem stair = cpl_stair_calc_beam_join();
+				if (stair == null || !stair.isDir()) return vl2k;
 				VertexArray fl_vl = new VertexArray();
 				VertexArray lnd_vl = new VertexArray();
 				VertexArray lnd_top = new VertexArray();
