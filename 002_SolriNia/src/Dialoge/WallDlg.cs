@@ -1742,8 +1742,8 @@ namespace SolriNia.Dialoge
             dKey.set("SN");
             objs = Cpl_Net.Main.lobjDir(obj, dKey);
             if(objs != null && objs.Length > 0) {
-                iarr = new int[objs.Length];
-                objs.CopyTo(iarr, 0);
+                ii = new int[objs.Length];
+                objs.CopyTo(ii, 0);
             }
             for(int ix = 0; ix < ii.Length; ix++) {
                 dKey.set(new object[]{"SN", ii[ix], "GEN", "THICK"});
@@ -2874,9 +2874,10 @@ namespace SolriNia.Dialoge
                 if(newLabel.Length > 0) {
                     dKey.set(new object[]{"", "LABEL"});
                     obj.set(dKey, newLabel);
+                    label = newLabel;
                 }
 
-                this.tb_label.Text = Cpl_Net.Main.bezGet(label, newLabel);
+                this.tb_wall_label.Text = Cpl_Net.Main.bezGet(label, country);
                 this.ath_wall_edit_defaults0();
             }
             else if(key == "wall_label") {
@@ -3109,6 +3110,8 @@ namespace SolriNia.Dialoge
             dKey.set(new object[]{"*WALL_EDIT*", "BT"});
             int bt = Int32.MaxValue;
             Cpl_Net.Main.cfgGet(dKey, ref bt);
+
+            Cpl_Net.DtaFilePointer.close(ref obj);
 
             // Kontextmenu Texte
             this.hinzuToolStripMenuItem.Text = Cpl_Net.Main.getMsg("ATH_DCL_BGR_292", "Hinzu");
