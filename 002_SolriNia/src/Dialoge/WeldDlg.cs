@@ -117,9 +117,10 @@ namespace SolriNia.Dialoge
             swArtCb.Items.Clear();
             for (int i = 0; i < weldIds.Length; i++)
             {
-                // Only entries that have a LABEL get a combo item. The combo index then matches
-                // the position in weldIds only while every type has a label.
+                // Entries without a LABEL show their id, so the combo index always matches the
+                // position in weldIds.
                 if (Main.cfgGet(new object[] { "*WLDS_DATA*", "WELD", weldIds[i], "LABEL" }, ref weldLabel)) swArtCb.Items.Insert(i, Main.getMsg(weldLabel, weldLabel));
+                else swArtCb.Items.Insert(i, Convert.ToString(weldIds[i]));
             }
             if ("SIMPLE" == action)
             {
