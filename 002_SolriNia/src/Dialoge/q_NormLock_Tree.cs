@@ -512,6 +512,7 @@ namespace SolriNia.Dialoge {
 
             var itemPath = new string[] {};
             var stackItem = new string[] {};
+            var hParentIn = hParent;
 
             if (stack.Length > 0) {
                 stackItem = new[] {stack[0]};
@@ -603,7 +604,7 @@ namespace SolriNia.Dialoge {
 
             // A category or group with no shown children is removed again. m_objLst's last entry
             // is this node, since every deeper entry was appended and removed after it.
-            if (hParent != null && hParent.Nodes.Count == 0) {
+            if (hParent != null && hParent != hParentIn && hParent.Nodes.Count == 0) {
                 if (m_objLst.len() > 0) {
                     m_objLst.removeAt(m_objLst.len() - 1);
                     hParent.Remove();
