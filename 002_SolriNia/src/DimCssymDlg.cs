@@ -122,9 +122,9 @@ namespace SolriNia
                 {
                     string cc = countryCb.getCountryCode(countryCb.SelectedIndex);
                     // The label is reloaded only when the chosen country differs from the current
-                    // one. The choice is then stored under the source config.
+                    // one. The choice is then stored under the *LDR* config.
                     if(cc!=country) labelTb.Text = Main.bezGet(label, cc);
-                    Main.cfgSet(new object[] { cfg, "COUNTRY" }, cc);
+                    Main.cfgSet(new object[] { "*LDR*", "COUNTRY" }, cc);
                 }
                 else if(key=="labelEdit")
                 {
