@@ -285,7 +285,7 @@ namespace SolriNia
                     obj_data.set("BAS_TYPE", "BAR");
                     obj_data.set("DOOR", is_door);
                     obj_data.set("OKTANT", 4);
-                    obj_data.set("WIDTH", sh_b1);
+                    obj_data.set("WIDTH", sh_b0);
                     obj_data.set("DEPTH", sh_depth);
                     obj_data.set("VT0", 0.0);
                     DataItem sh_lo_gasket_obj_data = cpl_elem_cs_bar_data(obj_data);

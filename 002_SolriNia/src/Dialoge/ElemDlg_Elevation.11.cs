@@ -261,13 +261,12 @@ namespace SolriNia.Dialoge {
             attrmap.set("BAS_TYPE","BAR");
             attrmap.set("DOOR",door);
             attrmap.set("OKTANT",4);
-            attrmap.set("WIDTH",sas_b1);
+            attrmap.set("WIDTH",sas_b0);
             attrmap.set("DEPTH",sas_d);
             attrmap.set("VT0",0.0);
           csObj = cpl_elem_cs_bar_data(attrmap);
 
-          // This gasket is one sash width sas_b0 inside the lower sash piece. The WIDTH stored
-          // above is sas_b1, not sas_b0.
+          // This gasket is one sash width sas_b0 inside the lower sash piece.
           m3d.setToSRM(pBot,angle,vecInit.sum(new Vector3d(
             sas_vt==null ? 0 : -(double)sas_vt,
             0.6*proLng-0.5*(fra_bar_b0==null ? 0 : (double)fra_bar_b0)-((sas_b0==null ? 0 : (double)sas_b0)-(sas_fb0==null ? 0 : (double)sas_fb0)))));
