@@ -290,7 +290,7 @@ namespace SolriNia
                 }
                 // Intervall
                 xp += Math.Abs(pt_min.x - pt_max.x) + 0.5;
-                yp = Math.Max(yp, pt_max.y);
+                yp = Math.Max(yp, pt_max.y - (p0 != null ? p0.y : 0));
             }
 
             // Buchstabenabstand
@@ -852,7 +852,8 @@ namespace SolriNia
             if (cIndex == 0 || cIndex > Gdx.color.COLOR_USER9) return false;
 
             // Farbeinstellung aus (1-14) und bis zur letzten COLOR holen
-            mColorTab.Insert((int)cIndex - 1, new Color(color));
+            while (mColorTab.Count < (int)cIndex) mColorTab.Add(new Color());
+            mColorTab[(int)cIndex - 1] = new Color(color);
             return true;
         }
 
