@@ -62,7 +62,7 @@ namespace SolriNia.Logic
 
           
           // Folders are kept regardless of filter; an empty filter keeps everything.
-          if (objType.ToUpper() != "FOLDER" && objType.ToUpper() != CurrentFilter.ToUpper() && !string.IsNullOrEmpty(CurrentFilter))
+          if (!string.IsNullOrEmpty(CurrentFilter) && objType.ToUpper() != "FOLDER" && objType.ToUpper() != CurrentFilter.ToUpper())
             continue;
 
           List<object> labelPath = new List<object>(refPath);

@@ -68,8 +68,8 @@ namespace SolriNia.Logic
 
         // An empty filter lets everything through; folders always pass so deeper matches stay
         // reachable.
-        if (!(type.ToUpper() == "FOLDER" || type.ToUpper() == CurrentFilter.ToUpper()
-              || string.IsNullOrEmpty(CurrentFilter)))
+        if (!(string.IsNullOrEmpty(CurrentFilter) || type.ToUpper() == "FOLDER"
+              || type.ToUpper() == CurrentFilter.ToUpper()))
         {
           continue;
         }
