@@ -239,7 +239,7 @@ namespace SolriNia
                 item.set(CplArray.Append(key, "PARM", "IS_WALL", "VALUE"), 
                          1);
 
-                key = new object[] { "STYLE_01", "STRING", "0", "DEPART", "LANDING" };
+                key = new object[] { "STYLE_01", "STRING", "0", "ARRIVE", "LANDING" };
                 item.set(CplArray.Append(key, "LABEL"),
                          Main.getMsg("ATH_CS_STAIR_029", "Standard"));
 
@@ -497,6 +497,9 @@ namespace SolriNia
                 key = new object[] { "STYLE_01", "GIRDER", "TRAV", "DEPART", "PLATFORM" };
                 item.set(CplArray.Append(key, "LABEL"),
                          Main.getMsg("ATH_CS_STAIR_025", "Gestossen"));
+
+
+                key = new object[] { "STYLE_01", "GIRDER", "TRAV", "DEPART", "LANDING" };
                 item.set(CplArray.Append(key, "LABEL"),
                          Main.getMsg("ATH_CS_STAIR_029", "Standard"));
 
@@ -534,6 +537,7 @@ namespace SolriNia
                          1);
 
 
+                key = new object[] { "STYLE_01", "GIRDER", "TRAV", "ARRIVE", "LANDING" };
                 item.set(CplArray.Append(key, "LABEL"),
                          Main.getMsg("ATH_CS_STAIR_029", "Standard"));
 
