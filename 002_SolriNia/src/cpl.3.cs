@@ -30,6 +30,9 @@ namespace SolriNia
 		public static string mat_long(string mat, string country) {
 			MatMgr mmgr = new MatMgr();
 			string[] path = mmgr.matPath(mat);
+			if (path == null) {
+				return "";
+			}
 			path = path.Reverse();
 			string label = "";
 			while (path.Length > 0) {
