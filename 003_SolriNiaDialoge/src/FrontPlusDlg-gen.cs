@@ -50,10 +50,13 @@ namespace SolriNia.Dialoge
       object[] mullionTypes=new object[]{};
       if (mullionTypeD!=null)
         mullionTypeD.getKeyList(ref mullionTypes);          
-      // A stored type that is no longer among the front's types falls back to the first key, as a
-      // string, so a stale selection never addresses a missing entry.
+      // A stored type that is no longer among the front's types falls back to the first key, so a
+      // stale selection never addresses a missing entry.
       if (mullionTypes.Length>0 && Array.IndexOf(mullionTypes,mullion)==-1)
-        mullion=mullionTypes[0].ToString();
+      {
+        mullion=mullionTypes[0];
+        differ=mullion is int;
+      }
       
       Ename barE    =new Ename(), glazingE    =new Ename();
       DataItem barD =new DataItem(),glazingD =new DataItem();
@@ -284,7 +287,10 @@ namespace SolriNia.Dialoge
       if (mullionTypeD!=null)
         mullionTypeD.getKeyList(ref mullionTypes);
       if (mullionTypes.Length>0 && Array.IndexOf(mullionTypes,mullion)==-1)
-        mullion=mullionTypes[0].ToString();
+      {
+        mullion=mullionTypes[0];
+        differ=mullion is int;
+      }
 
       // Writes the resolved type back, so the next handler call reads a valid key.
       Main.cfgSet(new object[] {"*FRONT*","MULLION","TYPE"},mullion);       

@@ -41,7 +41,10 @@ namespace SolriNia.Dialoge
       // A stored type that is no longer in the type list falls back to the first key. With an
       // empty list the stored value is kept as it is.
       if(type_ii.Length > 0 && Array.IndexOf(type_ii,type) == -1)
-       type = type_ii[0].ToString();
+       {
+       type = type_ii[0];
+       isDefined = type is int;
+       }
       Ename bar = new Ename();
       Ename bar_barGlazing = new Ename();
       DataItem barParm = new DataItem();
@@ -244,7 +247,10 @@ namespace SolriNia.Dialoge
       object[] type_ii = new object[0];
       if(types != null) types.getKeyList(ref type_ii);
       if(type_ii.Length > 0 && Array.IndexOf(type_ii,type) == -1)
-       type = type_ii[0].ToString();
+       {
+       type = type_ii[0];
+       isDefined = type is int;
+       }
       // The resolved type is written back, so a fallback to the first key becomes the stored
       // selection.
       Main.cfgSet(new object[]{"*FRONT*", "MULLION", "TYPE"}, type);
