@@ -62,7 +62,7 @@ namespace SolriNia.Dialoge
         if ( types != null ) types.getKeyList( ref keyList );
         // A stored type that is no longer among the current keys falls back to the first key, so
         // the paths below always address an existing type when any exist.
-        if ( keyList.Length > 0 && Array.IndexOf( keyList, transomType ) == -1 ) transomType = keyList[0].ToString();
+        if ( keyList.Length > 0 && Array.IndexOf( keyList, transomType ) == -1 ) { transomType = keyList[0]; isDefaultTransomDiffer = transomType is int; }
 
 
         Ename barEnt = new Ename(), glazingEnt = new Ename(); DataItem barParm = new DataItem(), glazingParm = new DataItem();
@@ -273,7 +273,7 @@ namespace SolriNia.Dialoge
         }
         Object[] keyList = new Object[]{};
         if ( types != null ) types.getKeyList( ref keyList );
-        if ( keyList.Length > 0 && Array.IndexOf( keyList, type ) == -1 ) type = keyList[0].ToString();
+        if ( keyList.Length > 0 && Array.IndexOf( keyList, type ) == -1 ) { type = keyList[0]; isDefaultTransomDiffer = type is int; }
         // The possibly corrected type is written back so the action handler resolves the same type
         // as the page shows.
         Main.cfgSet( new Object[] { "*FRONT*", "TRANSOM", "TYPE" }, type );

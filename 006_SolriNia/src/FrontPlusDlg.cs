@@ -54,7 +54,10 @@ namespace Dialoge
             if ((transom_type_lst.Length != 0) &&
                 (System.Array.IndexOf(transom_type_lst,transom_type) ==-1)
                 )
-                transom_type = transom_type_lst[0].ToString();
+            {
+                transom_type = transom_type_lst[0];
+                isDiffer = transom_type is int;
+            }
             
             // The resolved type is written back so that later dialog actions read the same
             // selection.

@@ -424,7 +424,10 @@ namespace SolriNia.Dialoge
       object[] type_ii = new object[0];
       if(types != null) types.getKeyList(ref type_ii);
       if(type_ii.Length > 0 && Array.IndexOf(type_ii,type) == -1)
-       type = type_ii[0].ToString();
+       {
+       type = type_ii[0];
+       isDefined = type is int;
+       }
       Ename bar = new Ename();
       Ename bar_barGlazing = new Ename();
       DataItem barParm = new DataItem();
