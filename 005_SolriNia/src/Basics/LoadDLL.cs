@@ -29,7 +29,7 @@ namespace SolriNia.Basics
                 "HKEY_CURRENT_USER\\Software\\NORSADEX\\CPL\\" + sCurVer, 
                 "Applic", string.Empty);
 
-            if (stemp == string.Empty) stemp = (string)Registry.GetValue(
+            if (string.IsNullOrEmpty(stemp)) stemp = (string)Registry.GetValue(
                 "HKEY_LOCAL_MACHINE\\Software\\NORSADEX\\CPL\\" + sCurVer,
                 "Applic", string.Empty);
 
