@@ -288,7 +288,7 @@ namespace SolriNia.Controls
         {
             // Before the handle exists, Load has not yet created the data sources, so property
             // setters that run early do nothing here.
-            if (!IsHandleCreated || !Enabled) return;
+            if (!IsHandleCreated || !Enabled || _objLibrary == null) return;
 
             _objLibrary.CurrentFilter = LibType;
             _objDrawing.CurrentFilter = LibType;
