@@ -1199,8 +1199,9 @@ namespace SolriNia.Dialoge
         }
 
         /// <summary>
-        /// Panel version of defaults. Panel keys always come from "*PANEL_TAG*" for the project,
-        /// whatever the mode.
+        /// Panel version of defaults. Panel keys come from "*PANEL_TAG*" for the project, except in
+        /// TAGGING and TAG_POSITIONS modes without an elevation, where they come from TAG0/PANEL as
+        /// in the action.
         /// </summary>
         private void ath_panel_tagging_list_defaults()
         {
@@ -1263,7 +1264,9 @@ namespace SolriNia.Dialoge
                 Object[] panel_keys = new Object[] { };
 
                 Cpl_Net.DataItem prj_p = Cpl_Net.Main.cfgGet(new object[] { "*PANEL_TAG*", project });
-                if (prj_p != null) prj_p.getKeyList(ref panel_keys);
+                Cpl_Net.Ename elev = new Cpl_Net.Ename();
+                if (!Cpl_Net.Main.cfgGet(new object[] { "*PANEL_TAGGING*", "ELEVATION" }, ref elev) && (mode == "TAGGING" || mode == "TAG_POSITIONS")) prj_fp.dir(new object[] { "TAG0", "PANEL" }, ref panel_keys);
+                else if (prj_p != null) prj_p.getKeyList(ref panel_keys);
 
                 String[] panel_labels = new String[] { };
                 Cpl_Net.Main.cfgGet(new object[] { "*PANEL_TAGGING_LIST*", "ACT_ORDER" }, ref panel_labels);
@@ -1451,6 +1454,12 @@ namespace SolriNia.Dialoge
                 this.ath_front_list_defaults();
             }
 
+            if (key == "tag_positions")
+            {
+                // Fronts have no Kennung-Position mode; the refresh restores the radio of the stored mode.
+                this.ath_front_list_defaults();
+            }
+
             if (key == "project")
             {
                 project_tv.action();
@@ -1552,6 +1561,10 @@ namespace SolriNia.Dialoge
                     {
                         front_keys = CplArray.Remove<object>(front_keys, "");
                     }
+                }
+                else
+                {
+                    prj_fp.dir(new Object[] { "TAG0", "FRONT" }, ref front_keys);
                 }
 
                 String[] front_labels = new String[] { };
