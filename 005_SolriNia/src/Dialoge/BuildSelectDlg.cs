@@ -130,7 +130,7 @@ namespace SolriNia.Dialoge
             if (is_act == true) project = null;
             else
             {
-                if (have_obj) obj = Cpl_Net.DtaFilePointer.open(Cpl_Net.DtaType.DBX, Cpl_Net.DtaFilePointer.kReadWrite, project, null);
+                if (have_obj) { Cpl_Net.DtaFilePointer.close(ref obj); obj = Cpl_Net.DtaFilePointer.open(Cpl_Net.DtaType.DBX, Cpl_Net.DtaFilePointer.kReadWrite, project, null); }
                 string type = "";
                 obj.lobjGet(new object[2] { "", "TYPE" }, ref type);
             }
