@@ -227,14 +227,16 @@ namespace SolriNia.Dialoge
 			string				_rLib_type = "";
 			_pTbl.get(new Object[] { _rType, "LIB_TYPE" },
 					  ref _rLib_type);
-			// When editObj finds no object of LIB_TYPE, _pDb stays the default pointer that was
-			// created here, and no drawing data is opened.
+			// When editObj finds no object of LIB_TYPE, nothing is loaded and the configuration
+			// stays as it is.
 			Ename				_rEname = new Ename();
 			DtaFilePointer _pDb = new DtaFilePointer();
 			if (Cpl_Net.Main.editObj(ref _rEname, _rLib_type))
 				_pDb = DtaFilePointer.open(DtaType.GemCad,
 							DtaFilePointer.kReadWrite,
 							_rEname ,null );
+			else
+				return;
 
 			// SUBTYPE takes priority, and TYPE is read only when SUBTYPE is missing. The result
 			// decides which branch of the OWRITE step runs.
@@ -429,8 +431,6 @@ namespace SolriNia.Dialoge
 				}
 			}
 
-			// Close runs on every path, including the one where the edit lookup failed and _pDb
-			// was never opened.
 			DtaFilePointer.close(ref _pDb);
             #endregion
 		}

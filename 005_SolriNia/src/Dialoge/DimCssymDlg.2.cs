@@ -182,10 +182,14 @@ namespace SolriNia.Dialoge
                 Ename ename = new Ename();
                 DtaFilePointer ldrfp = new DtaFilePointer();
                 // The file pointer is opened only when the user picks an object of the library
-                // type. If nothing is picked, ldrfp stays as the empty pointer created above.
+                // type. If nothing is picked, nothing is loaded and the configuration stays as it is.
                 if(Main.editObj(ref ename,ldrLibType))
                 {
                     ldrfp = DtaFilePointer.open(DtaType.kITEM,DtaFilePointer.kReadWrite,ename,null);
+                }
+                else
+                {
+                    return;
                 }
                 //------------------------------------------------------
                 string ltyp = "";
@@ -236,13 +240,15 @@ namespace SolriNia.Dialoge
                     object[] sTxtStyles = new object[0];
                     if(ldrfp != null)
                         ldrfp.dir("TXTSTYLE",ref sTxtStyles);
+                    object[] sCfgTxtStyles = new object[0];
+                    Cpl_Net.Main.cfgDir(new object[]{"*TXTSTYLE*"},ref sCfgTxtStyles);
                     // Text styles are handled in the same way as layers. Only styles absent from
                     // the STYLE table are loaded.
                     foreach(string s in sTxtStyles)
                     {
                         if(Cpl_Net.Main.tblsearch("STYLE",s,false) == null)
                         {
-                            if(!CplArray.Contains(sTxtStyles,s))
+                            if(!CplArray.Contains(sCfgTxtStyles,s))
                             {
                                 // The entry's style data is converted by dimStyleFromCfg and
                                 // placed under *TXTSTYLE* just long enough for styleTxtLoad to
@@ -262,15 +268,17 @@ namespace SolriNia.Dialoge
                     object[] sDimStyles = new object[0];
                     if(ldrfp != null)
                         ldrfp.dir("DIMSTYLE",ref sDimStyles);
+                    object[] sCfgDimStyles = new object[0];
+                    Cpl_Net.Main.cfgDir(new object[]{"*DIMSTYLE*"},ref sCfgDimStyles);
                     // Dimension styles follow the same rule: only styles absent from the DIMSTYLE
                     // table are loaded.
                     foreach(string s in sDimStyles)
                     {
                         if(Cpl_Net.Main.tblsearch("DIMSTYLE",s,false) == null)
                         {
-                            if(!CplArray.Contains(sDimStyles,s))
+                            if(!CplArray.Contains(sCfgDimStyles,s))
                             {
-                                Cpl_Net.Main.cfgSet(new object[]{"DIMSTYLE",s},ldrfp.get(new object[]{"DIMSTYLE",s}));
+                                Cpl_Net.Main.cfgSet(new object[]{"*DIMSTYLE*",s},ldrfp.get(new object[]{"DIMSTYLE",s}));
                                 Cpl_Net.Main.dimStyleLoad(s);
                                 Cpl_Net.Main.cfgSet(new object[]{"*DIMSTYLE*",s},null);
                             }
