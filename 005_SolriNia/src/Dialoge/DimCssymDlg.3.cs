@@ -27,11 +27,14 @@ namespace SolriNia.Dialoge
 
             Ename libEnt = new Ename();
             DtaFilePointer libFp = new DtaFilePointer();
-            // If no library object is picked for editing, libFp stays a default pointer that was
-            // never opened, and every libFp.set below writes to it anyway.
+            // If no library object is picked for editing, nothing is written.
             if (Main.editObj(ref libEnt, libType))
             {
                 libFp = DtaFilePointer.open(DtaType.kTCfg, DtaFilePointer.kReadWrite, libEnt);
+            }
+            else
+            {
+                return;
             }
 
             // Starts from the stored general settings, or an empty item when none exist, so the
