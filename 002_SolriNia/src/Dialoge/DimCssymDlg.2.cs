@@ -181,9 +181,8 @@ namespace SolriNia.Dialoge {
             }
          }
          else if(frame == 0) {
-            Vertex2Array str = gVllStrAbc();
-            // In this branch the letters are built but never drawn. Only consMode is adjusted,
-            // with 3 becoming 0.
+            imF = gVllStrAbc();
+            // The letters are drawn as the foreground below, with consMode 3 becoming 0.
             consMode = ((consMode==3)? 0: consMode); // Voller Umriss zur Anzeige wie Transparent.
          }
          else if(1 == frame) {

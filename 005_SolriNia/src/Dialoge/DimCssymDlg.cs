@@ -240,7 +240,7 @@ namespace SolriNia.Dialoge
 				}
 			}
 			else if (frame == 0)  {
-				gVllStrAbc();
+				b = gVllStrAbc();
 				// Normalises cmode 3 to 0 before the shared drawing step below, so the option word
 				// there becomes 0.
 				cmode = (cmode == 3) ? 0 : cmode;
