@@ -437,8 +437,9 @@ namespace SolriNia.Dialoge
             else if(len<=9){n=9;}
             else n=9;
         
-            // pos is clamped to 0 ... len, so an empty list gives 0.
-            pos = Math.Min(Math.Max(pos,0),len);
+            // pos is clamped to 0 ... len-1, so it never lies past the last entry; an empty list
+            // gives 0.
+            pos = Math.Max(Math.Min(pos,len-1),0);
 
             // Integer division truncates toward zero, so pos 0 gives page 0; pos 10 with 9 tiles
             // gives page 1.
@@ -683,7 +684,7 @@ namespace SolriNia.Dialoge
             // 1.1 Für DlgBox in *CFG* bereitstellen 
             DataKey gen_key = new DataKey();
             gen_key.set(new object[]{sym,"GEN"});
-            DataItem gen_itm = sym_lst.get(gen_key);
+            DataItem gen_itm = sym_lst != null ? sym_lst.get(gen_key) : null;
             DataItem itm = Main.cfgGet("*DIM_POS*");
 
             if(itm != null)
@@ -959,7 +960,7 @@ namespace SolriNia.Dialoge
             // 1.1 Für DlgBox in *CFG*            
             DataKey gen_key = new DataKey();
             gen_key.set(new object[]{sym,"GEN"});
-            DataItem gen_itm = sym_lst.get(gen_key);
+            DataItem gen_itm = sym_lst != null ? sym_lst.get(gen_key) : null;
             DataItem itm = Main.cfgGet("*DIM_BGLA*");
         
             if(itm != null)

@@ -551,9 +551,9 @@ namespace SolriNia.Dialoge
 			
 			
 			
-			// The position is clamped to 0..dim, so it can equal dim, which is one past the last
-			// list index.
-			pos = Math.Min(Math.Max(pos, 0), dim);
+			// The position is clamped to 0..dim-1, or to 0 for an empty list, so it never lies
+			// past the last list index.
+			pos = Math.Max(Math.Min(pos, dim - 1), 0);
 			// Page of the clamped position, e.g. pos 10 with showSum 9 gives (10-1)/9 = 1.
 			// Position 0 gives (0-1)/9 = 0, because integer division truncates toward zero.
 			int newPage = (pos - 1) / showSum;
@@ -1117,8 +1117,8 @@ namespace SolriNia.Dialoge
 			//----------------------------------------------------------
 			DataKey key = new DataKey();
 			key.set(new object[] {sym, "GEN"});
-			// data0 is dereferenced here even though a null check guards it above.
-			DataItem subData = data0.get(key);
+			// When data0 is null, no GEN entry is taken from it.
+			DataItem subData = (data0 != null ? data0.get(key) : null);
 			
 			DataItem gen = Cpl_Net.Main.cfgGet("*DIM_POS*");
 			
@@ -1499,7 +1499,7 @@ namespace SolriNia.Dialoge
 			
 			DataKey key = new DataKey();
 			key.set(new object[] {sym, "GEN"});
-			DataItem subData = data0.get(key);
+			DataItem subData = (data0 != null ? data0.get(key) : null);
 			
 			DataItem gen = Cpl_Net.Main.cfgGet("*DIM_BGLA*");
 			
