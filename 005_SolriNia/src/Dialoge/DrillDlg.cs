@@ -1405,10 +1405,10 @@ namespace SolriNia.Dialoge
 			}
 			else if(key ==  "hz_b")
 			{
-				// With no valid input b stays double.MaxValue, passes the check below and is
-				// stored unchanged.
-				b = double.MaxValue;
-				tb_hz_b.getVal(ref b);
+				// With no valid input b keeps the width read from the session item before the
+				// check below.
+				double b_old = b;
+				if(!tb_hz_b.getVal(ref b)) b = b_old;
 
 				// A slot cannot be narrower than its diameter; for example d = 8 and an entry of 6
 				// stores 8 and shows the message.
@@ -1564,15 +1564,15 @@ namespace SolriNia.Dialoge
 				sink_keys = new string[0];
 				if(dindat!=null) dindat.get( datk, ref  sink_keys);
 
-				// SelectedIndex is -1 when nothing is selected, which passes this check and would
-				// index sink_keys with -1; int.MaxValue is never the result here.
-				if(sink_keys!=null && sink_keys.Length>0 && sel != int.MaxValue)
+				// An index outside the sink list, such as -1 when nothing is selected, falls back
+				// to the first sink key. With no sink keys key_din stays empty and nothing is
+				// stored.
+				if(sink_keys!=null && sel >= 0 && sel < sink_keys.Length)
 				{
 					key_din = sink_keys[sel];
 				}
-				else
+				else if(sink_keys!=null && sink_keys.Length>0)
 				{
-					// With no sink keys this reads index 0 of an empty array.
 					key_din = sink_keys[0];
 				}
 
@@ -1764,9 +1764,9 @@ namespace SolriNia.Dialoge
 				sink_keys = new string[0];
 				if(dindat!=null) dindat.get( datk, ref  sink_keys);
 
-				if(sink_keys!=null && sink_keys.Length>0 && sel != int.MaxValue)
+				if(sink_keys!=null && sel >= 0 && sel < sink_keys.Length)
 				{ key_din = sink_keys[sel];}
-				else
+				else if(sink_keys!=null && sink_keys.Length>0)
 				{ key_din = sink_keys[0];}
 				if(key_din.Length>0)
 				{
@@ -2233,7 +2233,7 @@ namespace SolriNia.Dialoge
 				a_bot = 0.5 * Math.PI;
 
 			datk.set( new object[] {"T_BOT",nrm});
-			double t_bot = 0;
+			double t_bot = double.MaxValue;
 			datc.get( datk, ref  t_bot);		datc.set( "BOT_Y", t_bot);
 			datc.set("BOT_D", d_bot);
 			datc.set("BOT_A", a_bot);
