@@ -490,8 +490,7 @@ namespace SolriNia.Dialoge
       DataItem from = _fieldData.get(fld);
 
       // 黏着字段
-      cpl_elem_cogenial(obj);
-      string[] cons = null;
+      string[] cons = cpl_elem_cogenial(obj);
       _elemData.att_get("CONGENIAL", ref cons);
 
       // Only the numeric top-level values of the current field are copied to linked elements.
@@ -565,7 +564,7 @@ namespace SolriNia.Dialoge
           _field0Data.set(new object[] { conf, key }, copy_item.get(key));
 
         keys = new object[] { };
-        from.getKeyList(ref keys, "FRAME");
+        if (from != null) from.getKeyList(ref keys, "FRAME");
         foreach (string key in keys) {
           object[] vals = new object[] { };
           from.getKeyList(ref vals, new object[] { "FRAME", key });
@@ -587,7 +586,7 @@ namespace SolriNia.Dialoge
               _fieldData.set(new object[] { key, key1 }, copy_item.get(key1));
 
             object[] keys2 = new object[] { };
-            from.getKeyList(ref keys2, "FRAME");
+            if (from != null) from.getKeyList(ref keys2, "FRAME");
             foreach (string key1 in keys2) {
               object[] keys3 = new object[] { };
               from.getKeyList(ref keys3, new object[] { "FRAME", key1 });
@@ -742,7 +741,7 @@ namespace SolriNia.Dialoge
 
       if (isCom) { // 组合图元
         object[] stacks = new object[] { };
-        object[] ipath = new string[] { "TREE" }.Append(stack);
+        object[] ipath = new string[] { }.Append(stack);
         if (_treeData != null) _treeData.getKeyList(ref stacks, ipath);
 
         string fld1 = "";
@@ -761,9 +760,9 @@ namespace SolriNia.Dialoge
         Main.elemGet(new object[] { elem, obj1, "", "NOT_EDIT" }, ref exts);
 
         string last = key[key.Length - 1];
-        // The write happens only when the sub-element has a NOT_EDIT list and the last key is not
-        // in it. An empty list blocks the write entirely.
-        if (exts.Length > 0 && !exts.Contains(last)) {
+        // The write happens only when the last key is not in the sub-element's NOT_EDIT list.
+        // An empty list blocks nothing.
+        if (!exts.Contains(last)) {
 
           _fieldData.set(CFG.Path(new object[] { fld1, key }), val);
 
