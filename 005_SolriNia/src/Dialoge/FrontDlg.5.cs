@@ -148,7 +148,7 @@ namespace SolriNia.Dialoge
             else if (key == "is_style_axro")
             {
                 String dimsty = cb_style_axro.SelectedItem.ToString();
-                dtp.lobjSet(new object[] { "SETTING", "DIM", "axro", "DIMSTYLE" }, chk_is_style_axro.Checked ? (dimsty.Length > 0 ? dimsty : null) : null);
+                dtp.lobjSet(new object[] { "SETTING", "DIM", "AXRO", "DIMSTYLE" }, chk_is_style_axro.Checked ? (dimsty.Length > 0 ? dimsty : null) : null);
 
                 ath_front_setting_dim_defaults();
             }
