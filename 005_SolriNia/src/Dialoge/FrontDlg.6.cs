@@ -169,8 +169,7 @@ namespace SolriNia.Dialoge
                     }
                 }
             }
-            // Same on the next side. Min of the last pair picks a key near the end of the group,
-            // not always the one nearest to next.
+            // On the next side the smallest key over all pairs is the free spacing nearest to next.
             int nextNeighbour = int.MaxValue;
             if (nextGroup.Length == 1)
             {
@@ -182,7 +181,7 @@ namespace SolriNia.Dialoge
                 {
                     if (nextGroup[i].GetType() == typeof(int))
                     {
-                        nextNeighbour = Math.Min(nextGroup[i], nextGroup[i + 1]);
+                        nextNeighbour = Math.Min(nextNeighbour, Math.Min(nextGroup[i], nextGroup[i + 1]));
                     }
                 }
             }
