@@ -234,18 +234,17 @@ namespace SolriNia.Dialoge
             erg.set(new object[] { "MULLION", j, "SPLICE" }, pt_tm);
             erg.set(new object[] { "MULLION", j, "GLASS" }, mullion_glas);
 
-            // The bar and glazing objects are always taken from the OUT settings, even for
-            // intermediate bars.
-            key.set(new object[] { "MULLION", "OUT", "BAR", "OBJ" });
+            // The bar and glazing objects are taken from the OUT or INT settings, as the width.
+            key.set(new object[] { "MULLION", bar_typ, "BAR", "OBJ" });
             erg.set(new object[] { "MULLION", j, "BAR", "OBJ" }, obj.get(key));
 
-            key.set(new object[] { "MULLION", "OUT", "BAR", "PARM" });
+            key.set(new object[] { "MULLION", bar_typ, "BAR", "PARM" });
             erg.set(new object[] { "MULLION", j, "BAR", "PARM" }, obj.get(key));
 
-            key.set(new object[] { "MULLION", "OUT", "GLAZING", "OBJ" });
+            key.set(new object[] { "MULLION", bar_typ, "GLAZING", "OBJ" });
             erg.set(new object[] { "MULLION", j, "GLAZING", "OBJ" }, obj.get(key));
 
-            key.set(new object[] { "MULLION", "OUT", "GLAZING", "PARM" });
+            key.set(new object[] { "MULLION", bar_typ, "GLAZING", "PARM" });
             erg.set(new object[] { "MULLION", j, "GLAZING", "PARM" }, obj.get(key));
 
         }
@@ -267,7 +266,8 @@ namespace SolriNia.Dialoge
             Vertex2Array glas_rec_tm = new Vertex2Array();
 
             // If the left field has no axis, the search moves leftwards for the nearest field that
-            // has one. key[1] is left pointing at that field, so the result is stored there.
+            // has one. key[1] is left pointing at that field, so the result is stored there; where
+            // none has one, it points at left again.
             if (!erg.get(CplArray.Append(key, "AXIS"), ref axis))
             {
                 bool ok = false;
@@ -282,7 +282,7 @@ namespace SolriNia.Dialoge
                         break;
                     }
                 }
-                if (!ok) axis = null;
+                if (!ok) { axis = null; key[1] = left; }
             }
 
             if (erg.get(CplArray.Append(key, "VLL"), ref glas_rec_tm) && glas_rec_tm.len() > 0) glas_rec = glas_rec_tm.getVertexArray(0);

@@ -336,16 +336,16 @@ public static void cpl_front_calc_mullion(DtaFilePointer obj, ref DataItem erg, 
     erg.set(new object[] { "MULLION", j, "SPLICE" }, splice_lst_out);
     erg.set(new object[] { "MULLION", j, "GLASS" }, glass);
 
-    key_out.set(new object[] { "MULLION", "OUT", "BAR", "OBJ" });
+    key_out.set(new object[] { "MULLION", s_in_out, "BAR", "OBJ" });
     erg.set(new object[] { "MULLION", j, "BAR", "OBJ" }, obj.get(key_out));
 
-    key_out.set(new object[] { "MULLION", "OUT", "BAR", "PARM" });
+    key_out.set(new object[] { "MULLION", s_in_out, "BAR", "PARM" });
     erg.set(new object[] { "MULLION", j, "BAR", "PARM" }, obj.get(key_out));
 
-    key_out.set(new object[] { "MULLION", "OUT", "GLAZING", "OBJ" });
+    key_out.set(new object[] { "MULLION", s_in_out, "GLAZING", "OBJ" });
     erg.set(new object[] { "MULLION", j, "GLAZING", "OBJ" }, obj.get(key_out));
 
-    key_out.set(new object[] { "MULLION", "OUT", "GLAZING", "PARM" });
+    key_out.set(new object[] { "MULLION", s_in_out, "GLAZING", "PARM" });
     erg.set(new object[] { "MULLION", j, "GLAZING", "PARM" }, obj.get(key_out));
 }
 
@@ -367,10 +367,9 @@ public static void cpl_front_calc_transom_union(ref DataItem erg, string typ, in
 
     if (!erg.get(CplArray.Append(lst, (object)"AXIS"), ref axis0)) {
         bool flag = false;
-        // tmp aliases lst, so writing tmp[1] also changes lst; after the loop lst points at the
-        // last index tried even when nothing was found.
+        // tmp is a copy of lst, so lst changes only when a cell with an axis is found.
         for (int l=left-1; l>=0; l--) {
-            object[] tmp = lst;
+            object[] tmp = (object[])lst.Clone();
             tmp[1] = l;
             if (erg.get(CplArray.Append(tmp, (object)"AXIS"), ref axis0)) {
                 flag = true;

@@ -431,17 +431,17 @@ namespace SolriNia.Dialoge
             erg.set(new object[] { "MULLION", j, "SPLICE" }, region_splice);
             erg.set(new object[] { "MULLION", j, "GLASS" }, glass);
 
-            // The bar and glazing objects always come from the OUT settings, for every j.
-            key.set(new object[] { "MULLION", "OUT", "BAR", "OBJ" });
+            // The bar and glazing objects come from the OUT or INT settings, as the width.
+            key.set(new object[] { "MULLION", MullionIntOut, "BAR", "OBJ" });
             erg.set(new object[] { "MULLION", j, "BAR", "OBJ" }, obj.get(key));
 
-            key.set(new object[] { "MULLION", "OUT", "BAR", "PARM" });
+            key.set(new object[] { "MULLION", MullionIntOut, "BAR", "PARM" });
             erg.set(new object[] { "MULLION", j, "BAR", "PARM" }, obj.get(key));
 
-            key.set(new object[] { "MULLION", "OUT", "GLAZING", "OBJ" });
+            key.set(new object[] { "MULLION", MullionIntOut, "GLAZING", "OBJ" });
             erg.set(new object[] { "MULLION", j, "GLAZING", "OBJ" }, obj.get(key));
 
-            key.set(new object[] { "MULLION", "OUT", "GLAZING", "PARM" });
+            key.set(new object[] { "MULLION", MullionIntOut, "GLAZING", "PARM" });
             erg.set(new object[] { "MULLION", j, "GLAZING", "PARM" }, obj.get(key));
         }
         #endregion
