@@ -254,7 +254,8 @@ namespace SolriNia.Dialoge
                 ArrayList vll_extmax = Main.gVllExtmax(allPatches);
                 Point3dArray point3Array = new Point3dArray();
 
-                point3Array.fromArrayList(vll_extmax);
+                if (point3Array.fromArrayList(vll_extmax) && point3Array.len() == 2)
+                {
                 point3Array.insertAt(1, new Point3d(((Point3d)vll_extmax[1]).x, ((Point3d)vll_extmax[0]).y));
                 point3Array.append(new Point3d(((Point3d)vll_extmax[0]).x, ((Point3d)vll_extmax[1]).y));
 
@@ -309,6 +310,7 @@ namespace SolriNia.Dialoge
                         erg.@set(new object[] { "SILL", n, "VIS" }, vertexArray4);
                         erg.@set(new object[] { "SILL", n, "HID" }, vertexArray5);
                     }
+                }
                 }
             }
             /* obere Sprosse mit max anz_transom-1 behandeln */
@@ -459,7 +461,8 @@ namespace SolriNia.Dialoge
                 ArrayList vllExtmax = Main.gVllExtmax(allPatches);
                 Point3dArray point3Arr = new Point3dArray();
 
-                point3Arr.fromArrayList(vllExtmax);
+                if (point3Arr.fromArrayList(vllExtmax) && point3Arr.len() == 2)
+                {
                 point3Arr.insertAt(1, new Point3d(((Point3d)vllExtmax[1]).x, ((Point3d)vllExtmax[0]).y));
                 point3Arr.append(new Point3d(((Point3d)vllExtmax[0]).x, ((Point3d)vllExtmax[1]).y));
 
@@ -507,6 +510,7 @@ namespace SolriNia.Dialoge
                         erg.@set(new object[] { "HEAD", r, "VIS" }, vdArr1);
                         erg.@set(new object[] { "HEAD", r, "HID" }, vdArr2);
                     }
+                }
                 }
             }
         }

@@ -177,7 +177,8 @@ namespace SolriNia.Dialoge
 			        }
 		        }
 	        }
-	        // This block does not test extmax the way the mullion and transom blocks do.
+	        // Like the mullion and transom blocks, the sill is only handled when two corners came
+	        // back.
 	        if (trsill && transom_ssg[0]) {
 		        Vertex2Array vll = new Vertex2Array();
 		        for (int i = 0; i < nmullion; i++) {
@@ -188,7 +189,7 @@ namespace SolriNia.Dialoge
 		        }
 		        ArrayList extmax = Main.gVllExtmax (vll);
 		        Point3dArray ext = new Point3dArray();
-		        ext.fromArrayList (extmax);
+		        if (ext.fromArrayList (extmax) && ext.len() == 2) {
 		        ext.insertAt (1, new Point3d(((Point3d)extmax[1]).x, ((Point3d)extmax[0]).y));
 		        ext.append (new Point3d(((Point3d)extmax[0]).x, ((Point3d)extmax[1]).y));
 		        VertexArray pl = new VertexArray();
@@ -221,6 +222,7 @@ namespace SolriNia.Dialoge
 			        }
 			        erg.set(new object[] {"SILL", i, "VIS"}, vis);
 			        erg.set(new object[] {"SILL", i, "HID"}, hid);
+		        }
 		        }
 	        }
 
@@ -321,7 +323,7 @@ namespace SolriNia.Dialoge
 		        }
 		        ArrayList extmax = Main.gVllExtmax (vll);
 		        Point3dArray ext = new Point3dArray();
-		        ext.fromArrayList(extmax);
+		        if (!ext.fromArrayList(extmax) || ext.len() != 2) return;
 		        ext.insertAt (1, new Point3d(((Point3d)extmax[1]).x, ((Point3d)extmax[0]).y));
 		        ext.append (new Point3d(((Point3d)extmax[0]).x, ((Point3d)extmax[1]).y));
 		        VertexArray pl = new VertexArray();
