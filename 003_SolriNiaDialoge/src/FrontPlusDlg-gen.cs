@@ -416,7 +416,7 @@ namespace SolriNia.Dialoge
             // A per-axis type is an integer, so it highlights exactly that axis.
             if (differ)
               aXis=new int[] {(int) mullion};
-            else if ("INT"==(string) mullion)
+            else if ("INT"==mullion as string)
               for (int i=0;i<nBars;i++) 
               {
                 object [] locallist=new object[]{};

@@ -380,7 +380,7 @@ namespace SolriNia.Dialoge
         if ( isDefaultTransomDiffer ) {     active = new int[]{ (int)type };}
 
         else
-          if ( "INT" == (String)type ) {
+          if ( "INT" == type as String ) {
             // Intermediate axes that have their own differ entry are left out, since the common
             // "INT" profile does not apply to them. Example: nbr = 3 with differ 2 gives active
             // {1, 3}.
@@ -393,9 +393,9 @@ namespace SolriNia.Dialoge
             }
           }
           else
-            if ( "SILL" == (String)type ) {     active = new int[]{ 0 };}
+            if ( "SILL" == type as String ) {     active = new int[]{ 0 };}
           else
-            if ( "HEAD" == (String)type ) {     active = new int[]{ bottom };}
+            if ( "HEAD" == type as String ) {     active = new int[]{ bottom };}
 
           // Describes which axes the preview highlights; active lists axis numbers as computed
           // above, and stays empty for a type with none.

@@ -183,7 +183,7 @@ namespace Dialoge
             // A differing transom highlights only its own axis index.
             if (isDiffer)
                 transom_lst = new []{(int)transom_type};
-            else if ("INT"==(string)(transom_type) ) {
+            else if ("INT"==transom_type as string ) {
                 for (int ix=0; ix<isBase; ix++) {
 
                     object [] diff = new object[0];
@@ -194,9 +194,9 @@ namespace Dialoge
                     if (!CplArray.Contains(diff, (object)(ix+1)) ) transom_lst = CplArray.Append(transom_lst,(ix+1) );
                 }
             }
-            else if ("SILL"==(string)(transom_type) )
+            else if ("SILL"==transom_type as string )
                 transom_lst = new int[]{0};
-            else if ("HEAD"==(string)(transom_type) )
+            else if ("HEAD"==transom_type as string )
                 transom_lst = new int[]{isInt};
                                             
             // This mode tells imageFront to draw the transom axes listed in ACT.

@@ -59,11 +59,13 @@ namespace SolriNia.Dialoge
                 mullion_types_di_loc.getKeyList(ref mullion_types);
 
             // Falls back to the first listed type when the stored one is not among the current
-            // keys, for example after types were removed. The fallback is written back as a
-            // string. Array.IndexOf compares with Equals, so an int key never matches a string of
-            // the same digits.
+            // keys, for example after types were removed. Array.IndexOf compares with Equals, so
+            // an int key never matches a string of the same digits.
             if (mullion_types.Length > 0 && Array.IndexOf(mullion_types, mullion_type_def) == -1)
-                mullion_type_def = mullion_types.GetValue(0).ToString();
+            {
+                mullion_type_def = mullion_types.GetValue(0);
+                mullion_type_def_diff = mullion_type_def is int;
+            }
 
             Ename obj_bar_mullion = new Ename();
             Ename obj_glazing_mullion = new Ename();
@@ -381,7 +383,10 @@ namespace SolriNia.Dialoge
                 mullion_types_di_loc.getKeyList(ref mullion_types);
 
             if (mullion_types.Length > 0 && Array.IndexOf(mullion_types, mullion_type_def) == -1)
-                mullion_type_def = mullion_types.GetValue(0).ToString();
+            {
+                mullion_type_def = mullion_types.GetValue(0);
+                mullion_type_def_diff = mullion_type_def is int;
+            }
 
             // Writes the type that was resolved here, including the fallback, back to the config.
             // The handlers then see the same type as the list box.
@@ -569,7 +574,7 @@ namespace SolriNia.Dialoge
                                             // that one axis is highlighted.
                                             mullion_differ_def = new int[] { (int)mullion_type_def };
                                         }
-                                        else if ("INT" == (string)mullion_type_def)
+                                        else if ("INT" == mullion_type_def as string)
                                         {
                                             for (int mullion_differ_def_count = 0;
                                                 mullion_differ_def_count < mullion_int_nbr; mullion_differ_def_count++)
@@ -674,7 +679,10 @@ namespace SolriNia.Dialoge
                 transom_types_di_loc.getKeyList(ref transom_types);
 
             if (transom_types.Length > 0 && Array.IndexOf(transom_types, transom_type_def) == -1)
-                transom_type_def = transom_types.GetValue(0).ToString();
+            {
+                transom_type_def = transom_types.GetValue(0);
+                transom_type_def_diff = transom_type_def is int;
+            }
 
             Ename obj_bar_transom = new Ename();
             Ename obj_glazing_transom = new Ename();

@@ -364,7 +364,7 @@ namespace SolriNia.Dialoge
       // holding 2, "INT" gives {1,3} and other types give {0,4}.
       int max = nbr+1;
       if(isDefined) arr = new int[]{(int)type};
-      else if("INT" == (string)type)
+      else if("INT" == type as string)
        {
        for(int i=0; i<nbr; ++i)
         {
