@@ -134,6 +134,8 @@ namespace SolriNia.Dialoge
             DtaFilePointer fp = new DtaFilePointer();
             if (Main.editObj(ref obj, "GRID"))
                 fp = DtaFilePointer.open(DtaType.OBJECT, DtaFilePointer.kReadWrite, obj, null);
+            if (fp == null)
+                fp = new DtaFilePointer();
             DataItem i = null;
             if (fp != null)
                 i = fp.get(new[] { "GRID", "GEN" });  /* gr_src */
@@ -258,6 +260,8 @@ namespace SolriNia.Dialoge
             DtaFilePointer fp = new DtaFilePointer();
             if (Main.editObj(ref obj, "GRID"))
                 fp = DtaFilePointer.open(DtaType.OBJECT, DtaFilePointer.kReadWrite, obj, null);
+            if (fp == null)
+                fp = new DtaFilePointer();
             DataItem i = null;
             DataKey k = new DataKey();
             k.set(new[] { "GRID", "GEN" });
@@ -296,8 +300,9 @@ namespace SolriNia.Dialoge
                 {
                     string country_name = "";
                     i_grcy.get(countryKeys[n], ref country_name);
-                    if (country_name.Length > 0)
-                        cb_country.Items.Insert(n, country_name);
+                    // Every key gets an item, so the combo index stays the key index that
+                    // getCountryCode reads.
+                    cb_country.Items.Insert(n, country_name);
                     if ((string)countryKeys[n] == k_country)
                         gr_country = n;
                     if ((string)countryKeys[n] == "49")

@@ -118,6 +118,7 @@ namespace SolriNia.Dialoge
 
             /*  Generator fuer die Linien-Id's */
             DataItem ldr = Main.ldrSubtypes();
+            if (ldr == null) ldr = new DataItem();
             string src = "";
             // src stays empty when the subtype table has no GRID/SOURCE entry; cfgSet and cfgGet
             // below then use that empty name.
@@ -185,7 +186,7 @@ namespace SolriNia.Dialoge
 
             /*  Generator fuer die Umrandung */
             ldr = Main.ldrSubtypes();
-            // Guards against a null subtype table, which the GRID lookup above does not do.
+            // Guards against a null subtype table, as the GRID lookup above does.
             if (ldr == null) ldr = new DataItem();
 
             src = "";

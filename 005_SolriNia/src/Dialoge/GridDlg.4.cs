@@ -23,6 +23,7 @@ namespace SolriNia.Dialoge
    DtaFilePointer fp=new DtaFilePointer();
    if (Main.editObj(ref obj,"GRID")) fp=DtaFilePointer.open(DtaType.OBJ,DtaFilePointer.kReadWrite,obj,null);
 
+   if (fp==null) fp=new DtaFilePointer();
    DataKey key=new DataKey();
    key.set(new object[] {"GRID","GEN"});
    if (fp!=null) fp.get(key);
@@ -51,7 +52,8 @@ namespace SolriNia.Dialoge
    if (keyList!=null) {for (int a=0;a<keyList.Length;a++)  {
       string name="";
       list.get(keyList[a],ref name);
-      if (name.Length>0) cb_country.Items.Insert(a, name);
+      // Every key gets an item, so the combo index stays the key index that getCountryCode reads.
+      cb_country.Items.Insert(a, name);
       if ((string)keyList[a]==country)  index_country=a;
       if ((string)keyList[a]=="49")  index_default=a;
       }
@@ -276,7 +278,7 @@ public static DataItem ath_grid_ldr_outl_init()
    string style="";
    srcItem.get("DIMSTYLE",ref style);
    if (!Main.acad_dimstyles(false).Contains(style)) style="";
-   style=(string) Main.acadGetVar("dimstyle");
+   if (style.Length==0) style=(string) Main.acadGetVar("dimstyle");
    int baseline=0;
    srcItem.get("BASELINE",ref baseline);
    int wipeFrame=130;
@@ -449,6 +451,7 @@ public static DataItem ath_grid_init()
    // - use CpLdr class
    // - save to autocad app storage
    DataItem ldrs=Main.ldrSubtypes();
+   if (ldrs==null) ldrs=new DataItem();
    string ldr_source="";
    ldrs.get(new object[] {"GRID","SOURCE"},ref ldr_source);
    ldrs=null;
