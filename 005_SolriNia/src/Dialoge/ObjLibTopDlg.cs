@@ -257,6 +257,7 @@ namespace SolriNia.Dialoge
           top_enames.CopyTo(atop, 0);
          }
         DtaFilePointer.close(ref ref_ptr);
+        DtaFilePointer.close(ref ptr);
        }
       else if (obj.GetType() == typeof(string) && Main.libRefp((string)obj))
        {
