@@ -390,7 +390,7 @@ namespace SolriNia.Dialoge
       {
         lst.set(new object[] {"THERMIX_3", "LABEL"}, Main.getMsg(ath_panel_seal_label("THERMIX_3"), "Thermix 3-fach", country));
         lst.set(new object[] {"THERMIX_3", "SZR"}, 2);
-        lst.set(new object[] {"THERMIX_3", "ASSOC"}, "TERMIX");
+        lst.set(new object[] {"THERMIX_3", "ASSOC"}, "THERMIX");
       }
       // 1-fach
       lst.set(new object[] {"TPS", "LABEL"}, Main.getMsg(ath_panel_seal_label("TPS"), "TPS", country));
