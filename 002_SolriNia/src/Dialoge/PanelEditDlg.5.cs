@@ -145,6 +145,7 @@ namespace SolriNia.Dialoge
                 // inserted at the front, so they come out in reverse dir order.
                 if (obj.get(new object[] { "SN", i, "SW_D" }, ref swd)) ret = ret.InsertAt(0, i);
             }
+            DtaFilePointer.close(ref obj);
             return ret;
         }
         /// <summary>
@@ -487,6 +488,7 @@ namespace SolriNia.Dialoge
                 img_dp.gdx().clear();
                 img_dp.gdx().AddDisplayList(Main.gdx_image_panel(obj, conf));
                 img_dp.zoomExtents();
+                DtaFilePointer.close(ref conf);
             }
             else
             {

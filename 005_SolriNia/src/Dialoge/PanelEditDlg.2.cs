@@ -59,6 +59,7 @@ namespace SolriNia.Dialoge
                 if (obj.get(new object[] { "SN", snr, "SW_D" }, ref sw))
                     isL = CplArray.InsertAt(isL, 0, snr);
             }
+            Net.DtaFilePointer.close(ref obj);
             return isL;
         }
 
@@ -367,6 +368,7 @@ namespace SolriNia.Dialoge
                 img_dp.gdx().clear();
                 img_dp.gdx().AddDisplayList(Net.Main.gdx_image_panel(obj, glp_obj));
                 img_dp.zoomExtents();
+                Net.DtaFilePointer.close(ref glp_obj);
             }
             else
                 img_dp.Enabled = false;

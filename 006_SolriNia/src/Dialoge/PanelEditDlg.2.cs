@@ -392,6 +392,7 @@ namespace SolriNia.Dialoge
 				img_dp.gdx().clear();
 				img_dp.gdx().AddDisplayList(Main.gdx_image_panel(unit, render));
 				img_dp.zoomExtents();
+				DtaFilePointer.close(ref render);
 			}
 			else
 			img_dp.Enabled = false;
