@@ -169,9 +169,9 @@ namespace SolriNia.Dialoge {
           if(athModalPopup_Check2.InternalCheckBox.Checked) {
             Main.cfgSet(new object[] { "*PANEL_EXT*", "LABEL", "IS_TXT" }, 1);
             Main.cfgSet(new object[] { "*PANEL_EXT*", "MODE" }, "LABEL");
-            // When no symbol list is available, IS_DIM under *BGLA* is set as well when labeling
+            // When no symbol fits the flags, IS_DIM under *BGLA* is set as well when labeling
             // is switched on.
-            if(ath_panel_workshop_sym_lst() == null) Main.cfgSet(new object[] { "*BGLA*", "IS_DIM" }, 1);
+            if(ath_panel_workshop_sym_lst_is_empty()) Main.cfgSet(new object[] { "*BGLA*", "IS_DIM" }, 1);
           }
           else {
             Main.cfgSet(new object[] { "*PANEL_EXT*", "LABEL", "IS_TXT" }, 0);

@@ -57,9 +57,9 @@ namespace SolriNia.Dialoge
             if(key=="is_anr"){
                 if(chk_is_anr.Checked){Main.cfgSet(new object[]{"*BGLA*","IS_ANR"},1);}
                 else{Main.cfgSet(new object[]{"*BGLA*","IS_ANR"},0);}
-                // When no symbol list is available, IS_DIM is forced to 1 so the label keeps the
+                // When no symbol fits the flags, IS_DIM is forced to 1 so the label keeps the
                 // dimension part.
-                if(ath_panel_workshop_sym_lst()==null){Main.cfgSet(new object[]{"*BGLA*","IS_DIM"},1);}
+                if(ath_panel_workshop_sym_lst_is_empty()){Main.cfgSet(new object[]{"*BGLA*","IS_DIM"},1);}
                 ath_panel_workshop_label_defaults();
             #endregion IF key=="is_anr"
 
@@ -67,7 +67,7 @@ namespace SolriNia.Dialoge
             }else if(key=="is_pos"){
                 if(chk_is_pos.Checked){Main.cfgSet(new object[]{"*BGLA*","IS_POS"},1);}
                 else{Main.cfgSet(new object[]{"*BGLA*","IS_POS"},0);}
-                if(ath_panel_workshop_sym_lst()==null){Main.cfgSet(new object[]{"*BGLA*","IS_DIM"},1);}
+                if(ath_panel_workshop_sym_lst_is_empty()){Main.cfgSet(new object[]{"*BGLA*","IS_DIM"},1);}
                 ath_panel_workshop_label_defaults();
             #endregion ELSE IF key=="is_pos"
 
@@ -75,7 +75,7 @@ namespace SolriNia.Dialoge
             }else if(key=="is_name"){
                 if(chk_is_name.Checked){Main.cfgSet(new object[]{"*BGLA*","IS_NAME"},1);}
                 else{Main.cfgSet(new object[]{"*BGLA*","IS_NAME"},0);}
-                if(ath_panel_workshop_sym_lst()==null){Main.cfgSet(new object[]{"*BGLA*","IS_DIM"},1);}
+                if(ath_panel_workshop_sym_lst_is_empty()){Main.cfgSet(new object[]{"*BGLA*","IS_DIM"},1);}
                 ath_panel_workshop_label_defaults();
             #endregion ELSE IF key=="is_name"
 
@@ -83,7 +83,7 @@ namespace SolriNia.Dialoge
             }else if(key=="is_order"){
                 if(chk_is_order.Checked){Main.cfgSet(new object[]{"*BGLA*","IS_ORDER"},1);}
                 else{Main.cfgSet(new object[]{"*BGLA*","IS_ORDER"},0);}
-                if(ath_panel_workshop_sym_lst()==null){Main.cfgSet(new object[]{"*BGLA*","IS_DIM"},1);}
+                if(ath_panel_workshop_sym_lst_is_empty()){Main.cfgSet(new object[]{"*BGLA*","IS_DIM"},1);}
                 ath_panel_workshop_label_defaults();
             #endregion ELSE IF key=="is_order"
 
@@ -91,7 +91,7 @@ namespace SolriNia.Dialoge
             }else if(key=="is_label"){
                 if(chk_is_label.Checked){Main.cfgSet(new object[]{"*BGLA*","IS_LABEL"},1);}
                 else{Main.cfgSet(new object[]{"*BGLA*","IS_LABEL"},0);}
-                if(ath_panel_workshop_sym_lst()==null){Main.cfgSet(new object[]{"*BGLA*","IS_DIM"},1);}
+                if(ath_panel_workshop_sym_lst_is_empty()){Main.cfgSet(new object[]{"*BGLA*","IS_DIM"},1);}
                 ath_panel_workshop_label_defaults();
             #endregion ELSE IF key=="is_label"
 
@@ -99,7 +99,7 @@ namespace SolriNia.Dialoge
             }else if(key=="is_ext"){
                 if(chk_is_ext.Checked){Main.cfgSet(new object[]{"*BGLA*","IS_DIM"},1);}
                 else{Main.cfgSet(new object[]{"*BGLA*","IS_DIM"},0);}
-                if(ath_panel_workshop_sym_lst()==null){Main.cfgSet(new object[]{"*BGLA*","IS_DIM"},1);}
+                if(ath_panel_workshop_sym_lst_is_empty()){Main.cfgSet(new object[]{"*BGLA*","IS_DIM"},1);}
                 ath_panel_workshop_label_defaults();
             #endregion ELSE IF key=="is_ext"
 

@@ -473,5 +473,13 @@ namespace SolriNia.Dialoge
             }
             return itemFiltered;
         }
+
+        private static bool ath_panel_workshop_sym_lst_is_empty()
+        {
+            object[] keys = new object[] { };
+            DataItem lst = ath_panel_workshop_sym_lst();
+            if (lst != null) lst.getKeyList(ref keys);
+            return keys.Length == 0;
+        }
     }
 }

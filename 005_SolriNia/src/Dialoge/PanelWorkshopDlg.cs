@@ -825,7 +825,7 @@ namespace SolriNia.Dialoge
                     Cpl_Net.Main.cfgSet(new object[] { "*PANEL_EXT*", "MODE" }, "LABEL");
                     // If no symbol fits the flags, DIM is switched on, which on its own lets the
                     // leader symbols with USE "G" through.
-                    if (ath_panel_workshop_sym_lst() == null) Cpl_Net.Main.cfgSet(new object[] { "*BGLA*", "IS_DIM" }, 1);                   
+                    if (ath_panel_workshop_sym_lst_is_empty()) Cpl_Net.Main.cfgSet(new object[] { "*BGLA*", "IS_DIM" }, 1);                   
                 }
                 else
                 {
@@ -1560,7 +1560,7 @@ namespace SolriNia.Dialoge
 
                 // If the flag change leaves no symbol available, DIM is forced on so that a symbol
                 // list remains.
-                if (ath_panel_workshop_sym_lst() == null) Cpl_Net.Main.cfgSet(new object[] { "*BGLA*", "IS_DIM" }, 1);
+                if (ath_panel_workshop_sym_lst_is_empty()) Cpl_Net.Main.cfgSet(new object[] { "*BGLA*", "IS_DIM" }, 1);
                 ath_panel_workshop_label_defaults();
                 return;
             }
@@ -1575,7 +1575,7 @@ namespace SolriNia.Dialoge
                     Cpl_Net.Main.cfgSet(new object[] { "*BGLA*", "IS_POS" }, 0);
                 }
 
-                if (ath_panel_workshop_sym_lst() == null) Cpl_Net.Main.cfgSet(new object[] { "*BGLA*", "IS_DIM" }, 1);
+                if (ath_panel_workshop_sym_lst_is_empty()) Cpl_Net.Main.cfgSet(new object[] { "*BGLA*", "IS_DIM" }, 1);
                 ath_panel_workshop_label_defaults();
                 return;
             }
@@ -1590,7 +1590,7 @@ namespace SolriNia.Dialoge
                     Cpl_Net.Main.cfgSet(new object[] { "*BGLA*", "IS_NAME" }, 0);
                 }
 
-                if (ath_panel_workshop_sym_lst() == null) Cpl_Net.Main.cfgSet(new object[] { "*BGLA*", "IS_DIM" }, 1);
+                if (ath_panel_workshop_sym_lst_is_empty()) Cpl_Net.Main.cfgSet(new object[] { "*BGLA*", "IS_DIM" }, 1);
                 ath_panel_workshop_label_defaults();
                 return;
             }
@@ -1605,7 +1605,7 @@ namespace SolriNia.Dialoge
                     Cpl_Net.Main.cfgSet(new object[] { "*BGLA*", "IS_ORDER" }, 0);
                 }
 
-                if (ath_panel_workshop_sym_lst() == null) Cpl_Net.Main.cfgSet(new object[] { "*BGLA*", "IS_DIM" }, 1);
+                if (ath_panel_workshop_sym_lst_is_empty()) Cpl_Net.Main.cfgSet(new object[] { "*BGLA*", "IS_DIM" }, 1);
                 ath_panel_workshop_label_defaults();
                 return;
             }
@@ -1620,7 +1620,7 @@ namespace SolriNia.Dialoge
                     Cpl_Net.Main.cfgSet(new object[] { "*BGLA*", "IS_LABEL" }, 0);
                 }
 
-                if (ath_panel_workshop_sym_lst() == null) Cpl_Net.Main.cfgSet(new object[] { "*BGLA*", "IS_DIM" }, 1);
+                if (ath_panel_workshop_sym_lst_is_empty()) Cpl_Net.Main.cfgSet(new object[] { "*BGLA*", "IS_DIM" }, 1);
                 ath_panel_workshop_label_defaults();
                 return;
             }
@@ -1637,7 +1637,7 @@ namespace SolriNia.Dialoge
 
                 // Turning off Abmaße is undone here when no symbol would remain, so the box shows
                 // checked again after the refresh.
-                if (ath_panel_workshop_sym_lst() == null) Cpl_Net.Main.cfgSet(new object[] { "*BGLA*", "IS_DIM" }, 1);
+                if (ath_panel_workshop_sym_lst_is_empty()) Cpl_Net.Main.cfgSet(new object[] { "*BGLA*", "IS_DIM" }, 1);
                 ath_panel_workshop_label_defaults();
                 return;
             }
@@ -2746,8 +2746,8 @@ namespace SolriNia.Dialoge
             // Check
 
             Cpl_Net.DataItem sym_lst1 = new Cpl_Net.DataItem();
-            // Builds the list of symbols allowed for the current text flags. Callers treat a null
-            // from here as "no symbols", but this method always returns an item, possibly an empty
+            // Builds the list of symbols allowed for the current text flags. Callers treat an
+            // empty result as "no symbols". This method always returns an item, possibly an empty
             // one.
             for (int i = 0; i < sym_lst.Length; i++)
             {
@@ -2802,6 +2802,14 @@ namespace SolriNia.Dialoge
             }
 
             return sym_lst1;
+        }
+
+        private static bool ath_panel_workshop_sym_lst_is_empty()
+        {
+            object[] keys = new object[] { };
+            Cpl_Net.DataItem lst = ath_panel_workshop_sym_lst();
+            if (lst != null) lst.getKeyList(ref keys);
+            return keys.Length == 0;
         }
 
         /// <summary>
