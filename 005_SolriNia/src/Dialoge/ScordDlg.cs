@@ -1081,7 +1081,7 @@ namespace SolriNia.Dialoge
                 tb_dx.getVal(ref val);
                 if (val != dx)
                 {
-                    if (type == "DRILL")
+                    if (type == "DRILL" && !islen)
                     {
                         key0.set(new object[] { "BT", actBt, "BT", "Y" });
                         fp.set(key0, val);
