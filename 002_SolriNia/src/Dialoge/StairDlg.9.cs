@@ -512,16 +512,15 @@ namespace SolriNia.Dialoge
 				string	start_step_type = "";
 				if (type == "COURSE" || type == "SPIRAL" || type == "SPINDLE") 
 				{
-					// The start and end step types are always read from flight 0, so every stepped
-					// row shows the same types.
-					xp.lobjGet(new object[] { "C", 0, "START", "STEP" }, ref start_step_type);
+					// The start and end step types are read from the row's own flight.
+					xp.lobjGet(new object[] { "C", cs[i], "START", "STEP" }, ref start_step_type);
 					start_step_type = Main.getMsg("", start_step_type);
 				}
 
 				string	end_step_type = "";
 				if (type == "COURSE" || type == "SPIRAL" || type == "SPINDLE") 
 				{
-					xp.lobjGet(new object[] { "C", 0, "END", "STEP" }, ref end_step_type);
+					xp.lobjGet(new object[] { "C", cs[i], "END", "STEP" }, ref end_step_type);
 					end_step_type = Main.getMsg("", end_step_type);
 				}
 

@@ -600,7 +600,7 @@ namespace SolriNia.Dialoge
                 string set_start_step = "";
                 if (type == "COURSE" || type == "SPIRAL" || type == "SPINDLE")
                 {
-                    stair.lobjGet(new object[] { "C", (int)0, "START", "STEP" }, ref set_start_step);
+                    stair.lobjGet(new object[] { "C", class_act[c], "START", "STEP" }, ref set_start_step);
                     set_start_step = Main.getMsg("", set_start_step);
                 }
 
@@ -609,7 +609,7 @@ namespace SolriNia.Dialoge
                 string set_end_step = "";
                 if (type == "COURSE" || type == "SPIRAL" || type == "SPINDLE")
                 {
-                    stair.lobjGet(new object[] { "C", (int)0, "END", "STEP" }, ref set_end_step);
+                    stair.lobjGet(new object[] { "C", class_act[c], "END", "STEP" }, ref set_end_step);
                     set_end_step = Main.getMsg("", set_end_step);
                 }
 
