@@ -417,10 +417,11 @@ namespace SolriNia.Dialoge
             var railRight = false;
             if (c != null)
             {
-                // For a single course the width and beam width are overwritten with the stair
-                // defaults if they exist there, and the rails stay off; only the whole-stair view
-                // draws both rails.
-                obj.lobjGet(new[] { "DEFAULT", "COURSE", "WIDTH" }, ref width);
+                // A single course without a width of its own takes the stair default, its beam
+                // width is overwritten with the stair default if it exists there, and the rails
+                // stay off; only the whole-stair view draws both rails.
+                if (!source.@get(new[] { "WIDTH" }, ref width))
+                    obj.lobjGet(new[] { "DEFAULT", "COURSE", "WIDTH" }, ref width);
                 if (mount == "STRING" || mount == "LADDER")
                     obj.lobjGet(new[] { "DEFAULT", "BEAM", mount, "WIDTH" }, ref beamWidth);
             }

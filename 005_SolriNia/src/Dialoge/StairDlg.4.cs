@@ -495,7 +495,10 @@ namespace SolriNia.Dialoge
             bool flag2 = false;
             if (c.HasValue)
             {
-                obj.lobjGet(new string[] { "DEFAULT", "COURSE", "WIDTH" }, ref num4);
+                if (!item2.get(new string[] { "WIDTH" }, ref num4))
+                {
+                    obj.lobjGet(new string[] { "DEFAULT", "COURSE", "WIDTH" }, ref num4);
+                }
                 if ((str == "STRING") || (str == "LADDER"))
                 {
                     obj.lobjGet(new string[] { "DEFAULT", "BEAM", str, "WIDTH" }, ref num9);
