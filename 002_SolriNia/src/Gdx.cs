@@ -197,6 +197,14 @@ namespace SolriNia
         {
             return mDisplList.Count;
         }
+        //! \brief Nur Bilder, Ellipsen und F_NOEXT unter den ersten count Items: das naechste ersetzt die Extents
+        bool noMeasuredBefore(int count)
+        {
+            for (int i = 0; i < count; i++)
+                if ((mDisplList[i].flag == null || (mDisplList[i].flag & F_NOEXT) == 0) && mDisplList[i].type != type.T_PIC && mDisplList[i].type != type.T_ELL)
+                    return false;
+            return true;
+        }
         //! \brief Extents definieren
         void refresh_ext(bool set_new, ref Point3d pmin, ref Point3d pmax)
         {
@@ -456,9 +464,9 @@ namespace SolriNia
 
                 Point3d p_min = new Point3d(), p_max = new Point3d();
                 p_vl.extents(ref p_min, ref p_max);
-                // The extents start fresh only when this item is the first in the list. Otherwise
-                // the new box is merged into the running extents.
-                refresh_ext((mDisplList.Count <= 1), ref p_min, ref p_max);
+                // The extents start fresh only when this item is the first measured one in the
+                // list. Otherwise the new box is merged into the running extents.
+                refresh_ext(noMeasuredBefore(mDisplList.Count - 1), ref p_min, ref p_max);
             }
         }
         //!	\brief Stapelung keine Sinnbilder
@@ -507,7 +515,7 @@ namespace SolriNia
                 else t_min.transformBy(mProjMtx.multiply(mtx));
 
                 // A point has no size, so the same point is passed as both minimum and maximum.
-                refresh_ext((mDisplList.Count <= 1), ref t_min, ref t_min);
+                refresh_ext(noMeasuredBefore(mDisplList.Count - 1), ref t_min, ref t_min);
             }
         }
 
@@ -592,7 +600,7 @@ namespace SolriNia
 
                 Point3d p_min = new Point3d(), p_max = new Point3d();
                 p_vl.extents(ref p_min, ref p_max);
-                refresh_ext((mDisplList.Count <= 1), ref p_min, ref p_max);
+                refresh_ext(noMeasuredBefore(mDisplList.Count - 1), ref p_min, ref p_max);
             }
         }
         //! \brief Stapelung keine Sinnbilder, keine Farbe, keine Schraffur
@@ -920,9 +928,8 @@ namespace SolriNia
 
                 switch (itemType)
                 {
-                    // Pictures and ellipses add no geometry here. p_min and p_max still hold the
-                    // previous item's box, which refresh_ext folds in again without changing it.
-                    case type.T_PIC: break;
+                    // Pictures and ellipses add no geometry here and are not counted.
+                    case type.T_PIC: item_0--; continue;
                     case type.T_VL:
                         {
                             // Order of transforms: the item's own matrix, then its direction
@@ -960,7 +967,7 @@ namespace SolriNia
                             vl_1.extents(ref p_min, ref p_max);
                         }
                         break;
-                    case type.T_ELL: break;
+                    case type.T_ELL: item_0--; continue;
                     case type.T_TXT: // TXT
                         {
                             // alle Verticies (Plural, mehrfach) einzeln transformieren, ausdehnen
@@ -1035,9 +1042,9 @@ namespace SolriNia
             List<DisplayItemInterface> p_list = gdx.getDisplayList();
             if (p_list.Count > 0)
             {
-                // Added items merge into the current extents, unless this list was empty before,
-                // in which case they replace them.
-                bool set_xt = (mDisplList.Count == 0);
+                // Added items merge into the current extents, unless this list held no measured
+                // item before, in which case they replace them.
+                bool set_xt = noMeasuredBefore(mDisplList.Count);
                 for (int ix = 0; ix < p_list.Count; ix++)
                     mDisplList.Add(new DisplayItem(p_list[ix]));
 

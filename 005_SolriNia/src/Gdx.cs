@@ -126,8 +126,8 @@ namespace SolriNia
                 DataItem data = Main.cfgGet(new string[] { "ATH_MENU", "COLOR", item });
                 if (data != null && Main.colorFromData(ref color, data))
                 {
-                    // ColorTabSet can append only at the end of the table, so slots must be filled
-                    // in ascending order.
+                    // ColorTabSet pads any missing lower slots with default colours before
+                    // storing a colour past the end of the table.
                     ColorTabSet((Gdx.color)index++, color);
                 }
             }
@@ -192,6 +192,18 @@ namespace SolriNia
                 if (pmax.x > mExtMax.x) { mExtMax.x = pmax.x; }
                 if (pmax.y > mExtMax.y) { mExtMax.y = pmax.y; }
             }
+        }
+
+        private bool noMeasuredBefore(int count)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                uint? f = mDisplList[i].flag;
+                type t = mDisplList[i].type;
+                if ((f == null || (f & F_NOEXT) == 0) && t != type.T_PIC && t != type.T_ELL)
+                    return false;
+            }
+            return true;
         }
 
         /// <summary>
@@ -277,9 +289,9 @@ namespace SolriNia
                         // with glyphs 1.0 wide gives 1.0+0.5+1.0+0.5 = 3.0, which becomes 2.7
                         // after the trailing trim below.
                         wsize = wsize + System.Math.Abs(pmin.x - pmax.x) + 0.5;
-                        // The height is the highest glyph top, measured from y = 0, not the full
-                        // glyph span.
-                        hsize = System.Math.Max(hsize, pmax.y);
+                        // The height is the highest glyph top, measured from the anchor's y, not
+                        // the full glyph span.
+                        hsize = System.Math.Max(hsize, pmax.y - (fp != null ? fp.y : 0.0));
                     }
                 }
             }
@@ -495,8 +507,8 @@ namespace SolriNia
 
                 newvl.extents(ref p_min, ref p_max);
 
-                // The first item in the list replaces the extents instead of merging with them.
-                refresh_ext((mDisplList.Count <= 1), ref p_min, ref p_max);
+                // The first measured item in the list replaces the extents instead of merging with them.
+                refresh_ext(noMeasuredBefore(mDisplList.Count - 1), ref p_min, ref p_max);
             }
         }
 
@@ -550,7 +562,7 @@ namespace SolriNia
                     newpt.transformBy(mProjMtx.multiply(mtx));
 
                 // A point has zero size, so the same point is passed as both minimum and maximum.
-                refresh_ext((mDisplList.Count <= 1), ref newpt, ref newpt);
+                refresh_ext(noMeasuredBefore(mDisplList.Count - 1), ref newpt, ref newpt);
             }
         }
 
@@ -646,7 +658,7 @@ namespace SolriNia
 
                 newvl.extents(ref p_min, ref p_max);
 
-                refresh_ext((mDisplList.Count <= 1), ref p_min, ref p_max);
+                refresh_ext(noMeasuredBefore(mDisplList.Count - 1), ref p_min, ref p_max);
             }
         }
 
@@ -971,7 +983,11 @@ namespace SolriNia
             if (tabIndex < mColorTab.Count)
                 mColorTab[tabIndex] = new Color(color);
             else
+            {
+                while (mColorTab.Count < tabIndex)
+                    mColorTab.Add(new Color());
                 mColorTab.Insert(tabIndex, new Color(color));
+            }
 
             return true;
         }
@@ -1016,8 +1032,7 @@ namespace SolriNia
 
         /// <summary>
         /// Stores the projection and rebuilds the extents from every item that does not have
-        /// F_NOEXT set. Pictures and other types keep the bounds of the item before them, and
-        /// pictures are not skipped.
+        /// F_NOEXT set. Pictures and other types are skipped.
         /// </summary>
         public void projMtxSet(Matrix3d mtx)
         {
@@ -1137,7 +1152,8 @@ namespace SolriNia
                         break;
 
                     default:
-                        break;
+                        num--;
+                        continue;
 
                 }
 
@@ -1183,9 +1199,9 @@ namespace SolriNia
 
             if (dispListx.Count > 0)
             {
-                // If this list was empty before, the incoming bounds replace the extents instead
-                // of merging with them.
-                bool nullFlag = (mDisplList.Count == 0);
+                // If this list held no measured item before, the incoming bounds replace the
+                // extents instead of merging with them.
+                bool nullFlag = noMeasuredBefore(mDisplList.Count);
 
                 for (int i = 0; i < dispListx.Count; i++)
                 {
