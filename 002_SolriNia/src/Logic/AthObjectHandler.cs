@@ -128,15 +128,16 @@ namespace SolriNia.Logic
                         objName = arr;
                         obj1 = Cpl_Net.Main.strLib(LibType, (string)obj1);
                     }
-                    // A name that already exists, or a stored answer of 2, means no data is copied
-                    // in; the object still counts toward the returned total.
-                    if (null != CFG.cfgDir(olbTarget, objName, obj1) || 2 == actOwrite) // Fall B: doppelter Name
+                    // A name that already exists is overwritten only when the prompt is answered
+                    // with yes (or yes to all); the object counts toward the returned total either way.
+                    bool isNew = null == CFG.cfgDir(olbTarget, objName, obj1);
+                    if (!isNew) // Fall B: doppelter Name
                     {
                         MsgBoxResult ret;
 
-                        // With a stored answer of 3 the prompt is skipped and that answer is
-                        // reused for each later duplicate.
-                        if (3 != actOwrite)
+                        // With a stored answer of 2 or 3 (yes or no to all) the prompt is skipped
+                        // and that answer is reused for each later duplicate.
+                        if (3 != actOwrite && 2 != actOwrite)
                         {
                             ret = MsgBox.Show(Cpl_Net.Main.libFolderPath(CFG.PathAsStrArr(objName, obj1))
                                 + "\n" + Cpl_Net.Main.getMsg("ATH_OBJ024", "Name vorhanden")
@@ -150,7 +151,7 @@ namespace SolriNia.Logic
 
                         Cpl_Net.Main.cfgSet(CFG.Path("*OBJ_LIB*", "OWRITE"), actOwrite);
                     }
-                    else // Fall A: neuer Objektname
+                    if (isNew || MsgBoxResult.Yes == (MsgBoxResult)actOwrite || MsgBoxResult.YesToAll == (MsgBoxResult)actOwrite) // Fall A: neuer Objektname
                     {
                         // Daten laden
                         DataItem libData = CFG.cfgGet<DataItem>(olbSource, path, isDwgSrcCplFormat ? Cpl_Net.Main.strLibName(Convert.ToString(obj1)) : obj1);
@@ -414,9 +415,7 @@ namespace SolriNia.Logic
                         if (countryKeys != null) countryKeys.getKeyList(ref countryArr);
                         foreach (string obj in countryArr)
                             Cpl_Net.Main.bezSet(ref custLabel, Cpl_Net.Main.bezGet(newLabel, obj), obj);
-                        // The label is written to arr_locPath, the last path set in the loop
-                        // above, not to arr_folderPath where it was read.
-                        Cpl_Net.Main.cfgSet(CFG.Path(arr_locPath, "", "LABEL"), custLabel);
+                        Cpl_Net.Main.cfgSet(CFG.Path(arr_folderPath, "", "LABEL"), custLabel);
                     }
                     string[] libPath = Cpl_Net.Main.dictDir(arr_CplPath.ToArray());
                     if (libPath != null && libPath.Length > 0)
@@ -459,10 +458,9 @@ namespace SolriNia.Logic
                 // change flag.
                 if (lbr_chg && ret == DialogResult.Yes)
                 {
-                    string curLib = CFG.cfgGet<string>("*OBJ_LIB*", LibType, "LBR");
+                    string curLib = CFG.cfgGet<string>("*OBJ_LIB*", LibType, "LBR") ?? "";
                     string libFileName = System.IO.Path.GetFileName(curLib);
-                    // GetExtension is only called when curLib is not empty; curLib being null
-                    // would throw on Length first.
+                    // GetExtension is only called when curLib is not empty.
                     string libExt = curLib.Length > 0 ? System.IO.Path.GetExtension(curLib) : "";
                     if (curLib.Length > 0 && libExt == ".olbx")
                     {
@@ -499,9 +497,8 @@ namespace SolriNia.Logic
         /// <returns></returns>
         internal bool Save()
         {
-            string libPath = CFG.cfgGet<string>("*OBJ_LIB*", LibType, "LBR");
-            // Save throws if LBR is unset, because Length is read on null; an empty path saves
-            // nothing but still returns true.
+            string libPath = CFG.cfgGet<string>("*OBJ_LIB*", LibType, "LBR") ?? "";
+            // An unset or empty path saves nothing but still returns true.
             if (libPath.Length > 0)
             {
                 string libExt = libPath.Length > 0 ? System.IO.Path.GetExtension(libPath) : "";
@@ -524,11 +521,12 @@ namespace SolriNia.Logic
         /// <param name="fnam">The fnam.</param>
         void libOlbSave(string fnam)
         {
-            // The old file is never read here; *TMP* is cleared, so the first pass has no entries
-            // to go through and the file is rebuilt only from the in-memory library.
+            // The old file is read first, so the entries of other library types in it are kept;
+            // this type's entries are then rebuilt from the in-memory library.
             Cpl_Net.Main.cfgSet("*TMP*", null);
             string libPath = "";
-            Cpl_Net.Main.cpl_file_find(fnam, ref libPath);
+            if (Cpl_Net.Main.cpl_file_find(fnam, ref libPath))
+                Cpl_Net.Main.cfgBread(fnam, "*TMP*");
             // convert to OLB format
             object[] areaKeys = new object[0];
             object[] libTypes = new object[0];
@@ -713,7 +711,7 @@ namespace SolriNia.Logic
         internal string SaveAs()
         {
             // path des akt. bearbeitenden files holen
-            string libPath = CFG.cfgGet<string>("*OBJ_LIB*", LibType, "LBR"),
+            string libPath = CFG.cfgGet<string>("*OBJ_LIB*", LibType, "LBR") ?? "",
                    libExt = System.IO.Path.GetExtension(libPath); // .olbx
             // Replace takes out every match of the extension text, not only the one at the end.
             if (!string.IsNullOrEmpty(libExt))
@@ -724,7 +722,7 @@ namespace SolriNia.Logic
                    libPathAsk = "";
             // wenn das akt alte format ist selber machen, wenn olb.lb  noch nicht existiert
             if (type1.Length > 0 && Cpl_Net.Main.cpl_file_find(type1, ref libPathAsk) && !Cpl_Net.Main.cpl_file_find(type2, ref libPathAsk))
-                libOlbToOlbx(libPath, true);
+                libOlbToOlbx(type1, true);
 
             // File Dialog aufbauen mit default directory oder dem pfad der akt Zeichnung //////////////
             libPathAsk = libPath.Length > 0 ? type2 : "";
@@ -759,17 +757,15 @@ namespace SolriNia.Logic
         /// <returns></returns>
         string libOlbToOlbx(string fnam, bool save)
         {
+            // The output is the same file with the extension .olbx, in the same folder.
             string libFileName = System.IO.Path.GetFileName(fnam);
-            // The output name has no folder part, so cfgBwrite writes it relative to the current
-            // working directory.
-            if (libFileName.Length > 0) libFileName += ".olbx";
+            if (libFileName.Length > 0) libFileName = System.IO.Path.ChangeExtension(fnam, ".olbx");
 
             // areasPath names *TMP*; the clear and read below change *TMP*, so areasPath refers to
             // the loaded file from then on.
             object[] areasPath = CFG.Path("*TMP*");
             DateTime create_t = System.IO.File.GetCreationTime(fnam);
-            // cdate is cast straight to DateTime; elsewhere it is cast to double.
-            DateTime modify_t = save ? (DateTime)Cpl_Net.Main.acadGetVar("cdate") : create_t;
+            DateTime modify_t = save ? DateTime.Now : create_t;
 
             Cpl_Net.Main.cfgSet("*TMP*", null);
             Cpl_Net.Main.cfgBread(fnam, "*TMP*");
@@ -837,8 +833,8 @@ namespace SolriNia.Logic
                             // subarea / prefixed name, and the type is kept in TYPE.
                             string itemNamef = Cpl_Net.Main.strLib((string)itemTyp, (string)itemNam);
                             sData = Cpl_Net.Main.cfgGet(CFG.Path(areasPath, areaNam, subAreaNam, itemTyp, itemNam));
+                            Cpl_Net.Main.cfgSet(CFG.Path(areasPath, areaNam, subAreaNam, itemNamef), sData);
                             string libType = "";
-                            // The object's data in sData is read but never copied to the new key.
                             if (!Cpl_Net.Main.cfgGet(CFG.Path(areasPath, areaNam, subAreaNam, itemNamef, "", "TYPE"), ref libType))
                                 Cpl_Net.Main.cfgSet(CFG.Path(areasPath, areaNam, subAreaNam, itemNamef, "", "TYPE"), itemTyp);
                             Cpl_Net.Main.cfgSet(CFG.Path(areasPath, areaNam, subAreaNam, itemNamef, "", "CREATE"), create_t.ToString("yyyyMMdd.hhmm"));
@@ -1109,9 +1105,13 @@ namespace SolriNia.Logic
 
                 Ename curOwnerDcl = Cpl_Net.Main.dictObj(path);
 
-                // An unchanged name stops here before the rename; the pointers opened above are
-                // not closed on this path.
-                if (oldStr == newStr) return false;
+                // An unchanged name stops here before the rename.
+                if (oldStr == newStr)
+                {
+                    DtaFilePointer.close(ref dfpOld);
+                    DtaFilePointer.close(ref dfpRel);
+                    return false;
+                }
 
                 if (Cpl_Net.Main.dictRename(curOwnerDcl, objKey, objName))
                 {
@@ -1119,9 +1119,13 @@ namespace SolriNia.Logic
                     // rename leaves them as they were.
                     dfpOld.set(CFG.Path("", "NAME"), newStr);
                     dfpRel.set(CFG.Path("", "NAME"), newStr);
+                    DtaFilePointer.close(ref dfpOld);
+                    DtaFilePointer.close(ref dfpRel);
                     cpl.lobj_rename(dwgObj);
                     return true;
                 }
+                DtaFilePointer.close(ref dfpOld);
+                DtaFilePointer.close(ref dfpRel);
             }
             return false;
         }

@@ -85,8 +85,8 @@ namespace SolriNia.Logic
             string strCreate = CFG.cfgGet<string>(cfgTmp, "", "CREATE");
             string strChange = CFG.cfgGet<string>(cfgTmp, "", "CHANGE");
 
-            // OWRITE holds the last answer from the overwrite box. The code lets 3 skip the box
-            // and lets 2 force the box even when no entry exists.
+            // OWRITE holds the last answer from the overwrite box (a MsgBoxResult). The code lets 2
+            // and 3 (yes or no to all) skip the box.
             int iTmp = CFG.cfgGet<int>("*OBJ_LIB*", "OWRITE");
 
             // The empty key holds a node's own data such as TYPE and LABEL. It is not a child, so
@@ -150,19 +150,21 @@ namespace SolriNia.Logic
                         a = s;
                         kKey = Main.strLib(LibType, (string)kKey);
                     }
-                    // An existing entry is never overwritten here. The box only records the answer
-                    // in OWRITE, and the object is still counted.
-                    if (CFG.cfgDir(cfgObj, a, kKey) != null || iTmp == 2)
+                    // An existing entry is only overwritten when the box is answered with yes or yes
+                    // to all. The answer is recorded in OWRITE, and the object is counted either way.
+                    bool bCopy = true;
+                    if (CFG.cfgDir(cfgObj, a, kKey) != null)
                     {
-                        iTmp = iTmp == 3 ? iTmp :
+                        iTmp = iTmp == 3 || iTmp == 2 ? iTmp :
                             (int)MsgBox.Show(Main.libFolderPath(CFG.PathAsStrArr(a, kKey)) + "\n" +
                                             Main.getMsg("ATH_OBJ024", "Name vorhanden") + "\n" +
                                             Main.getMsg("ATH_OBJ019", "Daten ueberschreiben"),
                                             Main.getMsg("CPL_DCL_154", "Bestätigen"),
                                             MsgBoxType.OkCancel);
                         Main.cfgSet(CFG.Path("*OBJ_LIB*", "OWRITE"), iTmp);
+                        bCopy = iTmp == (int)MsgBoxResult.Yes || iTmp == (int)MsgBoxResult.YesToAll;
                     }
-                    else
+                    if (bCopy)
                     {
                         // The source key in *TMP* is the plain name, so in 2003 the library key
                         // made above is mapped back with strLibName.
@@ -452,9 +454,8 @@ namespace SolriNia.Logic
                         {
                             Main.bezSet(ref strFolder, Main.bezGet(strLabel, iCountry), iCountry);
                         }
-                        // This writes to aflib, which the type loop above may have set to the last
-                        // loaded type's folder path.
-                        Main.cfgSet(CFG.Path(aflib, "", "LABEL"), strFolder);
+                        // This writes the merged label back to the ate folder path.
+                        Main.cfgSet(CFG.Path(afpFolder, "", "LABEL"), strFolder);
                     }
                     string[] dict = Main.dictDir(srcKeys.ToArray());
                     // The dictionary entry is only changed when the drawing already has it. It is
@@ -581,11 +582,14 @@ namespace SolriNia.Logic
         private void libOlbSave(string fnam)
         {
 
-            // Clears *TMP* before building the old three-level layout into it.
+            // Clears *TMP* and reads the file into it before building the old three-level layout.
             Main.cfgSet("*TMP*", null);
 
             string str = "";
-            Main.cpl_file_find(fnam, ref str);
+            if (Main.cpl_file_find(fnam, ref str))
+            {
+                Main.cfgBread(fnam, "*TMP*");
+            }
 
             object[] folders = new object[] { };
             object[] lobjs = new object[] { };
@@ -786,11 +790,11 @@ namespace SolriNia.Logic
         /// </summary>
         internal string SaveAs()
         {
-            string fnam = CFG.cfgGet<string>("*OBJ_LIB*", LibType, "LBR");
+            string fnam = CFG.cfgGet<string>("*OBJ_LIB*", LibType, "LBR") ?? "";
             string olbExt = Path.GetExtension(fnam);
             // Strips the extension to get the base name for both formats. Example: "x/lib.olb"
             // becomes "x/lib".
-            fnam = fnam.Replace(olbExt, "");
+            fnam = olbExt.Length > 0 ? fnam.Replace(olbExt, "") : fnam;
 
             string fnamOlb = fnam.Length > 0 ? fnam + ".olb" : "";
             string fnamOlbx = fnamOlb.Length > 0 ? fnam + ".olbx" : "";
@@ -798,7 +802,7 @@ namespace SolriNia.Logic
             if (fnamOlb.Length > 0 && Main.cpl_file_find(fnamOlb, ref dummy)
                 && !Main.cpl_file_find(fnamOlbx, ref dummy))
             {
-                libOlbToOlbx(fnam, true);
+                libOlbToOlbx(fnamOlb, true);
             }
             string strRef = fnam.Length > 0 ? fnamOlbx : "";
             if (strRef.Length == 0)
@@ -814,7 +818,7 @@ namespace SolriNia.Logic
             if (file.Length > 0)
             {
                 strReturn = file[0];
-                libOlbxObjSave(CFG.Path(strReturn));
+                libOlbxSave(strReturn);
                 Main.cfgSet(CFG.Path("*OBJ_LIB*", LibType, "LBR"), strReturn);
                 Main.cfgSet(CFG.Path("*OBJ_LIB*", LibType, "LBR_CHG"), null);
                 string strMsg = strReturn + "\n" +
@@ -829,7 +833,7 @@ namespace SolriNia.Logic
         /// <summary>
         /// Turns an old-format tree into the new layout in *TMP*. Plain product and system names
         /// become FOLDER keys, and type/name pairs become library keys. With save set, the result
-        /// is written to the file name plus ".olbx" and *TMP* is cleared. Returns that name, or ""
+        /// is written to the file name with its extension changed to ".olbx" and *TMP* is cleared. Returns that name, or ""
         /// when the file was empty.
         /// </summary>
         private string libOlbToOlbx(string fnam, bool save)
@@ -837,14 +841,14 @@ namespace SolriNia.Logic
             string nam = Path.GetFileName(fnam);
             if (nam.Length > 0)
             {
-                nam = nam + ".olbx";
+                nam = Path.ChangeExtension(fnam, ".olbx");
             }
             // This path stays valid across the reset below, since it names the branch, not its
             // content.
             object[] cfgTmp = CFG.Path("*TMP*");
 
             DateTime dCreated = File.GetCreationTime(fnam);
-            DateTime dChanged = save ? (DateTime)Main.acadGetVar("cdate") : dCreated;
+            DateTime dChanged = save ? DateTime.Now : dCreated;
             Main.cfgSet("*TMP*", null);
             Main.cfgBread(fnam, "*TMP*");
             Main.cfgSet(CFG.Path("*TMP*", "", "FORMAT"), save ? "2014" : "2006");
@@ -907,9 +911,10 @@ namespace SolriNia.Logic
                         foreach (object iNamKey in zDirKeys4)
                         {
                             string strTmp = Main.strLib((string)iTypKey, (string)iNamKey);
-                            // dataItem is read but the object is left under its old type/name
-                            // keys, and those keys are deleted once the type loop ends.
+                            // dataItem is copied to the library key, and the old type/name keys
+                            // are deleted once the type loop ends.
                             DataItem dataItem = Main.cfgGet(CFG.Path(cfgTmp, strLib, strSys, iTypKey, iNamKey));
+                            Main.cfgSet(CFG.Path(cfgTmp, strLib, strSys, strTmp), dataItem);
 
                             string sTmp = "";
                             if (!Main.cfgGet(CFG.Path(cfgTmp, strLib, strSys, strTmp, "", "TYPE"), ref sTmp))
@@ -1201,6 +1206,8 @@ namespace SolriNia.Logic
                 // not renamed.
                 if (oldStr == newStr)
                 {
+                    DtaFilePointer.close(ref dp);
+                    DtaFilePointer.close(ref dp2);
                     return false;
                 }
 
@@ -1210,9 +1217,13 @@ namespace SolriNia.Logic
                     // key.
                     dp2.set(new object[] { "", "NAME" }, newStr);
                     dp.set(new object[] { "", "NAME" }, newStr);
+                    DtaFilePointer.close(ref dp);
+                    DtaFilePointer.close(ref dp2);
                     cpl.lobj_rename(eList);
                     return true;
                 }
+                DtaFilePointer.close(ref dp);
+                DtaFilePointer.close(ref dp2);
             }
             return false;
         }
