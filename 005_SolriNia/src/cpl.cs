@@ -759,7 +759,8 @@ namespace SolriNia
             if (mode == null)
             {
                 // The same key is looked up without an asz entry when the specific one is missing.
-                mode = Cpl_Net.Main.cfgGet(new object[] { "DIM_MODE", "", key });
+                ix[1] = "";
+                mode = Cpl_Net.Main.cfgGet(ix);
             }
             if (mode == null)
             {
@@ -1663,6 +1664,7 @@ namespace SolriNia
             var matLst = new string[0];
 
             matLst = ctm.matPath(mat);
+            if (matLst == null) return "";
             matLst = CplArray.Reverse(matLst);
 
             Cpl_Net.MatMgr matMgr = new Cpl_Net.MatMgr();
