@@ -440,6 +440,7 @@ namespace SolriNia.Dialoge
 					// The create and change stamps are both set to the current cdate value.
 					df.lobjSet( new object[] {  "", "CREATE"}, ( double )Cpl_Net.Main.acadGetVar( "cdate" ) );
 					df.lobjSet( new object[] {  "", "CHANGE"}, ( double )Cpl_Net.Main.acadGetVar( "cdate" ) );
+					DtaFilePointer.close( ref df );
 				}
 
 				// Initialisation runs again after every confirmed reset, whether or not an element

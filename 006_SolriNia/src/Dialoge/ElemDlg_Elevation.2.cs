@@ -120,7 +120,7 @@ namespace SolriNia.Dialoge
                        }
                    }
                }
-               foreach (string k in cpl.elemDir(obj_type, source, "FIELD", "0", "FRAME"))
+               foreach (string k in cpl.elemDir(obj_type, source, "FIELD", "0", "FRAME") ?? new object[] { })
                {
                    object[] kk = cpl.elemDir(obj_type, source, "FIELD", "0", "FRAME", k);
                    if (kk == null) kk = new object[] { };
@@ -515,6 +515,7 @@ namespace SolriNia.Dialoge
                    dp.set(new object[] { "", "OBJ" }, null);
                    dp.lobjSet(new object[]{"", "CREATE"}, (double)cpl.acadGetVar("cdate"));
                    dp.lobjSet(new object[]{ "", "CHANGE" }, (double)cpl.acadGetVar("cdate"));
+                   DtaFilePointer.close(ref dp);
                }
                // elemInit runs only when the user confirms the reset.
                cpl.elemInit();
