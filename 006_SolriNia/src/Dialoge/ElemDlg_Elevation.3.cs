@@ -348,7 +348,7 @@ public static DataItem cpl_elem_profiles_calc() {
 		ghead10.set("BAS_TYPE","BAR");
 		ghead10.set("DOOR",door);
 		ghead10.set("OKTANT",4);
-		ghead10.set("WIDTH",swidth0);
+		ghead10.set("WIDTH",swidth);
 		ghead10.set("DEPTH",sdepth);
 		ghead10.set("VT0",0.0);
 		var ip9=cpl_elem_cs_bar_data(ghead10);
