@@ -616,9 +616,9 @@ namespace SolriNia.Dialoge
                     _field0Data.set(new object[] {obj0,key}, data0.get(key));
                 }
                 subd_all = new object[] { };
-                // subData is dereferenced here without a null check. This relies on cfield
-                // existing in _fieldData.
-                subData.getKeyList(ref subd_all, "FRAME");
+                // Frames are copied only when cfield exists in _fieldData.
+                if (subData != null)
+                    subData.getKeyList(ref subd_all, "FRAME");
                 foreach (var key in subd_all)
                 {
                     var subd_all1 = new object[] { };
@@ -649,7 +649,8 @@ namespace SolriNia.Dialoge
                                 _fieldData.set(new object[] { csubd, key }, data0.get(key));
                             }
                             var frame_keys = new object[] { };
-                            subData.getKeyList(ref frame_keys, "FRAME");
+                            if (subData != null)
+                                subData.getKeyList(ref frame_keys, "FRAME");
                             foreach (var key in frame_keys)
                             {
                                 var subd_all1 =  new object[] { };
@@ -822,7 +823,7 @@ namespace SolriNia.Dialoge
         /// <summary>
         /// Stores val under key for the field at stack, in both _fieldData and the type defaults.
         /// For a compound, the value goes to the last sub-field found under the tree node. It is
-        /// written only when that sub-type has a non-empty NOT_EDIT list that lacks the key.
+        /// written only when that sub-type's NOT_EDIT list lacks the key.
         /// </summary>
         public static object ath_elem_field_set(string[] stack, string[] key, object val)
         {
@@ -841,9 +842,10 @@ namespace SolriNia.Dialoge
             if (cpg == 1)
             {
                 var fld_keys = new object[]{};
-                object[] keyTree = CplArray.Append(new object[] {"TREE"}, stack);
+                object[] keyTree = CplArray.Append(new object[] { }, stack);
                 if (_treeData != null)
                     _treeData.getKeyList(ref fld_keys, keyTree);
+                fld_keys = CplArray.Remove(fld_keys, "");
 
                 var sKey = "";
                 // Each iteration overwrites sKey, so only the last child's field name is used.
@@ -860,7 +862,7 @@ namespace SolriNia.Dialoge
                 Main.elemGet(new object[] {obj, sub_obj, "", "NOT_EDIT"}, ref sub_keys);
 
                 var ret = key [key.Length - 1];
-                if (sub_keys.Length != 0 && (!CplArray.Contains(sub_keys, ret)))
+                if (!CplArray.Contains(sub_keys, ret))
                 {
                     _fieldData.set(CFG.Path(new object[] {sKey, key}), val);
                     _field0Data.set(CFG.Path(new object[] {sub_obj, key}), val);
