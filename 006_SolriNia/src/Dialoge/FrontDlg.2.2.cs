@@ -179,7 +179,7 @@ namespace SolriNia.Dialoge
      else obj.lobjGet(new object[]{"TRANSOM",i==0?"SILL":"INT","GAP"},ref deduct_i);
      dk.set(new object[]{"TRANSOM","DIFFER",i+1});
      if(obj.get(dk)!=null) obj.lobjGet(new object[]{"TRANSOM","DIFFER",i+1,"GAP"},ref deduct_i1);
-     else obj.lobjGet(new object[]{"TRANSOM",i+1==jmax?"HEAD":"INT","GAP"},ref deduct_i1);
+     else obj.lobjGet(new object[]{"TRANSOM",i==transom_E?"HEAD":"INT","GAP"},ref deduct_i1);
      
      // Orig_x ist Mittelachse Ursprung Spross
      
