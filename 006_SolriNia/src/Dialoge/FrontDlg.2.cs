@@ -145,7 +145,7 @@ namespace SolriNia.Dialoge
 			{
 				for (i = 0; i < (posLockRight.Length - 1); i++)
 					if (posLockRight[i].GetType() == typeof(int))
-						posUpTyreR = Math.Min(posLockRight[i], posLockRight[i+1]);
+						posUpTyreR = Math.Min(posUpTyreR, Math.Min(posLockRight[i], posLockRight[i+1]));
 			}
 			old = 0.0;
 			keyTpl = new object[] { };
