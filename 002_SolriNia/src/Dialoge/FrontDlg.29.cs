@@ -130,10 +130,10 @@ namespace SolriNia.Dialoge
             {
                 VertexArray axis_part = axis_tm.getVertexArray(i);
 
-                // With a STORE head and a given outer cut line, the top of the first or last part
-                // is raised to the rough opening height, so the later head slice can trim it. This
-                // happens only when that height is positive.
-                if (head && head_store && ((i == 0 && head_slice_left != null) || (i == axis_tm.len() - 1 && head_slice_right != null)))
+                // With a STORE head and a given outer cut line, the top part of the outer bar on
+                // that side is raised to the rough opening height, so the later head slice can trim
+                // it. This happens only when that height is positive.
+                if (head && head_store && i == axis_tm.len() - 1 && ((j == 0 && head_slice_left != null) || (j == anz_mafeld && head_slice_right != null)))
                 {
                     double height = 0;
 

@@ -253,9 +253,8 @@ public static void cpl_front_calc_mullion(DtaFilePointer obj, ref DataItem erg, 
     Vertex2Array vll = new Vertex2Array();
     for (int i = 0; i < axis1_vl.len(); i++) {
         VertexArray tmp = axis1_vl.getVertexArray(i);
-        // The && binds tighter than ||, so this is flag_head && flag_head_store && (first piece
-        // with a left slice, or last piece with a right slice).
-        if (flag_head && flag_head_store && (i == 0 && head_slice_left != null || i == axis1_vl.len()-1 && head_slice_right != null)) {
+        // Only the top piece of an outer mullion whose side has a slice is raised.
+        if (flag_head && flag_head_store && i == axis1_vl.len()-1 && (j == 0 && head_slice_left != null || j == vert && head_slice_right != null)) {
             double rough = 0.0;
             if (obj.lobjGet(new object[] { "ROUGH", "HEIGHT" }, ref rough) && rough > 0.0) {
                 Vertex v = tmp.getVertex(tmp.len()-1);

@@ -326,7 +326,7 @@ namespace SolriNia.Dialoge
                 Vertex3Array regs;
 
                 // Sonderbehandlung für Außenwöhlbung
-                if ((sect_head && store_head) && ((i == 0 && (head_slice_left != null)) || (i == regions_ax.len() - 1 && (head_slice_right != null))))
+                if ((sect_head && store_head) && i == regions_ax.len() - 1 && ((j == 0 && (head_slice_left != null)) || (j == nbr_verMullion && (head_slice_right != null))))
                 {
                     // Enden vorgezogen oberhalb des Arbeitspolygones
                     Double height = 0;
