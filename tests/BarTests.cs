@@ -141,6 +141,31 @@ namespace NetCommands.Tests
 		});
 
 		[Fact]
+		public void JobExportKeepsAFileChosenWithoutExtension() => With(() =>
+		{
+			string file = Path.Combine(Path.GetTempPath(), "job-" + Guid.NewGuid().ToString("N"));
+			Main.cfgSet(new object[] { "*JOB_EXPORT*", "TARGET" }, null);
+			Main.cfgSet(new object[] { "*JOB_EXPORT*", "FILE" }, null);
+			EventHandler h = null;
+			h = (s, e) =>
+			{
+				Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Text == "Job speichern");
+				if (f == null) return;
+				Application.Idle -= h;
+				// Mono's file dialog lists the folder on a thread of its own: let it finish, as a user would.
+				for (var end = DateTime.Now.AddMilliseconds(500); DateTime.Now < end; System.Threading.Thread.Sleep(10)) Application.DoEvents();
+				foreach (Control c in Controls(f).Where(c => c is ComboBox && c.Text == "")) c.Text = file;
+				Controls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+			};
+			Application.Idle += h;
+			var dlg = new BarJobExportDlg();
+			TestEnv.Run(dlg, () => TestEnv.Ctl<Button>(dlg, "btn_open").PerformClick(), "btn_Cancel");
+			Assert.Equal(file, Get<string>("*JOB_EXPORT*", "FILE"));
+		});
+
+		static System.Collections.Generic.IEnumerable<Control> Controls(Control c) { return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x))); }
+
+		[Fact]
 		public void WorkshopListsTheLotsOrdersAndThePositionsOfTheChosen() => With(() =>
 		{
 			var dlg = new BarWorkshopDlg();
@@ -276,6 +301,17 @@ namespace NetCommands.Tests
 			Assert.Null(fp.get(new object[] { "HARDPOINTER", "CPL_BAR" }));
 		});
 
+		[Fact]
+		public void DetachWithoutAnElementKeepsTheAssembly() => With(() =>
+		{
+			Ename assembly = Main.buildBarAll()[1];
+			Main.cfgSet(new object[] { "*CS_EDIT*", "OBJ" }, assembly);
+			Main.cfgSet(new object[] { "*CS_EDIT*", "E" }, null);
+			var dlg = new BarCsEditDlg();
+			TestEnv.Run(dlg, () => TestEnv.Ctl<Button>(dlg, "btn_detach").PerformClick());
+			Assert.Equal(assembly, Get<Ename>("*CS_EDIT*", "OBJ"));
+		});
+
 		[Theory]
 		[InlineData("ath_bar_tagging_list_menu", "*BAR_TAGGING_LIST*", "A-100\tRiegel|A-200\tPfosten")]
 		[InlineData("ath_panel_tagging_list_menu", "*PANEL_TAGGING_LIST*", "F-10\tGlas 24|F-20\tGlas 32")]
@@ -300,14 +336,17 @@ namespace NetCommands.Tests
 			Assert.Equal(keys.Skip(keys.Length > 1 ? 1 : 0), Get<string[]>(section, "ACT_ORDER"));
 		});
 
-		[Fact]
-		public void BarListInTaggingModeOffersTheTaggedOrdersOnly() => With(() =>
+		[Theory]
+		[InlineData("ath_bar_tagging_list_menu", "*BAR_TAGGING_LIST*", "A-100\tRiegel")]
+		[InlineData("ath_panel_tagging_list_menu", "*PANEL_TAGGING_LIST*", "F-10\tGlas 24")]
+		[InlineData("ath_front_list_menu", "*FRONT_TAGGING_LIST*", "V1\tAnsicht Nord")]
+		public void ListsInTaggingModeOfferTheTaggedOrdersOnly(string menu, string section, string items) => With(() =>
 		{
-			Main.cfgSet(new object[] { "*BAR_TAGGING_LIST*", "MODE" }, "TAGGING");
+			Main.cfgSet(new object[] { section, "MODE" }, "TAGGING");
 			string shown = null;
-			OnShown<BarTaggingListDlg>(d => shown = string.Join("|", TestEnv.Ctl<ListBox>(d, "order_lst_lb").Items.Cast<string>()));
-			BarTaggingListDlg.ath_bar_tagging_list_menu();
-			Assert.Equal("A-100\tRiegel", shown);
+			OnShown<BarTaggingListDlg>(d => shown = string.Join("|", TestEnv.Ctl<ListBox>(d, "order_lst_lb").Items.Cast<string>()), "btn_Cancel");
+			typeof(BarTaggingListDlg).GetMethod(menu).Invoke(null, null);
+			Assert.Equal(items, shown);
 		});
 
 		[Fact]

@@ -227,6 +227,16 @@ namespace NetCommands.Tests
 			Assert.Equal(E(3), BuildSelectDlg.ath_build_select_menu());
 			OnOpen<BuildSelectDlg>(d => { }, "btn_Cancel");
 			Assert.Null(BuildSelectDlg.ath_build_select_menu());
+			// a group of Haus B hangs under it
+			Ename g = null;
+			Main.dictXRec(ref g, new[] { "BUILD_GROUP", "G1" }, true);
+			DtaFilePointer.open(DtaType.DATA, DtaFilePointer.kReadWrite, g).set("TOP", E(3));
+			OnOpen<BuildSelectDlg>(d =>
+			{
+				TreeNode b = TestEnv.Ctl<TreeView>(d, "project_tv").Nodes[0].Nodes[0].Nodes[1];
+				if (b.Nodes.Count > 0) b.TreeView.SelectedNode = b.Nodes[0];
+			});
+			Assert.Equal(g, BuildSelectDlg.ath_build_select_menu());
 		});
 
 		[Fact]
@@ -264,6 +274,15 @@ namespace NetCommands.Tests
 			string pos = "";
 			Main.cfgGet(new object[] { "*BUILD*", "RENUMBER", "POSITION" }, ref pos);
 			Assert.Equal("9", pos);
+		});
+
+		[Fact]
+		public void ThePositionListOfARecordThatIsGoneOffersNothing() => With(99, () =>
+		{
+			bool ok = true;
+			OnOpen<BuildRenumberListDlg>(l => ok = TestEnv.Ctl<Button>(l, "btn_OK").Enabled, "btn_Cancel");
+			Assert.False(BuildRenumberListDlg.ath_build_renumber_list());
+			Assert.False(ok);
 		});
 
 		[Fact]

@@ -79,6 +79,21 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
+		public void PipeDialogTakesTheChosenLengthOfTheSize()
+		{
+			using (new Keep("*PIPE*"))
+			{
+				TestEnv.OpenDrawing(Dwg);
+				var dlg = new PipeDlg();
+				TestEnv.Run(dlg, () => TestEnv.Ctl<ComboBox>(dlg, "lenCb").SelectedIndex = 1);
+				string dn = "", lid = "";
+				new AttributeMgr("PIPE").att_get("DN", ref dn);
+				new AttributeMgr("PIPE").att_get("LID", ref lid);
+				Assert.Equal(new[] { "DN50", "2" }, new[] { dn, lid });
+			}
+		}
+
+		[Fact]
 		public void DrillDialogGivesAnInnerThreadItsCoreHole()
 		{
 			using (new Keep("*HZ_DRILL*", "*DRILL*"))

@@ -122,6 +122,22 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
+		public void BanisterWithoutABarTakesTheViewAndTheHiddenLines()
+		{
+			TestEnv.OpenDrawing(Drawing);
+			var mgr = Banister(Poly(0, 0, 1000, 0, 1000, 900, 0, 900));
+			mgr.att_set("BAR", null);
+			var dlg = new BanisterDlg();
+			TestEnv.Run(dlg, () => TestEnv.Ctl<RadioButton>(dlg, "project0").Checked = true);
+			Assert.Equal(1, (int)mgr.att_get("BAR").get("VIEW").Value);
+
+			mgr.att_set("BAR", null);
+			dlg = new BanisterDlg();
+			TestEnv.Run(dlg, () => TestEnv.Ctl<CheckBox>(dlg, "hiddenChk").Checked = !TestEnv.Ctl<CheckBox>(dlg, "hiddenChk").Checked);
+			Assert.Equal(4, (int)mgr.att_get("BAR").get("AXIS").Value);
+		}
+
+		[Fact]
 		public void BanisterBarsEndSquareOrAlongTheSlopingContour()
 		{
 			var obj = new DataItem();
@@ -199,6 +215,30 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
+		public void AWeldTypeWithoutALabelIsListedByItsNumber()
+		{
+			var mgr = Weld("QUALIFIED", 3);
+			string label = "";
+			Main.cfgGet(new object[] { "*WLDS_DATA*", "WELD", "2", "LABEL" }, ref label);
+			Main.cfgSet(new object[] { "*WLDS_DATA*", "WELD", "2", "LABEL" }, null);
+			var dlg = new WeldDlg();
+			object[] items = null;
+			string chosen = null;
+			try
+			{
+				Assert.Equal(DialogResult.OK, TestEnv.Run(dlg, () =>
+				{
+					var cb = TestEnv.Ctl<ComboBox>(dlg, "swArtCb");
+					items = new System.Collections.ArrayList(cb.Items).ToArray();
+					chosen = cb.Text;
+				}));
+			}
+			finally { Main.cfgSet(new object[] { "*WLDS_DATA*", "WELD", "2", "LABEL" }, label); }
+			Assert.Equal(new object[] { "Kehlnaht", "2", "Stirnnaht" }, items);
+			Assert.Equal("Stirnnaht", chosen);
+		}
+
+		[Fact]
 		public void SectionSymbolDialogTakesFrameAndEndsAndKeepsTheArticleOnThePickedSymbol()
 		{
 			TestEnv.OpenDrawing(Drawing);
@@ -209,6 +249,7 @@ namespace NetCommands.Tests
 			Main.acadSetVar("DIMTFILL", 0);
 			Main.acadSetVar("DIMTXSTY", "Standard");
 			var dlg = new DimCssymDlg();
+			string country = null;
 			TestEnv.Run(dlg, () =>
 			{
 				Assert.True(TestEnv.Ctl<CheckBox>(dlg, "isEndChk").Checked);
@@ -217,13 +258,19 @@ namespace NetCommands.Tests
 				TestEnv.Ctl<CheckBox>(dlg, "isEndChk").Checked = false;
 				TestEnv.Ctl<TabControl>(dlg, "tabCrtl").SelectedIndex = 2;
 				Type(dlg, "orderTb", "Q-7 ");
+				TestEnv.Ctl<ComboBox>(dlg, "countryCb").SelectedIndex = 1;
+				TestEnv.Ctl<TabControl>(dlg, "tabCrtl").SelectedIndex = 0;
+				TestEnv.Ctl<TabControl>(dlg, "tabCrtl").SelectedIndex = 2;
+				country = TestEnv.Ctl<ComboBox>(dlg, "countryCb").Text;
 			});
+			Assert.Equal("English", country);
 			int frame = 0, draw = 0;
 			Assert.True(Main.cfgGet(new object[] { "*CSSYM*", "FRAME" }, ref frame) && Main.cfgGet(new object[] { "*CSSYM*", "DRAW" }, ref draw));
 			Assert.Equal(1, frame);
 			Assert.Equal(1, draw);
 			Assert.Equal("Q-7", Obj("CSSYM").get(new object[] { "", "ORDER" }).Value);
 			Main.cfgSet(new object[] { "*LDR*", "MODE" }, null);
+			Main.cfgSet(new object[] { "*LDR*", "COUNTRY" }, null);
 		}
 	}
 }

@@ -17,7 +17,7 @@ namespace NetCommands.Tests
 	public class ElemTests : IDisposable
 	{
 		static readonly string Config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../config/");
-		static readonly string[] Sections = { "*ATH_ELEM*", "*ELEM*", "*ELEM_CALC*", "*WALL_EDIT*", "*SHELL_EDIT*", "*SHELL*", "*EXTR*", "*COAT*", "*OUTL*", "*ACAD*" };
+		static readonly string[] Sections = { "*ATH_ELEM*", "*ELEM*", "*ELEM_CALC*", "*WALL_EDIT*", "*SHELL_EDIT*", "*SHELL*", "*EXTR*", "*COAT*", "*OUTL*", "*ACAD*", "*CPL_OUTLINE*" };
 		readonly DataItem[] _saved;
 
 		/// <summary>Puts the shipped configuration's sections of these dialogs in place; Dispose sets them back.</summary>
@@ -80,6 +80,23 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
+		public void ElementProfileFixingIsTurnedOffAndStaysOff()
+		{
+			Open("elem.dwg");
+			Main.cfgSet(new object[] { "*ELEM*", "PR_MODE" }, "FRAME");
+			var dlg = new ElemDlg();
+			bool fixing = true;
+			TestEnv.Run(dlg, () =>
+			{
+				TestEnv.Ctl<TabControl>(dlg, "TabCtrl").SelectedIndex = 2;
+				TestEnv.Ctl<CheckBox>(dlg, "chk_is_fixing").Checked = false;
+				fixing = TestEnv.Ctl<CheckBox>(dlg, "chk_is_fixing").Checked;
+			});
+			Assert.False(fixing);
+			Assert.Equal(0, Cfg<int>("*ELEM*", "PROFILE", "FRAME", "FIXING", "IS_FIXING"));
+		}
+
+		[Fact]
 		public void ElementAxisTabShowsTheAxisAndMovesItsColinearAxesAlong()
 		{
 			Open("elem.dwg");
@@ -117,13 +134,25 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
+		public void CutDialogTakesTheCutOverWhereTheTypesHaveNoDefaultsYet()
+		{
+			Open("elem.dwg");
+			Main.cfgSet(new object[] { "*ELEM*", "FIELD0" }, null);
+			var dlg = new ElemCutDlg();
+			TestEnv.Run(dlg, () => TestEnv.Ctl<Button>(dlg, "btn_take").PerformClick());
+			Assert.Equal(1, dlg.m_ret);
+		}
+
+		[Fact]
 		public void WallDialogShowsTheLayersAndWritesThicknessAndEndBack()
 		{
 			Open("wall.dwg");
 			var dlg = new WallDlg();
 			string rows = "", thick = "";
+			double len = 0;
 			TestEnv.Run(dlg, () =>
 			{
+				len = Obj<double>(1, "SYMBOL", "LEN");
 				rows = string.Join("|", TestEnv.Ctl<ListBox>(dlg, "lb_bt_lst").Items.Cast<string>());
 				thick = TestEnv.Ctl<TextBox>(dlg, "tb_thick").Text;
 				Type(TestEnv.Ctl<TextBox>(dlg, "tb_thick"), "200");
@@ -132,6 +161,8 @@ namespace NetCommands.Tests
 			});
 			Assert.Equal(1, dlg.m_ret);
 			Assert.Equal(("Mauerwerk|Dämmung|Folie", "175"), (rows, thick));
+			// the symbol is at least as long as the layers (175 + 120 + 2) and the stop at the end (100)
+			Assert.Equal(397.0, len);
 			Assert.Equal((200.0, 0), (Obj<double>(1, "SN", 1, "GEN", "THICK"), Obj<int>(1, "BORDER", "RIGHT", "JOIN")));
 			Assert.Equal("SHELL", Cfg<string>("*WALL_EDIT*", "MODE"));
 		}
@@ -215,6 +246,16 @@ namespace NetCommands.Tests
 			var code = new OutlineCode();
 			TestEnv.Run(code, () => TestEnv.Ctl<ListBox>(code, "lb_code").SetSelected(3, false));
 			Assert.Equal(7, Cfg<int>("*OUTL*", "CODE"));
+		}
+
+		[Fact]
+		public void AnOutlineValueThatIsNoNumberAndNoKeywordKeepsTheOldValue()
+		{
+			Open("elem.dwg");
+			Main.cfgSet(new object[] { "*CPL_OUTLINE*", 1, "PARM1", "KWORD", "MAX" }, 200.0);
+			var dlg = new OutlineDlg();
+			TestEnv.Run(dlg, () => Type(TestEnv.Ctl<TextBox>(dlg, "tb_parm1"), "80 mm"));
+			Assert.Equal(100.0, Cfg<double>("*CPL_OUTLINE*", 1, "PARM1", "VAL", 1));
 		}
 
 		[Fact]
@@ -325,6 +366,11 @@ namespace NetCommands.Tests
 			}
 			gen.set(new object[] { "FIELD", "F", "AXIS", "4", "END" }, "2");
 			Assert.Equal(new[] { "2", "1" }, ElemDlg.cpl_elem_axis_parallel(gen, "F", "1"));
+			// an axis at the same position as another keeps its own place beside it
+			gen.set(new object[] { "FIELD", "F", "AXIS", "5", "ANGLE" }, 1.5);
+			gen.set(new object[] { "FIELD", "F", "AXIS", "5", "DIVIDE" }, 0.0);
+			Assert.Equal(new[] { "2", "5", "1" }, ElemDlg.cpl_elem_axis_parallel(gen, "F", "1"));
+			Assert.Equal(new[] { "2", "5", "1" }, ElemDlg_Elevation.cpl_elem_axis_parallel(gen, "F", "1"));
 		}
 
 		[Fact]

@@ -76,6 +76,20 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
+		public void ElementListWithEveryEntryGreyedKeepsTheClickedEntry()
+		{
+			// the parameter list of the element dialog greys every entry where no element is chosen
+			var lb = new SolriNia.Controls.CplElemListbox();
+			lb.Add("Rahmen");
+			lb.Add("Flügel");
+			lb.Enable(new[] { 0, 1 }, false);
+			var click = new System.Threading.Thread(() => lb.SelectedIndex = 1) { IsBackground = true };
+			click.Start();
+			Assert.True(click.Join(5000));
+			Assert.Equal(1, lb.SelectedIndex);
+		}
+
+		[Fact]
 		public void ElementPlusDialogOpensOnTheElementAndChangesNothing()
 		{
 			string before = Main.cfgGet("*ELEM*").ToString();
@@ -188,6 +202,24 @@ namespace NetCommands.Tests
 			Assert.Equal(new[] { "0", "0\\1", "0\\2" }, tree.Values.ToArray());
 			Assert.Equal(new[] { "Zweiteilig", "Einteilig" }, new[] { "1", "2" }.Select(v => { string l = ""; ElemDlg_Elevation.cpl_elem_variants("FRAME1").get(new object[] { v, "LABEL" }, ref l); return l; }));
 			Assert.Equal(new[] { "FRAME2" }, ElemDlg_Elevation.cpl_elem_cogenial("FRAME1"));
+		}
+
+		[Fact]
+		public void CompoundFieldPassesAValueToItsPart()
+		{
+			Main.cfgSet(new object[] { "*ATH_ELEM*", "ELEVATION", "C", "", "COMPOUND" }, 1);
+			var elem = new DataItem();
+			elem.set(new object[] { "TREE", "0", "" }, "F");
+			elem.set(new object[] { "TREE", "0", "1", "" }, "F\\1");
+			elem.set(new object[] { "FIELD", "F", "OBJ" }, "C");
+			elem.set(new object[] { "FIELD", "F\\1", "OBJ" }, "A");
+			Main.cfgSet("*ELEM*", elem);
+			ElemDlg_Elevation.readDataItems();
+			ElemDlg_Elevation.ath_elem_field_set(new[] { "0" }, new[] { "B0" }, 50.0);
+			double part = 0, type = 0;
+			Main.cfgGet(new object[] { "*ELEM*", "FIELD", "F\\1", "B0" }, ref part);
+			Main.cfgGet(new object[] { "*ELEM*", "FIELD0", "A", "B0" }, ref type);
+			Assert.Equal((50.0, 50.0), (part, type));
 		}
 	}
 }

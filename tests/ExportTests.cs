@@ -58,6 +58,29 @@ namespace NetCommands.Tests
 			Assert.Equal(new[] { "A-100" }, GetStrings("*SAT_EXPORT*", "ORDER_ACT"));
 		}, "*SAT_EXPORT*");
 
+		[Fact]
+		public void SatExportKeepsTheFoundIniAndToolFilesWhenTheirFieldsAreLeft() => With(() =>
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "sat-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			string ini = Path.Combine(dir, "maschine.ini"), nct = Path.Combine(dir, "werkzeug.nct");
+			File.WriteAllText(ini, "");
+			File.WriteAllText(nct, "");
+			Main.cfgSet(new object[] { "*SAT_EXPORT*", "INI" }, ini);
+			Main.cfgSet(new object[] { "*SAT_EXPORT*", "TOOLDEF" }, nct);
+			var dlg = new BarSatExportDlg();
+			TestEnv.Run(dlg, () =>
+			{
+				TestEnv.Ctl<TabControl>(dlg, "tabControl1").SelectedIndex = 1;
+				foreach (string box in new[] { "iniTb", "tooldefTb", "barlengthTb" }) TestEnv.Ctl<Control>(dlg, box).Focus();
+			});
+			string iniAfter = "", nctAfter = "";
+			Main.cfgGet(new object[] { "*SAT_EXPORT*", "INI" }, ref iniAfter);
+			Main.cfgGet(new object[] { "*SAT_EXPORT*", "TOOLDEF" }, ref nctAfter);
+			Directory.Delete(dir, true);
+			Assert.Equal(new[] { ini, nct }, new[] { iniAfter, nctAfter });
+		}, "*SAT_EXPORT*");
+
 		static string[] GetStrings(params object[] path) { string[] s = new string[0]; Main.cfgGet(path, ref s); return s; }
 
 		[Fact]

@@ -115,6 +115,25 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
+		public void AMullionAndATransomOfTheirOwnCanBeChosen()
+		{
+			_fp.set(new object[] { "MULLION", "DIFFER", 1, "WIDTH" }, 80.0);
+			_fp.set(new object[] { "TRANSOM", "DIFFER", 1, "WIDTH" }, 80.0);
+			var rows = new int[2];
+			TestEnv.Run(_dlg, () =>
+			{
+				Ctl<ListBox>("mullionTypeLb").SelectedIndex = 2;
+				rows[0] = Ctl<ListBox>("mullionTypeLb").SelectedIndex;
+				Page(1);
+				Ctl<ListBox>("transomTypeLb").SelectedIndex = 3;
+				rows[1] = Ctl<ListBox>("transomTypeLb").SelectedIndex;
+			});
+			Assert.Equal(new[] { 2, 3 }, rows);
+			Assert.Equal(1, Main.cfgGet(new object[] { "*FRONT*", "MULLION", "TYPE" }).Value);
+			Assert.Equal(1, Main.cfgGet(new object[] { "*FRONT*", "TRANSOM", "TYPE" }).Value);
+		}
+
+		[Fact]
 		public void AnInfillsPanelIsTakenOffEveryFieldThatHasTheInfill()
 		{
 			_fp.set(new object[] { "FIELD", 2, 0, "INFILL" }, _fp.get(new object[] { "FIELD", 0, 1, "INFILL" }));

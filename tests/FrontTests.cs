@@ -95,6 +95,49 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
+		public void AxisDimensionsWithoutSillTransomRunFromTheTransomToTheHead()
+		{
+			_fp.set(new object[] { "TRANSOM", "SILL", "NBR" }, 0);
+			FrontDlg.cpl_front_calc(_fp);
+			VertexArray outl = FrontDlg.cpl_front_calc_outl(_fp, false);
+			Point3dArray[] axis = null;
+			Assert.True(FrontDimControlDlg.cpl_front_dim_points(_fp, outl, FrontDlg.cpl_front_calc_frame(_fp, outl)).get(new object[] { "RIGHT", "AXIS" }, ref axis));
+			// the transom's axis at 10 + 1240, the head's at 2500 - 10 - 20 (receptor) - 60 / 2
+			Assert.Equal(new[] { 1190.0 }, Array.ConvertAll(axis, a => Math.Round(a.getPt(0).distanceTo(a.getPt(1)), 6)));
+		}
+
+		[Fact]
+		public void ASplicedMullionUnderAnOpenHeadKeepsItsSpliceGap()
+		{
+			// the field over mullion 0 has no head member, so the mullion's top part is drawn up to the frame
+			_fp.lobjSet(new object[] { "ROUGH", "SPLICE", "HOR" }, new[] { 1000.0 });
+			_fp.lobjSet(new object[] { "MULLION", "OUT", "SPLICE" }, 10.0);
+			FrontDlg.cpl_front_calc(_fp);
+			var parts = new Vertex2Array();
+			Main.cfgGet("*FRONT_CALC*").get(new object[] { "MULLION", 0, "VLL" }, ref parts);
+			Assert.Equal(2, parts.len());
+			ArrayList low = Main.gVlExtmax(parts.getVertexArray(0)), high = Main.gVlExtmax(parts.getVertexArray(1));
+			Assert.Equal(new[] { 995.0, 1005.0, 2490.0 }, new[] { ((Point3d)low[1]).y, ((Point3d)high[0]).y, ((Point3d)high[1]).y });
+		}
+
+		[Fact]
+		public void AReceptorNoWiderThanItsDeductionIsClosedAlongItsInnerLine()
+		{
+			// the head receptor (over the field without a head member) and a left one, each 20 wide with a deduction of 20
+			_fp.lobjSet(new object[] { "RECEPTOR", "HEAD", "WIDTH" }, 20.0);
+			_fp.lobjSet(new object[] { "RECEPTOR", "LEFT", "NBR" }, 1);
+			_fp.lobjSet(new object[] { "RECEPTOR", "LEFT", "WIDTH" }, 20.0);
+			FrontDlg.cpl_front_calc(_fp);
+			DataItem calc = Main.cfgGet("*FRONT_CALC*");
+			foreach (string side in new[] { "HEAD", "LEFT" })
+			{
+				var vll = new Vertex2Array();
+				Assert.True(calc.get(new object[] { "RECEPTOR", side, "VLL" }, ref vll));
+				Assert.True(vll.getVertexArray(0).isClosed());
+			}
+		}
+
+		[Fact]
 		public void InfillDialogGivesTheOtherCellsTheFieldsInfill()
 		{
 			Main.cfgSet(new object[] { "*FRONT*", "FIELD_CLASS" }, "FIELD");
@@ -119,6 +162,43 @@ namespace NetCommands.Tests
 			Assert.Equal(3, nbr);
 			FrontDlg.cpl_front_axis_rem(_fp, "MULLION", 2);
 			Assert.Equal(new[] { third, third, third }, Dist("MULLION"));
+		}
+
+		[Fact]
+		public void TheSillOffsetStaysInTheLowestTransomSpacing()
+		{
+			// splitting the upper field leaves the transom 1240 above the sill gap (the sill's half width included)
+			FrontDlg.cpl_front_axis_add(_fp, "TRANSOM", "DIST", 1);
+			Assert.Equal(new[] { 1240.0, 595.0 }, Dist("TRANSOM"));
+			// a sill without a stored inset sits on the gap: spacing equally, then splitting the lowest field, keeps its 30
+			_fp.lobjSet(new object[] { "TRANSOM", "SILL", "INSET" }, null);
+			FrontDlg.cpl_front_axis_equal(_fp, "TRANSOM", "DIA", 0);
+			Assert.Equal(new[] { 830.0, 800.0 }, Dist("TRANSOM"));
+			FrontDlg.cpl_front_axis_add(_fp, "TRANSOM", "DIST", 0);
+			Assert.Equal(new[] { 430.0, 400.0, 800.0 }, Dist("TRANSOM"));
+		}
+
+		[Fact]
+		public void TheLastMullionsOwnWidthMovesWithTheAxes()
+		{
+			// the right outer mullion (axis 3) has a width of its own
+			_fp.lobjSet(new object[] { "MULLION", "DIFFER", 3, "WIDTH" }, 80.0);
+			double added = 0, removed = 0;
+			FrontDlg.cpl_front_axis_add_differ(_fp, "MULLION", 1, 1).get(new object[] { 4, "WIDTH" }, ref added);
+			FrontDlg.cpl_front_axis_rem_differ(_fp, "MULLION", 1, 1).get(new object[] { 2, "WIDTH" }, ref removed);
+			Assert.Equal(new[] { 80.0, 80.0 }, new[] { added, removed });
+		}
+
+		[Fact]
+		public void AWiderBarTakesItsWidthFromTheNearestFreeField()
+		{
+			// five fields of 580, the two beside mullion 1 locked in their clear width
+			_fp.lobjSet(new object[] { "MULLION", "INT", "NBR" }, 4);
+			_fp.lobjSet(new object[] { "MULLION", "INT", "DIST" }, null);
+			for (int i = 0; i < 5; i++) _fp.lobjSet(new object[] { "MULLION", "INT", "DIST", i }, 580.0);
+			_fp.lobjSet(new object[] { "MULLION", "LOCK", "DLO" }, new[] { 0.0, 1.0 });
+			FrontDlg.cpl_front_axis_width(_fp, "MULLION", 1, 50.0, 70.0);
+			Assert.Equal(new[] { 590.0, 590.0, 560.0, 580.0, 580.0 }, Dist("MULLION"));
 		}
 
 		[Fact]

@@ -140,6 +140,17 @@ namespace NetCommands.Tests
 		});
 
 		[Fact]
+		public void LogiObjImportOpensOnADrawingWithoutOffers() => With(() =>
+		{
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			TestEnv.OpenDrawing(File.ReadAllText(Path.Combine(dir, "..", "..", "config", "elevation.dwg")).Replace("(\"LOGI_OFFER\" . #e11)", ""));
+			var dlg = new LogiObjImportDlg_Elevation(new IntPtr(new DlgEnv().hWndParent));
+			bool listed = true;
+			TestEnv.Run(dlg, () => listed = TestEnv.Ctl<ListBox>(dlg, "lb_object").Enabled, "btn_Cancel");
+			Assert.False(listed);
+		});
+
+		[Fact]
 		public void ElevationShowsTheInsertedObjectsAndOnInsertKeepsViewAndCount() => With(() =>
 		{
 			Main.cfgSet(new object[] { "*ELEVATION*", "ACT" }, 1);

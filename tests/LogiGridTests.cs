@@ -136,6 +136,27 @@ namespace NetCommands.Tests
 		});
 
 		[Fact]
+		public void OfferDialogMakesTheElementsOfferACopyUnderTheNewJob() => With(() =>
+		{
+			Main.cfgSet(new object[] { "*LOGI_ELEM*", "OBJECT" }, E(7));
+			OnOpen<LogiElemOfferDlg>(d => Type(d, "tb_job", "J-32"));
+			// the question whether to rename the prefix or copy it: No, a copy
+			EventHandler h = null;
+			h = (s, e) =>
+			{
+				Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !(f is SolriNia.Basics.CplForm));
+				if (box == null) return;
+				Application.Idle -= h;
+				box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "No").PerformClick();
+			};
+			Application.Idle += h;
+			Assert.True(LogiElemOfferDlg.ath_logi_elem_offer());
+			Ename copy = Main.dictObj("LOGI_OFFER", "A-30 J-32");
+			Assert.Equal("J-32", Get<string>(copy, "JOB"));
+			Assert.Equal(copy, Get<Ename>(E(8), "OBJECT"));
+		});
+
+		[Fact]
 		public void OfferRestoreCopiesTheChosenOfferIntoTheJob() => With(() =>
 		{
 			Main.cfgSet(new object[] { "*LOGI_ELEM*", "OBJECT" }, E(7));
@@ -171,6 +192,24 @@ namespace NetCommands.Tests
 		});
 
 		[Fact]
+		public void ImportDialogOffersAnOfferWithAUsablePositionAndOpensWithoutOffers() => With(() =>
+		{
+			// position 3, the offer's last, loses its drawing data; 1 and 2 still have theirs
+			DtaFilePointer.open(DtaType.DATA, DtaFilePointer.kReadWrite, E(14)).set("XML", null);
+			var dlg = new LogiObjImportDlg(IntPtr.Zero);
+			string[] offers = null;
+			TestEnv.Run(dlg, () => offers = TestEnv.Ctl<ListBox>(dlg, "lb_object").Items.Cast<string>().ToArray(), "btn_Cancel");
+			Assert.Equal(1, offers.Length);
+			Assert.StartsWith("J-30", offers[0]);
+			TestEnv.OpenDrawing(Dwg.Substring(0, Dwg.IndexOf("(\"DICTS\"")));
+			Main.cfgSet(new object[] { "*LOGI_ELEM_IMPORT*", "OBJECT" }, null);
+			dlg = new LogiObjImportDlg(IntPtr.Zero);
+			bool listed = true;
+			TestEnv.Run(dlg, () => listed = TestEnv.Ctl<ListBox>(dlg, "lb_object").Enabled, "btn_Cancel");
+			Assert.False(listed);
+		});
+
+		[Fact]
 		public void GridDialogCountsThePlatesAndWritesTheNewWidth() => With(() =>
 		{
 			var dlg = new GridDlg();
@@ -188,6 +227,32 @@ namespace NetCommands.Tests
 		});
 
 		[Fact]
+		public void GridDialogKeepsTheEditedLabel() => With(() =>
+		{
+			Main.cfgSet(new object[] { "*GRID*", "COUNTRY" }, "49");
+			EventHandler edit = null;
+			edit = (s, e) =>
+			{
+				Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Text == "Bezeichnung");
+				if (f == null) return;
+				Application.Idle -= edit;
+				f.Controls.OfType<TextBox>().First().Text = "Fassade Süd";
+				f.AcceptButton.PerformClick();
+			};
+			var dlg = new GridDlg();
+			string shown = null;
+			TestEnv.Run(dlg, () =>
+			{
+				TestEnv.Ctl<TabControl>(dlg, "TabCtrl").SelectedIndex = 4;
+				Application.Idle += edit;
+				TestEnv.Ctl<Button>(dlg, "btn_label_edit").PerformClick();
+				shown = TestEnv.Ctl<TextBox>(dlg, "tb_label").Text;
+			});
+			Assert.Equal("Fassade Süd", shown);
+			Assert.Equal("Fassade Süd", Main.bezGet(Get<string>(E(6), new object[] { "", "LABEL" }), "49"));
+		});
+
+		[Fact]
 		public void QuicksetDialogSetsThePrecisionOfDimensions() => With(() =>
 		{
 			var dlg = new DimQuicksetDlg();
@@ -199,6 +264,24 @@ namespace NetCommands.Tests
 			Assert.Equal(1, dlg.m_ret);
 			Assert.Equal(3, Main.acadGetVar("DIMDEC"));
 			Assert.Equal("UNIT", Cfg<string>("*QUICKSET*", "MODE"));
+		});
+
+		[Fact]
+		public void QuicksetDialogSuppressesZeroInchesBesideZeroFeet() => With(() =>
+		{
+			Main.acadSetVar("INSUNITS", 1);
+			Main.acadSetVar("LUNITS", 4);
+			Main.acadSetVar("DIMZIN", 3);
+			var dlg = new DimQuicksetDlg();
+			bool inchBox = false;
+			TestEnv.Run(dlg, () =>
+			{
+				TestEnv.Ctl<TabControl>(dlg, "TabCtrl").SelectedIndex = 1;
+				inchBox = TestEnv.Ctl<CheckBox>(dlg, "chk_dimzin_2").Enabled;
+				TestEnv.Ctl<CheckBox>(dlg, "chk_dimzin_2").Checked = true;
+			}, "btn_accept");
+			Assert.True(inchBox);
+			Assert.Equal(0, Main.acadGetVar("DIMZIN"));
 		});
 
 		[Fact]
@@ -248,15 +331,33 @@ namespace NetCommands.Tests
 		{
 			var dlg = new MatSysPhysDlg();
 			bool whole = false;
+			string linaus = null;
 			TestEnv.Run(dlg, () =>
 			{
 				TestEnv.Ctl<RadioButton>(dlg, "radio_inches_us").PerformClick();
 				Type(dlg, "tb_dichte", "0.289019");
+				linaus = TestEnv.Ctl<TextBox>(dlg, "tb_linaus").Text;
 				whole = TestEnv.Whole(dlg, "btn_OK") && TestEnv.Whole(dlg, "btn_Cancel");
 			});
 			Assert.True(whole);
+			// 12 * 10^-6/K of expansion is 6.6666 * 10^-6/°F
+			Assert.Equal("6.6666", linaus);
 			Assert.Equal(500.0, Cfg<double>("*CPL_MAT*", "MAT", "S235", "PHYS", "DICHTE"), 3);
 			Assert.Equal(210.0, Cfg<double>("*CPL_MAT*", "MAT", "S235", "PHYS", "E-MODUL"));
+		});
+
+		[Fact]
+		public void PhysicsDialogShowsTheOmegaTableOnceInEveryUnit() => With(() =>
+		{
+			Main.cfgSet(new object[] { "*CPL_MAT*", "MAT", "S235", "OMEGA" }, new[] { 1.0, 0.9, 0.8 });
+			var dlg = new MatSysPhysDlg();
+			int rows = 0;
+			TestEnv.Run(dlg, () =>
+			{
+				TestEnv.Ctl<RadioButton>(dlg, "radio_inches_us").PerformClick();
+				rows = TestEnv.Ctl<DataGridView>(dlg, "dgv").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow);
+			});
+			Assert.Equal(3, rows);
 		});
 
 		[Fact]
@@ -267,6 +368,41 @@ namespace NetCommands.Tests
 			TestEnv.Run(dlg, () => items = TestEnv.Ctl<ListView>(dlg, "txtLv").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
 			Assert.Equal(new[] { "DIN 933  Sechskantschraube" }, items);
 			Assert.Equal(new[] { "PIECE", "DIN00933", "DIN933" }, dlg._curStack);
+		});
+
+		[Fact]
+		public void NormDialogStaysUsableAfterAnEmptyGroupAndTakesThePartChosenByKeys() => With(() =>
+		{
+			// an empty group and a part beside the groups of the category
+			Main.cfgSet(new object[] { "*NORM*", "PIECE", "DIN00999", "", "TYPE" }, "GROUP");
+			Main.cfgSet(new object[] { "*NORM*", "PIECE", "DIN999", "", "TYPE" }, "NORM");
+			Main.cfgSet(new object[] { "*NM*", "STACK" }, new[] { "PIECE" });
+			var dlg = new NormDiaDlg();
+			Action<string, int> raise = (on, i) =>
+			{
+				var lv = TestEnv.Ctl<ListView>(dlg, "txtLv");
+				foreach (ListViewItem it in lv.Items) it.Selected = false;
+				lv.Items[i].Selected = true;
+				typeof(Control).GetMethod(on, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(lv, new object[] { EventArgs.Empty });
+			};
+			bool back = false;
+			string[] stack = null;
+			TestEnv.Run(dlg, () =>
+			{
+				raise("OnClick", 4);
+				raise("OnDoubleClick", 4);
+				raise("OnClick", 1);
+				stack = dlg._curStack;
+				back = TestEnv.Ctl<Button>(dlg, "backBtn").Enabled;
+				// the part chosen with the arrow keys after a click on a group, then Enter
+				TestEnv.Ctl<ListView>(dlg, "txtLv").Items[5].Selected = true;
+				TestEnv.Ctl<ListView>(dlg, "txtLv").Items[1].Selected = false;
+				typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dlg, new object[] { new KeyPressEventArgs((char)13) });
+			}, "btn_Cancel");
+			Assert.Equal(new[] { "PIECE", "DIN00933" }, stack);
+			Assert.True(back);
+			Assert.Equal(1, dlg.m_ret);
+			Assert.Equal(new[] { "PIECE", "DIN999" }, dlg._curStack);
 		});
 
 		[Fact]

@@ -118,6 +118,15 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
+		public void ObjLibPiecesOpensWithoutAnObject()
+		{
+			OpenExample();
+			var dlg = new ObjLibPieces("BAR", new Ename(), true, "");
+			Assert.Empty(Rows(dlg));
+			Assert.Equal("Profile", dlg.Text);
+		}
+
+		[Fact]
 		public void ObjRestoreDialogGivesTheEditedObjectTheChosenLibraryObject()
 		{
 			OpenExample();
@@ -173,6 +182,16 @@ namespace NetCommands.Tests
 				Assert.Equal(choose ? new[] { "3", "2", "1" } : new[] { "1", "3" }, (string[])Data(Elem).get(new object[] { "DIMENSION", "LABEL", "BAR", "ORDER" }).Value);
 			}
 			Assert.Equal("TC", Data(Elem).get(new object[] { "DIMENSION", "LABEL", "BAR", "LDR", "ALIGN" }).Value);
+			// A bar without a label is not listed: the rows are the bars 2 and 3.
+			DtaFilePointer.open(DtaType.OBJECT, DtaFilePointer.kReadWrite, Elem).set(new object[] { "BAR", "1", "LABEL" }, null);
+			var dlg2 = new LogiElemLabelBarDlg();
+			dlg2.Shown += (s, e) =>
+			{
+				TestEnv.Ctl<ListView>(dlg2, "orderLv").Items[0].Selected = false;
+				TestEnv.Ctl<Button>(dlg2, "btn_OK").PerformClick();
+			};
+			dlg2.menu();
+			Assert.Equal(new[] { "3" }, (string[])Data(Elem).get(new object[] { "DIMENSION", "LABEL", "BAR", "ORDER" }).Value);
 			Main.cfgSet("*LOGI_ELEM*", null);
 			Main.cfgSet(new object[] { "*LDR_SUBTYPES*", "BAR" }, null);
 		}
@@ -227,6 +246,26 @@ namespace NetCommands.Tests
 			Assert.Equal(2, Library("LoadLibrary", file));
 			Assert.Equal(loaded, Main.cfgGet(new object[] { "*OBJ_LIB*", "BAR", "LIB" }).ToString());
 			Assert.Contains("R100", File.ReadAllText(file));
+			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
+		}
+
+		[Fact]
+		public void LibraryLoadedAgainOverwritesAnObjectOfTheSameNameOnlyWhereConfirmed()
+		{
+			OpenExample();
+			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
+			string file = CopyOfExampleLibrary();
+			Library("LoadLibrary", file);
+			object[] order = { "*OBJ_LIB*", "BAR", "LIB", "FOLDER:Rohre", "BAR:R80", "", "ORDER" };
+			Main.cfgSet(order, "B-81");
+			foreach (string answer in new[] { "Nein", "Ja" })
+				using (var t = new Timer { Interval = 200 })
+				{
+					t.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.Modal).ToList()) m.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<Button>()).First(b => b.Text == answer).PerformClick(); };
+					t.Start();
+					Assert.Equal(2, Library("LoadLibrary", file));
+					Assert.Equal(answer == "Ja" ? "B-80" : "B-81", Main.cfgGet(order).Value);
+				}
 			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
 		}
 	}

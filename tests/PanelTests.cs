@@ -126,6 +126,19 @@ namespace NetCommands.Tests
 		});
 
 		[Fact]
+		public void WorkshopLabelKeepsItsDimensionsWhereNoOtherPartIsLeft() => With(() =>
+		{
+			Main.cfgSet(new object[] { "*PANEL_EXT*", "LABEL", "IS_TXT" }, 1);
+			var dlg = new PanelWorkshopDlg();
+			TestEnv.Run(dlg, () =>
+			{
+				foreach (var (name, on) in new[] { ("chk_is_name", true), ("chk_is_pos", false), ("chk_is_name", false) })
+					TestEnv.Ctl<CheckBox>(dlg, name).Checked = on;
+			});
+			Assert.Equal(1, Get<int>("*BGLA*", "IS_DIM"));
+		});
+
+		[Fact]
 		public void SlideSelectionPagesToTheChosenSymbolAndTakesADoubleClickedTile() => With(() =>
 		{
 			var dlg = new DlSlide9Dlg("", "*DIM_BGLA*", 0, "PANEL", 0, "");
@@ -159,6 +172,21 @@ namespace NetCommands.Tests
 			DataItem[] kept = null, read = null;
 			Assert.True(Main.cfgGet(new object[] { "*DL_SLD*", "SYM_LST" }, ref kept) && Main.dwgInfo(file).get("SYM_LST", ref read));
 			Assert.Equal(kept.Select(d => d.ToString()), read.Select(d => d.ToString()));
+		});
+
+		[Fact]
+		public void SlideSelectionOpenedPastItsLastSymbolStandsOnTheLast() => With(() =>
+		{
+			var dlg = new DlSlide9Dlg("", "*DIM_BGLA*", 0, "PANEL", 99, "");
+			int count = 0, selected = -1;
+			Assert.Equal(DialogResult.Cancel, TestEnv.Run(dlg, () =>
+			{
+				var lb = TestEnv.Ctl<ListBox>(dlg, "lb_txt_lst");
+				count = lb.Items.Count;
+				selected = lb.SelectedIndex;
+			}, "btn_Cancel"));
+			Assert.True(count > 0);
+			Assert.Equal(count - 1, selected);
 		});
 
 		[Fact]
@@ -232,6 +260,19 @@ namespace NetCommands.Tests
 		}, Panel(Layer("GLASS", 6), Layer("SPACE", 16), Layer("GLASS", 6)));
 
 		[Fact]
+		public void SpaceFilledGetsTheFoilOfItsFilling() => With(() =>
+		{
+			Main.cfgSet(new object[] { "*PANEL_EDIT*", "MODE" }, "EXTEND");
+			Main.cfgSet(new object[] { "*PANEL_EDIT*", "SNR" }, 1);
+			var dlg = new PanelEditDlg();
+			TestEnv.Run(dlg, () => TestEnv.Ctl<CheckBox>(dlg, "is_fill_chk").Checked = true);
+			string label = "";
+			Assert.True(Layers().get(1, "GEN", "LABEL", ref label));
+			Assert.Equal("49\\Argon|44\\Argon", label);
+			Assert.Equal("FOLIE", Layers().get(new object[] { 1, "GEN", "TYPE" }).Value);
+		}, Panel(Layer("GLASS", 6), Layer("SPACE", 16), Layer("GLASS", 6)));
+
+		[Fact]
 		public void LayersAreCompletedAsTheirMaterialsNeed()
 		{
 			var sn = new DataItem();
@@ -240,10 +281,11 @@ namespace NetCommands.Tests
 			sn.set(new object[] { 2, "EDGE" }, "K90");
 			sn.set(new object[] { 5, "MAT" }, "GLASS"); sn.set(new object[] { 5, "D" }, 6.0); sn.set(new object[] { 5, "FILL" }, "ARGON");
 			sn.set(new object[] { 9, "MAT" }, "SPACE"); sn.set(new object[] { 9, "D" }, 12.0);
+			sn.set(new object[] { 12, "MAT" }, "AL"); sn.set(new object[] { 12, "D" }, 2.0);
 			DataItem r = PanelEditDlg.ath_panel_sn_gen(sn);
 			object[] keys = new object[0];
 			r.getKeyList(ref keys);
-			Assert.Equal(new object[] { 0, 1, 2 }, keys);
+			Assert.Equal(new object[] { 0, 1, 2, 3 }, keys);
 			Assert.Equal("AL", r.get(new object[] { 0, "MAT" }).Value);
 			Assert.Equal("BLECH", r.get(new object[] { 0, "GEN", "TYPE" }).Value);
 			Assert.Null(r.get(new object[] { 0, "EDGE" }));
@@ -252,6 +294,7 @@ namespace NetCommands.Tests
 			Assert.Equal("KLOTZ", r.get(new object[] { 2, "SEAL", "TYPE" }).Value);
 			Assert.Equal(12.0, r.get(new object[] { 2, "SEAL", "H" }).Value);
 			Assert.Equal("FOLIE", r.get(new object[] { 2, "GEN", "TYPE" }).Value);
+			Assert.Equal("BLECH", r.get(new object[] { 3, "GEN", "TYPE" }).Value);
 		}
 
 		[Fact]

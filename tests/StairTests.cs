@@ -58,18 +58,34 @@ namespace NetCommands.Tests
 		[Fact]
 		public void StairDialogShowsTheCoursesAndWritesTheChangedHeightBack()
 		{
+			// the last flight starts with a tread: its row shows its own start step
+			_stair.set(new object[] { "C", 2, "START", "STEP" }, "A");
 			var dlg = new StairDlg();
-			string[] types = new string[3];
+			string[] types = new string[3], starts = new string[3];
 			TestEnv.Run(dlg, () =>
 			{
 				var grid = TestEnv.Ctl<DataGridView>(dlg, "c_lst_dgv");
 				for (int i = 0; i < grid.RowCount; i++) types[i] = grid.Rows[i].Cells[1].Value + " " + grid.Rows[i].Cells[4].Value;
+				for (int i = 0; i < grid.RowCount; i++) starts[i] = grid.Rows[i].Cells[6].Value + "";
 				TestEnv.Ctl<CplModalPopup>(dlg, "main_course_prop_mp").InternalButton.PerformClick();
 				Type(TestEnv.Ctl<TextBox>(dlg, "height2_tb"), "3200");
 			});
 			Assert.Equal(1, dlg.m_ret);
 			Assert.Equal(new[] { "Lauf 3000", "Podest 0", "Lauf 2880" }, types);
+			Assert.Equal(new[] { "S", "", "A" }, starts);
 			Assert.Contains("(\"HEIGHT\" . 3200.0)", TestEnv.SaveDrawing());
+		}
+
+		[Fact]
+		public void AStairWithoutEntriesTakesTheFirstOneAdded()
+		{
+			_stair.set("C", null);
+			var dlg = new StairDlg();
+			var add = (ToolStripMenuItem)typeof(StairDlg).GetField("add_context_item", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+			TestEnv.Run(dlg, () => add.PerformClick());
+			object[] keys = null;
+			_stair.dir("C", ref keys);
+			Assert.Single(keys);
 		}
 
 		[Fact]
@@ -199,6 +215,48 @@ namespace NetCommands.Tests
 			Assert.Equal(new[] { true, true, true, true, true }, platform);
 			Assert.Equal(new[] { false, true, false, true, true }, wall);
 			Assert.Equal("WALL", Get<string>("C", 1, "ARRIVE", "CONS"));
+		}
+
+		[Fact]
+		public void ALandingAtTheStartKeepsTheFlightsStringAndAddsNoEntry()
+		{
+			// the stair starts with the platform, then the flight
+			_stair.set(new object[] { "C", 0 }, _stair.get(new object[] { "C", 1 }));
+			_stair.set(new object[] { "C", 1 }, _stair.get(new object[] { "C", 2 }));
+			_stair.set(new object[] { "C", 2 }, null);
+			Main.cfgSet(new object[] { "*STAIR*", "ACT" }, 0);
+			Main.cfgSet(new object[] { "*STAIR*", "COURSE_MODE" }, "PLATFORM");
+			var dlg = new StairDlg();
+			TestEnv.Run(dlg, () =>
+			{
+				TestEnv.Ctl<RadioButton>(dlg, "is_landing2_radio").PerformClick();
+				// then the flight's stringer page, which spreads its settings over the landing
+				Main.cfgSet(new object[] { "*STAIR*", "ACT" }, 1);
+				TestEnv.Ctl<TabControl>(dlg, "TabCtrl").SelectedTab = TestEnv.Ctl<TabPage>(dlg, "beam_tab");
+				TestEnv.Ctl<Button>(dlg, "prev_btn2").PerformClick();
+			});
+			Assert.Equal("STRING", Get<string>("C", 1, "BEAM", "MOUNT"));
+			object[] keys = null;
+			_stair.dir("C", ref keys);
+			Assert.Equal(new object[] { 0, 1 }, keys);
+		}
+
+		[Fact]
+		public void BeamPageShowsAndEditsTheOffsetOfAFlightsMiddleGirder()
+		{
+			// the flight's girder sits in the middle, the stair's default girders at the sides
+			_stair.set(new object[] { "C", 0, "BEAM", "MOUNT" }, "GIRDER");
+			_stair.set(new object[] { "C", 0, "BEAM", "GIRDER", "TYPE" }, "M");
+			Main.cfgSet(new object[] { "*STAIR*", "BEAM_MODE" }, "GIRDER");
+			var dlg = new StairDlg();
+			string shown = null;
+			TestEnv.Run(dlg, () =>
+			{
+				TestEnv.Ctl<TabControl>(dlg, "TabCtrl").SelectedTab = TestEnv.Ctl<TabPage>(dlg, "beam_tab");
+				shown = TestEnv.Ctl<TextBox>(dlg, "b_left_tb").Text;
+				Type(TestEnv.Ctl<TextBox>(dlg, "b_left_tb"), "50");
+			});
+			Assert.Equal(new object[] { "0", 50.0, 200.0 }, new object[] { shown, Get<double>("C", 0, "BEAM", "GIRDER", "OFF"), Get<double>("C", 0, "BEAM", "GIRDER", "LEFT") });
 		}
 	}
 }
