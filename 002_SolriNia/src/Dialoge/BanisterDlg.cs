@@ -580,8 +580,7 @@ namespace SolriNia.Dialoge
 		{
 			if ( m_defaults_is_running == true) return;
 			// change source
-			DataItem barD = _banisterData.att_get( "BAR");
-			if ( barD == null) barD = new DataItem();
+			DataItem barD = _banisterData.att_get( "BAR") ?? new DataItem();
 			// VIEW is forced to 0 for the editor and put back only when the editor returns a new
 			// bar.
 			int view = 0; barD.get( "VIEW", ref view);		// disable view editing
@@ -600,8 +599,7 @@ namespace SolriNia.Dialoge
 		private void project0_CheckedChanged(object sender, EventArgs e)
 		{
 			if ( m_defaults_is_running == true) return;
-			DataItem barD = _banisterData.att_get( "BAR");
-			if ( barD == null) barD = new DataItem();
+			DataItem barD = _banisterData.att_get( "BAR") ?? new DataItem();
 			barD.set( "VIEW", 1);
 			_banisterData.att_set( "BAR", barD);
 			propDefaults();
@@ -612,8 +610,7 @@ namespace SolriNia.Dialoge
 		private void projectU_CheckedChanged(object sender, EventArgs e)
 		{
 			if ( m_defaults_is_running == true) return;
-			DataItem barD = _banisterData.att_get( "BAR");
-			if ( barD == null) barD = new DataItem();
+			DataItem barD = _banisterData.att_get( "BAR") ?? new DataItem();
 			barD.set( "VIEW", 33);
 			_banisterData.att_set( "BAR", barD);
 			propDefaults();
@@ -624,8 +621,7 @@ namespace SolriNia.Dialoge
 		private void projectS_CheckedChanged(object sender, EventArgs e)
 		{
 			if ( m_defaults_is_running == true) return;
-			DataItem barD = _banisterData.att_get( "BAR");
-			if ( barD == null) barD = new DataItem();
+			DataItem barD = _banisterData.att_get( "BAR") ?? new DataItem();
 			barD.set( "VIEW", 2);
 			_banisterData.att_set( "BAR", barD);
 			propDefaults();
@@ -636,8 +632,7 @@ namespace SolriNia.Dialoge
 		private void projectN_CheckedChanged(object sender, EventArgs e)
 		{
 			if ( m_defaults_is_running == true) return;
-			DataItem barD = _banisterData.att_get( "BAR");
-			if ( barD == null) barD = new DataItem();
+			DataItem barD = _banisterData.att_get( "BAR") ?? new DataItem();
 			barD.set( "VIEW", 34);
 			_banisterData.att_set( "BAR", barD);
 			propDefaults();

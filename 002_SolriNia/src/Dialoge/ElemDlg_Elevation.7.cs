@@ -127,8 +127,7 @@ namespace SolriNia.Dialoge
          {
             // The keys were sorted together with their positions, so each axis keeps its own key,
             // also when two axes share the same divide position.
-            int idx=kx;
-            sort_keys=CplArray.Append(sort_keys,tmp2_keys[idx]);
+            sort_keys=CplArray.Append(sort_keys,tmp2_keys[kx]);
          }
 
          return sort_keys;

@@ -483,10 +483,12 @@ namespace SolriNia.Dialoge
                     // segment's start within rndl. Gaps between segments get no node.
                     if (!pt.Equals(MULLION_AXIS.getVertex(dataNr + 1).p1, rndl)) continue;
                     bool is_differ_flag = CplArray.Contains(maintenance_MULLIONs, MULLION_KEY);
+                    // An inner mullion takes the INT bar and glazing, an outer one the OUT ones.
+                    string bar_typ = (MULLION_KEY is int && (int)MULLION_KEY != 0 && (int)MULLION_KEY != MULLION_NBR) ? "INT" : "OUT";
                     cpl_front_calc_nodes_write(pt, new string[] { "*FRONT_NODES*", "I_JOIN", MULLION_JOIN_NODE, i.ToString() }, "G",
                       fp,
-                      is_differ_flag ? new object[] { "MULLION", "DIFFER", MULLION_KEY, "BAR" } : new string[] { "MULLION", (MULLION_KEY is int && (int)MULLION_KEY != 0 && (int)MULLION_KEY != MULLION_NBR) ? "INT" : "OUT", "BAR" },
-                      is_differ_flag ? new object[] { "MULLION", "DIFFER", MULLION_KEY, "GLAZING" } : new string[] { "MULLION", (MULLION_KEY is int && (int)MULLION_KEY != 0 && (int)MULLION_KEY != MULLION_NBR) ? "INT" : "OUT", "GLAZING" }, null, null);
+                      is_differ_flag ? new object[] { "MULLION", "DIFFER", MULLION_KEY, "BAR" } : new string[] { "MULLION", bar_typ, "BAR" },
+                      is_differ_flag ? new object[] { "MULLION", "DIFFER", MULLION_KEY, "GLAZING" } : new string[] { "MULLION", bar_typ, "GLAZING" }, null, null);
                     i++;
                 }
                 // >>>

@@ -42,7 +42,8 @@ namespace SolriNia.Dialoge {
                 // below has a branch to write into.
                 if (obj.get(new object[]{ "C", t-1, "BEAM" }) == null)
                     obj.set(new object[]{ "C", t-1, "BEAM" }, obj.get(new object[]{ "DEFAULT", "BEAM" }));
-                if ((obj.get(new object[]{ "C", t-2 }) != null) && (obj.get(new object[]{ "C", t-2, "BEAM" }) == null))
+                bool has_t2 = obj.get(new object[]{ "C", t-2 }) != null;
+                if (has_t2 && (obj.get(new object[]{ "C", t-2, "BEAM" }) == null))
                     obj.set(new object[]{ "C", t-2, "BEAM" }, obj.get(new object[]{ "DEFAULT", "BEAM" }));
                 foreach (object[] ar in abeam) {
                     // Always reads from c, not t, so every reached flight gets the values of the
@@ -50,7 +51,7 @@ namespace SolriNia.Dialoge {
                     DataItem val = obj.get(CplArray.Append( new object[]{ "C", c, "BEAM" }, ar ));
 
                     obj.set(CplArray.Append( new object[]{ "C", t-1, "BEAM" }, ar ), val );
-                    if (obj.get(new object[]{ "C", t-2 }) != null)
+                    if (has_t2)
                         obj.set(CplArray.Append( new object[]{ "C", t-2, "BEAM" }, ar ), val );
                 }
                 t -= 2;

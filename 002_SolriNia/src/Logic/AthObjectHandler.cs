@@ -1106,26 +1106,18 @@ namespace SolriNia.Logic
                 Ename curOwnerDcl = Cpl_Net.Main.dictObj(path);
 
                 // An unchanged name stops here before the rename.
-                if (oldStr == newStr)
-                {
-                    DtaFilePointer.close(ref dfpOld);
-                    DtaFilePointer.close(ref dfpRel);
-                    return false;
-                }
-
-                if (Cpl_Net.Main.dictRename(curOwnerDcl, objKey, objName))
+                bool renamed = oldStr != newStr && Cpl_Net.Main.dictRename(curOwnerDcl, objKey, objName);
+                if (renamed)
                 {
                     // NAME is updated in both stores only after dictRename succeeds, so a failed
                     // rename leaves them as they were.
                     dfpOld.set(CFG.Path("", "NAME"), newStr);
                     dfpRel.set(CFG.Path("", "NAME"), newStr);
-                    DtaFilePointer.close(ref dfpOld);
-                    DtaFilePointer.close(ref dfpRel);
-                    cpl.lobj_rename(dwgObj);
-                    return true;
                 }
                 DtaFilePointer.close(ref dfpOld);
                 DtaFilePointer.close(ref dfpRel);
+                if (renamed) cpl.lobj_rename(dwgObj);
+                return renamed;
             }
             return false;
         }

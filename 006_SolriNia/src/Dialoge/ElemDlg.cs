@@ -246,8 +246,7 @@ public partial class ElemDlg : SolriNia.Basics.CplForm
         rst = new string[0];
         for (int j = 0; j < nValues.Length; j++)
         {
-            int iI = j;
-            rst = CplArray.Append(rst, nAxLst[iI]);
+            rst = CplArray.Append(rst, nAxLst[j]);
         }
 
         return rst;

@@ -783,13 +783,14 @@ namespace SolriNia.Dialoge
                         continue;
 
                     bool lisDif = CplArray.Contains( difMullion, jObj );
+                    string barTyp = jObj is int && (int)jObj != 0 && (int)jObj != lmulania ? "INT" : "OUT";
 
                     // In-line joints that take no DIFFER entry use the "OUT" or "INT" mullion
                     // profile, as the joints with the transoms.
                     cpl_front_calc_nodes_write( curP, new string[ ] { 
                         "*FRONT_NODES*", "I_JOIN", mMullion, ujoin.ToString( )
                     }, "G",
-                    obj, lisDif == true ? new object[ ] { "MULLION", "DIFFER", jObj, "BAR" } : new string[ ] { "MULLION", ( jObj is int && (int)jObj != 0 && (int)jObj != lmulania ? "INT" : "OUT" ), "BAR" }, lisDif == true ? new object[ ] { "MULLION", "DIFFER", jObj, "GLAZING" } : new string[ ] { "MULLION", ( jObj is int && (int)jObj != 0 && (int)jObj != lmulania ? "INT" : "OUT" ), "GLAZING" }, null, null
+                    obj, lisDif == true ? new object[ ] { "MULLION", "DIFFER", jObj, "BAR" } : new string[ ] { "MULLION", barTyp, "BAR" }, lisDif == true ? new object[ ] { "MULLION", "DIFFER", jObj, "GLAZING" } : new string[ ] { "MULLION", barTyp, "GLAZING" }, null, null
                     );
 
                     ujoin ++;
