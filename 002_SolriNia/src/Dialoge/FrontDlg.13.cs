@@ -1539,7 +1539,7 @@ public partial class FrontDlg : Basics.CplForm
 								args = new object[2] {"*FRONT*","ACT_FIELD"};
 								if (Main.cfgGet(args, ref act_field_idx))
 									{
-									_new_cells = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,_idx_hor + 1,_idx_ver + 1);
+									_new_cells = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,_idx_hor - act_field_redir1 + 1,_idx_ver - act_field_redir2 + 1);
 									can_place = true;
 									_cell_walls = cpl_front_elem_lst(grf_dtaptr,"HEADWALL");
 									for (int i_1=0; i_1<_new_cells.Length; i_1++)
@@ -1778,12 +1778,12 @@ public partial class FrontDlg : Basics.CplForm
 									grf_dtaptr.lobjSet(args,null);
 									DataKey field_key_obj;
 									field_key_obj = new DataKey();
-									field_key_obj.set(new object[3] {field_class,_idx_hor,_idx_ver});
+									field_key_obj.set(new object[3] {field_class,_idx_hor,0});
 									if (_tmp_field_obj!=null)
 										{
 										grf_dtaptr.set(field_key_obj,_tmp_field_obj);
 										}
-									act_field_idx = cpl_front_field_act(grf_dtaptr,field_class,_idx_hor,_idx_ver);
+									act_field_idx = cpl_front_field_act(grf_dtaptr,field_class,_idx_hor,0);
 									args = new object[2] {"*FRONT*","ACT_FIELD"};
 									Main.cfgSet(args, act_field_idx);
 									ath_front_field_defaults();
@@ -1962,7 +1962,7 @@ public partial class FrontDlg : Basics.CplForm
 									grf_dtaptr.lobjGet(new object[3] {"TRANSOM","INT","NBR"}, ref transoms_cnt);
 									// The height is counted down from the top row. For example,
 									// with 4 transoms a click in row 2 gives 4 − 2 + 1 = 3 rows.
-									_new_cells = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,_idx_hor + 1,transoms_cnt - _idx_ver + 1);
+									_new_cells = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,_idx_hor - act_field_redir1 + 1,transoms_cnt - _idx_ver + 1);
 									can_place = true;
 									_cell_walls = cpl_front_elem_lst(grf_dtaptr,"KNEWALL");
 									for (int i_1=0; i_1<_new_cells.Length; i_1++)

@@ -1296,7 +1296,7 @@ namespace SolriNia.Dialoge
                                         // The cells between the active parapet and the click are
                                         // checked against headwalls one row above before growth is
                                         // allowed.
-                                        int[][] elem_lst_below = cpl_front_cell_own(dta, act_class, act_field_left, act_field_sill, new_key_left + 1, new_key_sill + 1);
+                                        int[][] elem_lst_below = cpl_front_cell_own(dta, act_class, act_field_left, act_field_sill, new_key_left - act_field_left + 1, new_key_sill - act_field_sill + 1);
 
                                         headwall_lst = new int[0][];
                                         headwall_chk = true;
@@ -1531,12 +1531,12 @@ namespace SolriNia.Dialoge
                                     {
                                         dta.lobjSet(new object[] { act_class, act_field_left, act_field_sill }, null);
                                         k = new Cpl_Net.DataKey();
-                                        k.set(new object[] { act_class, new_key_left, new_key_sill });
+                                        k.set(new object[] { act_class, new_key_left, 0 });
                                         if (act_field_dta != null)
                                         {
                                             dta.set(k, act_field_dta);
                                         }
-                                        int new_act_field = cpl_front_field_act(dta, act_class, new_key_left, new_key_sill);
+                                        int new_act_field = cpl_front_field_act(dta, act_class, new_key_left, 0);
                                         Cpl_Net.Main.cfgSet(new object[] { "*FRONT*", "ACT_FIELD" }, new_act_field);
 
                                         ath_front_field_defaults();
@@ -1708,7 +1708,7 @@ namespace SolriNia.Dialoge
                                         // The span is converted from a preview row into a count
                                         // from the top row. Example: tra_nbr 3 and a click in sill
                                         // 1 give 3 - 1 + 1 = 3 rows.
-                                        int[][] elem_lst_below = cpl_front_cell_own(dta, act_class, act_field_left, act_field_sill, new_key_left + 1, tra_nbr - new_key_sill + 1);
+                                        int[][] elem_lst_below = cpl_front_cell_own(dta, act_class, act_field_left, act_field_sill, new_key_left - act_field_left + 1, tra_nbr - new_key_sill + 1);
 
                                         knewall_lst = new int[0][];
                                         knewall_chk = true;
