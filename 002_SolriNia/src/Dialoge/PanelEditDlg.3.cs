@@ -302,8 +302,8 @@ namespace SolriNia.Dialoge
 						mat = Main.sheetCsMat0(new_o);
 
 						double D = 0;
-						// A missing thickness is computed in millimetres and converted to the
-						// drawing unit; an existing one is recomputed without conversion.
+						// The thickness is computed in millimetres and converted to the drawing
+						// unit, whether or not the layer had one.
 						if(!pline.get("SN",sn,"D",ref D))
 						  {
 							Main.sheetCsD0(ref D, new_o);
@@ -313,6 +313,7 @@ namespace SolriNia.Dialoge
 						else
 						  {
 							Main.sheetCsD0(ref D, new_o);
+			                Main.acad_unit_cv(ref D, lUnit.lUnitMM, insUnit);
 							pline.set("SN",sn,"D",D);
 						  }
 

@@ -98,7 +98,7 @@ namespace SolriNia.Dialoge
                 int row0 = m_curRow;
                 // The grid row is mapped back to a layer key; row -1 picks the first layer, and a
                 // row beyond the key list keeps the previous selection.
-                if (snk.Length > row0)
+                if (snk.Length > row0 && snk.Length != 0)
                     iSnr = row0 != -1 ? (int)(snk[row0]) : (int)(snk[0]);
 
                 // The selection lives in the config rather than in a field, so part_defaults and
@@ -173,7 +173,7 @@ namespace SolriNia.Dialoge
                 else
                 {
                     // first SNR
-                    iSnr = 1;
+                    iSnr = 0;
                     sn = new DataItem();
                     sn.set(new object[] { iSnr, "MAT" }, matName);
                     double d0 = 0;
@@ -284,8 +284,7 @@ namespace SolriNia.Dialoge
                         matName = Main.sheetCsMat0(li1);
                         double d2 = 0d;
                         // A thickness taken from the sheet is in metres and is converted to the
-                        // panel unit only when the layer had no D yet; an existing D is
-                        // overwritten without conversion.
+                        // panel unit, whether or not the layer had a D yet.
                         if (!f1.get(new object[] { "SN", iSnr, "D" }, ref d2))
                         {
                             Main.sheetCsD0(ref d2, li1);
@@ -295,6 +294,7 @@ namespace SolriNia.Dialoge
                         else
                         {
                             Main.sheetCsD0(ref d2, li1);
+                            Main.acad_unit_cv(ref d2, lUnit.kM, eUnit);
                             f1.set(new object[] { "SN", iSnr, "D" }, d2);
                         }
                         f1.set(new object[] { "SN", iSnr, "MAT" }, matName);
