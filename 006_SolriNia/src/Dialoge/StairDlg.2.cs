@@ -22,6 +22,7 @@ namespace SolriNia.Dialoge
 			if (obj.dir("C", ref ids)) {
 				// Sorting puts the segments in id order, so each one starts where the previous one
 				// ended, because mtx0 carries the end frame forward.
+				ids = Array.FindAll(ids, x => x is int);
 				Array.Sort(ids);
 			}
 
@@ -106,7 +107,7 @@ namespace SolriNia.Dialoge
 						VertexArray outl = new VertexArray(new Vertex(l.getVertex(0).p1, r.getVertex(0).p1));
 						outl.append(r);
 						outl.append(l.getVertex(-1).p2);
-						outl.append(l.revert());
+						outl.append(new VertexArray(l).revert());
 
 						data.set("OUTL", outl);
 
@@ -310,7 +311,7 @@ namespace SolriNia.Dialoge
 							if (vr.len() > 0) {
 								vr.move(vm);
 								vr0 = new VertexArray(vr);
-								vr0.offset(sw_start_L);
+								vr0.offset(sw_start_R);
 							}
 
 							if (is_next_seg) {
@@ -359,7 +360,7 @@ namespace SolriNia.Dialoge
 								end = arrive_vl.getVertex(0).mid(); // suchen die Mitte des VA-Segments
 							}
 
-							if (CONS == "LANDING") {
+							if (CONS == "LANDING" && end != null) {
 								end.x += sw_start_L;
 							}
 						}
@@ -956,7 +957,7 @@ namespace SolriNia.Dialoge
 								if (is_next_seg) {
 									string STEP0 = "";
 									if (StepTagUst != 0.0 && obj.get(new object[]{"C", id + 1, "START", "STEP"}, ref STEP0) && STEP0 == "S") {
-										Vertex step_edge = outl.getVertex(4).revert();
+										Vertex step_edge = outl.getVertex(outl.len() == 6 ? 4 : 3).revert();
 										Vertex step_edge1 = new Vertex(step_edge).offset(-StepTagUst).revert();
 
 										VertexArray step_outl = new VertexArray(step_edge);
