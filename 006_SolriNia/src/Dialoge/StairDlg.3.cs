@@ -1102,7 +1102,7 @@ namespace SolriNia.Dialoge
 
                     if (j == 0)
                     {
-                        vx_pt_m1 = inci_start != null ? inci_start.p1 : (right.getVertex(0).lotp(vx_pt_1)) ;
+                        vx_pt_m1 = inci_start != null ? inci_start.p1 : (left.getVertex(0).lotp(vx_pt_1)) ;
                     }
                     else
                     {
