@@ -13,8 +13,7 @@ namespace SolriNia.Dialoge
     public static bool cpl_stair_calc_course_evolute(DtaFilePointer obj, ref DataItem erg, int c)
     {
       // Without both the stair object and the result item nothing can be computed; the method
-      // returns false here, and it also returns false at the end, so the return value does not
-      // tell a caller whether the step layout was written.
+      // returns false here and true once the step layout is written.
       if (obj == null || erg == null)
         return false;
       // Tolerance for treating a fillet bulge as zero (a straight segment) and for comparing point
@@ -663,7 +662,7 @@ namespace SolriNia.Dialoge
         }
         H_INTERMEDIATE = H_INTERMEDIATE + S;
       }
-      return false;
+      return true;
     }
   }
 }

@@ -510,7 +510,7 @@ else if (ctype=="P2")
     else if (pv_eins_7==null   || vx0r<pv_eins_7    || vx0r>pvpr)
         vx0r=(int) pv_eins_3;
 
-    if (pv_zwei_2==null || pv_eins_2<pvpl) pv_zwei_2=pvpl;
+    if (pv_zwei_2==null || pv_zwei_2<pvpl) pv_zwei_2=pvpl;
     if (pv_zwei_3==null) pv_zwei_3=vzaustritt;
 
     // The second corner's start is limited to pvpl..pv_u1_7.
@@ -876,7 +876,7 @@ for (int id=0; id<vp_px.Count-1; id++) {
 
     zd_out+=d_s;
 }
-return false;
+return true;
 }
 }
 }
