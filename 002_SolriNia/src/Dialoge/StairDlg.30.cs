@@ -237,8 +237,8 @@ namespace SolriNia.Dialoge
                     if(vl_way2 != null)
                     {
                         // The second flight gets the treads remaining after those placed before
-                        // the landing.
-                        ov_segs.append(cpl.g_vl_divide_arc(vl_way2, n_seg - polar_n));
+                        // the landing and the landing itself, which n_seg already counts.
+                        ov_segs.append(cpl.g_vl_divide_arc(vl_way2, n_seg - polar_n - 1));
                     }
                     for(var i1 = 0; i1 < ov_segs.len(); i1++)
                     {

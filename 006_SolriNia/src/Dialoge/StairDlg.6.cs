@@ -242,12 +242,13 @@ namespace SolriNia.Dialoge
           Vertex2Array vl_walk = new Vertex2Array();
 
           // The walking line before the landing is split into walk_n arcs. The landing is kept as
-          // one piece, and the part after it gets the remaining n - walk_n treads.
+          // one piece, and the part after it gets the remaining n - walk_n - 1 treads, as n
+          // already counts the landing.
           vl_walk.append(cpl.g_vl_divide_arc(vl_walk2, walk_n));
           if(vl_walk1 != null)
             vl_walk.append (vl_walk1);
           if(vl_walk3 != null)
-            vl_walk.append (cpl.g_vl_divide_arc(vl_walk3, n - walk_n));
+            vl_walk.append (cpl.g_vl_divide_arc(vl_walk3, n - walk_n - 1));
 
           for (int n_w = 0; n_w < vl_walk.len(); n_w++)
             {
