@@ -341,8 +341,8 @@ namespace SolriNia.Dialoge
                     var poinl1 = new Point3d();
                     var poinl2 = new Point3d();
                     var ddd5 = new Vertex();
-                    if (gVxSearch(outl_left, poin1, ref ddd5)) parm.intNear(ddd5, poin1, ref poinl1);
-                    if (gVxSearch(outl_right, poin2, ref ddd5)) parm.intNear(ddd5, poin2, ref poinl2);
+                    if (gVxSearch(outl_left, poin4, ref ddd5)) parm.intNear(ddd5, poin4, ref poinl1);
+                    if (gVxSearch(outl_right, poin3, ref ddd5)) parm.intNear(ddd5, poin3, ref poinl2);
                     parm = new Vertex(parr).offset(v_step + s_step);
                     var poinr1 = new Point3d();
                     var poinr2 = new Point3d();

@@ -136,8 +136,8 @@ namespace SolriNia.Dialoge {
       // The walking line is offset inward from the inner stringer line by the handrail clearance
       // plus the walking distance; the sign follows the hand of the stair.
       VertexArray vl_walk  = new VertexArray(right_stair? vl_l : vl_r).offset(right_stair? -(p_rail_len+p_walk) : (p_rail_len+p_walk));
-      // This radius assumes the inner stringer width is rigt for both hands.
-      double rc        = rc4 + p_rail_len + p_walk + rigt;
+      // The radius uses the width of the stringer that the walking line follows for each hand.
+      double rc        = rc4 + p_rail_len + p_walk + (right_stair? rigt : left);
       // вычисление размеров ступени
       DataItem stp_data    = cpl_stair_calc_spindle_prop(obj, c, ang-(landing.HasValue? landing_dir : 0), rc,landing.HasValue? 1 : 0);
       if( stp_data == null || !stp_data.isDir() ) return null;
@@ -277,8 +277,8 @@ namespace SolriNia.Dialoge {
           Point3d pt_n_lgt       = new Point3d();
           Point3d pt_n_r       = new Point3d();
           Vertex v_knt     = new Vertex();
-          if( Main.gVxSearch(vl_r, pt_0n,ref v_knt) ) v_n.intNear(v_knt,pt_0n,ref pt_n_r);
-          if( Main.gVxSearch(vl_l,pt_0k,ref v_knt) ) v_n.intNear(v_knt,pt_0k,ref pt_n_lgt);
+          if( Main.gVxSearch(vl_r, pt_1n,ref v_knt) ) v_n.intNear(v_knt,pt_1n,ref pt_n_r);
+          if( Main.gVxSearch(vl_l,pt_1k,ref v_knt) ) v_n.intNear(v_knt,pt_1k,ref pt_n_lgt);
           Vertex v_n1        = new Vertex(v_lef).offset(slen+thic);
           Point3d pt_n1_lgt  = new Point3d();
           Point3d pt_n1_r    = new Point3d();
