@@ -359,7 +359,7 @@ namespace SolriNia.Logic
             object[] localLibArr = CFG.Path("*LIB_FOLDER*", "TREE");
             // The "" entry holds the folder's own data, not a subfolder, so it is left out of the
             // walk.
-            List<object> subKeys = new List<object>(CFG.cfgDir(localLibArr, path));
+            List<object> subKeys = new List<object>(CFG.cfgDir(localLibArr, path) ?? new object[0]);
             subKeys.Remove("");
             foreach (object key in subKeys)
             {
@@ -454,8 +454,8 @@ namespace SolriNia.Logic
                 string msg = Cpl_Net.Main.getMsg("ATH_OBJ022", "Bibliothek wurde geändert") + "\n"
                              + Cpl_Net.Main.getMsg("ATH_OBJ023", "Speichern");
                 DialogResult ret = MessageBox.Show(msg, "ATHENA", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                // Every file extension branch below does the same thing: it saves and clears the
-                // change flag.
+                // Each branch below saves and clears the change flag; a library with no file yet
+                // (one only added) is saved under a name the user picks.
                 if (lbr_chg && ret == DialogResult.Yes)
                 {
                     string curLib = CFG.cfgGet<string>("*OBJ_LIB*", LibType, "LBR") ?? "";
@@ -474,7 +474,8 @@ namespace SolriNia.Logic
                     }
                     else
                     {
-                        Save();
+                        if (curLib.Length > 0) Save();
+                        else SaveAs();
                         Cpl_Net.Main.cfgSet(CFG.Path("*OBJ_LIB*", LibType, "LBR_CHG"), null);
                     }
                 }

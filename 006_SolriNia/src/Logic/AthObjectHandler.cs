@@ -150,8 +150,8 @@ namespace SolriNia.Logic
 							key = Cpl_Net.Main.strLib(LibType, (string)key);
 						}
 						
-						// Skip if entry or file name exists
-						if (NetBase.CFG.cfgDir(root_map, map_path, key) != null || dialogResult == (int)MsgBoxResult.No)
+						// Ask before overwriting an existing entry
+						if (NetBase.CFG.cfgDir(root_map, map_path, key) != null)
 						{
 							dialogResult = (int)(dialogResult == (int)MsgBoxResult.Always ? MsgBoxResult.Always : MsgBox.Show(
 									Cpl_Net.Main.libFolderPath(NetBase.CFG.PathAsStrArr(map_path, key))
@@ -162,7 +162,7 @@ namespace SolriNia.Logic
 								));
 							Cpl_Net.Main.cfgSet(NetBase.CFG.Path("*OBJ_LIB*", "OWRITE"), dialogResult);
 						}
-						else 
+						if (NetBase.CFG.cfgDir(root_map, map_path, key) == null || dialogResult != (int)MsgBoxResult.No)
 						{
 							// Dwg object for this tree node
 							// (Argument: Temporary library tree node)
@@ -415,7 +415,7 @@ namespace SolriNia.Logic
 		{
 			// Folder tree
 			Object[] root_map = NetBase.CFG.Path("*LIB_FOLDER*", "TREE");
-            List<Object> keys = new List<Object>((Object[])NetBase.CFG.cfgDir(root_map, path));
+            List<Object> keys = new List<Object>((Object[])NetBase.CFG.cfgDir(root_map, path) ?? new Object[0]);
 			keys.Remove("");
 
 			foreach (Object key in keys)
@@ -531,7 +531,7 @@ namespace SolriNia.Logic
 				if (changed && user_click == DialogResult.Yes)
 				{
 					// Library file name
-					String fnam = NetBase.CFG.cfgGet<string>("*OBJ_LIB*", LibType, "LBR");
+					String fnam = NetBase.CFG.cfgGet<string>("*OBJ_LIB*", LibType, "LBR") ?? "";
 					String fext = Path.GetFileName(fnam);
 					fext = fnam.Length > 0 ? Path.GetExtension(fnam) : "";
 					if (fnam.Length > 0 && fext == ".olbx")
@@ -548,7 +548,7 @@ namespace SolriNia.Logic
 					}
 					else
 					{
-						Save();
+						SaveAs();
 						Main.cfgSet(NetBase.CFG.Path("*OBJ_LIB*", LibType, "LBR_CHG"), null);
 					}
 				}
@@ -602,7 +602,10 @@ namespace SolriNia.Logic
 		{
 			Cpl_Net.Main.cfgSet("*TMP*", null);
 			String file_path = "";
-			Cpl_Net.Main.cpl_file_find(fnam, ref file_path);
+			if (Cpl_Net.Main.cpl_file_find(fnam, ref file_path))
+			{
+				Cpl_Net.Main.cfgBread(fnam, "*TMP*");
+			}
 			Object[] prod = new object[0];
 			Object[] syst = new object[0];
 			Object[] type = new object[0];
@@ -787,7 +790,7 @@ namespace SolriNia.Logic
 			// Convert an existing AutoCAD *.olb to an AutoCAD *.olbx file
 			String fil_noext = NetBase.CFG.cfgGet<string>("*OBJ_LIB*", LibType, "LBR");
 			String fext = Path.GetExtension(fil_noext);
-			fil_noext = fil_noext.Replace(fext, "");
+			fil_noext = string.IsNullOrEmpty(fext) ? (fil_noext ?? "") : fil_noext.Replace(fext, "");
 			String olbFile = fil_noext.Length > 0 ? fil_noext + ".olb" : "";
 			String olbxFile = olbFile.Length > 0 ? fil_noext + ".olbx" : "";
 			String file_path = "";
@@ -795,7 +798,7 @@ namespace SolriNia.Logic
 				&& Cpl_Net.Main.cpl_file_find(olbFile, ref file_path)
 				&& !(Cpl_Net.Main.cpl_file_find(olbxFile, ref file_path)))
 			{
-				libOlbToOlbx(fil_noext, true);
+				libOlbToOlbx(olbFile, true);
 			}
 			// Default file selection
 			String dir = fil_noext.Length > 0 ? olbxFile : "";
@@ -811,7 +814,7 @@ namespace SolriNia.Logic
 			{
 				fil = fils[0];
 				// Update the objects in the new library
-				libOlbxObjSave(NetBase.CFG.Path(fil));
+				libOlbxSave(fil);
 				Cpl_Net.Main.cfgSet(NetBase.CFG.Path("*OBJ_LIB*", LibType, "LBR"), fil);
 				Cpl_Net.Main.cfgSet(NetBase.CFG.Path("*OBJ_LIB*", LibType, "LBR_CHG"), null);
 				System.Windows.Forms.MessageBox.Show(fil + "\n"
@@ -831,7 +834,7 @@ namespace SolriNia.Logic
 		{
 			string filnam = Path.GetFileName(fnam);
 			if (filnam.Length > 0)
-				filnam = filnam + ".olbx";
+				filnam = Path.ChangeExtension(fnam, ".olbx");
 
 			// Map cfg paths
 			Object[] root = NetBase.CFG.Path("*TMP*");
@@ -902,7 +905,7 @@ namespace SolriNia.Logic
 						foreach (Object obj in objkey)
 						{
 							Object key_obj = Cpl_Net.Main.strLib((string)cat, (string)obj);
-							Cpl_Net.Main.cfgGet(NetBase.CFG.Path(root, key_prod, key_sub, cat, obj));
+							Cpl_Net.Main.cfgSet(NetBase.CFG.Path(root, key_prod, key_sub, key_obj), Cpl_Net.Main.cfgGet(NetBase.CFG.Path(root, key_prod, key_sub, cat, obj)));
 							// Set library customer data default values
 							// AutoCAD type "FOLDER" shows no CAD objects
                             String type = "";
@@ -1199,13 +1202,19 @@ namespace SolriNia.Logic
 					if (oldStr == newStr)
 					{
 						// No change
+						DtaFilePointer.close(ref fp_data);
+						DtaFilePointer.close(ref fp_lobj);
 						return false;
 					} else if (Cpl_Net.Main.dictRename(ediObj, eKey, newKey)) {
 						fp_lobj.set(new Object[] { "", "NAME" }, newStr);
 						fp_data.set(new Object[] { "", "NAME" }, newStr);
+						DtaFilePointer.close(ref fp_data);
+						DtaFilePointer.close(ref fp_lobj);
 						cpl.lobj_rename(lobj);
 						return true;
 					}
+					DtaFilePointer.close(ref fp_data);
+					DtaFilePointer.close(ref fp_lobj);
 				}
 			}
 			return false;
