@@ -74,8 +74,8 @@ namespace NetBase.Ifc
         private Dictionary<ObjectToExport, List<ObjectToExport>> _objsToConvert = new Dictionary<ObjectToExport, List<ObjectToExport>>();
         /// <summary>
         /// Cache of style assignments keyed by colour index, so each colour gets one
-        /// IfcPresentationStyleAssignment shared by every styled item of that colour for the
-        /// lifetime of this converter.
+        /// IfcPresentationStyleAssignment shared by every styled item of that colour within the
+        /// document being saved.
         /// </summary>
         private Dictionary<int, IfcPresentationStyleAssignment> _ifcColorStyleInstances = new Dictionary<int, IfcPresentationStyleAssignment>();
 
@@ -106,6 +106,7 @@ namespace NetBase.Ifc
         internal void SaveFile(string fileName)
         {
             XbimDocument document = new XbimDocument("NORSADEX GmbH", "2014", "ATHENA", "NORSADEX GmbH", "NORSADEX GmbH", "ViewDefinition[CoordinationView]");
+            _ifcColorStyleInstances.Clear();
 
             // The owner history of the project and of the add/modify templates is pointed at the
             // default user and application so every entity created later carries a complete owner
