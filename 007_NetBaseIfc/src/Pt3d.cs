@@ -34,12 +34,11 @@ namespace NetBase.Ifc
         }
 
         /// <summary>
-        /// Casting fails for objects of another type, and a null argument fails inside the
-        /// operator.
+        /// Objects of another type and a null argument are not equal to this point.
         /// </summary>
         public override bool Equals(object obj)
         {
-            return this == (Pt3d)obj;
+            return this == (obj as Pt3d);
         }
 
         /// <summary>
@@ -48,6 +47,8 @@ namespace NetBase.Ifc
         /// </summary>
         public static bool operator ==(Pt3d left, Pt3d right)
         {
+            if (ReferenceEquals(left, null) || ReferenceEquals(right, null))
+                return ReferenceEquals(left, right);
             if (left.X == right.X && left.Y == right.Y && left.Z == right.Z)
                 return true;
             else
@@ -56,6 +57,8 @@ namespace NetBase.Ifc
 
         public static bool operator !=(Pt3d left, Pt3d right)
         {
+            if (ReferenceEquals(left, null) || ReferenceEquals(right, null))
+                return !ReferenceEquals(left, right);
             if (left.X != right.X || left.Y != right.Y || (left.Z != right.Z))
                 return true;
             else
