@@ -75,7 +75,7 @@ namespace NetCommands
             return default(Int32);
         }
         Boolean RB_ISNUM(TypedValue arg) { if (arg.TypeCode == RTREAL || RB_ISINT(arg)) return true; return false; }
-        Double RB_NUM(TypedValue arg) { return (Double)arg.Value; }
+        Double RB_NUM(TypedValue arg) { return Convert.ToDouble(arg.Value); }
 
         TypedValue acedRetT() { return new TypedValue(RTT); }
 
@@ -92,11 +92,11 @@ namespace NetCommands
             if (lispArgs != null)
             {
                 TypedValue[] args = lispArgs.AsArray();
-                if (RB_ISBOOL(args[0])) { var t = RB_BOOL(args[0]); }
-                if (RB_ISBOOL(args[1])) { var t = RB_BOOL(args[1]); }
-                if (RB_ISSTR(args[2])) { var t = (string)args[2].Value; }
-                if (RB_ISINT(args[3])) { var t = RB_INT(args[3]); }
-                if (RB_ISNUM(args[4])) { var t = RB_NUM(args[4]); }
+                if (args.Length > 0 && RB_ISBOOL(args[0])) { var t = RB_BOOL(args[0]); }
+                if (args.Length > 1 && RB_ISBOOL(args[1])) { var t = RB_BOOL(args[1]); }
+                if (args.Length > 2 && RB_ISSTR(args[2])) { var t = (string)args[2].Value; }
+                if (args.Length > 3 && RB_ISINT(args[3])) { var t = RB_INT(args[3]); }
+                if (args.Length > 4 && RB_ISNUM(args[4])) { var t = RB_NUM(args[4]); }
             }
             // The fixed selector always takes the T branch. The other branches show how each type
             // is returned.
@@ -200,7 +200,7 @@ namespace NetCommands
                 TypedValue arg = args[0];
                 // An optional first boolean argument sets useDialog.
                 if (RB_ISBOOL(arg))
-                    dlg.useDialog = (bool)arg.Value;
+                    dlg.useDialog = RB_BOOL(arg);
             }
 
             dlg.ShowDialog();
