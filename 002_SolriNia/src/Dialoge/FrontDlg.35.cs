@@ -497,16 +497,16 @@ namespace SolriNia.Dialoge
             // hier zum schluss die Teilungsstäbe schließen
             if (SILL_TRANSOM_NBR && SILL_TRANSOM_STORE)
             {
+                int i = 0; // counter fuer die nodes
                 foreach (Object SILL_TRANSOM_KEY in SILL_TRANSOM_KEYS)
                 {
                     int IS_TRANSOM = 1;
                     if (item.get(new object[] { "SILL", SILL_TRANSOM_KEY, "IS_TRANSOM" }, ref IS_TRANSOM) && IS_TRANSOM == 0) continue;
                     VertexArray SILL_TMP_AXIS = new VertexArray();
                     item.get(new object[] { "SILL", SILL_TRANSOM_KEY, "AXIS" }, ref SILL_TMP_AXIS);
-                    // Every sill segment writes under "SILL 0", matching the merged axis, and i
-                    // restarts for each segment key.
+                    // Every sill segment writes under "SILL 0", matching the merged axis, so i
+                    // runs on across the segment keys.
                     string SILL_INT_NODE = "SILL 0";
-                    int i = 0; // counter fuer die nodes
                     for (int dataNr = 0; dataNr + 1 < SILL_TMP_AXIS.len(); dataNr++)
                     {
                         Point3d pt = SILL_TMP_AXIS.getVertex(dataNr).p2; // den punkt platzieren, wo der letzte punkt eines liniensegment

@@ -802,10 +802,11 @@ namespace SolriNia.Dialoge
 
 
             // In-line sill joints are made only for a joined sill (STORE) with a sill transom; all
-            // pieces write under "SILL 0", so ujoin restarts at 0 for each piece and a later piece
-            // overwrites earlier numbers.
+            // pieces write under "SILL 0", so ujoin runs on across the pieces.
             if( s_tansum != false && sStore != false )
             {
+
+                int ujoin = 0;
 
                 foreach( object hObj in sillList )
                 {
@@ -824,8 +825,6 @@ namespace SolriNia.Dialoge
                     item.get( new object[ ] { "SILL", hObj, "AXIS" }, ref vSill );
 
                     string nSill = "SILL 0";
-
-                    int ujoin = 0;
 
                     for( int idx = 0; idx + 1 < vSill.len( ); ++idx )
                     {
