@@ -259,7 +259,7 @@ namespace SolriNia.Dialoge
         {
           adjLstCb.SelectedIndex = CplArray.IndexOf(attach_join_name_lst, join_join_ent);
         }
-        // Unlike the container list, this one is explicitly re-enabled when an adjoining bar
+        // Like the container list, this one is explicitly re-enabled when an adjoining bar
         // exists.
         adjLstCb.Enabled = true;
       }
