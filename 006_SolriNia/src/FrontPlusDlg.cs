@@ -723,9 +723,9 @@ namespace Dialoge
                     }
                 }
                 
-                // The offset is written only when the entered distance is not already among the
-                // gathered offsets. For example, entering 5 against {5,5} changes nothing.
-                if (CplArray.SetDiff(new double[]{dist},off).Length>0) {
+                // The offset is written only when some gathered offset differs from the entered
+                // distance. For example, entering 5 against {5,5} changes nothing.
+                if (CplArray.SetDiff(off,new double[]{dist}).Length>0) {
                                     
                     foreach (string cut_k in cut_sel) {
                         string type_k = "";
@@ -836,7 +836,7 @@ namespace Dialoge
                     }
                 }
                 
-                if (CplArray.SetDiff(new double[]{dist},off).Length>0) {
+                if (CplArray.SetDiff(off,new double[]{dist}).Length>0) {
                                     
                     foreach (string cut_k in cut_sel) {
                         string type_k = "";

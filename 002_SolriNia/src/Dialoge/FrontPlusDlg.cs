@@ -303,9 +303,9 @@ public partial class FrontPlusDlg :SolriNia.Basics.CplForm
 					}
 				}
 			}
-			// Writes happen only when the new value differs from every offset currently used on
-			// this cut line, so typing the same value again does not trigger a rebuild.
-			if(CplArray.SetDiff(new double[]{newValue}, dist_list).Length > 0)
+			// Writes happen only when some offset currently used on this cut line differs from
+			// the new value, so typing the same value again does not trigger a rebuild.
+			if(CplArray.SetDiff(dist_list, new double[]{newValue}).Length > 0)
 			{
 				foreach(var key0 in cuts)
 				{
@@ -404,7 +404,7 @@ public partial class FrontPlusDlg :SolriNia.Basics.CplForm
 					}
 				}
 			}
-			if(CplArray.SetDiff(new double[]{newValue}, dist_list).Length > 0)
+			if(CplArray.SetDiff(dist_list, new double[]{newValue}).Length > 0)
 			{
 				foreach(var key0 in cuts)
 				{
