@@ -112,6 +112,8 @@ namespace NetCommands.Tests
 			var args = new ResultBuffer(new TypedValue(RTT, true), new TypedValue(RTNIL), new TypedValue(RTSTR, "s"), new TypedValue(RTSHORT, (short)2), new TypedValue(RTREAL, 2.73));
 			Assert.Equal(RTT, new AthCommands().LispToCSharpToLisp1(args).TypeCode);
 			Assert.Equal(RTT, new AthCommands().LispToCSharpToLisp1(null).TypeCode);
+			Assert.Equal(RTT, new AthCommands().LispToCSharpToLisp1(new ResultBuffer(new TypedValue(RTT, true))).TypeCode);
+			Assert.Equal(RTT, new AthCommands().LispToCSharpToLisp1(new ResultBuffer(new TypedValue(RTT, true), new TypedValue(RTNIL), new TypedValue(RTSTR, "s"), new TypedValue(RTSHORT, (short)2), new TypedValue(RTSHORT, (short)2))).TypeCode);
 			var list = AthCommands.LispToCSharpToLisp2(null).AsArray();
 			Assert.Equal(new[] { RTSTR, RTLB, RTSTR, RTSTR, RTLE, RTSTR }, Array.ConvertAll(list, v => (int)v.TypeCode));
 			Assert.Equal("Nested List Item 2", list[3].Value);

@@ -78,6 +78,25 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
+		public void AnOffsetEqualToOneOfTheSelectedCutsIsWrittenToAllOfThem()
+		{
+			Ename transom = new Ename();
+			_fp.get(new object[] { "TRANSOM", "INT", "BAR", "OBJ" }, ref transom);
+			DtaFilePointer.open(DtaType.ATH_BAR, DtaFilePointer.kReadWrite, transom).set(new object[] { "BT", "2", "CUT" }, "STAHL");
+			_fp.set(JoinPath("ADJ", "STAHL"), new DataItem(Join(Adj)));
+			_fp.set(JoinPath("ADJ", "STAHL", "OFF"), new[] { 12.0 });
+			Main.cfgSet(new object[] { "*FRONT*", "JOIN", "CUT" }, new[] { "ALU", "STAHL" });
+			TestEnv.Run(_dlg, () =>
+			{
+				Page(3);
+				var tb = Ctl<cplTextBox>("dist0Tb");
+				tb.Text = "0"; tb.Modified = true;
+				typeof(Control).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tb, new object[] { new CancelEventArgs() });
+			});
+			Assert.Equal(new[] { 0.0 }, (double[])Join("ADJ", "STAHL", "OFF").Value);
+		}
+
+		[Fact]
 		public void ACutButtonRecutsTheAdjoiningBarOfATJointOnlyWhereTheCutChanges()
 		{
 			_fp.set(JoinPath("ADJ", "ALU", "OFF"), new[] { 7.0 });

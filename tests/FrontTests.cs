@@ -257,5 +257,81 @@ namespace NetCommands.Tests
 			// growing it right covers mullion 2 in the upper row only
 			Assert.True(FrontDlg.cpl_front_chk_bar_redundant(_fp, "FIELD", 0, 1, null, null, 3, null));
 		}
+
+		/// <summary>
+		/// Opens FrontDlg on the field page for the class, with its first element active, and clicks the preview in
+		/// the cell (col, row); message boxes are answered Yes, the choice of new, merge or move with OK.
+		/// </summary>
+		static void ClickCell(string cls, int col, int row)
+		{
+			Main.cfgSet(new object[] { "*FRONT*", "MODE" }, "FIELD");
+			Main.cfgSet(new object[] { "*FRONT*", "FIELD_CLASS" }, cls);
+			Main.cfgSet(new object[] { "*FRONT*", "ACT_FIELD" }, 0);
+			var dlg = new FrontDlg();
+			EventHandler answer = (s, e) =>
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f != dlg && f.Visible)
+					{
+						if (f.Controls.Find("btn_OK", false).Length > 0) ((Button)f.Controls.Find("btn_OK", false)[0]).PerformClick();
+						else f.DialogResult = DialogResult.Yes;
+						return;
+					}
+			};
+			Application.Idle += answer;
+			try
+			{
+				TestEnv.Run(dlg, () =>
+				{
+					var img = TestEnv.Ctl<CplDisplayImage>(dlg, "displayImage1");
+					for (int x = 0; x < img.Width; x += 4)
+						for (int y = 0; y < img.Height; y += 4)
+						{
+							int[] cell = FrontDlg.cpl_front_img_get_field(Main.cfgGet("*FRONT_CALC*"), img.GetPoint(new System.Drawing.Point(x, y)));
+							if (cell == null || cell[0] != col || cell[1] != row) continue;
+							typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(img, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+							return;
+						}
+					throw new Exception("cell not shown");
+				});
+			}
+			finally { Application.Idle -= answer; }
+		}
+
+		[Fact]
+		public void AHeadwallNotInTheFirstColumnGrowsDownBesideAParapet()
+		{
+			// three rows; a headwall in the top cell of column 1, a parapet two rows high in column 2 beside it
+			FrontDlg.cpl_front_axis_add(_fp, "TRANSOM", "DIST", 1);
+			_fp.lobjSet(new object[] { "FIELD" }, null);
+			_fp.lobjSet(new object[] { "HEADWALL", 1, 0, "HOR" }, 1);
+			_fp.lobjSet(new object[] { "HEADWALL", 1, 0, "VER" }, 1);
+			_fp.lobjSet(new object[] { "KNEWALL", 2, 0, "HOR" }, 1);
+			_fp.lobjSet(new object[] { "KNEWALL", 2, 0, "VER" }, 2);
+			// a click on the cell below it grows the headwall one row down
+			ClickCell("HEADWALL", 1, 1);
+			int ver = 0;
+			_fp.lobjGet(new object[] { "HEADWALL", 1, 0, "VER" }, ref ver);
+			Assert.Equal(2, ver);
+		}
+
+		[Fact]
+		public void AParapetNotInTheFirstColumnGrowsUpBesideAHeadwall()
+		{
+			// four columns and three rows; a parapet in the bottom cell of column 1, a headwall in the top cell of column 3
+			FrontDlg.cpl_front_axis_add(_fp, "MULLION", "DIST", 1);
+			FrontDlg.cpl_front_axis_add(_fp, "TRANSOM", "DIST", 1);
+			_fp.lobjSet(new object[] { "FIELD" }, null);
+			_fp.lobjSet(new object[] { "KNEWALL", 1, 0, "HOR" }, 1);
+			_fp.lobjSet(new object[] { "KNEWALL", 1, 0, "VER" }, 1);
+			_fp.lobjSet(new object[] { "HEADWALL", 3, 0, "HOR" }, 1);
+			_fp.lobjSet(new object[] { "HEADWALL", 3, 0, "VER" }, 1);
+			// a click on the cell diagonally above it grows the parapet to two by two
+			ClickCell("KNEWALL", 2, 1);
+			int hor = 0, ver = 0;
+			_fp.lobjGet(new object[] { "KNEWALL", 1, 0, "HOR" }, ref hor);
+			_fp.lobjGet(new object[] { "KNEWALL", 1, 0, "VER" }, ref ver);
+			Assert.Equal(new[] { 2, 2 }, new[] { hor, ver });
+		}
 	}
 }

@@ -154,6 +154,10 @@ namespace NetCommands.Tests
 			Main.cfgSet(new object[] { "*RESTORE*", "OBJ" }, R60);
 			Assert.Equal(DialogResult.OK, new ObjRestoreDlg().ShowDialog());
 			Assert.Equal(R60, Data(Bar).get(new object[] { "", "OBJ" }).Value);
+			// (ath_obj_restore_dial nil) restores the same way, without the dialog.
+			Main.cfgSet(new object[] { "*RESTORE*", "OBJ" }, Q40);
+			Assert.Equal(1, new NetCommands.AthCommands().adsObjRestore(new Autodesk.AutoCAD.DatabaseServices.ResultBuffer(new Autodesk.AutoCAD.DatabaseServices.TypedValue(5019))));
+			Assert.Equal(Q40, Data(Bar).get(new object[] { "", "OBJ" }).Value);
 
 			Main.cfgSet(new object[] { "*RESTORE*", "TYPE" }, "BGR");
 			var dlg = new ObjRestoreDlg();
@@ -248,6 +252,52 @@ namespace NetCommands.Tests
 			Assert.Contains("R100", File.ReadAllText(file));
 			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
 		}
+
+		[Fact]
+		public void LibraryWithoutFoldersLoadsOnAFreshStart()
+		{
+			OpenExample();
+			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
+			Main.cfgSet("*LIB_FOLDER*", null);
+			string file = Path.Combine(Path.GetTempPath(), "lib-" + Guid.NewGuid().ToString("N") + ".olbx");
+			File.WriteAllText(file, "(\"\" (\"TYPE\" . \"LIBRARY\") (\"FORMAT\" . \"2014\"))\n");
+			Assert.Equal(0, Library("LoadLibrary", file));
+		}
+
+		[Fact]
+		public void ClosingAnAddedLibraryWithChangesSavesItUnderTheChosenName()
+		{
+			OpenExample();
+			// The drawing lies in a folder of its own, where the file dialog opens (DWGPREFIX).
+			string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "lib-" + Guid.NewGuid().ToString("N"))).FullName, saved = Path.Combine(dir, "saved.olbx");
+			File.Copy(Path.Combine(Config, "objlib.dwg"), Path.Combine(dir, "objlib.dwg"));
+			Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.Open(Path.Combine(dir, "objlib.dwg"));
+			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
+			Library("LoadLibrary", CopyOfExampleLibrary());
+			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR", "LBR_CHG" }, 1);
+			var answered = new System.Collections.Generic.HashSet<Form>();
+			using (var t = new Timer { Interval = 200 })
+			{
+				// The messages (ATHENA) are answered with their first button (Yes, OK); the file dialog
+				// is given the name once Mono has listed its folder.
+				t.Tick += (s, e) =>
+				{
+					foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.Modal && answered.Add(m)).ToList())
+					{
+						if (m.Text == "ATHENA") { m.Controls.OfType<Button>().First().PerformClick(); continue; }
+						for (var end = DateTime.Now.AddMilliseconds(500); DateTime.Now < end; System.Threading.Thread.Sleep(10)) Application.DoEvents();
+						foreach (Control c in Controls(m).Where(c => c is ComboBox && c.Text == "")) c.Text = saved;
+						Controls(m).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+					}
+				};
+				t.Start();
+				Library("Close");
+			}
+			Assert.Contains("R100", File.ReadAllText(saved));
+			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
+		}
+
+		static System.Collections.Generic.IEnumerable<Control> Controls(Control c) { return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x))); }
 
 		[Fact]
 		public void LibraryLoadedAgainOverwritesAnObjectOfTheSameNameOnlyWhereConfirmed()

@@ -162,6 +162,25 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
+		public void ASpindleWithALandingClimbsNoHigherThanItsFlight()
+		{
+			// flight 0 as an OV spindle of three quarters with a quarter landing halfway: the landing
+			// is one of the treads that NA counts, so no tread lies above the flight's height
+			_stair.set(new object[] { "C", 0, "TYPE" }, "SPINDLE");
+			_stair.set(new object[] { "C", 0, "LANDING", 0, "ANGLE" }, Math.PI / 2);
+			_stair.set(new object[] { "C", 0, "LANDING", 0, "DIR" }, Math.PI / 2);
+			DataItem erg = StairDlg.cpl_stair_calc_spindle(_stair, 0);
+			int na = 0;
+			erg.get(new object[] { "PROP", "NA" }, ref na);
+			object[] steps = null;
+			erg.get("STEP").getKeyList(ref steps);
+			double top = 0;
+			erg.get(new object[] { "STEP", steps.Length - 1, "HEIGHT" }, ref top);
+			Assert.Equal(na, steps.Length);
+			Assert.InRange(top, 0, 3000 + 1e-6);
+		}
+
+		[Fact]
 		public void CourseTypeAndStringWidthFollowTheCourseData()
 		{
 			Assert.Equal("LIN", StairDlg.cpl_stair_segment_ctype(_stair, 0));
