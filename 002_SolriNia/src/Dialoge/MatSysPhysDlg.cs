@@ -247,6 +247,14 @@ namespace SolriNia.Dialoge
         }
         #endregion
 
+        // Factors that convert stored metric values to the displayed unit, shared by the input
+        // (ath_mat_sys_phys_action) and the display (ath_mat_sys_phys_defaults). They are indexed
+        // in the same order as the value keys and text boxes, so all must keep the same order and
+        // length. Displayed value = metric * factor. For example, a US density of 1000 kg/m³ *
+        // 0.000578038 shows as 0.578038.
+        static readonly double[] decimalToBitish = new double[] { 1.0, 1.0, 1.0, 1.0, 1.0, 1.040025, 1.0, 0.429915, 0.31699 };
+        static readonly double[] decimalToUs     = new double[] { 0.000578038, 145.040, 1.0, 0.14504, 0.14504, 1.040025 / 1.8, 1.0 / 1.8, 0.429915 / 1.8, 0.31699 / 1.8 };
+
         void ath_mat_sys_phys_action(string key)
         {
             // Setting radio buttons and the omega check box inside ath_mat_sys_phys_defaults
@@ -273,13 +281,6 @@ namespace SolriNia.Dialoge
 
             string[] valKey = new string[] { "dichte", "e-modul", "poisson", "streck", "bruch", "wleit", "linaus", "wkap", "wueber" };
             TextBox[] valTb = new TextBox[] { tb_dichte, tb_emodul, tb_poisson, tb_streck, tb_bruch, tb_wleit, tb_linaus, tb_wkap, tb_wueber };
-
-            // Factors that convert stored metric values to the displayed unit. They are indexed in
-            // the same order as valKey and valTb, so all three arrays must keep the same order and
-            // length. Displayed value = metric * factor. For example, a US density of 1000 kg/m³ *
-            // 0.000578038 shows as 0.578038.
-            double[] decimalToBitish = new double[] { 1.0, 1.0, 1.0, 1.0, 1.0, 1.040025, 1.0, 0.429915, 0.31699 };
-            double[] decimalToUs     = new double[] { 0.000578038, 145.040, 1.0, 0.14504, 0.14504, 1.040025 / 1.8, 1.0 / 1.8, 0.429915 / 1.8, 0.31699 / 1.8 };
 
             // Only the nine value fields reach this branch. Unit and omega keys are handled
             // separately.
@@ -459,11 +460,6 @@ namespace SolriNia.Dialoge
             #region phys. values
             string[] keys = new string[] { "dichte", "e-modul", "poisson", "streck", "bruch", "wleit", "linaus", "wkap", "wueber" };
             TextBox[] tbs = new TextBox[] { tb_dichte, tb_emodul, tb_poisson, tb_streck, tb_bruch, tb_wleit, tb_linaus, tb_wkap, tb_wueber };
-
-            // These must match the factor tables in ath_mat_sys_phys_action. The display here and
-            // the back-conversion there rely on the same numbers.
-            double[] decimalToBitish = new double[] { 1.0, 1.0, 1.0, 1.0, 1.0, 1.040025, 1.0, 0.429915, 0.31699 };
-            double[] decimalToUs = new double[] { 0.000578038, 145.040, 1.0, 0.14504, 0.14504, 1.040025 / 1.8, 1.0 / 1.8, 0.429915 / 1.8, 0.31699 / 1.8 };
 
             for (int i = 0; i < keys.Length; i++)
             {
