@@ -396,18 +396,18 @@ namespace NetBase.Ifc
                 brep.Outer = closedShell;
                 // Each solid comes back as a list of faces; each face is a list of loops, the
                 // first being the outer bound and any further loops holes in it.
-                Vertex3Array homees = Main.GetObjSolidsByEname(pair.Value);
-                int homeesLen = homees.len();
-                for (int i = 0; i < homeesLen; i++)
+                Vertex3Array faces = Main.GetObjSolidsByEname(pair.Value);
+                int facesLen = faces.len();
+                for (int i = 0; i < facesLen; i++)
                 {
-                    Vertex2Array home = homees.getVertex2Array(i);  // ist ein block(quader) mit mehreren flächen(quadrate)
-                    int hlen = home.len();
+                    Vertex2Array loops = faces.getVertex2Array(i);  // ist ein block(quader) mit mehreren flächen(quadrate)
+                    int loopsLen = loops.len();
                     IfcFace face = null;
-                    for (int j = 0; j < hlen; j++)
+                    for (int j = 0; j < loopsLen; j++)
                     {
                         IfcFaceOuterBound outerBound = null;    // äußere im sinne von polygon-dreiecketc.
                         IfcFaceBound innerBound = null;     // innerbound natürlich für l-förmig flächen etc.
-                        VertexArray va = home.getVertexArray(j);
+                        VertexArray va = loops.getVertexArray(j);
                         // Only loop 0 creates the face; later loops add inner bounds to that same
                         // face, so a face whose first loop is missing would leave face null.
                         if (j == 0)
@@ -462,16 +462,16 @@ namespace NetBase.Ifc
             brep.Outer = closedShell;
             foreach (KeyValuePair<int, Ename> pair in objToExport.SolidAndColorIndexList)
             {
-                Vertex3Array homees = Main.GetObjSolidsByEname(pair.Value);
-                int homeesLen = homees.len();
-                for (int i = 0; i < homeesLen; i++)
+                Vertex3Array faces = Main.GetObjSolidsByEname(pair.Value);
+                int facesLen = faces.len();
+                for (int i = 0; i < facesLen; i++)
                 {
-                    Vertex2Array home = homees.getVertex2Array(i);  // ist ein block(quader) mit mehreren flächen(quadrate)
-                    int hlen = home.len();
+                    Vertex2Array loops = faces.getVertex2Array(i);  // ist ein block(quader) mit mehreren flächen(quadrate)
+                    int loopsLen = loops.len();
                     IfcFace face = null;
-                    for (int j = 0; j < hlen; j++)
+                    for (int j = 0; j < loopsLen; j++)
                     {
-                        VertexArray va = home.getVertexArray(j);
+                        VertexArray va = loops.getVertexArray(j);
                         IfcFaceOuterBound outerBound = null;    // äußere im sinne von polygon-dreiecketc.
                         IfcFaceBound innerBound = null;     // innerbound natürlich für l-förmig flächen etc.
                         if (j == 0)
