@@ -411,11 +411,11 @@ namespace NetCommands
             // Start-up errors in the update check are swallowed, so the plug-in still loads.
             try
             {
-                int atlUpdateMsg = -1;
+                int onlineUpdMsg = -1;
                 //wenn ein online-update vorhanden ist, soll der anwender aufmerksam gemacht werden
-                if (Main.cfgGet("ONLINE_UPD_MSG", ref atlUpdateMsg))
+                if (Main.cfgGet("ONLINE_UPD_MSG", ref onlineUpdMsg))
                 {
-                    if (atlUpdateMsg == 1)
+                    if (onlineUpdMsg == 1)
                     {
                         ProcessBackground();
                     }
@@ -611,18 +611,18 @@ namespace NetCommands
                     }
                 }
 
-                int currentanyVmain = -1;
-                int currentanyVrel = -1;
+                int currentVmain = -1;
+                int currentVrel = -1;
 
 
-                if (!string.IsNullOrEmpty(athCurrentRunningVersion[0]) && !int.TryParse(athCurrentRunningVersion[0], out currentanyVmain)) currentanyVmain = -1;
-                if (!string.IsNullOrEmpty(athCurrentRunningVersion[2]) && !int.TryParse(athCurrentRunningVersion[2], out currentanyVrel)) currentanyVrel = -1;
+                if (!string.IsNullOrEmpty(athCurrentRunningVersion[0]) && !int.TryParse(athCurrentRunningVersion[0], out currentVmain)) currentVmain = -1;
+                if (!string.IsNullOrEmpty(athCurrentRunningVersion[2]) && !int.TryParse(athCurrentRunningVersion[2], out currentVrel)) currentVrel = -1;
 
                 // An entry counts as newer only if its main number equals the running main number,
                 // that number is positive, and the running release is at least 0 and below the
                 // entry's release. With running {"2017","04","005"}, the entry "2017-c006" gives
                 // 2017 == 2017 and 6 > 5, so the result is true. Element 1 is never compared.
-                if (mainVersion == currentanyVmain && currentanyVmain > 0 && releaseVersion > currentanyVrel && currentanyVrel > -1)
+                if (mainVersion == currentVmain && currentVmain > 0 && releaseVersion > currentVrel && currentVrel > -1)
                 { areNewUpdatesAvailable = true; }
 
                 // The first newer entry ends the search.
@@ -636,16 +636,15 @@ namespace NetCommands
         static string[] GetCurrentRunningVersionOfAthena()
         {
             string pureAutodeskVersionNumber = string.Empty;
-            int errorsCounter = 0;
+            int callStatus = 0;
             ResultBuffer resBuf = new ResultBuffer();
             // Ask the AutoLISP side for the product version by calling the cpl_version function
             // with no arguments.
             resBuf.Add(new TypedValue((int)ResultBufferType.RTSTR, "cpl_version"));
-            ResultBuffer resBufOut = NetBase.LispCaller.InvokeLisp(resBuf, ref errorsCounter);
+            ResultBuffer resBufOut = NetBase.LispCaller.InvokeLisp(resBuf, ref callStatus);
 
-            // errorsCounter carries the call status, not a count. The result is read only when
-            // that status equals RTNORM.
-            if (errorsCounter == (int)ResultBufferType.RTNORM && resBufOut != null)
+            // The result is read only when the call status equals RTNORM.
+            if (callStatus == (int)ResultBufferType.RTNORM && resBufOut != null)
             {
                 var doResultEnumerator = resBufOut.GetEnumerator();
                 while (doResultEnumerator.MoveNext())
