@@ -376,10 +376,10 @@ namespace NetCommands
                 string lownerTag = "CAPTION";
                 // With no arguments the tag is "CAPTION". A second argument, converted to a
                 // boolean, selects the pre-block definition.
-                if (args.Length >= 1) lownerTag = Convert.ToString(((TypedValue)args.GetValue(0)).Value);
+                if (args.Length >= 1) lownerTag = Convert.ToString(args[0].Value);
 
                 bool getPreBlockDef = false;
-                if (args.Length > 1) getPreBlockDef = Convert.ToBoolean(((TypedValue)args.GetValue(1)).Value);
+                if (args.Length > 1) getPreBlockDef = Convert.ToBoolean(args[1].Value);
 
                 BarWorkshopAttDlg.ath_bar_workshop_att_binds(lownerTag, getPreBlockDef);
             }
