@@ -1,5 +1,5 @@
 // Stand-in of the old xbim IFC library's IFC2X3 entity classes (Xbim.Ifc.*), which no registry
-// serves here: the entities that part 007 makes and those the model needs around them, each with
+// serves here: the entities that NetBase.Ifc makes and those the model needs around them, each with
 // its attributes in the order of the schema.
 using System.Collections.Generic;
 using System.Linq;
