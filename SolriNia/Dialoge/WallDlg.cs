@@ -1081,13 +1081,13 @@ namespace SolriNia.Dialoge
                     int k = this.lb_bt_lst.SelectedIndex;
                     // hole Anzahl nachfolgender Zeilen
                     int l = iarr.Length - (this.lb_bt_lst.SelectedIndex + 1);
-                    // #226 einfügen
+                    // einfügen
                     this.ath_wall_edit_shell_action("add");
-                    // #226 sortieren
+                    // sortieren
                     for(int n = 0; n < l; n++)
                         this.ath_wall_edit_shell_action("up");
                     this.m_add_next = false;
-                    // #226 kopieren
+                    // kopieren
                     dKey.set("SN");
                     Cpl_Net.DataItem dat = null;
                     if(obj != null)
@@ -1451,7 +1451,7 @@ namespace SolriNia.Dialoge
                     dKey.set(new object[]{"SN", bt, "GEN"});
                     o = obj.get(dKey);
 
-                    // #273, ohne diese Änderung werden die Formel aus WALL substituiert
+                    // ohne diese Änderung werden die Formel aus WALL substituiert
                     if(type == "FOLIE") {
                         if(o != null)
                             o.set("SN", 1);
@@ -1517,7 +1517,6 @@ namespace SolriNia.Dialoge
 
                 // nicht größer als halbe Dicke
                 if(type == "SHELL") {
-                    // #746
                     dChamfer = Math.Min(dChamfer, 0.5 * d);
                     dKey.set(new object[]{"SN", bt, "GEN", "CHAMFER"});
                     if(dChamfer != Double.MaxValue)
@@ -1930,11 +1929,10 @@ namespace SolriNia.Dialoge
             if(iarr != null && iarr.Length > 0)
                 image(obj);
 
-            // #643
             bool bOrig = false;
             if(Cpl_Net.Main.cfgGet(new object[]{"*WALL*", "ORIG"}) != null)
                 bOrig = true;
-            // #643: with a stored original, switching between line and symbol is blocked. This
+            // With a stored original, switching between line and symbol is blocked. This
             // overrides the enabling done above.
             if(bOrig) {
                 this.radio_is_symbol.Enabled = false;
@@ -2980,7 +2978,7 @@ namespace SolriNia.Dialoge
             // Save and OK both need at least one layer.
             this.btn_save.Enabled = (iarr.Length > 0 ? 1 : 0) != 0;
 
-            // Tabulator Artikel #619
+            // Tabulator Artikel
             this.tb_wall_order.Text = Cpl_Net.Main.lobjOrder(obj);
 
             this.tb_wall_label.Text = Cpl_Net.Main.bezGet(label, cCountry);
