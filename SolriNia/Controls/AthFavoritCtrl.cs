@@ -621,16 +621,16 @@ namespace SolriNia.Controls
 			DataItem elemLst = new DataItem();
 
 			//get all projects
-			Ename[] bellevingList = Cpl_Main.objDictDir("CPL_BIM");
-			foreach(Ename belleving in bellevingList)
+			Ename[] storeys = Cpl_Main.objDictDir("CPL_BIM");
+			foreach(Ename storey in storeys)
 			{
-				DtaFilePointer bDtaPtr = DtaFilePointer.open(DtaType.kBe, DtaFilePointer.kReadWrite, belleving, null);
+				DtaFilePointer bDtaPtr = DtaFilePointer.open(DtaType.kBe, DtaFilePointer.kReadWrite, storey, null);
 				Ename  pEnt = new Ename();
 				if (bDtaPtr.get("PROJECT", ref pEnt) == true)
 				{
 					Ename[] elementList = new Ename[] {};
 					elemLst.get(pEnt, ref elementList);
-					elemLst.set(pEnt, CplArray.Append(elementList, belleving));
+					elemLst.set(pEnt, CplArray.Append(elementList, storey));
 				}
 				DtaFilePointer.close(ref bDtaPtr);
 			}
@@ -648,16 +648,16 @@ namespace SolriNia.Controls
 					TreeNode tnProject = this.Nodes.Add(pName);
 					_treeMap.Add(tnProject, pEnt);
 					_treeMapInvers.Add(pEnt, tnProject);
-					Ename[] belevingList = new Ename[] {};
-					elemLst.get(pEnt, ref belevingList);
-					foreach (Ename belleving in belevingList)
+					Ename[] projectStoreys = new Ename[] {};
+					elemLst.get(pEnt, ref projectStoreys);
+					foreach (Ename storey in projectStoreys)
 					{
-						DtaFilePointer bDtaPtr = DtaFilePointer.open(DtaType.kBe, DtaFilePointer.kReadWrite, belleving, null);
+						DtaFilePointer bDtaPtr = DtaFilePointer.open(DtaType.kBe, DtaFilePointer.kReadWrite, storey, null);
 						string bCode = "";
 						if (bDtaPtr.get("TAG", ref bCode) == true)
 						{
 							//find txtgen or 'Geschoss-TAG';
-							DtaFilePointer tDtaPtr = DtaFilePointer.open(DtaType.kT, DtaFilePointer.kReadWrite, belleving, null);
+							DtaFilePointer tDtaPtr = DtaFilePointer.open(DtaType.kT, DtaFilePointer.kReadWrite, storey, null);
 							DataItem obj = tDtaPtr.get();
 							// The TXTGEN flags make ObjLabel return only the text of the active
 							// tag.
@@ -666,8 +666,8 @@ namespace SolriNia.Controls
 							DtaFilePointer.close(ref tDtaPtr);
 
 							TreeNode tnStorey = tnProject.Nodes.Add(bCode + "    " + tName);
-							_treeMap.Add(tnStorey, belleving);
-							_treeMapInvers.Add(belleving, tnStorey);
+							_treeMap.Add(tnStorey, storey);
+							_treeMapInvers.Add(storey, tnStorey);
 						}
 						DtaFilePointer.close(ref bDtaPtr);
 					}
