@@ -205,7 +205,7 @@ namespace SolriNia.Dialoge {
 			cplTextBox[] parmBoxes = { parm1_tb, parm2_tb, parm3_tb, parm4_tb, parm5_tb } ;
 			String[] toggleStrs = { "toggle1", "toggle2", "toggle3", "toggle4", "toggle5" }; 
 			CheckBox[] toggleChcks = {toggle1_chk, toggle2_chk, toggle3_chk, toggle4_chk, toggle5_chk};
-			String[] togglek2Strs = { "toggle10", "toggle11", "toggle12"}; 
+			String[] toggle2Strs = { "toggle10", "toggle11", "toggle12"}; 
 			CheckBox[] toggle2Chck = { toggle10_chk, toggle11_chk, toggle12_chk };
 		
 			if (key == "parm1" || key == "parm2" || key == "parm3" || key == "parm4" || key == "parm5" ) {
@@ -267,7 +267,7 @@ namespace SolriNia.Dialoge {
 				// set defaults
 				ath_stair_style_defaults();
 			} else if (key == "toggle10" || key == "toggle11" || key == "toggle12") {
-				int idx = CplArray.IndexOf<string>(togglek2Strs, key);
+				int idx = CplArray.IndexOf<string>(toggle2Strs, key);
 				string parm = "";
 				s2p.get(key, ref parm);
 				// Switches are stored as integer 1 or 0. The refresh treats only 1 as checked.
@@ -349,7 +349,7 @@ namespace SolriNia.Dialoge {
 			Label[] toggleLabels = { toggle1_txt_lbl, toggle2_txt_lbl, toggle3_txt_lbl, toggle4_txt_lbl, toggle5_txt_lbl} ;
 			Panel[] pPanels = {parm1_panel, parm2_panel, parm3_panel, parm4_panel, parm5_panel};
 			
-			String[] togglek2Strs = { "toggle10", "toggle11", "toggle12" };
+			String[] toggle2Strs = { "toggle10", "toggle11", "toggle12" };
 			CheckBox[] toggle2Chck = { toggle10_chk, toggle11_chk, toggle12_chk };
 			Label[] toggle2Labels = { toggle10_txt_lbl, toggle11_txt_lbl, toggle12_txt_lbl }; 
 			Panel[] p2Panels = {toggle10_panel, toggle11_panel, toggle12_panel};
@@ -448,8 +448,8 @@ namespace SolriNia.Dialoge {
 			gb1.Visible = displayAtLeastOne;
 
 			displayAtLeastOne = false;
-			for (int i = 0; i < togglek2Strs.Length; i++) {
-				string key = togglek2Strs[i];
+			for (int i = 0; i < toggle2Strs.Length; i++) {
+				string key = toggle2Strs[i];
 				string parm = "";
 				s2p.get(key, ref parm);
 				if (parm.Length > 0) {
