@@ -252,7 +252,7 @@ namespace SolriNia.Dialoge
         // in the same order as the value keys and text boxes, so all must keep the same order and
         // length. Displayed value = metric * factor. For example, a US density of 1000 kg/m³ *
         // 0.000578038 shows as 0.578038.
-        static readonly double[] decimalToBitish = new double[] { 1.0, 1.0, 1.0, 1.0, 1.0, 1.040025, 1.0, 0.429915, 0.31699 };
+        static readonly double[] decimalToBritish = new double[] { 1.0, 1.0, 1.0, 1.0, 1.0, 1.040025, 1.0, 0.429915, 0.31699 };
         static readonly double[] decimalToUs     = new double[] { 0.000578038, 145.040, 1.0, 0.14504, 0.14504, 1.040025 / 1.8, 1.0 / 1.8, 0.429915 / 1.8, 0.31699 / 1.8 };
 
         void ath_mat_sys_phys_action(string key)
@@ -317,7 +317,7 @@ namespace SolriNia.Dialoge
                         // last accepted value.
                         m_matProp.phys.get(ukey, ref test);
 
-                        if (unit_radio == 1) test = decimalToBitish[i] * test;
+                        if (unit_radio == 1) test = decimalToBritish[i] * test;
                         else if (unit_radio == 2) test = decimalToUs[i] * test;
 
                         val = test.ToString();
@@ -331,7 +331,7 @@ namespace SolriNia.Dialoge
                     // Converts the displayed value back to metric before storing, so m_matProp
                     // always holds metric values. For example, a US E-modulus of 29008 / 145.040 ≈
                     // 200.
-                    if (unit_radio == 1) test = test / decimalToBitish[i];
+                    if (unit_radio == 1) test = test / decimalToBritish[i];
                     else if (unit_radio == 2) test = test / decimalToUs[i];
 
                     m_matProp.phys.set(ukey, test);
@@ -471,7 +471,7 @@ namespace SolriNia.Dialoge
                 // A property that is not found as a number is shown as an empty field.
                 if (val != Double.MaxValue)
                 {
-                    if (unit_radio == 1) val = decimalToBitish[i] * val; 
+                    if (unit_radio == 1) val = decimalToBritish[i] * val; 
                     else if (unit_radio == 2) val = decimalToUs[i] * val;
                     // The display is cut to 4 decimals without rounding, while the stored value
                     // keeps full precision.
