@@ -54,8 +54,7 @@ namespace SolriNia.Basics
 				if (reference.FullName.Substring(0, reference.FullName.IndexOf(",")) == args.Name.Substring(0, args.Name.IndexOf(",")))
 				{
 					filename = path + args.Name.Substring(0, args.Name.IndexOf(",")) + ".dll";
-					Assembly MyAssembly = System.Reflection.Assembly.LoadFrom(filename);
-					return MyAssembly;
+					return System.Reflection.Assembly.LoadFrom(filename);
 				}
 			}
 

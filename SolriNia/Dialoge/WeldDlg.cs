@@ -828,8 +828,7 @@ namespace SolriNia.Dialoge
             }
             // The path starts at the origin and runs along positive X.
             Vertex vtx = new Vertex(new Point3d(0, 0, 0), new Point3d(wOffset, 0, 0));
-            VertexArray returnValue = new VertexArray(vtx);
-            return returnValue;
+            return new VertexArray(vtx);
         }
     }
 }

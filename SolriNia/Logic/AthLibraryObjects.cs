@@ -92,8 +92,7 @@ namespace SolriNia.Logic
     {
       List<object> refPath = new List<object>(cfgPath);
       refPath.AddRange(new object[] { CurrentFilter, "LIB" });
-      DataItem libObjects = Main.cfgGet(refPath.ToArray());
-      return libObjects;
+      return Main.cfgGet(refPath.ToArray());
     }
 
     private void IterateOverLoadedLibraryDataTree(DataItem libObjects, string cfgPath)
