@@ -219,7 +219,7 @@ namespace SolriNia.Controls
       // Colour index 0 (ByBlock) or 256 (ByLayer) has no colour of its own, so the dimension layer
       // colour is shown instead.
       if (CplArray.Contains(new int[] { 0, 256 }, dimColorIndex)) dimDimColor = dimLayerColor;
-      else dimDimColor.setColorIndex((int)dimColorIndex);
+      else dimDimColor.setColorIndex(dimColorIndex);
       bool dimIsAnnoScale = false;
       Main.cfgGet(new object[] { "*DIM_LDR*", "ANNOSCALE" }, ref dimIsAnnoScale);
       System.String ldrLayerName = "";

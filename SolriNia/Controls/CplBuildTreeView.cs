@@ -237,7 +237,7 @@ namespace SolriNia.Controls {
         Main.cfgSet(new object[] { "*BUILD*", "OBJ" }, e);
       }
       int iact = getSelectedIndex();
-      Main.cfgSet(new object[] { "*BUILD*", "ACT" }, (int)iact);
+      Main.cfgSet(new object[] { "*BUILD*", "ACT" }, iact);
     }
     /// <summary>
     /// Restores the saved selection and stores its index in "ACT". If it is not found, "ACT" and
@@ -256,10 +256,10 @@ namespace SolriNia.Controls {
       MapInv.Keys.CopyTo(keys, 0);
       int i = CplArray.IndexOf(keys, e0);
       i = (i == -1) ? 0 : i + 1;
-      Main.cfgSet(new object[] { "*BUILD*", "ACT" }, (int)i);
+      Main.cfgSet(new object[] { "*BUILD*", "ACT" }, i);
       bool b = (i == 0);
       if (b) {
-        Main.cfgSet(new object[] { "*BUILD*", "ACT" }, (int)0);
+        Main.cfgSet(new object[] { "*BUILD*", "ACT" }, 0);
         if (callingDlg == "Renumber") { 
           Main.cfgSet(new object[] { "*BUILD*", "RENUMBER", "BUILD" }, null);
         } else {
