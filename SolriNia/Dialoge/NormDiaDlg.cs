@@ -267,7 +267,7 @@ namespace SolriNia.Dialoge
 
       if (isNorm)
       {
-        m_ret = 1;
+        m_ret = (int)eRet.ok;
         this.Close();
       }
 
@@ -314,7 +314,7 @@ namespace SolriNia.Dialoge
       bool isNorm = val == "NORM";
       if (isNorm)
       {
-        m_ret = 1; 
+        m_ret = (int)eRet.ok; 
         this.Close();
       }
 
@@ -345,7 +345,7 @@ namespace SolriNia.Dialoge
 
         if (isNorm)
         {
-          m_ret = 1;
+          m_ret = (int)eRet.ok;
           this.Close();
         }
 

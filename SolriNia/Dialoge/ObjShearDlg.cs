@@ -805,7 +805,7 @@ namespace SolriNia.Dialoge
                 // away every change made while it was open.
                 Main.cfgSet("*CS_EDIT*", saved);
             }
-            return dlg.m_ret == 1;
+            return dlg.m_ret == (int)eRet.ok;
         }
 
         public static DataItem cpl_g_shear_mtx(Matrix3d mtx_s)

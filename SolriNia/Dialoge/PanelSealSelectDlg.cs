@@ -249,7 +249,7 @@ public partial class PanelSealSelectDlg : CplForm {
 
 	    selDlg.ShowDialog();
 
-	    return selDlg.m_ret == 1;
+	    return selDlg.m_ret == (int)eRet.ok;
     }
     
     /// <summary>

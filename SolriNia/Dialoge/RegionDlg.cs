@@ -1349,7 +1349,7 @@ namespace SolriNia.Dialoge
                     DrillDlg dlg = new DrillDlg();
                     dlg.ShowDialog(this);
 
-                    if (dlg.m_ret == 1)
+                    if (dlg.m_ret == (int)eRet.ok)
                     {
                         DataItem _drill = Main.drillGen(Main.cfgGet("*HZ_DRILL*"));
                         _drill.set("VIEW", 1);
@@ -1419,7 +1419,7 @@ namespace SolriNia.Dialoge
                 DrillDlg dlg = new DrillDlg();
                 dlg.ShowDialog(this);
 
-                if (dlg.m_ret == 1)
+                if (dlg.m_ret == (int)eRet.ok)
                 {
                     drill = Main.drillGen(Main.cfgGet("*HZ_DRILL*"));
                     drill.set("VIEW", 1);

@@ -893,7 +893,7 @@ namespace SolriNia.Dialoge
                         Main.drillInit();
                         var dlg = new DrillDlg();
                         dlg.ShowDialog(this);
-                        if (dlg.m_ret == 1)
+                        if (dlg.m_ret == (int)eRet.ok)
                         {
                             obj = Main.drillGen(Main.cfgGet("*HZ_DRILL*"));
                             if (obj != null)
@@ -986,7 +986,7 @@ namespace SolriNia.Dialoge
                     new AthDlgEnv();
                     var dlg = new DrillDlg();
                     dlg.ShowDialog();
-                    if (dlg.m_ret == 1)
+                    if (dlg.m_ret == (int)eRet.ok)
                     {
                         obj = Main.drillGen(Main.cfgGet("*HZ_DRILL*"));
                         if (obj != null)

@@ -1434,7 +1434,7 @@ namespace SolriNia.Dialoge
                     Cpl_Net.Main.shellInit();
                     ShellDlg dlg = new ShellDlg();
                     dlg.ShowDialog();
-                    if(dlg.m_ret == 1) {
+                    if(dlg.m_ret == (int)eRet.ok) {
                         dKey.set("GEN");
                         sheet = obj2.get(dKey);
                         if(sheet != null) {
