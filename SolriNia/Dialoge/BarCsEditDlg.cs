@@ -342,17 +342,17 @@ namespace SolriNia.Dialoge
 			
 			// Zuordnung
 			
-			Ename tmster = new Ename();
+			Ename csEditObj = new Ename();
 			Ename e      = new Ename();
 			
-			Main.cfgGet(new string[] {"*CS_EDIT*","OBJ"},ref tmster);
+			Main.cfgGet(new string[] {"*CS_EDIT*","OBJ"},ref csEditObj);
 			
 			Main.editObj(ref e,objType);
 			
 			// The bar counts as attached when the *CS_EDIT* OBJ entry differs from the element
 			// Main.editObj reports for the edited type; comparing both e0 and e1 means either half
 			// differing is enough.
-			bool is_attach = (tmster.e0!=e.e0 || tmster.e1!=e.e1);
+			bool is_attach = (csEditObj.e0!=e.e0 || csEditObj.e1!=e.e1);
 			
 			btn_edit.Enabled      = !is_attach;
 			gb_attach.Enabled     = 

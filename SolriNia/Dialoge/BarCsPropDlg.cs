@@ -232,7 +232,7 @@ public class BarCsPropDlg : CplForm {
     bool ath_bar_cs_prop_save() {
         // 1. config speichern
 
-        const string dex_key = "*BAR*";
+        const string barKey = "*BAR*";
 
         string f = "";
         Main.cpl_file_find("ath_obj_prop.dex", ref f);
@@ -240,7 +240,7 @@ public class BarCsPropDlg : CplForm {
         // the *BAR* section.
         var data = (f.Length > 0 ? Main.d_bread(null, f) : null) ?? new DataItem();
         var data1 = Main.cfgGet("*ATH_OBJ_PROP*");
-        var data2 = data.get(dex_key);
+        var data2 = data.get(barKey);
 
         // 1.A.) save data in dex-file
 
@@ -250,18 +250,18 @@ public class BarCsPropDlg : CplForm {
         string s_txt = "";
         // A value missing from config is written as null, so a Vorgabe choice clears any value
         // stored earlier instead of leaving it in the file.
-        if (Main.cfgGet(new object[] {"*ATH_OBJ_PROP*", dex_key, "DRAW"}, ref s_txt))
-               data.set(new object[] {dex_key, "DRAW"}, s_txt);
-        else   data.set(new object[] {dex_key, "DRAW"}, null);
+        if (Main.cfgGet(new object[] {"*ATH_OBJ_PROP*", barKey, "DRAW"}, ref s_txt))
+               data.set(new object[] {barKey, "DRAW"}, s_txt);
+        else   data.set(new object[] {barKey, "DRAW"}, null);
 
         string[] keys = {"IS_LAY", "IS_HATCH"};
         foreach (string key in keys) {
             // n_val starts at 0 but is only stored when cfgGet reports success, so the 0 never
             // reaches the file by itself.
             var n_val = 0;
-            if (Main.cfgGet(new object[] {"*ATH_OBJ_PROP*", dex_key, key}, ref n_val))
-                   data.set(new object[] {dex_key, key}, n_val);
-            else   data.set(new object[] {dex_key, key}, null);
+            if (Main.cfgGet(new object[] {"*ATH_OBJ_PROP*", barKey, key}, ref n_val))
+                   data.set(new object[] {barKey, key}, n_val);
+            else   data.set(new object[] {barKey, key}, null);
 
         } // Ende Keys loop
 
@@ -285,23 +285,23 @@ public class BarCsPropDlg : CplForm {
     void ath_bar_cs_prop_reset() {
         // restore config
 
-        const string dex_key = "*BAR*";
+        const string barKey = "*BAR*";
 
         string f = "";
         Main.cpl_file_find("ath_obj_prop.dex", ref f);
         var data = (f.Length > 0 ? Main.d_bread(null, f) : null) ?? new DataItem();
 
         string s_val = "";
-        if (data.get(new object[] {dex_key, "DRAW"}, ref s_val))
-               Main.cfgSet(new object[] {"*ATH_OBJ_PROP*", dex_key, "DRAW"}, s_val);
-        else   Main.cfgSet(new object[] {"*ATH_OBJ_PROP*", dex_key, "DRAW"}, null);
+        if (data.get(new object[] {barKey, "DRAW"}, ref s_val))
+               Main.cfgSet(new object[] {"*ATH_OBJ_PROP*", barKey, "DRAW"}, s_val);
+        else   Main.cfgSet(new object[] {"*ATH_OBJ_PROP*", barKey, "DRAW"}, null);
 
         string[] keys = {"IS_LAY", "IS_HATCH"};
         foreach (string key in keys) {
             var n_val = 0;
-            if (data.get(new object[] {dex_key, key}, ref n_val))
-                   Main.cfgSet(new object[] {"*ATH_OBJ_PROP*", dex_key, key}, n_val);
-            else   Main.cfgSet(new object[] {"*ATH_OBJ_PROP*", dex_key, key}, null);
+            if (data.get(new object[] {barKey, key}, ref n_val))
+                   Main.cfgSet(new object[] {"*ATH_OBJ_PROP*", barKey, key}, n_val);
+            else   Main.cfgSet(new object[] {"*ATH_OBJ_PROP*", barKey, key}, null);
 
         } // Ende Keys loop
 

@@ -609,17 +609,17 @@ namespace SolriNia.Dialoge
                 String offer = "";
                 Cpl_Net.Main.cfgGet(new object[] { "*BUILD*", "NEW", "OFFER" }, ref offer);
 
-                Ename je_top = new Ename();
+                Ename copySource = new Ename();
                 // has is false when no copy source was stored. In that case neither attributes nor
                 // lots are copied.
-                bool has = Cpl_Net.Main.cfgGet(new object[] { "*BUILD*", "NEW", "CPY_OBJ" }, ref je_top);
+                bool has = Cpl_Net.Main.cfgGet(new object[] { "*BUILD*", "NEW", "CPY_OBJ" }, ref copySource);
 
-                bool je_db_is_sel_cpy = false;
+                bool isCopy = false;
 
-                Cpl_Net.Main.cfgGet(new object[] { "*BUILD*", "NEW", "IS_COPY" }, ref je_db_is_sel_cpy);
+                Cpl_Net.Main.cfgGet(new object[] { "*BUILD*", "NEW", "IS_COPY" }, ref isCopy);
 
-                bool je_db_is_lot = false;
-                Cpl_Net.Main.cfgGet(new object[] { "*BUILD*", "NEW", "IS_LOT" }, ref je_db_is_lot);
+                bool isLotCopy = false;
+                Cpl_Net.Main.cfgGet(new object[] { "*BUILD*", "NEW", "IS_LOT" }, ref isLotCopy);
                 //--------------------------------------	
                 bool is_admin = (0 == act);
                 Ename top_lib = null;
@@ -667,10 +667,10 @@ namespace SolriNia.Dialoge
                     if (top_has) top_p = DtaFilePointer.open(DtaType.BUILD_PROJECT, DtaFilePointer.kReadWrite, top_lib);
                     }
                 //--- copy attribs
-                if (has && je_db_is_sel_cpy)
+                if (has && isCopy)
                 {
                     //- build objs
-                    p_old = DtaFilePointer.open(DtaType.BUILD_OBJ, DtaFilePointer.kReadWrite, je_top, null);
+                    p_old = DtaFilePointer.open(DtaType.BUILD_OBJ, DtaFilePointer.kReadWrite, copySource, null);
                     String[] attribs ={
                         "PERSONINCHARGE",
                         "ARCHITECT",
@@ -691,9 +691,9 @@ namespace SolriNia.Dialoge
                     DtaFilePointer.close(ref p_old);
                     }
                 //--- copy lots with their attributes to top_lib
-                if (has && je_db_is_sel_cpy && je_db_is_lot)
+                if (has && isCopy && isLotCopy)
                 {
-                    p_old = DtaFilePointer.open(DtaType.BUILD_OBJ, DtaFilePointer.kReadWrite, je_top, null);
+                    p_old = DtaFilePointer.open(DtaType.BUILD_OBJ, DtaFilePointer.kReadWrite, copySource, null);
                     // Starts empty so that a source without "SUB" copies no lots.
                     Ename[] subs = new Ename[0];
                     p_old.get("SUB", ref subs);

@@ -648,11 +648,11 @@ namespace SolriNia.Dialoge
             // so the scan below sees the updated links.
             cysator_logi_object_purge();
 
-            Ename[] damals = Main.LogiElemAll();
+            Ename[] logiElems = Main.LogiElemAll();
 
             Ename[] REIHE = { };
 
-            foreach (Ename it in damals)
+            foreach (Ename it in logiElems)
             {
                 DtaFilePointer LogiElem = new DtaFilePointer();
                 LogiElem = DtaFilePointer.open(DtaType.kLogi, DtaFilePointer.kReadWrite, it, default(object));

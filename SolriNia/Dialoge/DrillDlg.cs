@@ -1906,10 +1906,10 @@ namespace SolriNia.Dialoge
 			{
 				if(Ath.ObjPresetRem("DRILL") == 1)
 				{
-					string hest="";
-					hest = Main.objTypeLabel("DRILL");
-					hest += "\n" + Main.getMsg("ATH_ELEM_049","Voreinstellungen entfernt");
-					MessageBox.Show(hest,"ATHENA",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+					string msgText="";
+					msgText = Main.objTypeLabel("DRILL");
+					msgText += "\n" + Main.getMsg("ATH_ELEM_049","Voreinstellungen entfernt");
+					MessageBox.Show(msgText,"ATHENA",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 				}
 				defaults();
 				// RESET

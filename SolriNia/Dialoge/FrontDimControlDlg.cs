@@ -1295,28 +1295,28 @@ namespace SolriNia.Dialoge
 #region TextBoxen
             tb_fac_right.setVal(fac_right);
 
-            String wkst = "";
+            String effText = "";
             // Effective first distance shown next to each factor, e.g. a base distance of 8.0 with
             // factor 1.5 shows 12.000.
-            Methods.LabelFormatVal(ref wkst, fac * fac_right, "kFloat", 3, (lFormat)this.getFormat());
-            lbl_eff_right.Text = wkst;
+            Methods.LabelFormatVal(ref effText, fac * fac_right, "kFloat", 3, (lFormat)this.getFormat());
+            lbl_eff_right.Text = effText;
             //Links
             tb_fac_left.setVal(fac_left);
-            wkst = "";
-            Methods.LabelFormatVal(ref wkst, fac * fac_left, "kFloat", 3, (lFormat)this.getFormat());
-            lbl_eff_left.Text = wkst;
+            effText = "";
+            Methods.LabelFormatVal(ref effText, fac * fac_left, "kFloat", 3, (lFormat)this.getFormat());
+            lbl_eff_left.Text = effText;
 
             //Top
             tb_fac_top.setVal(fac_top);
-            wkst = "";
-            Methods.LabelFormatVal(ref wkst, fac * fac_top, "kFloat", 3, (lFormat)this.getFormat());
-            lbl_eff_top.Text = wkst;
+            effText = "";
+            Methods.LabelFormatVal(ref effText, fac * fac_top, "kFloat", 3, (lFormat)this.getFormat());
+            lbl_eff_top.Text = effText;
 
             //Bot
             tb_fac_bot.setVal(fac_bot);
-            wkst = "";
-            Methods.LabelFormatVal(ref wkst, fac * fac_bot, "kFloat", 3, (lFormat)this.getFormat());
-            lbl_eff_bot.Text = wkst;
+            effText = "";
+            Methods.LabelFormatVal(ref effText, fac * fac_bot, "kFloat", 3, (lFormat)this.getFormat());
+            lbl_eff_bot.Text = effText;
 
 
             #endregion
@@ -1831,13 +1831,13 @@ namespace SolriNia.Dialoge
 
                     for (int nbr = 0; nbr < wWke.Length; nbr++)
                     {
-                        int najdbr = (int)wWke[nbr];
+                        int mullNr = (int)wWke[nbr];
 
                         Vertex mullaxis = new Vertex();
-                        calc.get(new object[] { "MULLION", najdbr, "AXIS0" }, ref mullaxis);
+                        calc.get(new object[] { "MULLION", mullNr, "AXIS0" }, ref mullaxis);
 
                         double mullwidth = 0.0;
-                        calc.get(new object[] { "MULLION", najdbr, "WIDTH" }, ref mullwidth);
+                        calc.get(new object[] { "MULLION", mullNr, "WIDTH" }, ref mullwidth);
 
                         Point3d mullaxis2 = vtx.lotp(mullaxis.p1);
 
@@ -1999,12 +1999,12 @@ namespace SolriNia.Dialoge
                     }
                     for (int nbr = 0; nbr < wWke.Length; nbr++)
                     {
-                        int najdbr = (int)wWke[nbr];
+                        int mullNr = (int)wWke[nbr];
                         Vertex mullaxis = new Vertex();
-                        calc.get(new object[] { "MULLION", najdbr, "AXIS0" }, ref mullaxis);
+                        calc.get(new object[] { "MULLION", mullNr, "AXIS0" }, ref mullaxis);
 
                         double mullwidth = 0.0;
-                        calc.get(new object[] { "MULLION", najdbr, "WIDTH" }, ref mullwidth);
+                        calc.get(new object[] { "MULLION", mullNr, "WIDTH" }, ref mullwidth);
 
                         Vertex mullaxisr = new Vertex();
 
@@ -2016,10 +2016,10 @@ namespace SolriNia.Dialoge
                         // The clear opening between two mullions runs from the right face of this
                         // one to the left face of the next; the last mullion has no successor and
                         // adds nothing.
-                        if (calc.get(new object[] { "MULLION", najdbr + 1, "AXIS0" }, ref mullaxisr))
+                        if (calc.get(new object[] { "MULLION", mullNr + 1, "AXIS0" }, ref mullaxisr))
                         {
                             double mullrwidth = 0.0;
-                            calc.get(new object[] { "MULLION", najdbr + 1, "WIDTH" }, ref mullrwidth);
+                            calc.get(new object[] { "MULLION", mullNr + 1, "WIDTH" }, ref mullrwidth);
 
                             Point3d mullaxisr2 = vtx.lotp(mullaxisr.p1);
 

@@ -1328,13 +1328,13 @@ namespace SolriNia.Dialoge
             }
 
 
-            string bzkey = "-1";
+            string countryKey = "-1";
             // The country defaults to the global "_COUNTRY" setting and is then stored under
             // "*HOLE*", so later handlers find it there.
-            if (!Cpl_Net.Main.cfgGet(new object[] { "*HOLE*", "COUNTRY" }, ref bzkey))
+            if (!Cpl_Net.Main.cfgGet(new object[] { "*HOLE*", "COUNTRY" }, ref countryKey))
             {
-                Cpl_Net.Main.cfgGet("_COUNTRY", ref bzkey);
-                Cpl_Net.Main.cfgSet(new object[] { "*HOLE*", "COUNTRY" }, bzkey);
+                Cpl_Net.Main.cfgGet("_COUNTRY", ref countryKey);
+                Cpl_Net.Main.cfgSet(new object[] { "*HOLE*", "COUNTRY" }, countryKey);
             }
             return genFromObj(_editObjData);
         }
@@ -1386,10 +1386,10 @@ namespace SolriNia.Dialoge
                 // object is not stored back here.
                 txtgen |= 4096;
                 gen.set("TXTGEN", txtgen);
-                string bzkey = "-1";
-                Cpl_Net.Main.cfgGet("_COUNTRY", ref bzkey);
+                string countryKey = "-1";
+                Cpl_Net.Main.cfgGet("_COUNTRY", ref countryKey);
                 string[] txtLines = new string[0];
-                if (Cpl_Net.Main.objTxtGen(ref txtLines, gen, Cpl_Net.lFormat.kLblLdr, false, bzkey))
+                if (Cpl_Net.Main.objTxtGen(ref txtLines, gen, Cpl_Net.lFormat.kLblLdr, false, countryKey))
                     txtLines = Cpl_Net.Main.ldrTxtNrm(txtLines);
                 if (txtLines.Length > 0)
                     ret = txtLines[0];

@@ -391,9 +391,9 @@ namespace SolriNia.Dialoge
                 // e1. A null selection from the menu (cancelled) leaves both flags false and
                 // nothing happens.
                 bool toVariant = (new_build != null && obj_lot == null);
-                bool toOtherDeviusLot = (!toVariant && new_build != null && (new_build.e0 != obj_lot.e0 || new_build.e1 != obj_lot.e1));
+                bool toOtherLot = (!toVariant && new_build != null && (new_build.e0 != obj_lot.e0 || new_build.e1 != obj_lot.e1));
 
-                if (toVariant || toOtherDeviusLot)
+                if (toVariant || toOtherLot)
                 {
                     string type = "";
                     fp_elem.lobjGet(new object[] { "", "TYPE" }, ref type);

@@ -817,10 +817,10 @@ namespace SolriNia.Dialoge
         /// </summary>
         private Matrix3d cpl_g_mtx_units(lUnit insunit0, lUnit insunit1)
         {
-            double tolliUnitCv = 1.0;
-            Main.acad_unit_cv(ref tolliUnitCv, insunit0, insunit1);
+            double unitFactor = 1.0;
+            Main.acad_unit_cv(ref unitFactor, insunit0, insunit1);
             Matrix3d m = new Matrix3d();
-            m.setToSRM(new Point3d(tolliUnitCv, tolliUnitCv, tolliUnitCv), 0.0);
+            m.setToSRM(new Point3d(unitFactor, unitFactor, unitFactor), 0.0);
 
             return m;
         }

@@ -121,10 +121,10 @@ namespace SolriNia.Dialoge
                     }
                 }
 
-                DtaFilePointer knRemQPtr = DtaFilePointer.open(DtaType.DT_DE_D, DtaFilePointer.kReadWrite, baseElement, null);
+                DtaFilePointer removedOfferPtr = DtaFilePointer.open(DtaType.DT_DE_D, DtaFilePointer.kReadWrite, baseElement, null);
                 // Writing null for both key and item clears the stored data of the removed offer.
-                knRemQPtr.set(null, null);
-                DtaFilePointer.close(ref knRemQPtr);
+                removedOfferPtr.set(null, null);
+                DtaFilePointer.close(ref removedOfferPtr);
 
                 Main.cfgSet(new object[] { "*LOGI_ELEM*", "ACT_OFFER" }, deName);
 
@@ -150,12 +150,12 @@ namespace SolriNia.Dialoge
 
             // Reads the positions of the active offer. They are stored as the key list of its
             // "ELEVATION" item.
-            DtaFilePointer knRemQPtr = DtaFilePointer.open(DtaType.DT_DE_P, DtaFilePointer.kReadWrite, deName, null);
+            DtaFilePointer removedOfferPtr = DtaFilePointer.open(DtaType.DT_DE_P, DtaFilePointer.kReadWrite, deName, null);
             DataKey key = new DataKey();
             key.set("ELEVATION");
-            if (knRemQPtr != null)
+            if (removedOfferPtr != null)
             {
-                DataItem item = knRemQPtr.get(key);
+                DataItem item = removedOfferPtr.get(key);
                 var list = new object[0];
                 if (item != null)
                     item.getKeyList(ref list);
@@ -165,7 +165,7 @@ namespace SolriNia.Dialoge
                 if (list.Length > 0)
                     numOffers = list.Length;
             }
-            DtaFilePointer.close(ref knRemQPtr);
+            DtaFilePointer.close(ref removedOfferPtr);
 
             int itemToStartWith = -1;
             lb_offers.Items.Clear();
@@ -222,11 +222,11 @@ namespace SolriNia.Dialoge
                 if (Main.cfgGet(new object[] { "*LOGI_ELEM*", "ACT_OFFER" }, ref deName))
                     Main.cfgSet(new object[] { "*LOGI_ELEM*", "OBJECT" }, deName);
 
-                DtaFilePointer knQPtr = DtaFilePointer.open(DtaType.DT_DE_P, DtaFilePointer.kReadWrite, deName, null);
+                DtaFilePointer offerPtr = DtaFilePointer.open(DtaType.DT_DE_P, DtaFilePointer.kReadWrite, deName, null);
                 // Copies all data of the chosen offer into the job opened above. The job pointer
                 // comes from editObj and is only opened when that call succeeds.
-                pp.set(null, knQPtr.get(null));
-                DtaFilePointer.close(ref knQPtr);
+                pp.set(null, offerPtr.get(null));
+                DtaFilePointer.close(ref offerPtr);
             }
             DtaFilePointer.close(ref pp);
             return dlg.m_ret;
