@@ -1442,20 +1442,18 @@ namespace SolriNia.Dialoge
                     //drwg_objs
                     String[] obj_names = new String[0];
                     dims.get(new Object[] { side, vtx_nbr }, ref obj_names);
-                    String[] strs = (String[])obj_names;
 
-                    for (int e = 0; e < strs.Length; e++)
+                    for (int e = 0; e < obj_names.Length; e++)
                     {
-                        String obj_name = strs[e];
+                        String obj_name = obj_names[e];
 
                         //pts
                         Point3dArray[] ptss1 = new Point3dArray[0];
                         pts.get(new object[] { side, obj_name }, ref ptss1);
 
-                        Point3dArray[] ptss = ptss1;
-                        for (int x = 0; x < ptss.Length; x++)
+                        for (int x = 0; x < ptss1.Length; x++)
                         {
-                            Point3dArray pnts = (Point3dArray)ptss[x];
+                            Point3dArray pnts = ptss1[x];
                             Point3d aP1 = aVtx.lotp(pnts.getPt(0));
                             Point3d aP2 = aVtx.lotp(pnts.getPt(1));
 
@@ -1663,8 +1661,7 @@ namespace SolriNia.Dialoge
 
                 }
 
-                DataItem keyRolong = a;
-                keyRolong.set(new object[] { side, "RO" }, ptss4);
+                a.set(new object[] { side, "RO" }, ptss4);
 
                 //frames
                 Point3d frms = vtx.lotp(fVtx.p1);
@@ -1690,7 +1687,7 @@ namespace SolriNia.Dialoge
                     ptss4 = CplArray.Append(ptss4, rVtcs);
                 }
 
-                keyRolong.set(new object[] { side, "FRAME" }, ptss4);
+                a.set(new object[] { side, "FRAME" }, ptss4);
 
                 //AXIS
                 double[] vtxs = new double[0];
@@ -1736,7 +1733,7 @@ namespace SolriNia.Dialoge
                     vtxs = CplArray.RemoveAt(vtxs, 0);
                 }
 
-                keyRolong.set(new object[] { side, "AXIS" }, ptss4);
+                a.set(new object[] { side, "AXIS" }, ptss4);
 
 
 
@@ -1804,7 +1801,7 @@ namespace SolriNia.Dialoge
                     ptss4 = CplArray.Append(ptss4, rVtcs);
                 }
 
-                keyRolong.set(new object[] { side, "AXRO" }, ptss4);
+                a.set(new object[] { side, "AXRO" }, ptss4);
 
 
                 //width
@@ -1970,7 +1967,7 @@ namespace SolriNia.Dialoge
                 }
 
                 //einsetzen
-                keyRolong.set(new object[] { side, "WIDTH" }, ptss4);
+                a.set(new object[] { side, "WIDTH" }, ptss4);
 
                 //DlO
                 rVtcs = new Point3dArray();
@@ -2119,7 +2116,7 @@ namespace SolriNia.Dialoge
                 }
 
                 //einsetzen
-                keyRolong.set(new object[] { side, "DLO" }, ptss4);
+                a.set(new object[] { side, "DLO" }, ptss4);
                 
 
             }

@@ -1397,8 +1397,7 @@ namespace SolriNia.Dialoge
             DialogResult result = MessageBox.Show(msg, "ATHENA", MessageBoxButtons.OK,
                                                        MessageBoxIcon.Exclamation);
 
-            int ret = (result == DialogResult.OK ? 1 : 0);
-            return ret;
+            return (result == DialogResult.OK ? 1 : 0);
         }
 
         /// <summary>
@@ -1437,8 +1436,7 @@ namespace SolriNia.Dialoge
             DialogResult result = MessageBox.Show(msg, "ATHENA", MessageBoxButtons.OK,
                                                        MessageBoxIcon.Exclamation);
 
-            int ret = (result == DialogResult.OK ? 1 : 0);
-            return ret;
+            return (result == DialogResult.OK ? 1 : 0);
         }
 
         /// <summary>

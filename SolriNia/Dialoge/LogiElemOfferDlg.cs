@@ -765,8 +765,7 @@ namespace SolriNia.Dialoge
         {
             // Builds the prefix name as offer, a space, then order. When one part comes back
             // empty, Trim drops the separating space, so the name is just the other part.
-            string ret = (Main.strName(offer) + " " + Main.strName(order)).Trim();
-            return ret;
+            return (Main.strName(offer) + " " + Main.strName(order)).Trim();
         }
         #endregion // Rascal Functions
     }
