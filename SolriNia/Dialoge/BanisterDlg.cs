@@ -647,7 +647,7 @@ namespace SolriNia.Dialoge
 			// clear
 			profImgDp.gdx().clear();
 
-			DataItem barD = obj.get( new object[] { "DATA", "BAR" }) as DataItem;
+			DataItem barD = obj.get( new object[] { "DATA", "BAR" });
 			if ( barD == null) barD = new DataItem();
 			int view = 0; barD.get( "VIEW", ref view);
 

@@ -48,7 +48,7 @@ namespace SolriNia.Dialoge
 			{ 
 					type		= CplDataGridView.DataType.kString, 
 					format	= (lFormat) this.getFormat(), 
-					flag		= (int) 0 
+					flag		= 0 
 			};
 			//	::
 			orderDgv.Clear();
@@ -441,7 +441,7 @@ namespace SolriNia.Dialoge
 				//	edit properties
 				cplEditProp ep		= new cplEditProp();
 				ep.type				= cplTextBox.type.kFloat;
-				ep.prec				= (int) 2;
+				ep.prec				= 2;
 				ep.dispUnits		= lUnit.INCH;
 				ep.baseUnits		= lUnit.MM;
 				barlengthTb.setEditFlags(ep);
@@ -459,7 +459,7 @@ namespace SolriNia.Dialoge
 				//	edit properties
 				cplEditProp ep		= new cplEditProp();
 				ep.type				= cplTextBox.type.kFloat;
-				ep.prec				= (int) 2;
+				ep.prec				= 2;
 				ep.dispUnits		= lUnit.METER;
 				ep.baseUnits		= lUnit.MM;
 				barlengthTb.setEditFlags(ep);
@@ -605,7 +605,7 @@ namespace SolriNia.Dialoge
 				//	edit properties
 				cplEditProp ep		= new cplEditProp();
 				ep.type				= cplTextBox.type.kFloat;
-				ep.prec				= (int) 2;
+				ep.prec				= 2;
 				ep.dispUnits		= lUnit.INCH;
 				ep.baseUnits		= lUnit.MM;
 				barlengthTb.setEditFlags(ep);
@@ -619,7 +619,7 @@ namespace SolriNia.Dialoge
 				//	edit properties
 				cplEditProp ep		= new cplEditProp();
 				ep.type				= cplTextBox.type.kFloat;
-				ep.prec				= (int) 2;
+				ep.prec				= 2;
 				ep.dispUnits		= lUnit.METER;
 				ep.baseUnits		= lUnit.MM;
 				barlengthTb.setEditFlags(ep);

@@ -485,7 +485,7 @@ namespace SolriNia.Dialoge
                         {                            
                             // The index in keys is used as the list box index; this matches only
                             // while no entry with an empty text was skipped above.
-                            lb_bind_lst.SelectedIndex = (int)Array.IndexOf(keys, act_bind);
+                            lb_bind_lst.SelectedIndex = Array.IndexOf(keys, act_bind);
                         }
                     }else {
                         // With no free field left there is nothing to attach.

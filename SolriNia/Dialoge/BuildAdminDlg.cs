@@ -1067,18 +1067,18 @@ namespace SolriNia.Dialoge
         create_txt_lbl.Text = Cpl.getMsg("ATH_BUILD_010", "Erstellt");
         chg_txt_lbl.Text = Cpl.getMsg("ATH_BUILD_011", "Geaendert");
 
-        double create = (Double)0;
+        double create = 0;
         if (obj_fp == null) obj_fp = new DtaFilePointer();
         obj_fp.lobjGet(new object[] { "", "CREATE" }, ref create);
         string str_create = "";
         if (Cpl.strDate(ref str_create, create)) { create_lbl.Text = str_create; }
 
-        double change = (Double)0;
+        double change = 0;
         obj_fp.lobjGet(new object[] { "", "CHANGE" }, ref change);
         string str_change = "";
         if (Cpl.strDate(ref str_change, change)) { date_lbl.Text = str_change; }
 
-        double time = (Double)0;
+        double time = 0;
         // Date and time both come from the same CHANGE value and are formatted two ways.
         obj_fp.lobjGet(new object[] { "", "CHANGE" }, ref time);
         string str_time = "";
@@ -1159,18 +1159,18 @@ namespace SolriNia.Dialoge
         create_txt_lbl.Text = Cpl.getMsg("ATH_BUILD_010", "Erstellt");
         chg_txt_lbl.Text = Cpl.getMsg("ATH_BUILD_011", "Geaendert");
 
-        double create = (Double)0;
+        double create = 0;
         if (obj_fp == null) obj_fp = new DtaFilePointer();
         obj_fp.lobjGet(new object[] { "", "CREATE" }, ref create);
         string str_create = "";
         if (Cpl.strDate(ref str_create, create)) { create_lbl.Text = str_create; }
 
-        double change = (Double)0;
+        double change = 0;
         obj_fp.lobjGet(new object[] { "", "CHANGE" }, ref change);
         string str_change = "";
         if (Cpl.strDate(ref str_change, change)) { date_lbl.Text = str_change; }
 
-        double time = (Double)0;
+        double time = 0;
         obj_fp.lobjGet(new object[] { "", "CHANGE" }, ref time);
         string str_time = "";
         if (Cpl.strTime(ref str_time, time)) time_lbl.Text = str_time;
@@ -1894,10 +1894,10 @@ namespace SolriNia.Dialoge
         DtaFilePointer obj_fp = DtaFilePointer.open(DtaType.DATA, DtaFilePointer.kReadWrite, obj);
         if (obj_fp != null)
         {
-          double create = (Double)0;
+          double create = 0;
           if (obj_fp.lobjGet(new object[] { "", "CREATE" }, ref create)) upd.set("CREATE", create);
 
-          double change = (Double)0;
+          double change = 0;
           if (obj_fp.lobjGet(new object[] { "", "CHANGE" }, ref change)) upd.set("CHANGE", change);
 
           DtaFilePointer.close(ref obj_fp);

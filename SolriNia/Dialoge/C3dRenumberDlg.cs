@@ -870,7 +870,7 @@ namespace SolriNia.Dialoge
                     DataItem my_Elem = logiDICT.get(myDICT);
                     if (my_Elem != null) my_Elem.getKeyList(ref EIN);
                     // Empty keys are removed so that the loop below sees only elevation numbers.
-                    EIN = CplArray.Remove(EIN, (object)"");
+                    EIN = CplArray.Remove(EIN, "");
                 }
 
                 foreach (int iter in EIN)
@@ -1041,14 +1041,14 @@ namespace SolriNia.Dialoge
 
                     object[] EIN = new object[0];
                     if (blockObj != null) blockObj.dir("ELEVATION", ref EIN);
-                    EIN = CplArray.Remove(EIN, (object)"");
+                    EIN = CplArray.Remove(EIN, "");
                     // With no elevations the new one is number 1. With exactly one elevation it is
                     // that number plus 1.
                     if (EIN.Length == 0) { new_EBENE = 1; }
                     else if (EIN.Length == 1) { new_EBENE = (int)EIN[0] + 1; }
                     else if (EIN.Length > 1)
                     {
-                        for (int i = 0; i < EIN.Length - 1; i++) new_EBENE = (int)Math.Max((int)EIN[i], (int)EIN[i + 1]);
+                        for (int i = 0; i < EIN.Length - 1; i++) new_EBENE = Math.Max((int)EIN[i], (int)EIN[i + 1]);
                         new_EBENE++;
                     }
 
@@ -1085,12 +1085,12 @@ namespace SolriNia.Dialoge
                     DtaFilePointer blockObj = DtaFilePointer.open(DtaType.kEnt, DtaFilePointer.kReadWrite, replacement, default(object));
                     object[] EIN = new object[0];
                     if (blockObj != null) blockObj.dir("ELEVATION", ref EIN);
-                    EIN = CplArray.Remove(EIN, (object)"");
+                    EIN = CplArray.Remove(EIN, "");
                     if (EIN.Length == 0) { new_EBENE = 1; }
                     else if (EIN.Length == 1) { new_EBENE = (int)EIN[0] + 1; }
                     else if (EIN.Length > 1)
                     {
-                        for (int i = 0; i < EIN.Length - 1; i++) new_EBENE = (int)Math.Max((int)EIN[i], (int)EIN[i + 1]);
+                        for (int i = 0; i < EIN.Length - 1; i++) new_EBENE = Math.Max((int)EIN[i], (int)EIN[i + 1]);
                         new_EBENE++;
                     }
 

@@ -510,7 +510,7 @@ namespace SolriNia.Dialoge
                 // that is closed when the using block ends. The preview is redrawn only when the
                 // dialog reports a change.
                 using (DtaFilePointer fp = DtaFilePointer.open(
-                    (DtaType)DtaType.CPL,
+                    DtaType.CPL,
                     DtaFilePointer.kReadWrite,
                     "*COAT*")) {
                     if (btn_layer.openDlg("COAT", fp)) {
@@ -900,7 +900,7 @@ namespace SolriNia.Dialoge
             uint flag = 1280;
 
             dp_img.gdx().imageVl(null, flag, vl, new Color());
-            dp_img.gdx().imageVl(null, (uint)0, vlw2, color);
+            dp_img.gdx().imageVl(null, 0, vlw2, color);
 
             dp_img.Invalidate();
         }
@@ -926,7 +926,7 @@ namespace SolriNia.Dialoge
 
             string laycoat = "";
             Main.matLayer("SYSTEM","COAT",ref laycoat);
-            lUnit unit = (lUnit)lUnit.kAUTO;
+            lUnit unit = lUnit.kAUTO;
             unit = Main.acadUnitGet();
             double off = 0.2;
             // The default offset of 0.2 is given in the distance unit and is converted into the

@@ -428,7 +428,7 @@ namespace SolriNia.Dialoge
                 // Format 2 writes the text with up to four decimals directly, and the other
                 // formats go through the control's own formatting.
                 if (getFormat() == 2)
-                    tb_scale.Text = string.Format("{0:0.####}", (object)ds);
+                    tb_scale.Text = string.Format("{0:0.####}", ds);
                 else
                     tb_scale.setVal(ds);
                 tb_scale.Enabled = false;
@@ -474,7 +474,7 @@ namespace SolriNia.Dialoge
                     cb_scales.SelectedIndex = i4;
                 #region ::tb_scale::
                 if (getFormat() == 2)
-                    tb_scale.Text = string.Format("{0:0.####}", (object)ds);
+                    tb_scale.Text = string.Format("{0:0.####}", ds);
                 else
                     tb_scale.setVal(ds);
                 tb_scale.Enabled = true;
@@ -482,7 +482,7 @@ namespace SolriNia.Dialoge
             }
             #region ::tb_heff::
             if (getFormat() == 2)
-                tb_heff.Text = string.Format("{0:0.####}", (object)di);
+                tb_heff.Text = string.Format("{0:0.####}", di);
             else
                 tb_heff.setVal(di);
             // In annotative mode the height comes only from the scale, so the free input field is
@@ -732,7 +732,7 @@ namespace SolriNia.Dialoge
             #endregion
             #region :: tb_dimrnd ::
             if (getFormat() == 2)
-                tb_dimrnd.Text = string.Format("{0:0.####}", (object)d1);
+                tb_dimrnd.Text = string.Format("{0:0.####}", d1);
             else
                 tb_dimrnd.setVal(d1);
             #endregion

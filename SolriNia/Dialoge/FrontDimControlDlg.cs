@@ -2233,13 +2233,13 @@ namespace SolriNia.Dialoge
             }
 
             // Uses the largest text height and gap among all styles in use so rows never overlap.
-            if (wke2.Length == 1) dimtxt = (double)wke2[0];
+            if (wke2.Length == 1) dimtxt = wke2[0];
             else if (wke2.Length > 1)
             {
                 dimtxt = wke2.Max();
             }
 
-            if (wke3.Length == 1) dimei = (double)wke3[0];
+            if (wke3.Length == 1) dimei = wke3[0];
             else if (wke3.Length > 1)
             {
                 dimei = wke3.Max();

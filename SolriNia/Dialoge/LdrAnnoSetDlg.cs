@@ -441,7 +441,7 @@ namespace SolriNia.Dialoge
             double[] ldr_lst = asca == 1 ? ldrs : new double[]{dimsca};
             for (int i = 0; i < ldr_lst.Length; i++)
             {
-                double val = (double)ldr_lst[i];
+                double val = ldr_lst[i];
                 string name = cpl.acad_scale_search(val);
                 // Falls back to a generated name when no drawing scale has this factor.
                 if (name.Length == 0)

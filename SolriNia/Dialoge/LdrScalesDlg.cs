@@ -170,7 +170,7 @@ namespace SolriNia.Dialoge {
             if (keys.Length > 0) {
                // The key at the selected row is stored as ACT_IDX, which is then used as the key
                // for source.get; rows are inserted in key order in defaults0().
-               selected_val = (int)keys[(int)lb_scales.SelectedIndex];
+               selected_val = (int)keys[lb_scales.SelectedIndex];
             }
 
             source.get(new object[] { selected_val, "SCALE" }, ref scalesource);
@@ -309,8 +309,8 @@ namespace SolriNia.Dialoge {
          } else {
             tb_scale.setVal(scale_source);
          }
-         if (CplArray.IndexOf(keys, (object)source_index) != -1) {
-            lb_scales.SelectedIndex = CplArray.IndexOf(keys, (object)source_index);
+         if (CplArray.IndexOf(keys, source_index) != -1) {
+            lb_scales.SelectedIndex = CplArray.IndexOf(keys, source_index);
          }
          lb_ldr.Items.Clear();
          for (int n = 0; n < scales.Length; n++) {

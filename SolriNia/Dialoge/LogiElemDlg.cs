@@ -764,7 +764,7 @@ namespace SolriNia.Dialoge
                 {
                     DtaFilePointer fp_logi0 = DtaFilePointer.open(DtaType.MTX, DtaFilePointer.kReadWrite, instock_lst0[i]);
                     // Boxed int default, so an element without NBR counts as 1.
-                    object nbr0 = (int)1;
+                    object nbr0 = 1;
                     fp_logi0.get("NBR", ref nbr0);
                     DtaFilePointer.close(ref fp_logi0);
                     instock_nbr += (int)nbr0;

@@ -666,7 +666,7 @@ namespace SolriNia.Dialoge
                 for (int i = 0; i < CplArray.Remove(elem_lst, orig).Length; i++)
                 {
                     DtaFilePointer fp_single = DtaFilePointer.open(DtaType.kDwgProperty, DtaFilePointer.kReadWrite, CplArray.Remove(elem_lst, orig)[i], null);
-                    object nbr = (int)1;
+                    object nbr = 1;
                     fp_single.get("NBR", ref nbr);
                     DtaFilePointer.close(ref fp_single);
 

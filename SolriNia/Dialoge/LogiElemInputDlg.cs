@@ -890,7 +890,7 @@ namespace SolriNia.Dialoge
                 // The current segment is marked at its midpoint.
                 Point3d pt0 = new Point3d(outl0.getVertex(index).mid());
                 
-                clrInd = (uint)(1 << 8 & 0xF00);
+                clrInd = 1 << 8 & 0xF00;
                 
                 double pdsize = 0;
                 
