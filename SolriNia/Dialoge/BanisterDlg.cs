@@ -1002,7 +1002,7 @@ namespace SolriNia.Dialoge
 			if ( m_defaults_is_running == true) return;
 			int rc = 0;
 			rc = LspDlg.ObjRestore( "BANISTER", 1, Handle.ToInt32());
-			if ( rc == 1)
+			if ( rc == LanlaVo.Lsp.RET_OK)
 			{
 				// DB enam
 				Ename baenam = new Ename();

@@ -1865,7 +1865,7 @@ namespace SolriNia.Dialoge
 				// The restore dialog is given the window handle as its parent; only a return value
 				// of 1 starts drillInit to take over the restored definition.
 				ret = LspDlg.ObjRestore("DRILL",1, Handle.ToInt32());
-				if(ret == 1)
+				if(ret == LanlaVo.Lsp.RET_OK)
 				{
 					Main.drillInit();
 				}

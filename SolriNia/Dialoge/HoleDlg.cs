@@ -1041,7 +1041,7 @@ namespace SolriNia.Dialoge
             // 1 means an object was fetched. Only then is the data normalised again.
             ret = LanlaVo.LspDlg.ObjRestore("HOLE", 1, Handle.ToInt32());
             //  bei 1 wurde Ojekt geholt
-            if (ret == 1)
+            if (ret == LanlaVo.Lsp.RET_OK)
             {
                 init();
                 adminDefaults();
