@@ -14,7 +14,7 @@ namespace SolriNia.Dialoge
         public string m_use = "";
         public int m_pos = 0;
         public string m_hlp = "";
-        private bool m_guiltyID = false;
+        private bool m_validID = false;
         private int m_picID = -1;
         private int m_lastPicID = -1;
 
@@ -141,11 +141,11 @@ namespace SolriNia.Dialoge
         private void img0_DoubleClick(object sender, EventArgs e)
         {
             // Double click first applies the tile like a click; the dialog closes only if
-            // m_guiltyID was set by it.
+            // m_validID was set by it.
             m_picID = 0;            
             ath_dim_pos_sld_action("0");
 
-            if (m_guiltyID)
+            if (m_validID)
             {
                 DialogResult = DialogResult.OK;
                 Close();
@@ -157,7 +157,7 @@ namespace SolriNia.Dialoge
             m_picID = 1;            
             ath_dim_pos_sld_action("1");
 
-            if (m_guiltyID)
+            if (m_validID)
             {
                 DialogResult = DialogResult.OK;
                 Close();
@@ -169,7 +169,7 @@ namespace SolriNia.Dialoge
             m_picID = 2;            
             ath_dim_pos_sld_action("2");
 
-            if (m_guiltyID)
+            if (m_validID)
             {
                 DialogResult = DialogResult.OK;
                 Close();
@@ -181,7 +181,7 @@ namespace SolriNia.Dialoge
             m_picID = 3;            
             ath_dim_pos_sld_action("3");
 
-            if (m_guiltyID)
+            if (m_validID)
             {
                 DialogResult = DialogResult.OK;
             }
@@ -192,7 +192,7 @@ namespace SolriNia.Dialoge
             m_picID = 4;            
             ath_dim_pos_sld_action("4");
 
-            if (m_guiltyID)
+            if (m_validID)
             {
                 DialogResult = DialogResult.OK;
                 Close();
@@ -204,7 +204,7 @@ namespace SolriNia.Dialoge
             m_picID = 5;            
             ath_dim_pos_sld_action("5");
 
-            if (m_guiltyID)
+            if (m_validID)
             {
                 DialogResult = DialogResult.OK;
                 Close();
@@ -216,7 +216,7 @@ namespace SolriNia.Dialoge
             m_picID = 6;            
             ath_dim_pos_sld_action("6");
 
-            if (m_guiltyID)
+            if (m_validID)
             {
                 DialogResult = DialogResult.OK;
                 Close();
@@ -228,7 +228,7 @@ namespace SolriNia.Dialoge
             m_picID = 7;            
             ath_dim_pos_sld_action("7");
 
-            if (m_guiltyID)
+            if (m_validID)
             {
                 DialogResult = DialogResult.OK;
                 Close();
@@ -240,7 +240,7 @@ namespace SolriNia.Dialoge
             m_picID = 8;            
             ath_dim_pos_sld_action("8");
 
-            if (m_guiltyID)
+            if (m_validID)
             {
                 DialogResult = DialogResult.OK;
                 Close();
@@ -365,9 +365,9 @@ namespace SolriNia.Dialoge
                 data.get("LABEL", ref str);    
                 lbl_text.Text = str;
 
-                // m_guiltyID decides whether a double click on a tile closes the dialog with OK.
-                if (page_inc + m_picID < sym_lst.Length) m_guiltyID = true;
-                else m_guiltyID = false;
+                // m_validID decides whether a double click on a tile closes the dialog with OK.
+                if (page_inc + m_picID < sym_lst.Length) m_validID = true;
+                else m_validID = false;
             }else if(key == "prev")
             {
                 // One before the page start is the last entry of the previous page, so the
