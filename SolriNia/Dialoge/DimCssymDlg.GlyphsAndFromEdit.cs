@@ -27,36 +27,36 @@ namespace SolriNia.Dialoge
 
 			// Each Vertex is one straight segment from its first point to its second. A segment
 			// ends where the next one starts, so the outline can be drawn without jumps.
-			_rVla.append(new Vertex( new Point3d ( (double) 1.995610 , (double) 0.132383 ), new Point3d ( (double) 1.907830 , (double) 0.0378237 ) ));	//             A -  B      0
-			_rVla.append(new Vertex( new Point3d ( (double) 1.907830 , (double) 0.0378237 ), new Point3d ( (double) 1.824330 , (double) -0.00912986 ) ));	//             B -  C      1
-			_rVla.append(new Vertex( new Point3d ( (double) 1.824330 , (double) -0.00912986 ), new Point3d ( (double) 1.707990 , (double) -0.00912986 ) ));	//             C -  D      2
-			_rVla.append(new Vertex( new Point3d ( (double) 1.707990 , (double) -0.00912986 ), new Point3d ( (double) 1.635500 , (double) 0.0378237 ) ));	//             D -  E      3
-			_rVla.append(new Vertex( new Point3d ( (double) 1.635500 , (double) 0.0378237 ), new Point3d ( (double) 1.570740 , (double) 0.134991 ) ));	//             E -  F      4
-			_rVla.append(new Vertex( new Point3d ( (double) 1.570740 , (double) 0.134991 ), new Point3d ( (double) 1.549830 , (double) 0.279113 ) ));	//             F -  G      5
-			_rVla.append(new Vertex( new Point3d ( (double) 1.549830 , (double) 0.279113 ), new Point3d ( (double) 1.561680 , (double) 0.375629 ) ));	//             G -  H      6
-			_rVla.append(new Vertex( new Point3d ( (double) 1.561680 , (double) 0.375629 ), new Point3d ( (double) 1.617980 , (double) 0.519750 ) ));	//             H -  I      7
-			_rVla.append(new Vertex( new Point3d ( (double) 1.617980 , (double) 0.519750 ), new Point3d ( (double) 1.706680 , (double) 0.617570 ) ));	//             I -  J      8
-			_rVla.append(new Vertex( new Point3d ( (double) 1.706680 , (double) 0.617570 ), new Point3d ( (double) 1.790780 , (double) 0.665175 ) ));	//             K -  L      9
-			_rVla.append(new Vertex( new Point3d ( (double) 1.790780 , (double) 0.665175 ), new Point3d ( (double) 1.907120 , (double) 0.665175 ) ));	//             L -  M     10
-			_rVla.append(new Vertex( new Point3d ( (double) 1.907120 , (double) 0.665175 ), new Point3d ( (double) 1.979010 , (double) 0.617570 ) ));	//             M -  N     11
-			_rVla.append(new Vertex( new Point3d ( (double) 1.979010 , (double) 0.617570 ), new Point3d ( (double) 2.043490 , (double) 0.522358 ) ));	//             N -  O     12
-			_rVla.append(new Vertex( new Point3d ( (double) 2.043490 , (double) 0.522358 ), new Point3d ( (double) 2.028530 , (double) 0.506707 ) ));	//             O -  P     13
-			_rVla.append(new Vertex( new Point3d ( (double) 2.028530 , (double) 0.506707 ), new Point3d ( (double) 1.966260 , (double) 0.598658 ) ));	//             P -  Q     14
-			_rVla.append(new Vertex( new Point3d ( (double) 1.966260 , (double) 0.598658 ), new Point3d ( (double) 1.900390 , (double) 0.644307 ) ));	//             Q -  R     15
-			_rVla.append(new Vertex( new Point3d ( (double) 1.900390 , (double) 0.644307 ), new Point3d ( (double) 1.792390 , (double) 0.644307 ) ));	//             R -  S     16
-			_rVla.append(new Vertex( new Point3d ( (double) 1.792390 , (double) 0.644307 ), new Point3d ( (double) 1.715320 , (double) 0.598658 ) ));	//             S -  T     17
-			_rVla.append(new Vertex( new Point3d ( (double) 1.715320 , (double) 0.598658 ), new Point3d ( (double) 1.631310 , (double) 0.509316 ) ));	//             T -  U     18
-			_rVla.append(new Vertex( new Point3d ( (double) 1.631310 , (double) 0.509316 ), new Point3d ( (double) 1.578570 , (double) 0.373020 ) ));	//             U -  V     19
-			_rVla.append(new Vertex( new Point3d ( (double) 1.578570 , (double) 0.373020 ), new Point3d ( (double) 1.567440 , (double) 0.282374 ) ));	//             V -  W     20
-			_rVla.append(new Vertex( new Point3d ( (double) 1.567440 , (double) 0.282374 ), new Point3d ( (double) 1.586710 , (double) 0.146078 ) ));	//             W -  X     21
-			_rVla.append(new Vertex( new Point3d ( (double) 1.586710 , (double) 0.146078 ), new Point3d ( (double) 1.648700 , (double) 0.0560834 ) ));	//             X -  Y     22
-			_rVla.append(new Vertex( new Point3d ( (double) 1.648700 , (double) 0.0560834 ), new Point3d ( (double) 1.714640 , (double) 0.0110863 ) ));	//             Y -  Z     23
-			_rVla.append(new Vertex( new Point3d ( (double) 1.714640 , (double) 0.0110863 ), new Point3d ( (double) 1.822640 , (double) 0.0110863 ) ));	//             + -  ,     24
-			_rVla.append(new Vertex( new Point3d ( (double) 1.822640 , (double) 0.0110863 ), new Point3d ( (double) 1.899640 , (double) 0.0560834 ) ));	//             , -  á     25
-			_rVla.append(new Vertex( new Point3d ( (double) 1.899640 , (double) 0.0560834 ), new Point3d ( (double) 1.984570 , (double) 0.148686 ) ));
+			_rVla.append(new Vertex( new Point3d ( 1.995610 , 0.132383 ), new Point3d ( 1.907830 , 0.0378237 ) ));	//             A -  B      0
+			_rVla.append(new Vertex( new Point3d ( 1.907830 , 0.0378237 ), new Point3d ( 1.824330 , -0.00912986 ) ));	//             B -  C      1
+			_rVla.append(new Vertex( new Point3d ( 1.824330 , -0.00912986 ), new Point3d ( 1.707990 , -0.00912986 ) ));	//             C -  D      2
+			_rVla.append(new Vertex( new Point3d ( 1.707990 , -0.00912986 ), new Point3d ( 1.635500 , 0.0378237 ) ));	//             D -  E      3
+			_rVla.append(new Vertex( new Point3d ( 1.635500 , 0.0378237 ), new Point3d ( 1.570740 , 0.134991 ) ));	//             E -  F      4
+			_rVla.append(new Vertex( new Point3d ( 1.570740 , 0.134991 ), new Point3d ( 1.549830 , 0.279113 ) ));	//             F -  G      5
+			_rVla.append(new Vertex( new Point3d ( 1.549830 , 0.279113 ), new Point3d ( 1.561680 , 0.375629 ) ));	//             G -  H      6
+			_rVla.append(new Vertex( new Point3d ( 1.561680 , 0.375629 ), new Point3d ( 1.617980 , 0.519750 ) ));	//             H -  I      7
+			_rVla.append(new Vertex( new Point3d ( 1.617980 , 0.519750 ), new Point3d ( 1.706680 , 0.617570 ) ));	//             I -  J      8
+			_rVla.append(new Vertex( new Point3d ( 1.706680 , 0.617570 ), new Point3d ( 1.790780 , 0.665175 ) ));	//             K -  L      9
+			_rVla.append(new Vertex( new Point3d ( 1.790780 , 0.665175 ), new Point3d ( 1.907120 , 0.665175 ) ));	//             L -  M     10
+			_rVla.append(new Vertex( new Point3d ( 1.907120 , 0.665175 ), new Point3d ( 1.979010 , 0.617570 ) ));	//             M -  N     11
+			_rVla.append(new Vertex( new Point3d ( 1.979010 , 0.617570 ), new Point3d ( 2.043490 , 0.522358 ) ));	//             N -  O     12
+			_rVla.append(new Vertex( new Point3d ( 2.043490 , 0.522358 ), new Point3d ( 2.028530 , 0.506707 ) ));	//             O -  P     13
+			_rVla.append(new Vertex( new Point3d ( 2.028530 , 0.506707 ), new Point3d ( 1.966260 , 0.598658 ) ));	//             P -  Q     14
+			_rVla.append(new Vertex( new Point3d ( 1.966260 , 0.598658 ), new Point3d ( 1.900390 , 0.644307 ) ));	//             Q -  R     15
+			_rVla.append(new Vertex( new Point3d ( 1.900390 , 0.644307 ), new Point3d ( 1.792390 , 0.644307 ) ));	//             R -  S     16
+			_rVla.append(new Vertex( new Point3d ( 1.792390 , 0.644307 ), new Point3d ( 1.715320 , 0.598658 ) ));	//             S -  T     17
+			_rVla.append(new Vertex( new Point3d ( 1.715320 , 0.598658 ), new Point3d ( 1.631310 , 0.509316 ) ));	//             T -  U     18
+			_rVla.append(new Vertex( new Point3d ( 1.631310 , 0.509316 ), new Point3d ( 1.578570 , 0.373020 ) ));	//             U -  V     19
+			_rVla.append(new Vertex( new Point3d ( 1.578570 , 0.373020 ), new Point3d ( 1.567440 , 0.282374 ) ));	//             V -  W     20
+			_rVla.append(new Vertex( new Point3d ( 1.567440 , 0.282374 ), new Point3d ( 1.586710 , 0.146078 ) ));	//             W -  X     21
+			_rVla.append(new Vertex( new Point3d ( 1.586710 , 0.146078 ), new Point3d ( 1.648700 , 0.0560834 ) ));	//             X -  Y     22
+			_rVla.append(new Vertex( new Point3d ( 1.648700 , 0.0560834 ), new Point3d ( 1.714640 , 0.0110863 ) ));	//             Y -  Z     23
+			_rVla.append(new Vertex( new Point3d ( 1.714640 , 0.0110863 ), new Point3d ( 1.822640 , 0.0110863 ) ));	//             + -  ,     24
+			_rVla.append(new Vertex( new Point3d ( 1.822640 , 0.0110863 ), new Point3d ( 1.899640 , 0.0560834 ) ));	//             , -  á     25
+			_rVla.append(new Vertex( new Point3d ( 1.899640 , 0.0560834 ), new Point3d ( 1.984570 , 0.148686 ) ));
 			// The last segment ends at the point where the first segment starts, which closes this
 			// outline.
-			_rVla.append(new Vertex( new Point3d ( (double) 1.984570 , (double) 0.148686 ), new Point3d ( (double) 1.995610 , (double) 0.132383 ) ));
+			_rVla.append(new Vertex( new Point3d ( 1.984570 , 0.148686 ), new Point3d ( 1.995610 , 0.132383 ) ));
 			// The finished outline is handed to _rV before _rVla is replaced, so the array built
 			// next does not overwrite it.
 			_rV.append(_rVla);
@@ -66,47 +66,47 @@ namespace SolriNia.Dialoge
 			//".ä....................................................................
 			//".......................................................................
 
-			_rVla.append(new Vertex( new Point3d ( (double) 1.329550 , (double) 0.282374 ), new Point3d ( (double) 1.340680 , (double) 0.373020 ) ));	//             ä -  â     26
+			_rVla.append(new Vertex( new Point3d ( 1.329550 , 0.282374 ), new Point3d ( 1.340680 , 0.373020 ) ));	//             ä -  â     26
 			// This inner outline runs from the upper to the lower part of the bowl and returns to
 			// its start point, 1.329550 / 0.282374.
-			_rVla.append(new Vertex( new Point3d ( (double) 1.340680 , (double) 0.373020 ), new Point3d ( (double) 1.320890 , (double) 0.509316 ) ));	//             â -  ã     27
-			_rVla.append(new Vertex( new Point3d ( (double) 1.320890 , (double) 0.509316 ), new Point3d ( (double) 1.259340 , (double) 0.598658 ) ));	//             ã -  ä     28
-			_rVla.append(new Vertex( new Point3d ( (double) 1.259340 , (double) 0.598658 ), new Point3d ( (double) 1.193480 , (double) 0.644307 ) ));	//             ä -  å     29
-			_rVla.append(new Vertex( new Point3d ( (double) 1.193480 , (double) 0.644307 ), new Point3d ( (double) 1.085480 , (double) 0.644307 ) ));	//             å -  æ     30
-			_rVla.append(new Vertex( new Point3d ( (double) 1.085480 , (double) 0.644307 ), new Point3d ( (double) 1.008400 , (double) 0.598658 ) ));	//             æ -  ç     31
-			_rVla.append(new Vertex( new Point3d ( (double) 1.008400 , (double) 0.598658 ), new Point3d ( (double) 0.925598 , (double) 0.510620 ) ));	//             ç -  è     32
-			_rVla.append(new Vertex( new Point3d ( (double) 0.925598 , (double) 0.510620 ), new Point3d ( (double) 0.880678 , (double) 0.144773 ) ));	//             è -  é     33
-			_rVla.append(new Vertex( new Point3d ( (double) 0.880678 , (double) 0.144773 ), new Point3d ( (double) 0.941784 , (double) 0.0560834 ) ));	//             é -  ê     34
-			_rVla.append(new Vertex( new Point3d ( (double) 0.941784 , (double) 0.0560834 ), new Point3d ( (double) 1.007730 , (double) 0.0110863 ) ));	//             ê -  ë     35
-			_rVla.append(new Vertex( new Point3d ( (double) 1.007730 , (double) 0.0110863 ), new Point3d ( (double) 1.115730 , (double) 0.0110863 ) ));	//             ë -  ì     36
-			_rVla.append(new Vertex( new Point3d ( (double) 1.115730 , (double) 0.0110863 ), new Point3d ( (double) 1.192720 , (double) 0.0560834 ) ));	//             ì -  í     37
-			_rVla.append(new Vertex( new Point3d ( (double) 1.192720 , (double) 0.0560834 ), new Point3d ( (double) 1.276290 , (double) 0.146078 ) ));	//             í -  î     38
-			_rVla.append(new Vertex( new Point3d ( (double) 1.276290 , (double) 0.146078 ), new Point3d ( (double) 1.329550 , (double) 0.282374 ) ));	//             î -  ï     39
+			_rVla.append(new Vertex( new Point3d ( 1.340680 , 0.373020 ), new Point3d ( 1.320890 , 0.509316 ) ));	//             â -  ã     27
+			_rVla.append(new Vertex( new Point3d ( 1.320890 , 0.509316 ), new Point3d ( 1.259340 , 0.598658 ) ));	//             ã -  ä     28
+			_rVla.append(new Vertex( new Point3d ( 1.259340 , 0.598658 ), new Point3d ( 1.193480 , 0.644307 ) ));	//             ä -  å     29
+			_rVla.append(new Vertex( new Point3d ( 1.193480 , 0.644307 ), new Point3d ( 1.085480 , 0.644307 ) ));	//             å -  æ     30
+			_rVla.append(new Vertex( new Point3d ( 1.085480 , 0.644307 ), new Point3d ( 1.008400 , 0.598658 ) ));	//             æ -  ç     31
+			_rVla.append(new Vertex( new Point3d ( 1.008400 , 0.598658 ), new Point3d ( 0.925598 , 0.510620 ) ));	//             ç -  è     32
+			_rVla.append(new Vertex( new Point3d ( 0.925598 , 0.510620 ), new Point3d ( 0.880678 , 0.144773 ) ));	//             è -  é     33
+			_rVla.append(new Vertex( new Point3d ( 0.880678 , 0.144773 ), new Point3d ( 0.941784 , 0.0560834 ) ));	//             é -  ê     34
+			_rVla.append(new Vertex( new Point3d ( 0.941784 , 0.0560834 ), new Point3d ( 1.007730 , 0.0110863 ) ));	//             ê -  ë     35
+			_rVla.append(new Vertex( new Point3d ( 1.007730 , 0.0110863 ), new Point3d ( 1.115730 , 0.0110863 ) ));	//             ë -  ì     36
+			_rVla.append(new Vertex( new Point3d ( 1.115730 , 0.0110863 ), new Point3d ( 1.192720 , 0.0560834 ) ));	//             ì -  í     37
+			_rVla.append(new Vertex( new Point3d ( 1.192720 , 0.0560834 ), new Point3d ( 1.276290 , 0.146078 ) ));	//             í -  î     38
+			_rVla.append(new Vertex( new Point3d ( 1.276290 , 0.146078 ), new Point3d ( 1.329550 , 0.282374 ) ));	//             î -  ï     39
 			_rV.append(_rVla);
 			_rVla = new VertexArray();
 
 			// The bowl and the stem are drawn as one outline here. The stem rises from y 0 to y
 			// 0.982112, which is higher than the bowl top at 0.665175.
-			_rVla.append ( new Vertex ( new Point3d( (double) 1.346360 , (double) 0.279113 ), new Point3d ( (double) 1.290060 , (double) 0.134991 ) ));	//            ñ -  ò     40
-			_rVla.append ( new Vertex ( new Point3d( (double) 1.290060 , (double) 0.134991 ), new Point3d ( (double) 1.200920 , (double) 0.0378237 ) ));	//            ò -  ó     41
-			_rVla.append ( new Vertex ( new Point3d( (double) 1.200920 , (double) 0.0378237 ), new Point3d ( (double) 1.117420 , (double) -0.00912986 ) ));	//           ó -  ô     42
-			_rVla.append ( new Vertex ( new Point3d( (double) 1.117420 , (double) -0.00912986 ), new Point3d ( (double) 1.001080 , (double) -0.00912986 ) ));	//           ô -  õ     43
-			_rVla.append ( new Vertex ( new Point3d( (double) 1.001080 , (double) -0.00912986 ), new Point3d ( (double) 0.928586 , (double) 0.0378237 ) ));	//           õ -  ö     44
-			_rVla.append ( new Vertex ( new Point3d( (double) 0.928586 , (double) 0.0378237 ), new Point3d ( (double) 0.877075 , (double) 0.115428 ) ));	//            ö -  ÷     45
-			_rVla.append ( new Vertex ( new Point3d( (double) 0.877075 , (double) 0.115428 ), new Point3d ( (double) 0.862902 , (double) 0.000000 ) ));	//            ÷ -  ø     46
-			_rVla.append ( new Vertex ( new Point3d( (double) 0.862902 , (double) 0.000000 ), new Point3d ( (double) 0.846208 , (double) 0.000000 ) ));	//            ø -  ù     47
-			_rVla.append ( new Vertex ( new Point3d( (double) 0.846208 , (double) 0.000000 ), new Point3d ( (double) 0.966796 , (double) 0.982112 ) ));	//            ù -  ú     48
-			_rVla.append ( new Vertex ( new Point3d( (double) 0.966796 , (double) 0.982112 ), new Point3d ( (double) 0.983490 , (double) 0.982112 ) ));	//            ú -  û     49
-			_rVla.append ( new Vertex ( new Point3d( (double) 0.983490 , (double) 0.982112 ), new Point3d ( (double) 0.929202 , (double) 0.539966 ) ));	//            û -  ü     50
-			_rVla.append ( new Vertex ( new Point3d( (double) 0.929202 , (double) 0.539966 ), new Point3d ( (double) 0.999770 , (double) 0.617570 ) ));	//            ü -  ý     51
-			_rVla.append ( new Vertex ( new Point3d( (double) 0.999770 , (double) 0.617570 ), new Point3d ( (double) 1.083870 , (double) 0.665175 ) ));	//           ý -  þ     52
-			_rVla.append ( new Vertex ( new Point3d( (double) 1.083870 , (double) 0.665175 ), new Point3d ( (double) 1.200210 , (double) 0.665175 ) ));	//           þ -  ÿ     53
-			_rVla.append ( new Vertex ( new Point3d( (double) 1.200210 , (double) 0.665175 ), new Point3d ( (double) 1.272100 , (double) 0.617570 ) ));	//           ÿ -  Ā     54
-			_rVla.append ( new Vertex ( new Point3d( (double) 1.272100 , (double) 0.617570 ), new Point3d ( (double) 1.337300 , (double) 0.519750 ) ));	//           Ā -  ā     55
-			_rVla.append ( new Vertex ( new Point3d( (double) 1.337300 , (double) 0.519750 ), new Point3d ( (double) 1.358210 , (double) 0.375629 ) ));	//           ā -  Ă     56
+			_rVla.append ( new Vertex ( new Point3d( 1.346360 , 0.279113 ), new Point3d ( 1.290060 , 0.134991 ) ));	//            ñ -  ò     40
+			_rVla.append ( new Vertex ( new Point3d( 1.290060 , 0.134991 ), new Point3d ( 1.200920 , 0.0378237 ) ));	//            ò -  ó     41
+			_rVla.append ( new Vertex ( new Point3d( 1.200920 , 0.0378237 ), new Point3d ( 1.117420 , -0.00912986 ) ));	//           ó -  ô     42
+			_rVla.append ( new Vertex ( new Point3d( 1.117420 , -0.00912986 ), new Point3d ( 1.001080 , -0.00912986 ) ));	//           ô -  õ     43
+			_rVla.append ( new Vertex ( new Point3d( 1.001080 , -0.00912986 ), new Point3d ( 0.928586 , 0.0378237 ) ));	//           õ -  ö     44
+			_rVla.append ( new Vertex ( new Point3d( 0.928586 , 0.0378237 ), new Point3d ( 0.877075 , 0.115428 ) ));	//            ö -  ÷     45
+			_rVla.append ( new Vertex ( new Point3d( 0.877075 , 0.115428 ), new Point3d ( 0.862902 , 0.000000 ) ));	//            ÷ -  ø     46
+			_rVla.append ( new Vertex ( new Point3d( 0.862902 , 0.000000 ), new Point3d ( 0.846208 , 0.000000 ) ));	//            ø -  ù     47
+			_rVla.append ( new Vertex ( new Point3d( 0.846208 , 0.000000 ), new Point3d ( 0.966796 , 0.982112 ) ));	//            ù -  ú     48
+			_rVla.append ( new Vertex ( new Point3d( 0.966796 , 0.982112 ), new Point3d ( 0.983490 , 0.982112 ) ));	//            ú -  û     49
+			_rVla.append ( new Vertex ( new Point3d( 0.983490 , 0.982112 ), new Point3d ( 0.929202 , 0.539966 ) ));	//            û -  ü     50
+			_rVla.append ( new Vertex ( new Point3d( 0.929202 , 0.539966 ), new Point3d ( 0.999770 , 0.617570 ) ));	//            ü -  ý     51
+			_rVla.append ( new Vertex ( new Point3d( 0.999770 , 0.617570 ), new Point3d ( 1.083870 , 0.665175 ) ));	//           ý -  þ     52
+			_rVla.append ( new Vertex ( new Point3d( 1.083870 , 0.665175 ), new Point3d ( 1.200210 , 0.665175 ) ));	//           þ -  ÿ     53
+			_rVla.append ( new Vertex ( new Point3d( 1.200210 , 0.665175 ), new Point3d ( 1.272100 , 0.617570 ) ));	//           ÿ -  Ā     54
+			_rVla.append ( new Vertex ( new Point3d( 1.272100 , 0.617570 ), new Point3d ( 1.337300 , 0.519750 ) ));	//           Ā -  ā     55
+			_rVla.append ( new Vertex ( new Point3d( 1.337300 , 0.519750 ), new Point3d ( 1.358210 , 0.375629 ) ));	//           ā -  Ă     56
 			// This segment ends at 1.346360 / 0.279113, where the outline started, so the outline
 			// is closed.
-			_rVla.append ( new Vertex ( new Point3d( (double) 1.358210 , (double) 0.375629 ), new Point3d ( (double) 1.346360 , (double) 0.279113 ) ));	//           Ă -  ă     57
+			_rVla.append ( new Vertex ( new Point3d( 1.358210 , 0.375629 ), new Point3d ( 1.346360 , 0.279113 ) ));	//           Ă -  ă     57
 			_rV.append(_rVla);
 			_rVla = new VertexArray();
 
@@ -114,20 +114,20 @@ namespace SolriNia.Dialoge
 			//".ö.....................................................................
 			//"........................................................................
 
-			_rVla.append(new Vertex( new Point3d ( (double) 0.568176 , (double) 0.144773 ), new Point3d ( (double) 0.613096 , (double) 0.510620 ) ));	//             ö -  ÷     58
-			_rVla.append(new Vertex( new Point3d ( (double) 0.613096 , (double) 0.510620 ), new Point3d ( (double) 0.552432 , (double) 0.598658 ) ));	//             ÷ -  ø     59
-			_rVla.append(new Vertex( new Point3d ( (double) 0.552432 , (double) 0.598658 ), new Point3d ( (double) 0.486564 , (double) 0.644307 ) ));	//             ø -  ù     60
-			_rVla.append(new Vertex( new Point3d ( (double) 0.486564 , (double) 0.644307 ), new Point3d ( (double) 0.378570 , (double) 0.644307 ) ));	//             ù -  ú     61
-			_rVla.append(new Vertex( new Point3d ( (double) 0.378570 , (double) 0.644307 ), new Point3d ( (double) 0.301492 , (double) 0.598658 ) ));	//             ú -  û     62
-			_rVla.append(new Vertex( new Point3d ( (double) 0.301492 , (double) 0.598658 ), new Point3d ( (double) 0.217483 , (double) 0.509316 ) ));	//             û -  ü     63
-			_rVla.append(new Vertex( new Point3d ( (double) 0.217483 , (double) 0.509316 ), new Point3d ( (double) 0.164750 , (double) 0.373020 ) ));	//             ü -  ý     64
-			_rVla.append(new Vertex( new Point3d ( (double) 0.164750 , (double) 0.373020 ), new Point3d ( (double) 0.153620 , (double) 0.282374 ) ));	//             ý -  þ     65
-			_rVla.append(new Vertex( new Point3d ( (double) 0.153620 , (double) 0.282374 ), new Point3d ( (double) 0.172883 , (double) 0.146078 ) ));	//             þ -  ÿ     66
-			_rVla.append(new Vertex( new Point3d ( (double) 0.172883 , (double) 0.146078 ), new Point3d ( (double) 0.234872 , (double) 0.0560834 ) ));	//             ÿ -  Ā     67
-			_rVla.append(new Vertex( new Point3d ( (double) 0.234872 , (double) 0.0560834 ), new Point3d ( (double) 0.300821 , (double) 0.0110863 ) ));	//             Ā -  ā     68
-			_rVla.append(new Vertex( new Point3d ( (double) 0.300821 , (double) 0.0110863 ), new Point3d ( (double) 0.408814 , (double) 0.0110863 ) ));	//             ā -  Ă     69
-			_rVla.append(new Vertex( new Point3d ( (double) 0.408814 , (double) 0.0110863 ), new Point3d ( (double) 0.485813 , (double) 0.0560834 ) ));	//             Ă -  ă     70
-			_rVla.append(new Vertex( new Point3d ( (double) 0.485813 , (double) 0.0560834 ), new Point3d ( (double) 0.568176 , (double) 0.144773 ) ));	//             ă -  Ą     71
+			_rVla.append(new Vertex( new Point3d ( 0.568176 , 0.144773 ), new Point3d ( 0.613096 , 0.510620 ) ));	//             ö -  ÷     58
+			_rVla.append(new Vertex( new Point3d ( 0.613096 , 0.510620 ), new Point3d ( 0.552432 , 0.598658 ) ));	//             ÷ -  ø     59
+			_rVla.append(new Vertex( new Point3d ( 0.552432 , 0.598658 ), new Point3d ( 0.486564 , 0.644307 ) ));	//             ø -  ù     60
+			_rVla.append(new Vertex( new Point3d ( 0.486564 , 0.644307 ), new Point3d ( 0.378570 , 0.644307 ) ));	//             ù -  ú     61
+			_rVla.append(new Vertex( new Point3d ( 0.378570 , 0.644307 ), new Point3d ( 0.301492 , 0.598658 ) ));	//             ú -  û     62
+			_rVla.append(new Vertex( new Point3d ( 0.301492 , 0.598658 ), new Point3d ( 0.217483 , 0.509316 ) ));	//             û -  ü     63
+			_rVla.append(new Vertex( new Point3d ( 0.217483 , 0.509316 ), new Point3d ( 0.164750 , 0.373020 ) ));	//             ü -  ý     64
+			_rVla.append(new Vertex( new Point3d ( 0.164750 , 0.373020 ), new Point3d ( 0.153620 , 0.282374 ) ));	//             ý -  þ     65
+			_rVla.append(new Vertex( new Point3d ( 0.153620 , 0.282374 ), new Point3d ( 0.172883 , 0.146078 ) ));	//             þ -  ÿ     66
+			_rVla.append(new Vertex( new Point3d ( 0.172883 , 0.146078 ), new Point3d ( 0.234872 , 0.0560834 ) ));	//             ÿ -  Ā     67
+			_rVla.append(new Vertex( new Point3d ( 0.234872 , 0.0560834 ), new Point3d ( 0.300821 , 0.0110863 ) ));	//             Ā -  ā     68
+			_rVla.append(new Vertex( new Point3d ( 0.300821 , 0.0110863 ), new Point3d ( 0.408814 , 0.0110863 ) ));	//             ā -  Ă     69
+			_rVla.append(new Vertex( new Point3d ( 0.408814 , 0.0110863 ), new Point3d ( 0.485813 , 0.0560834 ) ));	//             Ă -  ă     70
+			_rVla.append(new Vertex( new Point3d ( 0.485813 , 0.0560834 ), new Point3d ( 0.568176 , 0.144773 ) ));	//             ă -  Ą     71
 			_rV.append(_rVla);
 			_rVla = new VertexArray();
 
@@ -135,24 +135,24 @@ namespace SolriNia.Dialoge
 			//".Ö.....................................................
 			//"........................................................
 
-			_rVla.append(new Vertex( new Point3d ( (double) 0.567616 , (double) 0.000000 ), new Point3d ( (double) 0.550400 , (double) 0.000000 ) ));	//             Ö -  Ė     72
-			_rVla.append(new Vertex( new Point3d ( (double) 0.550400 , (double) 0.000000 ), new Point3d ( (double) 0.564573 , (double) 0.115428 ) ));	//             Ė -  ė     73
-			_rVla.append(new Vertex( new Point3d ( (double) 0.564573 , (double) 0.115428 ), new Point3d ( (double) 0.494005 , (double) 0.0378237 ) ));	//             ė -  Ę     74
-			_rVla.append(new Vertex( new Point3d ( (double) 0.494005 , (double) 0.0378237 ), new Point3d ( (double) 0.410505 , (double) -0.00912986 ) ));	//            Ę -  ę     75
-			_rVla.append(new Vertex( new Point3d ( (double) 0.410505 , (double) -0.00912986 ), new Point3d ( (double) 0.294165 , (double) -0.00912986 ) ));	//            ę -  Ě     76
-			_rVla.append(new Vertex( new Point3d ( (double) 0.294165 , (double) -0.00912986 ), new Point3d ( (double) 0.221674 , (double) 0.0378237 ) ));	//            Ě -  ě     77
-			_rVla.append(new Vertex( new Point3d ( (double) 0.221674 , (double) 0.0378237 ), new Point3d ( (double) 0.156914 , (double) 0.134991 ) ));	//            ě -  Ĝ     78
-			_rVla.append(new Vertex( new Point3d ( (double) 0.156914 , (double) 0.134991 ), new Point3d ( (double) 0.136003 , (double) 0.279113 ) ));	//            Ĝ -  ĝ     79
-			_rVla.append(new Vertex( new Point3d ( (double) 0.136003 , (double) 0.279113 ), new Point3d ( (double) 0.147854 , (double) 0.375629 ) ));	//            ĝ -  Ğ     80
-			_rVla.append(new Vertex( new Point3d ( (double) 0.147854 , (double) 0.375629 ), new Point3d ( (double) 0.204156 , (double) 0.519750 ) ));	//            Ğ -  ğ     81
-			_rVla.append(new Vertex( new Point3d ( (double) 0.204156 , (double) 0.519750 ), new Point3d ( (double) 0.292858 , (double) 0.617570 ) ));	//            ğ -  Ġ     82
-			_rVla.append(new Vertex( new Point3d ( (double) 0.292858 , (double) 0.617570 ), new Point3d ( (double) 0.376959 , (double) 0.665175 ) ));	//             Ġ -  ġ     83
-			_rVla.append(new Vertex( new Point3d ( (double) 0.376959 , (double) 0.665175 ), new Point3d ( (double) 0.493300 , (double) 0.665175 ) ));	//             ġ -  Ģ     84
-			_rVla.append(new Vertex( new Point3d ( (double) 0.493300 , (double) 0.665175 ), new Point3d ( (double) 0.565189 , (double) 0.617570 ) ));	//             Ģ -  ģ     85
-			_rVla.append(new Vertex( new Point3d ( (double) 0.565189 , (double) 0.617570 ), new Point3d ( (double) 0.616700 , (double) 0.539966 ) ));	//             ģ -  Ĥ     86
-			_rVla.append(new Vertex( new Point3d ( (double) 0.616700 , (double) 0.539966 ), new Point3d ( (double) 0.630792 , (double) 0.654741 ) ));	//             Ĥ -  ĥ     87
-			_rVla.append(new Vertex( new Point3d ( (double) 0.630792 , (double) 0.654741 ), new Point3d ( (double) 0.648009 , (double) 0.654741 ) ));	//             ĥ -  Ħ     88
-			_rVla.append(new Vertex( new Point3d ( (double) 0.648009 , (double) 0.654741 ), new Point3d ( (double) 0.567616 , (double) 0.000000 ) ));	//             Ħ -  ˣ     89
+			_rVla.append(new Vertex( new Point3d ( 0.567616 , 0.000000 ), new Point3d ( 0.550400 , 0.000000 ) ));	//             Ö -  Ė     72
+			_rVla.append(new Vertex( new Point3d ( 0.550400 , 0.000000 ), new Point3d ( 0.564573 , 0.115428 ) ));	//             Ė -  ė     73
+			_rVla.append(new Vertex( new Point3d ( 0.564573 , 0.115428 ), new Point3d ( 0.494005 , 0.0378237 ) ));	//             ė -  Ę     74
+			_rVla.append(new Vertex( new Point3d ( 0.494005 , 0.0378237 ), new Point3d ( 0.410505 , -0.00912986 ) ));	//            Ę -  ę     75
+			_rVla.append(new Vertex( new Point3d ( 0.410505 , -0.00912986 ), new Point3d ( 0.294165 , -0.00912986 ) ));	//            ę -  Ě     76
+			_rVla.append(new Vertex( new Point3d ( 0.294165 , -0.00912986 ), new Point3d ( 0.221674 , 0.0378237 ) ));	//            Ě -  ě     77
+			_rVla.append(new Vertex( new Point3d ( 0.221674 , 0.0378237 ), new Point3d ( 0.156914 , 0.134991 ) ));	//            ě -  Ĝ     78
+			_rVla.append(new Vertex( new Point3d ( 0.156914 , 0.134991 ), new Point3d ( 0.136003 , 0.279113 ) ));	//            Ĝ -  ĝ     79
+			_rVla.append(new Vertex( new Point3d ( 0.136003 , 0.279113 ), new Point3d ( 0.147854 , 0.375629 ) ));	//            ĝ -  Ğ     80
+			_rVla.append(new Vertex( new Point3d ( 0.147854 , 0.375629 ), new Point3d ( 0.204156 , 0.519750 ) ));	//            Ğ -  ğ     81
+			_rVla.append(new Vertex( new Point3d ( 0.204156 , 0.519750 ), new Point3d ( 0.292858 , 0.617570 ) ));	//            ğ -  Ġ     82
+			_rVla.append(new Vertex( new Point3d ( 0.292858 , 0.617570 ), new Point3d ( 0.376959 , 0.665175 ) ));	//             Ġ -  ġ     83
+			_rVla.append(new Vertex( new Point3d ( 0.376959 , 0.665175 ), new Point3d ( 0.493300 , 0.665175 ) ));	//             ġ -  Ģ     84
+			_rVla.append(new Vertex( new Point3d ( 0.493300 , 0.665175 ), new Point3d ( 0.565189 , 0.617570 ) ));	//             Ģ -  ģ     85
+			_rVla.append(new Vertex( new Point3d ( 0.565189 , 0.617570 ), new Point3d ( 0.616700 , 0.539966 ) ));	//             ģ -  Ĥ     86
+			_rVla.append(new Vertex( new Point3d ( 0.616700 , 0.539966 ), new Point3d ( 0.630792 , 0.654741 ) ));	//             Ĥ -  ĥ     87
+			_rVla.append(new Vertex( new Point3d ( 0.630792 , 0.654741 ), new Point3d ( 0.648009 , 0.654741 ) ));	//             ĥ -  Ħ     88
+			_rVla.append(new Vertex( new Point3d ( 0.648009 , 0.654741 ), new Point3d ( 0.567616 , 0.000000 ) ));	//             Ħ -  ˣ     89
 
 			// Only the last outline is appended here, because every earlier one was appended
 			// before its array was replaced.
@@ -173,9 +173,9 @@ namespace SolriNia.Dialoge
 
 			// Three segments close the triangle. Its base at y 0.338457 lies above the crossbar
 			// cut of the outer shape at 0.316936956777185, so the opening stays inside the letter.
-			_rVla.append(new Vertex( new Point3d ( (double) 0.675430 , (double) 0.338457 ), new Point3d ( (double) 0.564087 , (double) 0.952766 ) ));	//             A -  B      0
-			_rVla.append(new Vertex( new Point3d ( (double) 0.564087 , (double) 0.952766 ), new Point3d ( (double) 0.301367 , (double) 0.338457 ) ));	//             B -  C      1
-			_rVla.append(new Vertex( new Point3d ( (double) 0.301367 , (double) 0.338457 ), new Point3d ( (double) 0.675430 , (double) 0.338457 ) ));	//             C -  D      2
+			_rVla.append(new Vertex( new Point3d ( 0.675430 , 0.338457 ), new Point3d ( 0.564087 , 0.952766 ) ));	//             A -  B      0
+			_rVla.append(new Vertex( new Point3d ( 0.564087 , 0.952766 ), new Point3d ( 0.301367 , 0.338457 ) ));	//             B -  C      1
+			_rVla.append(new Vertex( new Point3d ( 0.301367 , 0.338457 ), new Point3d ( 0.675430 , 0.338457 ) ));	//             C -  D      2
 			_rV.append(_rVla);
 
 
@@ -184,14 +184,14 @@ namespace SolriNia.Dialoge
 			// The outer shape has eight segments. It starts at the lower right foot, goes through
 			// the crossbar cut and the left foot, reaches the apex at y 0.992545904889163 and
 			// comes back to the start.
-			_rVla.append(new Vertex( new Point3d ( (double) 0.75390396189816 , (double) 0.00456492963833522 ), new Point3d ( (double) 0.738415838703719 , (double) -0.00260853265322633 ) ));	//             A -  B      0
-			_rVla.append(new Vertex( new Point3d ( (double) 0.738415838703719 , (double) -0.00260853265322633 ), new Point3d ( (double) 0.679047836261556 , (double) 0.316936956777185 ) ));	//             B -  C      1
-			_rVla.append(new Vertex( new Point3d ( (double) 0.679047836261556 , (double) 0.316936956777185 ), new Point3d ( (double) 0.292463870314796 , (double) 0.316936956777185 ) ));	//             C -  D      2
-			_rVla.append(new Vertex( new Point3d ( (double) 0.292463870314796 , (double) 0.316936956777185 ), new Point3d ( (double) 0.154626111213257 , (double) -0.00260853265322633 ) ));	//             D -  E      3
-			_rVla.append(new Vertex( new Point3d ( (double) 0.154626111213257 , (double) -0.00260853265322633 ), new Point3d ( (double) 0.140899105671746 , (double) 0.00456492963834434 ) ));	//             E -  F      4
-			_rVla.append(new Vertex( new Point3d ( (double) 0.140899105671746 , (double) 0.00456492963834434 ), new Point3d ( (double) 0.563233047091086 , (double) 0.992545904889163 ) ));	//             F -  G      5
-			_rVla.append(new Vertex( new Point3d ( (double) 0.563233047091086 , (double) 0.992545904889163 ), new Point3d ( (double) 0.57470993297251 , (double) 0.992545904889163 ) ));	//             G -  H      6
-			_rVla.append(new Vertex( new Point3d ( (double) 0.57470993297251 , (double) 0.992545904889163 ), new Point3d ( (double) 0.753903961898161 , (double) 0.00456492963833522 ) ));	//             H -  I      7
+			_rVla.append(new Vertex( new Point3d ( 0.75390396189816 , 0.00456492963833522 ), new Point3d ( 0.738415838703719 , -0.00260853265322633 ) ));	//             A -  B      0
+			_rVla.append(new Vertex( new Point3d ( 0.738415838703719 , -0.00260853265322633 ), new Point3d ( 0.679047836261556 , 0.316936956777185 ) ));	//             B -  C      1
+			_rVla.append(new Vertex( new Point3d ( 0.679047836261556 , 0.316936956777185 ), new Point3d ( 0.292463870314796 , 0.316936956777185 ) ));	//             C -  D      2
+			_rVla.append(new Vertex( new Point3d ( 0.292463870314796 , 0.316936956777185 ), new Point3d ( 0.154626111213257 , -0.00260853265322633 ) ));	//             D -  E      3
+			_rVla.append(new Vertex( new Point3d ( 0.154626111213257 , -0.00260853265322633 ), new Point3d ( 0.140899105671746 , 0.00456492963834434 ) ));	//             E -  F      4
+			_rVla.append(new Vertex( new Point3d ( 0.140899105671746 , 0.00456492963834434 ), new Point3d ( 0.563233047091086 , 0.992545904889163 ) ));	//             F -  G      5
+			_rVla.append(new Vertex( new Point3d ( 0.563233047091086 , 0.992545904889163 ), new Point3d ( 0.57470993297251 , 0.992545904889163 ) ));	//             G -  H      6
+			_rVla.append(new Vertex( new Point3d ( 0.57470993297251 , 0.992545904889163 ), new Point3d ( 0.753903961898161 , 0.00456492963833522 ) ));	//             H -  I      7
 			_rV.append(_rVla);
 
 			return _rV;

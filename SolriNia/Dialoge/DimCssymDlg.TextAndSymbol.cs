@@ -626,7 +626,7 @@ namespace SolriNia.Dialoge {
 			sdimclrtPb.BackColor = cssymClrt.asColor();
 			// The colour override checkbox is set by comparing the string forms of the style
 			// colour and the resolved symbol colour, not by comparing indexes.
-			int cmp = ((object)dimstyleColor).ToString().CompareTo(((object)cssymClrt).ToString());
+			int cmp = dimstyleColor.ToString().CompareTo(cssymClrt.ToString());
 			if (cmp != 0) {
 				isSdimClrtChk.Checked = true;
 				sdimclrtPb.Enabled = true;
