@@ -1,5 +1,4 @@
-// Members of the preview drawing's helpers (area: preview drawing, branch geo) that CplDisplayImage
-// calls, written here until that area has them; at a merge one copy of each is kept.
+// Members of the preview drawing's helpers that CplDisplayImage calls.
 // Hatch patterns are read from the CAD system's pattern file (NAME.pat, else acad.pat, found by
 // Main.cpl_file_find) in its text form: "*NAME,description", then one line a line family
 // "angle, x-origin, y-origin, delta-x, delta-y [, dash …]" (dash > 0 line, < 0 gap, 0 dot).
