@@ -406,7 +406,7 @@ namespace SolriNia.Dialoge
               
 
             // Collects the axis numbers to highlight in the front preview.
-            int [] aXis=new int[]{};
+            int [] actAxes=new int[]{};
             int nBars=0;
             // NBR is the count of inner axes; axes are numbered 0 to nBars+1, with 0 and nBars+1
             // as the outer edges. For example, with 3 inner bars the edges are 0 and 4.
@@ -415,7 +415,7 @@ namespace SolriNia.Dialoge
             int nBars1=nBars+1;
             // A per-axis type is an integer, so it highlights exactly that axis.
             if (differ)
-              aXis=new int[] {(int) mullion};
+              actAxes=new int[] {(int) mullion};
             else if ("INT"==mullion as string)
               for (int i=0;i<nBars;i++) 
               {
@@ -426,7 +426,7 @@ namespace SolriNia.Dialoge
                 // longer applies to them; with nBars 3 and an override on axis 2, the result is
                 // {1,3}.
                 if (!CplArray.Contains(locallist,(object) (i+1)))
-                  aXis=CplArray.Append(aXis,i+1);
+                  actAxes=CplArray.Append(actAxes,i+1);
               }
             else 
               foreach (var i in new int[] {0,nBars1}) 
@@ -435,13 +435,13 @@ namespace SolriNia.Dialoge
                 if (frontP!=null)
                   frontP.dir(new object[] {"MULLION","DIFFER"},ref locallist);
                 if (!CplArray.Contains(locallist,(object) i))
-                  aXis=CplArray.Append(aXis,i);
+                  actAxes=CplArray.Append(actAxes,i);
               }   
 
             DataItem image=new DataItem();
             image.set("MODE","MULLION");
             image.set(new object[] {"MULLION","REL"},"AXIS");
-            image.set(new object[] {"MULLION","ACT"},aXis);
+            image.set(new object[] {"MULLION","ACT"},actAxes);
             image.set(new object[] {"MULLION","TYPE"},"INT");
             image.set(new object[] {"MULLION","MODE"},"AXIS");
             imageFront(frontP,image);
