@@ -176,7 +176,7 @@ namespace SolriNia.Dialoge {
             for(int i = 0; i < str.len(); i++) {
                // consMode 3 maps to colour 0. Other modes are shifted into bits 8 to 11, so mode 1
                // becomes 0x100.
-               color = (uint)((consMode==3? 0: consMode << 8) & 0xf00);
+               color = (uint)((consMode==3? 0: consMode << 8) & Gdx.F_INDEX);
                img.gdx().imageVl(null, (uint?)color, str.getVertexArray(i), new Color());
             }
          }
@@ -396,7 +396,7 @@ namespace SolriNia.Dialoge {
 
          // Zeichnen:
 
-         color = (uint)((consMode << 8) & 0xf00); // Foreground-Farbe
+         color = (uint)((consMode << 8) & Gdx.F_INDEX); // Foreground-Farbe
          for(int i = 0; i < imF.len(); i++) // Vordergrund
             img.gdx().imageVl(null, (uint?)color, imF.getVertexArray(i), new Color());
 
