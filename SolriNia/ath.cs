@@ -548,8 +548,8 @@ public class ath
 			      int n = Array.IndexOf(upper_list, lst[i]);
 			      // The original-case name found at the same index is removed. Both arrays are
 			      // then shortened in step, so their indexes stay aligned.
-			      n_list = (string[])CplArray.Remove(n_list, n_list[n]);
-			      upper_list = (string[])CplArray.Remove(upper_list, lst[i]);
+			      n_list = CplArray.Remove(n_list, n_list[n]);
+			      upper_list = CplArray.Remove(upper_list, lst[i]);
 		      }
 		}
 		// Sorting happens after the removals, so the indexes used above still refer to the
