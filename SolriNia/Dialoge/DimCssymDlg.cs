@@ -51,7 +51,7 @@ namespace SolriNia.Dialoge
 			cplEditProp prop = new cplEditProp();
 			prop.format = (lFormat)getFormat();
 			prop.type = cplTextBox.type.kFloat;
-			prop.flag = 1 | 2 | 4 | 64;
+			prop.flag = cplTextBox.NO_EMPTY | cplTextBox.NO_ZERO | cplTextBox.NO_NEG | cplTextBox.AUTO_PREC;
 			dimscaleTb.setEditFlags(prop);
 			dimtxtTb.setEditFlags(prop);
 			dimaszTb.setEditFlags(prop);
