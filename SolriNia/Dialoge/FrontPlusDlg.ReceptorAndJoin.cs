@@ -220,12 +220,12 @@ public partial class FrontPlusDlg :SolriNia.Basics.CplForm
 
 		if(key == "barType")
 		{
-			var tmp1 = barTypeCb.SelectedIndex;
-			var tmp2 = new Object[0];;
-			if(barTypes() != null) barTypes().getKeyList(ref tmp2);
+			var index = barTypeCb.SelectedIndex;
+			var keys = new Object[0];;
+			if(barTypes() != null) barTypes().getKeyList(ref keys);
 			// The combo index is used directly as an index into the key list, so the combo must be
 			// filled in the same key order.
-			var bar_type = (String)tmp2[tmp1];
+			var bar_type = (String)keys[index];
 			if(bar_type != bar)
 			{
 				Main.cfgSet(new Object[]{"*FRONT*", "ATTACH", "BAR_TYPE"}, bar_type);
@@ -234,10 +234,10 @@ public partial class FrontPlusDlg :SolriNia.Basics.CplForm
 		}
 		else if(key == "joinType")
 		{
-			var tmp1 = joinTypeCb.SelectedIndex;
-			var tmp2 = new Object[0];
-			if(attach_types != null) attach_types.getKeyList(ref tmp2);
-			var attach_type = (String)tmp2[tmp1];
+			var index = joinTypeCb.SelectedIndex;
+			var keys = new Object[0];
+			if(attach_types != null) attach_types.getKeyList(ref keys);
+			var attach_type = (String)keys[index];
 			Main.cfgSet(new Object[]{"*FRONT*", "JOIN", "TYPE"}, attach_type);
 			joinDefaults();
 		}
@@ -246,10 +246,10 @@ public partial class FrontPlusDlg :SolriNia.Basics.CplForm
 			var index = (Int32)contLstCb.SelectedIndex;
 			// attach_types_all and conts are indexed by the combo selection, so the combos must
 			// list these arrays in the same order.
-			var tmp1 = (Ename)attach_types_all[index];
-			if(!tmp1.Equals(cont_default))
+			var cont_new = (Ename)attach_types_all[index];
+			if(!cont_new.Equals(cont_default))
 			{
-				Main.cfgSet(new Object[]{"*FRONT*", "JOIN", "CONT"}, tmp1);
+				Main.cfgSet(new Object[]{"*FRONT*", "JOIN", "CONT"}, cont_new);
 				joinDefaults();
 			}
 		}
@@ -257,10 +257,10 @@ public partial class FrontPlusDlg :SolriNia.Basics.CplForm
 		else if(key == "adjLst")
 		{
 			var index = (Int32)adjLstCb.SelectedIndex;
-			var tmp1 = (Ename)conts[index];
-			if(!tmp1.Equals(adj_default))
+			var adj_new = (Ename)conts[index];
+			if(!adj_new.Equals(adj_default))
 			{
-				Main.cfgSet(new Object[]{"*FRONT*", "JOIN", "ADJ"}, tmp1);
+				Main.cfgSet(new Object[]{"*FRONT*", "JOIN", "ADJ"}, adj_new);
 				joinDefaults();
 			}
 		}
@@ -268,9 +268,9 @@ public partial class FrontPlusDlg :SolriNia.Basics.CplForm
 		else if(key == "cutLst")
 		{
 			var clist = new String[0];
-			var tmp2 = new Int32[cutLstLb.SelectedIndices.Count];
-			cutLstLb.SelectedIndices.CopyTo(tmp2, 0);
-			for(var cc = 0; cc < tmp2.Length; cc++) clist = CplArray.Append(clist, (String)adjs[tmp2[cc]]);
+			var selected = new Int32[cutLstLb.SelectedIndices.Count];
+			cutLstLb.SelectedIndices.CopyTo(selected, 0);
+			for(var cc = 0; cc < selected.Length; cc++) clist = CplArray.Append(clist, (String)adjs[selected[cc]]);
 			// Storing null instead of an empty array when nothing is selected.
 			Main.cfgSet(new Object[]{"*FRONT*", "JOIN", "CUT"}, (clist.Length > 0 ? clist : null));
 			joinDefaults();
