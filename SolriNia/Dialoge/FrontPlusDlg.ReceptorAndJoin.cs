@@ -243,7 +243,7 @@ public partial class FrontPlusDlg :SolriNia.Basics.CplForm
 		}
 		else if(key == "contLst")
 		{
-			var index = (Int32)contLstCb.SelectedIndex;
+			var index = contLstCb.SelectedIndex;
 			// attach_types_all and conts are indexed by the combo selection, so the combos must
 			// list these arrays in the same order.
 			var cont_new = (Ename)attach_types_all[index];
@@ -256,7 +256,7 @@ public partial class FrontPlusDlg :SolriNia.Basics.CplForm
 		else if(key == "is_cont_bgr") {}
 		else if(key == "adjLst")
 		{
-			var index = (Int32)adjLstCb.SelectedIndex;
+			var index = adjLstCb.SelectedIndex;
 			var adj_new = (Ename)conts[index];
 			if(!adj_new.Equals(adj_default))
 			{
