@@ -196,7 +196,7 @@ namespace SolriNia.Dialoge
 
 			return _rV;
 		}
-		#region addKeyMapsLits
+		#region dimLdrFromEdit
 		/// <summary>
 		/// internal function.
 		/// Loads the leader settings of the edited object into the
