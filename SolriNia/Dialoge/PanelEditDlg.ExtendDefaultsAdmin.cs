@@ -587,12 +587,12 @@ namespace SolriNia.Dialoge
 
 
             // Insulation-Button
-            string spiltString = "";
+            string layer_type = "";
             data = snn_o;
-            data.get(new object[3] { snn, "GEN", "TYPE" }, ref spiltString);
+            data.get(new object[3] { snn, "GEN", "TYPE" }, ref layer_type);
 
             // Insulation counts as active exactly when the layer's generator type is "DM".
-            if (spiltString == "DM")
+            if (layer_type == "DM")
             {
                 is_ins_chk.Checked = true;
                 insulation_btn.Enabled = true;
@@ -675,13 +675,13 @@ namespace SolriNia.Dialoge
             //---------------------------------------------------------------------------
             // COUNTRY
             //---------------------------------------------------------------------------
-            string card = "";
+            string country = "";
 
             // A country chosen in this dialog takes priority. Otherwise the global _COUNTRY
             // setting is used.
-            if (!Cpl_Net.Main.cfgGet(new object[2] { "*PANEL_EDIT*", "COUNTRY" }, ref card))
+            if (!Cpl_Net.Main.cfgGet(new object[2] { "*PANEL_EDIT*", "COUNTRY" }, ref country))
             {
-                Cpl_Net.Main.cfgGet("_COUNTRY", ref card);
+                Cpl_Net.Main.cfgGet("_COUNTRY", ref country);
             }
 
             string name = "";
@@ -769,19 +769,19 @@ namespace SolriNia.Dialoge
             {
                 // The label is re-rendered for the newly chosen country, and that choice becomes
                 // the dialog's stored country.
-                string card2 = country_cb.getCountryCode(country_cb.SelectedIndex);
+                string country2 = country_cb.getCountryCode(country_cb.SelectedIndex);
 
-                label_tb.Text = Cpl_Net.Main.bezGet(label, card2);
-                Cpl_Net.Main.cfgSet(new object[2] { "*PANEL_EDIT*", "COUNTRY" }, card2);
+                label_tb.Text = Cpl_Net.Main.bezGet(label, country2);
+                Cpl_Net.Main.cfgSet(new object[2] { "*PANEL_EDIT*", "COUNTRY" }, country2);
             }
             else if (key == "label_edit")
             {
-                string label2 = label_edit_btn.Clicked(label, card);
+                string label2 = label_edit_btn.Clicked(label, country);
 
                 // An empty result is taken as no change, so the stored label is kept.
                 if (label2.Length > 0)
                 {
-                    label_tb.Text = Cpl_Net.Main.bezGet(label2, card);
+                    label_tb.Text = Cpl_Net.Main.bezGet(label2, country);
                     label_edit_btn.Enabled = label2 != "";
 
                     fp.set(new object[2] { "", "LABEL" }, label2);
@@ -791,7 +791,7 @@ namespace SolriNia.Dialoge
             }
             else if (key == "label")
             {
-                label_tb.Validate(ref label, card);
+                label_tb.Validate(ref label, country);
                 label_edit_btn.Enabled = label != "";
 
                 fp.set(new object[2] { "", "LABEL" }, label);
@@ -849,11 +849,11 @@ namespace SolriNia.Dialoge
                 fp = Cpl_Net.DtaFilePointer.open(Cpl_Net.DtaType.kPanel_3D_0, Cpl_Net.DtaFilePointer.kReadWrite, id, null);
             }
 
-            string card = "";
+            string country = "";
 
-            if (!Cpl_Net.Main.cfgGet(new object[2] { "*PANEL_EDIT*", "COUNTRY" }, ref card))
+            if (!Cpl_Net.Main.cfgGet(new object[2] { "*PANEL_EDIT*", "COUNTRY" }, ref country))
             {
-                Cpl_Net.Main.cfgGet("_COUNTRY", ref card);
+                Cpl_Net.Main.cfgGet("_COUNTRY", ref country);
             }
 
             string lbl = "";
@@ -864,12 +864,12 @@ namespace SolriNia.Dialoge
 
             fp.lobjGet(new object[2] { "", "ORDER" }, ref order);
 
-            country_cb.selectCountry(card);
+            country_cb.selectCountry(country);
 
             name_lbl.setTxt(fp);
             prodsys_lbl.setTxt(fp);
 
-            label_tb.Text = Cpl_Net.Main.bezGet(lbl, card);
+            label_tb.Text = Cpl_Net.Main.bezGet(lbl, country);
             label_edit_btn.Enabled = lbl.Length > 0;
 
             order_tb.Text = order;

@@ -223,10 +223,10 @@ namespace SolriNia.Dialoge
 					SNs.get(sn - 1,"SEAL","NAME",ref seal_name);
 				  }
 
-				int tarSzm = 0;
-				seal_lst.get(seal_name,"SZR",ref tarSzm);
+				int seal_szr = 0;
+				seal_lst.get(seal_name,"SZR",ref seal_szr);
 
-				if(tarSzm==2)
+				if(seal_szr==2)
 				  {
 					string assoc = "";
 					seal_lst.get(seal_name,"ASSOC",ref assoc);

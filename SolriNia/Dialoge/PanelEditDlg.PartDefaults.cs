@@ -199,15 +199,15 @@ namespace SolriNia.Dialoge {
          // converted.
          if (sheet_dfp!=null) sheet_dfp.set("D",ref_d_sum);
          string ref_str = "";
-         double xxx = ref_d_sum;
-         Main.acad_unit_cv(ref xxx,file_unit);
-         Methods.LabelFormatVal(ref ref_str,xxx,"kFloat",1,Main.lunits(),false);
+         double d_in_unit = ref_d_sum;
+         Main.acad_unit_cv(ref d_in_unit,file_unit);
+         Methods.LabelFormatVal(ref ref_str,d_in_unit,"kFloat",1,Main.lunits(),false);
          gd_lbl.Text = ref_str;
          if (ref_d_sum!=ref_ds_sum) {
             ref_str = "";
-            double yyy = ref_ds_sum;
-            Main.acad_unit_cv(ref yyy,file_unit);
-            Methods.LabelFormatVal(ref ref_str,yyy,"kFloat",1,Main.lunits(),false);
+            double ds_in_unit = ref_ds_sum;
+            Main.acad_unit_cv(ref ds_in_unit,file_unit);
+            Methods.LabelFormatVal(ref ref_str,ds_in_unit,"kFloat",1,Main.lunits(),false);
             gds_lbl.Text = ref_str;
          }
          else

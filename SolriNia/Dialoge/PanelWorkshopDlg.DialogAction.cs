@@ -272,9 +272,9 @@ namespace SolriNia.Dialoge {
             // Part counts are always read from the POSITION node, whichever mode is active. joblen
             // is the sum of REF key counts, for example 3 + 5 = 8 parts for two selected orders.
             sel1 = sel1.Append(org.IndexOf(item));
-            DataItem xnd = new DataItem(); xnd = Main.cfgGet(new object[] { "*PANEL_EXT*", "POSITION", item, "REF" });
-            if(xnd != null) {
-              object[] key = new object[0]; xnd.getKeyList(ref key); joblen += key.Length;
+            DataItem pos_ref = new DataItem(); pos_ref = Main.cfgGet(new object[] { "*PANEL_EXT*", "POSITION", item, "REF" });
+            if(pos_ref != null) {
+              object[] key = new object[0]; pos_ref.getKeyList(ref key); joblen += key.Length;
             }
           }
           lb_bt_lst.Items.Clear();
@@ -332,10 +332,10 @@ namespace SolriNia.Dialoge {
           }
 
           // ===============================================
-          Ename elike = Main.buildObjProject(eroot);
+          Ename project = Main.buildObjProject(eroot);
           // buildObjProject returns a different entity when the build was derived from a project.
           // The warning then tells the user that quantities follow the chosen sub-order.
-          if( ! elike.Equals(eroot)) {
+          if( ! project.Equals(eroot)) {
             error_tagging_pb.Visible = error_tagging_lbl.Visible = true;
             error_tagging_lbl.Text = Main.getMsg("", "Stückzahl entsprechend dem gewählten Teilauftrag");
           }

@@ -20,12 +20,12 @@ namespace SolriNia.Dialoge
             m_defaults_is_running = true;
 
 
-            Ename ste = new Ename();
+            Ename stair_ent = new Ename();
             DtaFilePointer dir_FP = new DtaFilePointer();
             // Without a stair being edited, the file pointer stays unopened and all reads below
             // keep their initial defaults.
-            if (Main.editObj(ref ste, "STAIR"))
-                dir_FP = DtaFilePointer.open(DtaType.kStairSeg, DtaFilePointer.kReadWrite, ste, null);
+            if (Main.editObj(ref stair_ent, "STAIR"))
+                dir_FP = DtaFilePointer.open(DtaType.kStairSeg, DtaFilePointer.kReadWrite, stair_ent, null);
 
             DataItem cfg_obj = Main.cfgGet("*STAIR*");
 
@@ -506,8 +506,8 @@ namespace SolriNia.Dialoge
                 arrive_cb_1.Enabled = true;
                 arrive_btn_1.Enabled = true;
 
-                string leadXX_var = "0";
-                dir_FP.lobjGet(new object[] { "DEFAULT", "BEAM", stair_beam_mod, "LEAD" }, ref leadXX_var);
+                string lead = "0";
+                dir_FP.lobjGet(new object[] { "DEFAULT", "BEAM", stair_beam_mod, "LEAD" }, ref lead);
 
                 object[] prev_lvl = {};
 			    if (dir_FP != null) {
@@ -524,7 +524,7 @@ namespace SolriNia.Dialoge
 			    // A floor before the first flight is offered the joint styles of a wall, so
 			    // "FLOOR" is mapped to "WALL" before the lookup.
 			    prev_style = prev_style == "FLOOR" ? "WALL" : prev_style;
-			    DataItem depart_item = ath_stair_beam_join_styles(stair_beam_mod, leadXX_var, "DEPART", prev_style);
+			    DataItem depart_item = ath_stair_beam_join_styles(stair_beam_mod, lead, "DEPART", prev_style);
 
 			    string depart_style = "";
 				dir_FP.lobjGet(new object[] { "C", act_lvl, "BEAM", stair_beam_mod, "DEPART", "STYLE" }, ref depart_style);
@@ -542,7 +542,7 @@ namespace SolriNia.Dialoge
 			    else
 				    dir_FP.lobjGet(new object[] { "DEFAULT", "PLATFORM", "CONS" }, ref next_style);
 			
-			    DataItem arrive_item = ath_stair_beam_join_styles(stair_beam_mod, leadXX_var, "ARRIVE", next_style);
+			    DataItem arrive_item = ath_stair_beam_join_styles(stair_beam_mod, lead, "ARRIVE", next_style);
 
 			    string arrive_style = "";
 				dir_FP.lobjGet(new object[] { "C", act_lvl, "BEAM", stair_beam_mod, "ARRIVE", "STYLE" }, ref arrive_style);

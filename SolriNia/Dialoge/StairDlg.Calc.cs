@@ -343,8 +343,8 @@ namespace SolriNia.Dialoge
 					Cpl_Net.VertexArray vlInnerSteps = null;
 					Cpl_Net.VertexArray vlOuterSteps = null;
 					Cpl_Net.VertexArray vlOutlineStep = null;
-					double department = 0.0;
-					double dzdx = 0.0;
+					double partWidth = 0.0;
+					double partDepth = 0.0;
 					Cpl_Net.Point3d pt = null;
 					double stepOfStep = 0.0;
 					bool isInter = false;
@@ -402,12 +402,12 @@ namespace SolriNia.Dialoge
 									"C",
 									iStep,
 									"INPUT",
-									"WIDTH"}, ref department);
+									"WIDTH"}, ref partWidth);
 						obj.lobjGet(new object[] {
 									"C",
 									iStep,
 									"INPUT",
-									"DEPTH"}, ref dzdx);
+									"DEPTH"}, ref partDepth);
 						if ((blanding != false)) {
 							Cpl_Net.Vector3d vxOffset = new Cpl_Net.Vector3d(widthPrevLeft, 0.0);
 							outl = new Cpl_Net.VertexArray(outlInput);
@@ -509,8 +509,8 @@ namespace SolriNia.Dialoge
 						vlRight = new Cpl_Net.VertexArray(outl.getVertex(1));
 						vlInnerArrive = new Cpl_Net.VertexArray(vlLeft);
 						vlOuterArrive = new Cpl_Net.VertexArray(vlRight);
-						department = platformWidth;
-						dzdx = depth;
+						partWidth = platformWidth;
+						partDepth = depth;
 						if ((blanding != false)) {
 							vlOutlineStep = new Cpl_Net.VertexArray(outl);
 							if ((bStep != false)) {
@@ -552,15 +552,15 @@ namespace SolriNia.Dialoge
 					else if (((ctype == "SPINDLE") 
 								|| (ctype == "SPIRAL"))) {
 						double radius = 0.0;
-						string sthis = "";
+						string neighbour_type = "";
 						// The turning radius comes from a spiral beside the platform, first the
 						// previous part and then the next. If neither is a spiral, it comes from
 						// the defaults. A SPINDLE platform uses its own step value instead.
 						if ((obj.lobjGet(new object[] {
 									"C",
 									(iStep - 1),
-									"TYPE"}, ref sthis) 
-									&& (sthis == "SPIRAL"))) {
+									"TYPE"}, ref neighbour_type) 
+									&& (neighbour_type == "SPIRAL"))) {
 							obj.lobjGet(new object[] {
 										"C",
 										(iStep - 1),
@@ -570,7 +570,7 @@ namespace SolriNia.Dialoge
 							if ((obj.lobjGet(new object[] {
 										"C",
 										(iStep + 1),
-										"TYPE"}, ref sthis) && (sthis == "SPIRAL"))) {
+										"TYPE"}, ref neighbour_type) && (neighbour_type == "SPIRAL"))) {
 								obj.lobjGet(new object[] {
 											"C",
 											(iStep + 1),
@@ -677,8 +677,8 @@ namespace SolriNia.Dialoge
 						// Width and depth of the part are the sizes of the outline's bounding box
 						// along the local axes.
 						outl.extents(ref extMin, ref extMax);
-						department = (extMax.x - extMin.x);
-						dzdx = (extMax.y - extMin.y);
+						partWidth = (extMax.x - extMin.x);
+						partDepth = (extMax.y - extMin.y);
 						if ((blanding != false)) {
 							vlLeft.offset((-widthPrevLeft));
 							vlRight.offset(widthPrevRight);
@@ -801,8 +801,8 @@ namespace SolriNia.Dialoge
 							mtx.setCoordSystem(((blanding) 
 											? Cpl_Net.Main.polar(vtxOut, dp1, widthNextLeft) 
 											: new Cpl_Net.Point3d(vtxOut)).transformBy(mtxOld), vx, vy, vz);
-							department = Cpl_Net.Main.gVlExtmaxX(outl, dp0);
-							dzdx = Cpl_Net.Main.gVlExtmaxY(outl, dp0);
+							partWidth = Cpl_Net.Main.gVlExtmaxX(outl, dp0);
+							partDepth = Cpl_Net.Main.gVlExtmaxY(outl, dp0);
 							// The left side line is taken from outline edges that move along with
 							// the stairwell insertion, hence the index shift of one.
 							vlLeft = new Cpl_Net.VertexArray(outl.getVertex(((bstair) ? 3 : 2)));
@@ -924,8 +924,8 @@ namespace SolriNia.Dialoge
 							mtx.setCoordSystem(((blanding) 
 											? Cpl_Net.Main.polar(end1, -Cpl_Net.Main.gAng((3.141592653589793 - dp1)), widthNextLeft) 
 											: new Cpl_Net.Point3d(end1)).transformBy(mtxOld), vx, vy, vz);
-							department = Cpl_Net.Main.gVlExtmaxX(outl, dp0);
-							dzdx = Cpl_Net.Main.gVlExtmaxY(outl, dp0);
+							partWidth = Cpl_Net.Main.gVlExtmaxX(outl, dp0);
+							partDepth = Cpl_Net.Main.gVlExtmaxY(outl, dp0);
 							if (((bstair != false) 
 										&& (bStep != false))) {
 								vlLeft = new Cpl_Net.VertexArray(outl.getVertex(4).revert());
@@ -1077,8 +1077,8 @@ namespace SolriNia.Dialoge
 							mtx.setCoordSystem(((blanding) 
 											? Cpl_Net.Main.polar(vtxOut, dp01, widthNextLeft) 
 											: new Cpl_Net.Point3d(vtxOut)).transformBy(mtxOld), vx, vy, vz);
-							department = Cpl_Net.Main.gVlExtmaxX(outl, dp0);
-							dzdx = Cpl_Net.Main.gVlExtmaxY(outl, dp0);
+							partWidth = Cpl_Net.Main.gVlExtmaxX(outl, dp0);
+							partDepth = Cpl_Net.Main.gVlExtmaxY(outl, dp0);
 							vlRight = new Cpl_Net.VertexArray(outl.getVertex(1));
 							vlLeft = new Cpl_Net.VertexArray(outl.getVertex(3));
 							vlLeft.append(outl.getVertex(4));
@@ -1211,8 +1211,8 @@ namespace SolriNia.Dialoge
 							mtx.setCoordSystem(((blanding) 
 											? Cpl_Net.Main.polar(vtxIn, dp01, -widthNextLeft) 
 											: new Cpl_Net.Point3d(vtxIn)).transformBy(mtxOld), vx, vy, vz);
-							department = Cpl_Net.Main.gVlExtmaxX(outl, dp0);
-							dzdx = Cpl_Net.Main.gVlExtmaxY(outl, dp0);
+							partWidth = Cpl_Net.Main.gVlExtmaxX(outl, dp0);
+							partDepth = Cpl_Net.Main.gVlExtmaxY(outl, dp0);
 							vlLeft = new Cpl_Net.VertexArray(outl.getVertex(-1).revert());
 							vlRight = new Cpl_Net.VertexArray(outl.getVertex(1));
 							vlRight.append(outl.getVertex(2));
@@ -1305,8 +1305,8 @@ namespace SolriNia.Dialoge
 									"RIGHT",
 									"VL"}, vlOuterArrive);
 					}
-					itStep.set("WIDTH", department);
-					itStep.set("DEPTH", dzdx);
+					itStep.set("WIDTH", partWidth);
+					itStep.set("DEPTH", partDepth);
 					itStep.set(new string[] {
 								"END",
 								"HEIGHT"}, height);

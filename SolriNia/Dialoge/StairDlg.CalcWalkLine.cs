@@ -21,18 +21,18 @@ namespace SolriNia.Dialoge {
 			VertexArray vl;
 
 			double walk_d = 0.0;
-			string walip = "";
+			string walk_rel = "";
 			bool walip_hr = false;
 
 			obj.lobjGet ( new string[] { "DEFAULT", "COURSE", "WALK_D" } , ref walk_d );
-			obj.lobjGet ( new string[] { "DEFAULT", "COURSE", "WALK_REL" } , ref walip );
+			obj.lobjGet ( new string[] { "DEFAULT", "COURSE", "WALK_REL" } , ref walk_rel );
 			obj.lobjGet ( new string[] { "DEFAULT", "COURSE", "WALK_HR" } , ref walip_hr );
 
 			string rside = side;
 
 			// Unless WALK_REL is "I", the walk distance is measured from the opposite outline, so
 			// LEFT and RIGHT swap; other side values are left as they are.
-			if ( walip != "I" ) {
+			if ( walk_rel != "I" ) {
 				if ( side == "LEFT" )
 					rside = "RIGHT";
 				else if ( side == "RIGHT" )

@@ -27,10 +27,10 @@ namespace SolriNia.Dialoge
 		{
 			m_defaults_is_running = true;
 
-			Ename	xeObj = new Ename();
+			Ename	stair_ent = new Ename();
 			DtaFilePointer	xp = new DtaFilePointer();
 
-			if (Main.editObj(ref xeObj, "STAIR")) xp = DtaFilePointer.open(DtaType.DIMENSION, DtaFilePointer.kReadWrite, xeObj, null);
+			if (Main.editObj(ref stair_ent, "STAIR")) xp = DtaFilePointer.open(DtaType.DIMENSION, DtaFilePointer.kReadWrite, stair_ent, null);
 
 			Object[]	cs = new Object[0];
 			if (xp.dir("C", ref cs)) Array.Sort(cs);
@@ -144,9 +144,9 @@ namespace SolriNia.Dialoge
 			string	sides = cpl_stair_segment_sides(xp, act);
 
 			// LOD
-			string	lod = "";
-			xp.lobjGet(new object[] { "C", act, "BEAM", "MOUNT" }, ref lod);
-			bool is_string = ("STRING" == lod);
+			string	mount = "";
+			xp.lobjGet(new object[] { "C", act, "BEAM", "MOUNT" }, ref mount);
+			bool is_string = ("STRING" == mount);
 
 			// Incision
 			double	inc_start = 0;
@@ -438,10 +438,10 @@ namespace SolriNia.Dialoge
 		/// </summary>
 		private void ath_stair_main_clst_defaults() 
 		{
-			Ename	xeObj = new Ename();
+			Ename	stair_ent = new Ename();
 			DtaFilePointer	xp = new DtaFilePointer();
 
-			if (Main.editObj(ref xeObj, "STAIR")) xp = DtaFilePointer.open(DtaType.DIMENSION, DtaFilePointer.kReadWrite, xeObj, null);
+			if (Main.editObj(ref stair_ent, "STAIR")) xp = DtaFilePointer.open(DtaType.DIMENSION, DtaFilePointer.kReadWrite, stair_ent, null);
 
 			Object[]	cs = new Object[0];
 			if (xp.dir("C", ref cs)) Array.Sort(cs);

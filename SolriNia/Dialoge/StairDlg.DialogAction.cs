@@ -189,15 +189,15 @@ namespace SolriNia.Dialoge
       if(Main.editObj(ref stair_ent, "STAIR"))
         stair_fil = DtaFilePointer.open(DtaType.DW_STAR, DtaFilePointer.kReadWrite, stair_ent, null);
 
-      String ter = "";
-      Main.cfgGet(new object[] { "*STAIR*", "MODE" }, ref ter);
+      String mode = "";
+      Main.cfgGet(new object[] { "*STAIR*", "MODE" }, ref mode);
       //------------------------------------------------------------------------
       // view...
       String view = "";
       bool view_is_set = false;
       // Must match the mode split used when the view is stored, or the preview reads the other
       // mode's direction.
-      if(ter == "COURSE" || ter == "PLATFORM" || ter == "OUTPUT" || ter == "ADMIN")
+      if(mode == "COURSE" || mode == "PLATFORM" || mode == "OUTPUT" || mode == "ADMIN")
       {
         view_is_set = Main.cfgGet(new object[] { "*STAIR*", "VIEW" }, ref view);
       }
@@ -210,7 +210,7 @@ namespace SolriNia.Dialoge
       {
         // With no stored view, plan-type modes fall back to "0" and all others to "CS", the same
         // values the default and CS buttons write.
-        view = (ter == "COURSE" || ter == "PLATFORM" || ter == "OUTPUT" || ter == "ADMIN") ? "0" : "CS";
+        view = (mode == "COURSE" || mode == "PLATFORM" || mode == "OUTPUT" || mode == "ADMIN") ? "0" : "CS";
       }
 
       // act...
@@ -223,7 +223,7 @@ namespace SolriNia.Dialoge
       Main.cfgGet(new object[] { "*STAIR*", "ACT" }, ref client);
       Main.cfgSet(new object[] { "*STAIR*", "ACT" }, client);
 
-      ath_stair_view_image(ter);
+      ath_stair_view_image(mode);
       
       // object label...
       obj_label_lbl.Text = Main.lobjLabel(stair_ent, "-1");

@@ -43,15 +43,15 @@ namespace SolriNia.Dialoge
             if (dat != null) dat.get("ACT", ref preset);
 
             // FRs
-            object[] prees = new object[] {};
+            object[] presets = new object[] {};
             // The stored "P" entries are sorted so that the last element is the highest one. If
             // the configured preset is not among them, the highest stored preset is used instead;
             // with no stored entries the configured value is kept.
-            if (ptth.dir("P", ref prees))
-                Array.Sort(prees);
+            if (ptth.dir("P", ref presets))
+                Array.Sort(presets);
             // Example: stored {3, 1, 2} and configured 5 sorts to {1, 2, 3}, so preset becomes 3.
-            if (prees.Length > 0 && !CplArray.Contains(prees, preset))
-                preset = (int)prees[prees.Length - 1];
+            if (presets.Length > 0 && !CplArray.Contains(presets, preset))
+                preset = (int)presets[presets.Length - 1];
 
             //-----------------------------------------------------------------------
             // Vorgabe Tragwerkmodus lesen

@@ -226,8 +226,8 @@ namespace SolriNia.Dialoge
 				calc2.get(new object[]{"C",act,"PROP","ANG"},ref step);
 
 				// Moves the landing back by one tread angle taken from the calculated PROP ANG.
-				double ojx = landing_dir - 1.0 * step;
-				fp.lobjSet(new object[]{"C",act,"LANDING",landing_key,"ANGLE"},ojx);
+				double new_angle = landing_dir - 1.0 * step;
+				fp.lobjSet(new object[]{"C",act,"LANDING",landing_key,"ANGLE"},new_angle);
 				ath_stair_main_spindle_defaults();
 			}
 			else if (key=="landing+")
@@ -238,8 +238,8 @@ namespace SolriNia.Dialoge
 
 				// Moves the landing forward by 1.1 tread angles. With a step of 0.2 rad, ANGLE
 				// goes from 1.0 to 1.22.
-				double ojx = landing_dir+ 1.1 * step;
-				fp.lobjSet(new object[]{"C",act,"LANDING",landing_key,"ANGLE"},ojx);
+				double new_angle = landing_dir+ 1.1 * step;
+				fp.lobjSet(new object[]{"C",act,"LANDING",landing_key,"ANGLE"},new_angle);
 				ath_stair_main_spindle_defaults();
 			}
 
@@ -573,8 +573,8 @@ namespace SolriNia.Dialoge
 				double step = 0.0;
 				calc2.get(new object[]{"C",act,"PROP","ANG"},ref step);
 
-				double ojx = landing_dir - 1.0 * step;
-				fp.lobjSet(new object[]{"C",act,"LANDING",landing_key,"ANGLE"},ojx);
+				double new_angle = landing_dir - 1.0 * step;
+				fp.lobjSet(new object[]{"C",act,"LANDING",landing_key,"ANGLE"},new_angle);
 				ath_stair_main_spiral_defaults();
 			}
 			else if (key=="landing+")
@@ -583,8 +583,8 @@ namespace SolriNia.Dialoge
 				double step = 0.0;
 				calc2.get(new object[]{"C",act,"PROP","ANG"},ref step);
 
-				double ojx = landing_dir+ 1.1 * step;
-				fp.lobjSet(new object[]{"C",act,"LANDING",landing_key,"ANGLE"},ojx);
+				double new_angle = landing_dir+ 1.1 * step;
+				fp.lobjSet(new object[]{"C",act,"LANDING",landing_key,"ANGLE"},new_angle);
 				ath_stair_main_spiral_defaults();
 			}
 
