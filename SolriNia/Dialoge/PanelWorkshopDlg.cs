@@ -264,7 +264,7 @@ namespace SolriNia.Dialoge
 			// The "BUILD" entry of "*PANEL_EXT*" picks between two layouts. When it cannot be
 			// read, the dialog shows only the part list, full width and disabled. When it can be
 			// read, the tag/position choice and a second list are shown beside it.
-			if (!Main.cfgGet((object)new object[] { "*PANEL_EXT*", "BUILD" }, ref en))
+			if (!Main.cfgGet(new object[] { "*PANEL_EXT*", "BUILD" }, ref en))
 			{
 				// Without the tagging/position radios there is nothing to switch, so the list gets
 				// the space they and lb_tag_pos would take. It starts at Y 16 instead of 42 and is
@@ -305,7 +305,7 @@ namespace SolriNia.Dialoge
 			string bez3 = "";
 			// An unset or unknown mode, like "DRAWING", matches no defaults case and leaves only
 			// the general defaults in place.
-			Main.cfgGet((object)new object[] { "*PANEL_EXT*", "MODE" }, ref bez3);
+			Main.cfgGet(new object[] { "*PANEL_EXT*", "MODE" }, ref bez3);
 			switch (bez3)
 			{
 				case "DIM":

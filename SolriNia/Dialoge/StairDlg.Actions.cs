@@ -134,7 +134,7 @@ namespace SolriNia.Dialoge
 					ComboBox cb = mode == "STRING" ? (dep ? depart_style_cb : arrive_style_cb) : mode == "GIRDER" ? (dep ? depart_style2_cb : arrive_style2_cb) : (dep ? depart_style3_cb : arrive_style3_cb);
 					object[] list = new object[0];
 					if (pool != null) pool.getKeyList(ref list);
-					list = CplArray.Remove(list, (string)"");
+					list = CplArray.Remove(list, "");
 					string old = "";
 					ptr.lobjGet(new object[] { "DEFAULT", "BEAM", mode, dep ? "DEPART" : "ARRIVE", "STYLE" }, ref old);
 					if (cb.SelectedIndex >= 0 && cb.SelectedIndex < list.Length && (string)list[cb.SelectedIndex] != old)

@@ -306,7 +306,7 @@ namespace SolriNia.Dialoge
           object[] list = new object[0] ;
           if (depart_list != null)
             depart_list.getKeyList (ref list) ;
-          list = CplArray.Remove(list, (string)"") ;
+          list = CplArray.Remove(list, "") ;
           string style = "" ;
           if (list != null && list.Length > k)
             style = (string)list[k] ;
@@ -337,7 +337,7 @@ namespace SolriNia.Dialoge
           object[] list = new object[0] ;
           if (arrive_list != null)
             arrive_list.getKeyList (ref list) ;
-          list = CplArray.Remove(list, (string)"") ;
+          list = CplArray.Remove(list, "") ;
           string style = "" ;
           if (list != null && list.Length > k)
             style = (string)list[k] ;
@@ -462,7 +462,7 @@ namespace SolriNia.Dialoge
           object[] list = new object[0] ;
           if (depart_list != null)
             depart_list.getKeyList (ref list) ;
-          list = CplArray.Remove(list, (string)"") ;
+          list = CplArray.Remove(list, "") ;
           string style = "" ;
           if (list != null && list.Length > k)
             style = (string)list[k] ;
@@ -489,7 +489,7 @@ namespace SolriNia.Dialoge
           object[] list = new object[0] ;
           if (arrive_list != null)
             arrive_list.getKeyList (ref list) ;
-          list = CplArray.Remove(list, (string)"") ;
+          list = CplArray.Remove(list, "") ;
           string style = "" ;
           if (list != null && list.Length > k)
             style = (string)list[k] ;
@@ -570,7 +570,7 @@ namespace SolriNia.Dialoge
           object[] list = new object[0] ;
           if (depart_list != null)
             depart_list.getKeyList (ref list) ;
-          list = CplArray.Remove(list, (string)"") ;
+          list = CplArray.Remove(list, "") ;
           string style = "" ;
           if (list != null && list.Length > k)
             style = (string)list[k] ;
@@ -597,7 +597,7 @@ namespace SolriNia.Dialoge
           object[] list = new object[0] ;
           if (arrive_list != null)
             arrive_list.getKeyList (ref list) ;
-          list = CplArray.Remove(list, (string)"") ;
+          list = CplArray.Remove(list, "") ;
           string style = "" ;
           if (list != null && list.Length > k)
             style = (string)list[k] ;

@@ -445,7 +445,7 @@ namespace SolriNia.Dialoge {
                 }
 
                 // ACT FEATURE ///////////////
-                if (act.HasValue && carr[i].GetType() == typeof(int) && (int)carr[i] == (int)act.Value) {
+                if (act.HasValue && carr[i].GetType() == typeof(int) && (int)carr[i] == act.Value) {
                     if (mode == "COURSE") {
                         if (course_mode == "PLATFORM") {
                             if (cobj.get("OUTL", ref la)) gdx.imageVl(null, info_flg, la.transformBy(mtx));

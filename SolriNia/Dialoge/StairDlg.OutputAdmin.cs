@@ -562,7 +562,7 @@ namespace SolriNia.Dialoge
             name_lbl.setTxt(item);
             prodsys_lbl.setTxt(item);
             stair_order_tb.Text = order;
-            stair_label_tb.Text = Main.bezGet(label, (string)country);
+            stair_label_tb.Text = Main.bezGet(label, country);
 
             object[] platform_list0 = new object[0];
             item.dir("P", ref platform_list0);
