@@ -605,10 +605,10 @@ namespace SolriNia.Dialoge
 							vtx0.x += (radius + ((blanding) 
 											? widthPrevRight 
 											: 0.0));
-							vtxOut = Cpl_Net.Main.polar(vtx0, (3.141592653589793 - dir), (radius + ((blanding) 
+							vtxOut = Cpl_Net.Main.polar(vtx0, (Math.PI - dir), (radius + ((blanding) 
 											? widthPrevRight 
 											: 0.0)));
-							vtxIn = Cpl_Net.Main.polar(vtx0, (3.141592653589793 - dir), ((radius + ((blanding) 
+							vtxIn = Cpl_Net.Main.polar(vtx0, (Math.PI - dir), ((radius + ((blanding) 
 												? widthPrevRight 
 												: 0.0)) 
 											+ platformWidth));
@@ -667,7 +667,7 @@ namespace SolriNia.Dialoge
 						// left beam width, so the next part starts at its beam edge.
 						mtx.setCoordSystem(((blanding) 
 										? Cpl_Net.Main.polar(vtxIn, (((bright) 
-														? (3.141592653589793 - dir) 
+														? (Math.PI - dir) 
 														: dir)), ((bright) 
 														? widthNextLeft 
 														: (-widthNextLeft))) 
@@ -922,7 +922,7 @@ namespace SolriNia.Dialoge
 							Cpl_Net.Vector3d vz = new Cpl_Net.Vector3d(Cpl_Net.Vector3d.kZAxis);
 							Cpl_Net.Vector3d vy = vz.multiply(vx).normalize();
 							mtx.setCoordSystem(((blanding) 
-											? Cpl_Net.Main.polar(end1, -Cpl_Net.Main.gAng((3.141592653589793 - dp1)), widthNextLeft) 
+											? Cpl_Net.Main.polar(end1, -Cpl_Net.Main.gAng((Math.PI - dp1)), widthNextLeft) 
 											: new Cpl_Net.Point3d(end1)).transformBy(mtxOld), vx, vy, vz);
 							partWidth = Cpl_Net.Main.gVlExtmaxX(outl, dp0);
 							partDepth = Cpl_Net.Main.gVlExtmaxY(outl, dp0);
@@ -1008,7 +1008,7 @@ namespace SolriNia.Dialoge
 							// The far edge runs at half the turning angle (dp0), so the platform
 							// is split evenly between the entry and the exit direction.
 							double dp0 = Cpl_Net.Main.gAng((1.5707963267948966 - (0.5 * dir)));
-							double dp01 = Cpl_Net.Main.gAng((3.141592653589793 - dir));
+							double dp01 = Cpl_Net.Main.gAng((Math.PI - dir));
 							double dp1 = Cpl_Net.Main.gAng((1.5707963267948966 - dir));
 							Cpl_Net.Point3d end1 = new Cpl_Net.Point3d(step00);
 							Cpl_Net.Point3d end0 = new Cpl_Net.Point3d(end1);

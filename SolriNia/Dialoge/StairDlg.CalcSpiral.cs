@@ -100,23 +100,23 @@ namespace SolriNia.Dialoge
                 // On the right-hand side the bulge is negated and the angles are mirrored about
                 // pi, so the arcs turn the other way around ptcr.
                 var bl = -gAngBulg(0.5 * ang);
-                var p1 = polar(ptcr, 3.141592653589793 - 0.5*ang, rc);
-                var p2 = polar(ptcr, 3.141592653589793 - 1.0*ang, rc);
+                var p1 = polar(ptcr, Math.PI - 0.5*ang, rc);
+                var p2 = polar(ptcr, Math.PI - 1.0*ang, rc);
                 vl0_right = new VertexArray(new Vertex(pts, p1, bl));
                 vl0_right.append(p2, bl);
 
-                var p3 = polar(ptcr, 3.141592653589793 - 0.5*ang, rc + beam_w_stroke);
-                var p4 = polar(ptcr, 3.141592653589793 - 1.0*ang, rc + beam_w_stroke);
+                var p3 = polar(ptcr, Math.PI - 0.5*ang, rc + beam_w_stroke);
+                var p4 = polar(ptcr, Math.PI - 1.0*ang, rc + beam_w_stroke);
                 vl0_left = new VertexArray(new Vertex(ptc, p3, bl));
                 vl0_left.append(p4, bl);
 
-                var p5 = polar(ptcr, 3.141592653589793 - 0.5*ang, rc + beam_w_right);
-                var p6 = polar(ptcr, 3.141592653589793 - 1.0*ang, rc + beam_w_right);
+                var p5 = polar(ptcr, Math.PI - 0.5*ang, rc + beam_w_right);
+                var p6 = polar(ptcr, Math.PI - 1.0*ang, rc + beam_w_right);
                 outl_right.append(new Vertex(ptr1, p5, bl));
                 outl_right.append(p6, bl);
 
-                var p7 = polar(ptcr, 3.141592653589793 - 0.5*ang, rc + beam_w_stroke - beam_w_left);
-                var p8 = polar(ptcr, 3.141592653589793 - 1.0*ang, rc + beam_w_stroke - beam_w_left);
+                var p7 = polar(ptcr, Math.PI - 0.5*ang, rc + beam_w_stroke - beam_w_left);
+                var p8 = polar(ptcr, Math.PI - 1.0*ang, rc + beam_w_stroke - beam_w_left);
                 outl_left.append(new Vertex(ptl1, p7, bl));
                 outl_left.append(p8, bl);
             }
@@ -201,8 +201,8 @@ namespace SolriNia.Dialoge
                 svo = (int)(plat_alpha / p_ang);
                 var popang = svo * p_ang;
                 
-                var par1 = new Vertex(ptcr, polar(ptcr, beam_is_right ? (3.141592653589793 - popang) : (popang), ptcofs));
-                var par2 = new Vertex(ptcr, polar(ptcr, beam_is_right ? (3.141592653589793 - (popang + plat_angle)) : (popang + plat_angle), ptcofs));
+                var par1 = new Vertex(ptcr, polar(ptcr, beam_is_right ? (Math.PI - popang) : (popang), ptcofs));
+                var par2 = new Vertex(ptcr, polar(ptcr, beam_is_right ? (Math.PI - (popang + plat_angle)) : (popang + plat_angle), ptcofs));
 
                 var poin1 = walk.intersectWith(new VertexArray(par1), VertexIntFlag.OnPolygon).getPt(0);
                 var poin2 = walk.intersectWith(new VertexArray(par2), VertexIntFlag.OnPolygon).getPt(0);
