@@ -37,11 +37,9 @@ namespace SolriNia.Dialoge
 
             Cpl_Net.lUnit units = Cpl_Net.lUnit.kUnitless;
 
-            Cpl_Net.DtaFilePointer panel_w = panel;
-
             // If the panel has no INSUNIT of its own, the drawing's unit is used for the grid
             // column.
-            if (!panel_w.lobjGet(new object[2] { "", "INSUNIT" }, ref units))
+            if (!panel.lobjGet(new object[2] { "", "INSUNIT" }, ref units))
             {
                 units = Cpl_Net.Main.acadUnitGet();
             }
@@ -104,10 +102,8 @@ namespace SolriNia.Dialoge
                 seal_o2 = new Cpl_Net.DataItem();
             }
 
-            Cpl_Net.DataItem seal_o3 = seal_o2;
-
             string seal = "";
-            seal_o3.get("TYPE", ref seal);
+            seal_o2.get("TYPE", ref seal);
             // A stored seal type of "NUL" is treated the same as no seal.
             seal = (seal != "NUL") ? seal : "";
 

@@ -270,11 +270,10 @@ namespace SolriNia.Dialoge {
          // layers. Outer is reported first.
          int acte_spaceSet = ath_panel_space_chk(panel_dfp);
          foreach (int i0 in ref_arr) {
-           int eval_key = i0;
            int eval_sn = -1;
            // Starts at -1 so a layer with no EVAL entry still counts as evaluable, matching the
            // default above.
-           layer_di.get(new object[] {eval_key,"EVAL"},ref eval_sn);
+           layer_di.get(new object[] {i0,"EVAL"},ref eval_sn);
            if (eval_sn!=0) eval_tp_cp = true;
          }
          string str = "";

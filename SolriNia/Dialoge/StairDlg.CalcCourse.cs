@@ -15,8 +15,7 @@ namespace SolriNia.Dialoge
     /// </summary>
     public static DataItem cpl_stair_calc_course(DtaFilePointer obj, int c)
     {
-      DtaFilePointer me = obj;
-      DataItem item = me.get(new object[] { "C", c });
+      DataItem item = obj.get(new object[] { "C", c });
 
       if (item == null || !item.isDir()) return null;
 
