@@ -12,7 +12,7 @@ namespace SolriNia.Dialoge
 {
     public partial class PanelEditDlg : CplForm
     {
-        //---------------------------------------------------------------------------rev28
+        //---------------------------------------------------------------------------
         /// <summary>
         /// sandwich lock
         /// </summary>
@@ -149,7 +149,7 @@ namespace SolriNia.Dialoge
             return ret;
         }
         /// <summary>
-        /// Initialize sn_data in definition order before sndwich ..rev48
+        /// Initialize sn_data in definition order before sndwich
         /// </summary>
         /// <param name="obj_ename"></param>
         /// <param name="snr"></param>
@@ -274,7 +274,7 @@ namespace SolriNia.Dialoge
                 // When the seal has an associated seal and the adjusted size is below the defined
                 // SZR, the associated seal's NAME is used. The new sizes are written in either
                 // branch.
-                if (ass.Length > 0 && new_szr_adj.HasValue && new_szr_adj < szr) // assoc szr greater ..rev 52
+                if (ass.Length > 0 && new_szr_adj.HasValue && new_szr_adj < szr) // assoc szr greater
                 {
                     new_obj.set("NAME", ass);
                     new_obj.set("SZR", new_szr1);
@@ -294,7 +294,7 @@ namespace SolriNia.Dialoge
                         }
                     }
                 }
-                else if ((szr1 != (double)new_szr1) || (2 == szr)// not-define && szr=0 (new) ..rev 50 (set: 2==szr) ..rev 51
+                else if ((szr1 != (double)new_szr1) || (2 == szr)// not-define && szr=0 (new) (set: 2==szr)
                     || (!Ath.panelTestSeal(CplArray.RemoveAt(ret, 0), szr1, ge1, gd1, szr2))
                     )
                 { //szr differ
@@ -339,7 +339,7 @@ namespace SolriNia.Dialoge
             return (top_is_glass && bot_is_glass && bot_is_seal && bot_is_seal_name && bot_szr2) ? top : -1;
         }
         /// <summary>
-        /// prepare ..rev 28
+        /// prepare
         /// </summary>
         /// <returns></returns>
         DataItem ath_st3d_panel_dict_data(object nam)
@@ -365,7 +365,7 @@ namespace SolriNia.Dialoge
             return ret;
         }
         /// <summary>
-        /// resin refresh..rev28.
+        /// resin refresh.
         /// </summary>
         /// <param name="snr"></param>
         /// <param name="sn_data"></param>
@@ -412,7 +412,7 @@ namespace SolriNia.Dialoge
                 }
             }
         }
-        //---------------------------------------------------------------------------rev28
+        //---------------------------------------------------------------------------
         /// <summary>
         /// return selected Element
         /// </summary>
@@ -538,7 +538,7 @@ namespace SolriNia.Dialoge
         
         
         /// <summary>
-        /// SN renumbering 0,1,...,n-1. rev 27.
+        /// SN renumbering 0,1,...,n-1.
         /// </summary>
         /// <param name="sn_data"></param>
         /// <returns></returns>
