@@ -514,14 +514,14 @@ namespace SolriNia.Dialoge
 						if ((blanding != false)) {
 							vlOutlineStep = new Cpl_Net.VertexArray(outl);
 							if ((bStep != false)) {
-								string s99 = "";
+								string next_start_step = "";
 								if ((d99 != 0.0) 
 											&& (obj.get(new object[] {
 												"C",
 												(iStep + 1),
 												"START",
-												"STEP"}, ref s99) 
-											&& (s99 == "S"))) {
+												"STEP"}, ref next_start_step) 
+											&& (next_start_step == "S"))) {
 									// Here the strip is added by pushing the outline's third edge
 									// (the far edge) out by d99 instead of by a region union.
 									vlOutlineStep.offset(0.0, 0.0, d99, 0.0);
@@ -639,14 +639,14 @@ namespace SolriNia.Dialoge
 						if ((blanding != false)) {
 							vlOutlineStep = new Cpl_Net.VertexArray(outl);
 							if ((bStep != false)) {
-								string s99 = "";
+								string next_start_step = "";
 								if ((d99 != 0.0) 
 											&& (obj.get(new object[] {
 												"C",
 												(iStep + 1),
 												"START",
-												"STEP"}, ref s99) 
-											&& (s99 == "S"))) {
+												"STEP"}, ref next_start_step) 
+											&& (next_start_step == "S"))) {
 									Cpl_Net.Vertex vtx0x = outl.getVertex(2).revert();
 									Cpl_Net.Vertex vtxOutx = new Cpl_Net.Vertex(vtx0x).offset((-d99)).revert();
 									Cpl_Net.VertexArray vlBnd = new Cpl_Net.VertexArray(vtx0x);
@@ -771,14 +771,14 @@ namespace SolriNia.Dialoge
 							if ((blanding != false)) {
 								vlOutlineStep = new Cpl_Net.VertexArray(outl);
 								if ((bStep != false)) {
-									string s99 = "";
+									string next_start_step = "";
 									if ((d99 != 0.0) 
 												&& (obj.get(new object[] {
 													"C",
 													(iStep + 1),
 													"START",
-													"STEP"}, ref s99) 
-												&& (s99 == "S"))) {
+													"STEP"}, ref next_start_step) 
+												&& (next_start_step == "S"))) {
 										// The outline vertex that is offset for the step strip
 										// depends on whether a stairwell edge was inserted, which
 										// moves the exit edge from index 1 to index 2.
@@ -897,14 +897,14 @@ namespace SolriNia.Dialoge
 							if ((blanding != false)) {
 								vlOutlineStep = new Cpl_Net.VertexArray(outl);
 								if ((bStep != false)) {
-									string s99 = "";
+									string next_start_step = "";
 									if ((d99 != 0.0) 
 												&& (obj.get(new object[] {
 													"C",
 													(iStep + 1),
 													"START",
-													"STEP"}, ref s99) 
-												&& (s99 == "S"))) {
+													"STEP"}, ref next_start_step) 
+												&& (next_start_step == "S"))) {
 										Cpl_Net.Vertex vtx0x = outl.getVertex(3).revert();
 										Cpl_Net.Vertex vtxOutx = new Cpl_Net.Vertex(vtx0x).offset((-d99)).revert();
 										Cpl_Net.VertexArray vlBnd = new Cpl_Net.VertexArray(vtx0x);
@@ -1050,14 +1050,14 @@ namespace SolriNia.Dialoge
 							if ((blanding != false)) {
 								vlOutlineStep = new Cpl_Net.VertexArray(outl);
 								if ((bStep != false)) {
-									string s99 = "";
+									string next_start_step = "";
 									if ((d99 != 0.0) 
 												&& (obj.get(new object[] {
 													"C",
 													(iStep + 1),
 													"START",
-													"STEP"}, ref s99) 
-												&& (s99 == "S"))) {
+													"STEP"}, ref next_start_step) 
+												&& (next_start_step == "S"))) {
 										Cpl_Net.Vertex vtx0x = outl.getVertex(2).revert();
 										Cpl_Net.Vertex vtxOutx = new Cpl_Net.Vertex(vtx0x).offset((-d99)).revert();
 										Cpl_Net.VertexArray vlBnd = new Cpl_Net.VertexArray(vtx0x);
@@ -1184,14 +1184,14 @@ namespace SolriNia.Dialoge
 							if ((blanding != false)) {
 								vlOutlineStep = new Cpl_Net.VertexArray(outl);
 								if ((bStep != false)) {
-									string s99 = "";
+									string next_start_step = "";
 									if ((d99 != 0.0) 
 												&& (obj.get(new object[] {
 													"C",
 													(iStep + 1),
 													"START",
-													"STEP"}, ref s99) 
-												&& (s99 == "S"))) {
+													"STEP"}, ref next_start_step) 
+												&& (next_start_step == "S"))) {
 										Cpl_Net.Vertex vtx0x = outl.getVertex(((outl.len() == 6) ? 4 : 3)).revert();
 										Cpl_Net.Vertex vtxOutx = new Cpl_Net.Vertex(vtx0x).offset((-d99)).revert();
 										Cpl_Net.VertexArray vlBnd = new Cpl_Net.VertexArray(vtx0x);

@@ -293,10 +293,10 @@ public partial class StairDlg : CplForm
 		{
 			double rmin = 0.0;
 			obj.lobjGet(new object[]{"C",c,"SPINDLE","RADIUS"},ref rmin);
-			double kern = 0.0;
-			obj.lobjGet(new object[]{"C",c,"SPINDLE","STEP"},ref kern);
+			double step = 0.0;
+			obj.lobjGet(new object[]{"C",c,"SPINDLE","STEP"},ref step);
 			object[] line = {lCnt,rmin,
-				kern,null,null};
+				step,null,null};
 			segm_lst_dgv.UpdateLine(lCnt-1, line);
 			++lCnt;
 			// Spindle stairs always show one row of radius and step values, with no per-segment
