@@ -1,4 +1,4 @@
-// file: StairDlg.cs
+// file: StairDlg.Init.cs
 using System;
 using System.Collections.Generic;
 using Cpl_Net;
