@@ -21,7 +21,7 @@ namespace SolriNia.Dialoge
 			DataItem	res    	= new DataItem();
 			DataKey  	hkey   	= new DataKey();
 			DataItem	hdobj  	= null;
-			int     	igibt	= 0;
+			int     	int_nbr	= 0;
 			double  	w_m    	= 0.0, w_v  = 0.0;
 			double  	alt_dst	= 0.0, neu_dst;
 			int     	idx    	= 0;
@@ -42,9 +42,9 @@ namespace SolriNia.Dialoge
 			hdobj = obj.get(hkey);
 			if (hdobj == null) hdobj = new DataItem();
 
-			igibt = 0;
+			int_nbr = 0;
 			a     = new  object[] { typ, "INT", "NBR" };
-			obj.lobjGet(a, ref igibt);
+			obj.lobjGet(a, ref int_nbr);
 
 			if (typ == "MULLION")
 			{
@@ -66,7 +66,7 @@ namespace SolriNia.Dialoge
 					w_v	= 0.0;
 					// When act equals the axis count, the right neighbour is the outer profile, so
 					// the OUT width is used.
-					if (igibt == act)
+					if (int_nbr == act)
 					{
 						a = new  object[] { "MULLION", "OUT", "WIDTH" };
 						obj.lobjGet(a, ref w_v);
@@ -197,7 +197,7 @@ namespace SolriNia.Dialoge
 				a   = new object[]{ "MULLION", "INT", "NBR" };
 				// The count is written before the spacing list, and both are needed so that NBR
 				// matches the new number of spacings.
-				obj.lobjSet(a, igibt + 1);
+				obj.lobjSet(a, int_nbr + 1);
 				a   = new object[]{ "MULLION", "INT", "DIST" };
 				obj.lobjSet(a,res);
 			}
@@ -262,9 +262,9 @@ namespace SolriNia.Dialoge
 
 				gdist		= cpl_front_dist_to_mode(obj, "TRANSOM", "DIST");
 				dst		= 0.0;
-				// The spacing at index igibt is taken from the DIST-mode list so that the last
+				// The spacing at index int_nbr is taken from the DIST-mode list so that the last
 				// field is present before splitting.
-				if (gdist.get(igibt, ref dst)) hdobj.set(igibt, dst);
+				if (gdist.get(int_nbr, ref dst)) hdobj.set(int_nbr, dst);
 
 				if (mode == "DLO")
 				{
@@ -273,7 +273,7 @@ namespace SolriNia.Dialoge
 						w_m = s_width;
 					else
 						w_m = br;
-					if (igibt == act)
+					if (int_nbr == act)
 						w_v = g_width;
 					else
 						w_v = br;
@@ -342,9 +342,9 @@ namespace SolriNia.Dialoge
 					}
 				}
 
-				// After the insert the list runs up to key igibt+1. Setting that key to null
-				// leaves keys 0..igibt.
-				res.set(igibt + 1, null);
+				// After the insert the list runs up to key int_nbr+1. Setting that key to null
+				// leaves keys 0..int_nbr.
+				res.set(int_nbr + 1, null);
 
 				// TRANSOM LOCK AXIS/DLO/DIST
 				field = new int[0];
@@ -401,7 +401,7 @@ namespace SolriNia.Dialoge
 
 				// TRANSOM INT NBR/DIST
 				a   = new object[]{ "TRANSOM", "INT", "NBR" };
-				obj.lobjSet(a, igibt + 1);
+				obj.lobjSet(a, int_nbr + 1);
 				a   = new object[]{ "TRANSOM", "INT", "DIST" };
 				obj.lobjSet(a,res);
 			}
@@ -420,7 +420,7 @@ namespace SolriNia.Dialoge
 			DataItem	res   	= new DataItem();
 			DataKey 	hkey  	= new DataKey();
 			DataItem	hdobj 	= null;
-			int     	igibt	= 0;;
+			int     	int_nbr	= 0;;
 			int     	idx   	= 0;
 			double  	dst   	= 0.0;
 			double  	ldist 	= 0.0;
@@ -433,9 +433,9 @@ namespace SolriNia.Dialoge
 			hdobj = obj.get(hkey);
 			if (hdobj == null) hdobj = new DataItem();
 
-			igibt = 0;
+			int_nbr = 0;
 			a     = new object[] { typ, "INT", "NBR" };
-			obj.lobjGet(a, ref igibt);
+			obj.lobjGet(a, ref int_nbr);
 
 			if (typ == "MULLION")
 			{
@@ -528,7 +528,7 @@ namespace SolriNia.Dialoge
 				// MULLION INT NBR/DIST
 
 				a   = new object[]{ "MULLION", "INT", "NBR" };
-				obj.lobjSet(a, igibt - 1);
+				obj.lobjSet(a, int_nbr - 1);
 				a   = new object[]{ "MULLION", "INT", "DIST" };
 				obj.lobjSet(a,res);
 			}
@@ -557,7 +557,7 @@ namespace SolriNia.Dialoge
 				}
 
 				// Clears the top key that is left over after the merge.
-				res.set(igibt - 1, null);
+				res.set(int_nbr - 1, null);
 
 				// TRANSOM LOCK AXIS/DLO/DIST
 				field 	= new int[0];
@@ -619,7 +619,7 @@ namespace SolriNia.Dialoge
 				// TRANSOM INT NBR/DIST
 
 				a   = new object[]{ "TRANSOM", "INT", "NBR" };
-				obj.lobjSet(a, igibt - 1);
+				obj.lobjSet(a, int_nbr - 1);
 				a   = new object[]{ "TRANSOM", "INT", "DIST" };
 				obj.lobjSet(a,res);
 

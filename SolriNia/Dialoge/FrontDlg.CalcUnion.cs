@@ -1103,14 +1103,14 @@ namespace SolriNia.Dialoge
 						{
 							int isFramePrev = headL3[0];
 							int isFrameNext = headL3[(int)headL3.Length - 1] + 1;
-							bool OOPsLeft = false;
-							bool OOPsRight = false;
+							bool isExtendLeft = false;
+							bool isExtendRight = false;
 							if(isFramePrev > 0)
 							{
 								int[] isFrame0 = cpl_front_cell_base(obj, "FIELD", isFramePrev - 1, 0);
 								if((int)isFrame0.Length == 2)
 								{
-									bool zBool1 = obj.lobjGet(new Object[] { "FIELD", isFrame0[0], isFrame0[1], "IS_EXTEND" }, ref OOPsLeft);
+									bool zBool1 = obj.lobjGet(new Object[] { "FIELD", isFrame0[0], isFrame0[1], "IS_EXTEND" }, ref isExtendLeft);
 								}
 							}
 							if(isFrameNext < num)
@@ -1118,7 +1118,7 @@ namespace SolriNia.Dialoge
 								int[] getValue = cpl_front_cell_base(obj, "FIELD", isFrameNext, 0);
 								if((int)getValue.Length == 2)
 								{
-									bool zBool2 = obj.lobjGet(new Object[] { "FIELD", getValue[0], getValue[1], "IS_EXTEND" }, ref OOPsRight);
+									bool zBool2 = obj.lobjGet(new Object[] { "FIELD", getValue[0], getValue[1], "IS_EXTEND" }, ref isExtendRight);
 								}
 							}
 							Vertex vaMullPrev = new Vertex();
@@ -1134,8 +1134,8 @@ namespace SolriNia.Dialoge
 							// Next to an extended neighbour, the sill end moves to that mullion's
 							// far face instead of its near face, so the sill runs under the
 							// mullion.
-							va1Prev.offset(OOPsLeft ? (0.5 * valueMullPrev) : (-0.5 * valueMullPrev));
-							Va1Next.offset(OOPsRight ? (-0.5 * valueMullNext) : (0.5 * valueMullNext));
+							va1Prev.offset(isExtendLeft ? (0.5 * valueMullPrev) : (-0.5 * valueMullPrev));
+							Va1Next.offset(isExtendRight ? (-0.5 * valueMullNext) : (0.5 * valueMullNext));
 							Point3d retVa1Minu = new Point3d();
 							Point3d retVa1Plus = new Point3d();
 							Point3d retVa2Minu = new Point3d();
@@ -1176,8 +1176,8 @@ namespace SolriNia.Dialoge
 							{
 								vert2 = Main.gRegionSlice(new Vertex2Array(vert2), rightMitreLine.reverse()).getVertexArray(0);
 							}
-							Vertex va1Havenewpr = new Vertex(OOPsLeft ? vaMullPrev : va1Prev);
-							Vertex va1Havenewpl = new Vertex(OOPsRight ? vaMullNext : Va1Next);
+							Vertex va1Havenewpr = new Vertex(isExtendLeft ? vaMullPrev : va1Prev);
+							Vertex va1Havenewpl = new Vertex(isExtendRight ? vaMullNext : Va1Next);
 							if(!va1Havenewpr.intNear(va1Head, va1Havenewpr.p1, ref retVa1Minu))
 							{
 								retVa1Minu = new Point3d(va1Havenewpr.p1);

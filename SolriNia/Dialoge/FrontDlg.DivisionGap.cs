@@ -603,10 +603,10 @@ namespace SolriNia.Dialoge
             slist = new object[] { "GAP", "RIGHT" };
             dta_edm.lobjGet(slist, ref right);
 
-            bool no_gap = false;
-            // Despite its name, no_gap is true when any gap is non-zero. It drives the popup
+            bool has_gap = false;
+            // has_gap is true when any gap is non-zero. It drives the popup
             // checkbox as read.
-            if (head != 0.0 || sill != 0.0 || left != 0.0 || right != 0) no_gap = true;
+            if (head != 0.0 || sill != 0.0 || left != 0.0 || right != 0) has_gap = true;
 
             //prep axis lock
             int[] h_axis_list = { };
@@ -637,7 +637,7 @@ namespace SolriNia.Dialoge
             tb_gap_left.setVal(left);
             tb_gap_right.setVal(right);
 
-            athModalPopup_Check1.InternalCheckBox.Checked = no_gap;
+            athModalPopup_Check1.InternalCheckBox.Checked = has_gap;
 
             // Locked axes override equal gaps. EQUAL is forced to 0 in the store because one side
             // could no longer follow the others. Head and sill follow the transom lock, and left

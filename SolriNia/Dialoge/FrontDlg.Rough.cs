@@ -27,7 +27,7 @@ namespace SolriNia.Dialoge {
       DataItem  cfg_dit ;
       Int32  nbr ;
       String cpos, ccom, cpart, cofferings ;
-      bool  berr ;
+      bool  has_cpos ;
       // The caption is built only when the config lookup succeeds; otherwise build_txt stays empty
       // and panel1 is hidden.
       cfg_gs = Main.cfgGet (new Object [] {"*FRONT*", "BUILD"}, ref ent) ;
@@ -42,17 +42,17 @@ namespace SolriNia.Dialoge {
           // caption begins "3 x A1 ".
           string ss_nbr = cfg_dit.get ("NBR", ref nbr) ? nbr.ToString () + " " : "" ;
           cpos = "" ;
-          // berr is true when CPOS was found, despite its name. The caption is written only when
+          // has_cpos is true when CPOS was found. The caption is written only when
           // CPOS exists, whatever the other fields hold.
-          berr = cfg_dit.get ("CPOS", ref cpos) ;
-          cpos = berr ? cpos + " " : "" ;
+          has_cpos = cfg_dit.get ("CPOS", ref cpos) ;
+          cpos = has_cpos ? cpos + " " : "" ;
           ccom = "" ;
           ccom = cfg_dit.get ("CCOM", ref ccom) ? ccom + " " : "" ;
           cofferings = "" ;
           cofferings = cfg_dit.get ("COFFER", ref cofferings) ? cofferings + " " : "" ;
           cpart = "" ;
           cpart = cfg_dit.get ("CPART", ref cpart) ? cpart + " " : "" ;
-          if (berr) build_txt.Text = ss_nbr + "x " + cpos + ccom + cofferings + cpart ;
+          if (has_cpos) build_txt.Text = ss_nbr + "x " + cpos + ccom + cofferings + cpart ;
         }
         DtaFilePointer.close (ref ofp) ;
       }
