@@ -695,8 +695,7 @@ namespace SolriNia.Dialoge {
                                     DataItem node_lv4 = node_lv3.get(key);
                                     if (node_lv4 == null || !node_lv4.isDir()) continue;
                                     string[] kyos = { "LEFT", "RIGHT" };
-                                    foreach (string kyo_unit in kyos) {
-                                        string leftright = kyo_unit;
+                                    foreach (string leftright in kyos) {
                                         key.set(leftright);
                                         DataItem objLD = node_lv4.get(key);
                                         if (objLD == null || !objLD.isDir()) continue;
@@ -743,8 +742,7 @@ namespace SolriNia.Dialoge {
                 }
             } else if (parm_mode == "MAIN" && recept_mode == "SPLICE") {
                 string[] kyos = { "HOR", "HEAD", "SILL" };
-                foreach (string kyo_unit in kyos) {
-                    string axis = kyo_unit;
+                foreach (string axis in kyos) {
                     key.set(new object[] { "ROUGH", "SPLICE", axis });
                     DataItem buff = calc.get(key);
                     if (buff == null || !buff.isDir()) continue;
@@ -778,8 +776,7 @@ namespace SolriNia.Dialoge {
             // 欠損チェック
             m_elemValid = true;
             string[] vec1 = { "FIELD", "KNEWALL", "HEADWALL" };
-            foreach (string fieldName in vec1) {
-                string field_key = fieldName;
+            foreach (string field_key in vec1) {
                 DataItem fl_lst = cpl_front_field_lst(obj, field_key);
                 if (fl_lst == null || !fl_lst.isDir()) continue;
 

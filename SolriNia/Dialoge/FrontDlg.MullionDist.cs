@@ -125,9 +125,7 @@ namespace SolriNia.Dialoge {
           act_mullion = CplArray.Append<int>(act_mullion, Convert.ToInt32(lst_loc[i]));
       }
       else { // active number is an integer
-        int[] buffer_this_to_change_to_type_int = new int[0];
-        Main.cfgGet(new object[] { "*FRONT*", "MULLION", "ACT" }, ref buffer_this_to_change_to_type_int);
-        act_mullion = buffer_this_to_change_to_type_int;
+        Main.cfgGet(new object[] { "*FRONT*", "MULLION", "ACT" }, ref act_mullion);
       }
       if (act_mullion.Length == 0) // default
         act_mullion = new int[] { 0 };
