@@ -73,7 +73,7 @@ namespace SolriNia.Dialoge
 			{
 				numDir.getKeyList(ref numKeyL);
 				object[] numKeyLArray = numKeyL;
-				for(int i = 0; i < (int)numKeyLArray.Length; i++)
+				for(int i = 0; i < numKeyLArray.Length; i++)
 				{
 					object numKeyLArrayI = numKeyLArray[i];
 					if(numKeyLArrayI.GetType() == typeof(int) && num < (int)numKeyLArrayI)
@@ -379,7 +379,7 @@ namespace SolriNia.Dialoge
 							// mullion keeps running above the span, and the clip outline is grown
 							// over the top member so the mullion is cut back to that member.
 							int[] mulNbrA = cpl_front_cell_base(obj, "FIELD", numKeyVertI + numVertsJ - 1, numHoriMaxNbr + 1);
-							if(mulNbrA != null && (int)mulNbrA.Length == 2)
+							if(mulNbrA != null && mulNbrA.Length == 2)
 							{
 								int mulHz = 1;
 								bool mulArr0 = obj.lobjGet(new Object[] { "FIELD", mulNbrA[0], mulNbrA[1], "HOR" }, ref mulHz);
@@ -1102,13 +1102,13 @@ namespace SolriNia.Dialoge
 						foreach(int[] headL3 in headL2)
 						{
 							int isFramePrev = headL3[0];
-							int isFrameNext = headL3[(int)headL3.Length - 1] + 1;
+							int isFrameNext = headL3[headL3.Length - 1] + 1;
 							bool isExtendLeft = false;
 							bool isExtendRight = false;
 							if(isFramePrev > 0)
 							{
 								int[] isFrame0 = cpl_front_cell_base(obj, "FIELD", isFramePrev - 1, 0);
-								if((int)isFrame0.Length == 2)
+								if(isFrame0.Length == 2)
 								{
 									bool zBool1 = obj.lobjGet(new Object[] { "FIELD", isFrame0[0], isFrame0[1], "IS_EXTEND" }, ref isExtendLeft);
 								}
@@ -1116,7 +1116,7 @@ namespace SolriNia.Dialoge
 							if(isFrameNext < num)
 							{
 								int[] getValue = cpl_front_cell_base(obj, "FIELD", isFrameNext, 0);
-								if((int)getValue.Length == 2)
+								if(getValue.Length == 2)
 								{
 									bool zBool2 = obj.lobjGet(new Object[] { "FIELD", getValue[0], getValue[1], "IS_EXTEND" }, ref isExtendRight);
 								}
@@ -1266,7 +1266,7 @@ namespace SolriNia.Dialoge
 						int[] numperY1 = null;
 						int[] headDataValueOut2 = cpl_front_cell_base(obj, "HEADWALL", numX3, sillDivi);
 						numperY1 = headDataValueOut2;
-						if(headDataValueOut2 != null && (int)numperY1.Length == 2)
+						if(headDataValueOut2 != null && numperY1.Length == 2)
 						{
 							int zInt3 = 1;
 							obj.lobjGet(new Object[] { "HEADWALL", numperY1[0], 0, "VER" }, ref zInt3);
@@ -1316,7 +1316,7 @@ namespace SolriNia.Dialoge
 						foreach(int[] intIsWhile in cpl_front_cell_segmRet)
 						{
 							int intFramePrev = intIsWhile[0];
-							int intFrameNext = intIsWhile[(int)intIsWhile.Length - 1] + 1;
+							int intFrameNext = intIsWhile[intIsWhile.Length - 1] + 1;
 							Vertex vaMullPrev1 = new Vertex();
 							Vertex vaMullNext1 = new Vertex();
 							double valueMullPrev1 = 0.0;
@@ -1562,7 +1562,7 @@ namespace SolriNia.Dialoge
 						// For a head that is not STORE, each listed cell removes its DLO area from
 						// the head pieces above it, and removes the part of the head axis over its
 						// VL. A piece left with nothing gets IS_TRANSOM = 0.
-						for(int numDelX3 = 0; numDelX3 < (int)cpl_front_cell_head_not_plusX.Length; numDelX3++)
+						for(int numDelX3 = 0; numDelX3 < cpl_front_cell_head_not_plusX.Length; numDelX3++)
 						{
 							int[] numCellHeadCon4 = cpl_front_cell_head_not_plusX[numDelX3];
 							int numDelX4 = numCellHeadCon4[0];

@@ -298,7 +298,7 @@ namespace SolriNia.Dialoge
                         if (cpl_front_infill_frame_lst(lvar_OBJ, "INFILL") != null)
                         {
                             lvar_txt =
-                                (string)cpl_front_first_infill_txt(lvar_OBJ,
+                                cpl_front_first_infill_txt(lvar_OBJ,
                                                                    cpl_front_infill_frame_lst(lvar_OBJ, "INFILL"));
                         }
 
