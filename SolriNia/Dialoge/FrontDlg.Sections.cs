@@ -125,7 +125,7 @@ namespace SolriNia.Dialoge
 
 				VertexArray vl_hor = Main.gOutline(1, new Vector3d(), width, depth);
 				if (dir!="LEFT")
-					vl_hor.mirror(1.5707963267948966);
+					vl_hor.mirror(Math.PI / 2);
 				Point3d pt_ins = vx_project.lotp(vx_axis1.p1);
 				vl_hor.move(pt_ins.asVector());
         // The frame outline and its axis both shift down by the overlap, keeping them aligned.
@@ -550,9 +550,9 @@ namespace SolriNia.Dialoge
 
 				VertexArray vl_vert = Main.gOutline(1, new Vector3d(), depth,width);
 				if (dir=="HEAD")
-					vl_vert.rotate(3.141592653589793);
+					vl_vert.rotate(Math.PI);
 				else
-					vl_vert.mirror(1.5707963267948966);
+					vl_vert.mirror(Math.PI / 2);
 				Point3d pt_ins = vx_project.lotp(vx_axis1.p1);
 				vl_vert.move(pt_ins.asVector());
 				vl_vert.move(new Vector3d(over));
