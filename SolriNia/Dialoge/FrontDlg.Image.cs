@@ -243,9 +243,9 @@ namespace SolriNia.Dialoge {
             string receptor = "";        // レシーバならレシーバ位置
             if (parm != null && parm.isDir()) parm.get("RECEPTOR", ref receptor);
             // レシーバ
-            string[] kyo = { "LEFT", "RIGHT" ,"HEAD", "SILL" };
-            for (int i = 0; i < kyo.Length; i++) {
-                string span = kyo[i];
+            string[] receptor_sides = { "LEFT", "RIGHT" ,"HEAD", "SILL" };
+            for (int i = 0; i < receptor_sides.Length; i++) {
+                string span = receptor_sides[i];
                 key.set(new object[] { "RECEPTOR", span });
                 DataItem recept = calc.get(key);
                 if (recept == null || !recept.isDir()) continue;
@@ -694,8 +694,8 @@ namespace SolriNia.Dialoge {
                                     key.set(nkey_lv4[j]);
                                     DataItem node_lv4 = node_lv3.get(key);
                                     if (node_lv4 == null || !node_lv4.isDir()) continue;
-                                    string[] kyos = { "LEFT", "RIGHT" };
-                                    foreach (string leftright in kyos) {
+                                    string[] sides = { "LEFT", "RIGHT" };
+                                    foreach (string leftright in sides) {
                                         key.set(leftright);
                                         DataItem objLD = node_lv4.get(key);
                                         if (objLD == null || !objLD.isDir()) continue;
@@ -741,8 +741,8 @@ namespace SolriNia.Dialoge {
                     }
                 }
             } else if (parm_mode == "MAIN" && recept_mode == "SPLICE") {
-                string[] kyos = { "HOR", "HEAD", "SILL" };
-                foreach (string axis in kyos) {
+                string[] splice_axes = { "HOR", "HEAD", "SILL" };
+                foreach (string axis in splice_axes) {
                     key.set(new object[] { "ROUGH", "SPLICE", axis });
                     DataItem buff = calc.get(key);
                     if (buff == null || !buff.isDir()) continue;

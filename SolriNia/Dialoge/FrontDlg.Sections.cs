@@ -71,18 +71,18 @@ namespace SolriNia.Dialoge
 			Cpl_Net.DataKey key = new DataKey();
 			key.set("MULLION");
 			DataItem mullion = erg.get(key);
-			object[] unus = new object[]{};
+			object[] mullion_keys = new object[]{};
 			if (mullion != null && mullion.isDir())
-				mullion.getKeyList(ref unus);
-			for (int i = 0; i < unus.Length; i++)
+				mullion.getKeyList(ref mullion_keys);
+			for (int i = 0; i < mullion_keys.Length; i++)
 			{
-				key.set(unus[i]);
+				key.set(mullion_keys[i]);
 				DataItem data = mullion.get(key);
 				if (data == null || !data.isDir())
 					continue;
 				// Mullion keys are expected to be integers; a key of any other type makes this
 				// cast throw.
-				int n = (int)unus[i];               //整数索引
+				int n = (int)mullion_keys[i];               //整数索引
 				if (n > number)                     //最大编号拼缝
 					number = n;
 				
@@ -231,16 +231,16 @@ namespace SolriNia.Dialoge
 			Cpl_Net.DataKey key = new DataKey();
 			key.set(type);
 			DataItem data = erg.get(key);
-			object[] unus = new object[]{};
+			object[] keys = new object[]{};
 			if (data != null && data.isDir())
-				data.getKeyList(ref unus);
-			for (int i = 0; i < unus.Length; i++)
+				data.getKeyList(ref keys);
+			for (int i = 0; i < keys.Length; i++)
 			{
-				key.set(unus[i]);
+				key.set(keys[i]);
 				DataItem item = data.get(key);
 				if (item == null || !item.isDir())
 					continue;
-				int n = (int)unus[i];               //整数索引
+				int n = (int)keys[i];               //整数索引
 				VertexArray vl_axis = new VertexArray();
 				item.get("AXIS", ref vl_axis);
 				for (int j = 0; j < vl_axis.len(); j++)
@@ -500,16 +500,16 @@ namespace SolriNia.Dialoge
 			//中横框
 			key.set(new object[]{"TRANSOM",0});
 			DataItem transom = erg.get(key);
-			object[] unus = new object[]{};
+			object[] transom_keys = new object[]{};
 			if (transom != null && transom.isDir())
-				transom.getKeyList(ref unus);
-			for (int i = 0; i < unus.Length; i++)
+				transom.getKeyList(ref transom_keys);
+			for (int i = 0; i < transom_keys.Length; i++)
 			{
-				key.set(unus[i]);
+				key.set(transom_keys[i]);
 				DataItem t = transom.get(key);
 				if (t == null || !t.isDir())
 					continue;
-				calc_sect_vert_transom(ref erg, vx_project, t,"TRANSOM",(int)unus[i]);
+				calc_sect_vert_transom(ref erg, vx_project, t,"TRANSOM",(int)transom_keys[i]);
 			}
 			if (flag_nbr_sill)
 			{
