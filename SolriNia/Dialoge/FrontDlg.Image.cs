@@ -337,7 +337,7 @@ namespace SolriNia.Dialoge {
                                 // Attached members are filled: highlighted when the attach type
                                 // matches this member kind, shown in reference colour otherwise.
                                 Gdx.color color = (recept_type == "INT") ? Gdx.color.COLOR_HL : Gdx.color.COLOR_REF;
-                                uint flag = GdxBasics.flag_make(1, color);
+                                uint flag = GdxBasics.flag_make(Gdx.F_FILL, color);
                                 for (int k = 0; k < llln_main.len(); k++) {
                                     gdx.imageReg(null, flag, new Vertex2Array(llln_main.getVertexArray(k)), null, null, ltype_con, ltscale);
                                 }
@@ -396,7 +396,7 @@ namespace SolriNia.Dialoge {
                         }
                         if (dmy_attach) {                      // 連結筐所指定部材
                             Gdx.color color = (recept_type == "HEAD") ? Gdx.color.COLOR_HL : Gdx.color.COLOR_REF;
-                            uint flag = GdxBasics.flag_make(1, color);
+                            uint flag = GdxBasics.flag_make(Gdx.F_FILL, color);
                             for (int j = 0; j < llln_main.len(); j++) {
                                 gdx.imageReg(null, flag, new Vertex2Array(llln_main.getVertexArray(j)), null, null, ltype_con, ltscale);
                             }
@@ -450,7 +450,7 @@ namespace SolriNia.Dialoge {
                         }
                         if (dmy_attach) {                      // 連結筐所指定部材
                             Gdx.color color = (recept_type == "SILL") ? Gdx.color.COLOR_HL : Gdx.color.COLOR_REF;
-                            uint flag = GdxBasics.flag_make(1, color);
+                            uint flag = GdxBasics.flag_make(Gdx.F_FILL, color);
                             for (int j = 0; j < llln_main.len(); j++) {
                                 gdx.imageReg(null, flag, new Vertex2Array(llln_main.getVertexArray(j)), null, null, ltype_con, ltscale);
                             }
@@ -516,7 +516,7 @@ namespace SolriNia.Dialoge {
                         }
                         if (dmy_attach) {                      // 連結筐所指定部材
                             Gdx.color color = (is_inside) ? Gdx.color.COLOR_HL : Gdx.color.COLOR_REF;
-                            uint flag = GdxBasics.flag_make(1, color);
+                            uint flag = GdxBasics.flag_make(Gdx.F_FILL, color);
                             for (int j = 0; j < llln_main.len(); j++) {
                                 gdx.imageReg(null, flag, new Vertex2Array(llln_main.getVertexArray(j)), null, null, ltype_con, ltscale);
                             }
@@ -877,14 +877,14 @@ namespace SolriNia.Dialoge {
                                             }
                                         } else {
                                             if (is_valid_chk) m_elemValid = false;
-                                            gdx.imageReg(null, GdxBasics.flag_make(1, color), new Vertex2Array(lln_field), null);
+                                            gdx.imageReg(null, GdxBasics.flag_make(Gdx.F_FILL, color), new Vertex2Array(lln_field), null);
                                         }
                                     } else {
                                         // Data that is not of type ELEM, or is missing, falls back
                                         // to a filled outline without affecting m_elemValid.
-                                        gdx.imageReg(null, GdxBasics.flag_make(1, color), new Vertex2Array(lln_field), null);
+                                        gdx.imageReg(null, GdxBasics.flag_make(Gdx.F_FILL, color), new Vertex2Array(lln_field), null);
                                     }
-                                } else gdx.imageReg(null, GdxBasics.flag_make(1, color), new Vertex2Array(lln_field), null);
+                                } else gdx.imageReg(null, GdxBasics.flag_make(Gdx.F_FILL, color), new Vertex2Array(lln_field), null);
                             }
                         }
                     }
