@@ -251,8 +251,7 @@ namespace SolriNia.Dialoge {
                 if (recept == null || !recept.isDir()) continue;
                 // A receiver is highlighted only in MAIN mode, when the main mode is RECEPTOR and
                 // the receiver is on the side named by RECEPTOR; all others use the normal colour.
-                int dmy_cmode = (parm_mode == "MAIN" && recept_mode == "RECEPTOR" && span == receptor) ? (int)Gdx.color.COLOR_HL : (int)Gdx.color.COLOR_PARM;
-                Gdx.color color_main = (Gdx.color)dmy_cmode;
+                Gdx.color color_main = (parm_mode == "MAIN" && recept_mode == "RECEPTOR" && span == receptor) ? Gdx.color.COLOR_HL : Gdx.color.COLOR_PARM;
                 uint flag_main = flag_make(color_main);
                 Vertex2Array llln_main = new Vertex2Array();
                 bool chk = recept.get("VLL", ref llln_main);
