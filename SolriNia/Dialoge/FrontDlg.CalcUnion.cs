@@ -171,10 +171,10 @@ namespace SolriNia.Dialoge
 					numDir4.get("IS_HEAD", ref isHead);
 					bool isEx = false;
 					bool isExFull = false;
-					int isMullionIntVar = 1;
+					int transomCont = 1;
 					// A missing IS_TRANSOM_CONT counts as continuous; only an explicit 0 makes
 					// isTransomCont false.
-					bool isTransomCont = (!numDir4.get("IS_TRANSOM_CONT", ref isMullionIntVar) || isMullionIntVar != 0);
+					bool isTransomCont = (!numDir4.get("IS_TRANSOM_CONT", ref transomCont) || transomCont != 0);
 					int numMulNbr = Math.Min(numKeyVertI + numHz, num);
 					numDir4.get("IS_EXTEND", ref isEx);
 					if(isEx)
@@ -317,28 +317,28 @@ namespace SolriNia.Dialoge
 						// inset, because that member is rejoined across the span further down.
 						bool isLeftRectPlus = (isTransomCont || (numKeyHorzI == 0 && numHz > 1 && haveLeftRec && isSill && !isDiffSillInset && sillZE == 0.0));
 						bool isYRectPlus = (isTransomCont || (numHoriMaxNbr >= sillDivi && numHz > 1 && haveRightRec && isHead && !isDiffHeadInset && headZE == 0.0));
-						double isZLeftX = 0.0;
-						double isZRightX = 0.0;
+						double sillRecDeduction = 0.0;
+						double headRecDeduction = 0.0;
 						// The receptor deduction is added only on frame edges that have no sill or
 						// head of their own.
 						if(recSill && numKeyHorzI == 0 && !isSill)
 						{
-							isZLeftX = recSillZ;
+							sillRecDeduction = recSillZ;
 						}
 						if(recHead && numHoriMaxNbr >= sillDivi && !isHead)
 						{
-							isZRightX = recHeadZ;
+							headRecDeduction = recHeadZ;
 						}
 						// numVla2Plus is the outline enlarged over the bottom and top members. It
 						// is used further down to cut the interior mullion outlines of the span.
-						VertexArray numVla2Plus = apply_offset(numVla2, (isLeftRecZ.HasValue ? isLeftRecZ.Value : (isLeftRectPlus ? 0.5 * numSillX1 : -0.5 * numSillX1)) + isZLeftX, 0.0, ((numHoriMaxNbr >= sillDivi && isYRightIni.HasValue) ? isYRightIni.Value : (isYRectPlus ? 0.5 * numSillLa : -0.5 * numSillLa)) + isZRightX, 0.0, (isYRightIni.HasValue ? isYRightIni.Value : (isYRectPlus ? 0.5 * headZL : -0.5 * headZL)) + isZRightX);
+						VertexArray numVla2Plus = apply_offset(numVla2, (isLeftRecZ.HasValue ? isLeftRecZ.Value : (isLeftRectPlus ? 0.5 * numSillX1 : -0.5 * numSillX1)) + sillRecDeduction, 0.0, ((numHoriMaxNbr >= sillDivi && isYRightIni.HasValue) ? isYRightIni.Value : (isYRectPlus ? 0.5 * numSillLa : -0.5 * numSillLa)) + headRecDeduction, 0.0, (isYRightIni.HasValue ? isYRightIni.Value : (isYRectPlus ? 0.5 * headZL : -0.5 * headZL)) + headRecDeduction);
 						// The DLO is inset by half the member width on all four sides. The right
 						// side uses the right-edge mullion (numMulAxis3) and the left side uses
 						// the left one (numMulAxis1).
-						VertexArray numVla2Minu = apply_offset(numVla2, (isLeftRecZ.HasValue ? isLeftRecZ.Value : -0.5 * numSillX1) + isZLeftX, -0.5 * numMulAxis3, (numHoriMaxNbr >= sillDivi ? (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headZL) : -0.5 * numSillLa) + isZRightX, -0.5 * numMulAxis1, (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headZL) + isZRightX);
+						VertexArray numVla2Minu = apply_offset(numVla2, (isLeftRecZ.HasValue ? isLeftRecZ.Value : -0.5 * numSillX1) + sillRecDeduction, -0.5 * numMulAxis3, (numHoriMaxNbr >= sillDivi ? (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headZL) : -0.5 * numSillLa) + headRecDeduction, -0.5 * numMulAxis1, (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headZL) + headRecDeduction);
 						// PANEL uses the same edge rules as the DLO, but with the members' GLASS
 						// values instead of WIDTH.
-						VertexArray vaTmp2MinuBig = apply_offset(numVla2, (isLeftRecZ.HasValue ? isLeftRecZ.Value : -0.5 * numSillX2) + isZLeftX, -0.5 * numMulAxis4, (numHoriMaxNbr >= sillDivi ? (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headGl) : -0.5 * numSillGl) + isZRightX, -0.5 * numMulAxis2, (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headGl) + isZRightX);
+						VertexArray vaTmp2MinuBig = apply_offset(numVla2, (isLeftRecZ.HasValue ? isLeftRecZ.Value : -0.5 * numSillX2) + sillRecDeduction, -0.5 * numMulAxis4, (numHoriMaxNbr >= sillDivi ? (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headGl) : -0.5 * numSillGl) + headRecDeduction, -0.5 * numMulAxis2, (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headGl) + headRecDeduction);
 						erg.set(new Object[] { "FIELD", numKeyVertI, numKeyHorzI, "DLO" }, numVla2Minu);
 						erg.set(new Object[] { "FIELD", numKeyVertI, numKeyHorzI, "PANEL" }, vaTmp2MinuBig);
 						Point3d numPt3d = new Point3d();
@@ -387,7 +387,7 @@ namespace SolriNia.Dialoge
 								{
 									if(mulNbrA[0] + mulHz - 1 >= numKeyVertI + numVertsJ)
 									{
-										bool recLeftMinu = (!obj.lobjGet(new Object[] { "FIELD", mulNbrA[0], mulNbrA[1], "IS_TRANSOM_CONT" }, ref isMullionIntVar) || isMullionIntVar != 0);
+										bool recLeftMinu = (!obj.lobjGet(new Object[] { "FIELD", mulNbrA[0], mulNbrA[1], "IS_TRANSOM_CONT" }, ref transomCont) || transomCont != 0);
 										isMullion = ((isTransomCont && !recLeftMinu) || (!isTransomCont && recLeftMinu));
 									}
 								}
@@ -1101,34 +1101,34 @@ namespace SolriNia.Dialoge
 						Vertex2Array vla = new Vertex2Array();
 						foreach(int[] headL3 in headL2)
 						{
-							int isFramePrev = headL3[0];
-							int isFrameNext = headL3[headL3.Length - 1] + 1;
+							int mullPrev = headL3[0];
+							int mullNext = headL3[headL3.Length - 1] + 1;
 							bool isExtendLeft = false;
 							bool isExtendRight = false;
-							if(isFramePrev > 0)
+							if(mullPrev > 0)
 							{
-								int[] isFrame0 = cpl_front_cell_base(obj, "FIELD", isFramePrev - 1, 0);
-								if(isFrame0.Length == 2)
+								int[] cellPrev = cpl_front_cell_base(obj, "FIELD", mullPrev - 1, 0);
+								if(cellPrev.Length == 2)
 								{
-									bool zBool1 = obj.lobjGet(new Object[] { "FIELD", isFrame0[0], isFrame0[1], "IS_EXTEND" }, ref isExtendLeft);
+									bool zBool1 = obj.lobjGet(new Object[] { "FIELD", cellPrev[0], cellPrev[1], "IS_EXTEND" }, ref isExtendLeft);
 								}
 							}
-							if(isFrameNext < num)
+							if(mullNext < num)
 							{
-								int[] getValue = cpl_front_cell_base(obj, "FIELD", isFrameNext, 0);
-								if(getValue.Length == 2)
+								int[] cellNext = cpl_front_cell_base(obj, "FIELD", mullNext, 0);
+								if(cellNext.Length == 2)
 								{
-									bool zBool2 = obj.lobjGet(new Object[] { "FIELD", getValue[0], getValue[1], "IS_EXTEND" }, ref isExtendRight);
+									bool zBool2 = obj.lobjGet(new Object[] { "FIELD", cellNext[0], cellNext[1], "IS_EXTEND" }, ref isExtendRight);
 								}
 							}
 							Vertex vaMullPrev = new Vertex();
 							Vertex vaMullNext = new Vertex();
 							double valueMullPrev = 0.0;
 							double valueMullNext = 0.0;
-							erg.@get(new Object[] { "MULLION", isFramePrev, "AXIS0" }, ref vaMullPrev);
-							erg.@get(new Object[] { "MULLION", isFrameNext, "AXIS0" }, ref vaMullNext);
-							erg.@get(new Object[] { "MULLION", isFramePrev, "WIDTH" }, ref valueMullPrev);
-							erg.@get(new Object[] { "MULLION", isFrameNext, "WIDTH" }, ref valueMullNext);
+							erg.@get(new Object[] { "MULLION", mullPrev, "AXIS0" }, ref vaMullPrev);
+							erg.@get(new Object[] { "MULLION", mullNext, "AXIS0" }, ref vaMullNext);
+							erg.@get(new Object[] { "MULLION", mullPrev, "WIDTH" }, ref valueMullPrev);
+							erg.@get(new Object[] { "MULLION", mullNext, "WIDTH" }, ref valueMullNext);
 							Vertex va1Prev = new Vertex(vaMullPrev);
 							Vertex Va1Next = new Vertex(vaMullNext);
 							// Next to an extended neighbour, the sill end moves to that mullion's
@@ -1165,14 +1165,14 @@ namespace SolriNia.Dialoge
 							p3aPts3.append(retVa2Plus);
 							VertexArray vert2 = new VertexArray();
 							vert2.fromPoints(p3aPts3, true);
-							if(isFramePrev == 0 && leftMitreLine != null)
+							if(mullPrev == 0 && leftMitreLine != null)
 							{
 								// The first piece is cut by the left mitre and the last by the
 								// right mitre. The mitre is reversed so that the inner side is
 								// kept.
 								vert2 = Main.gRegionSlice(new Vertex2Array(vert2), leftMitreLine.reverse()).getVertexArray(0);
 							}
-							if(num == isFrameNext && rightMitreLine != null)
+							if(num == mullNext && rightMitreLine != null)
 							{
 								vert2 = Main.gRegionSlice(new Vertex2Array(vert2), rightMitreLine.reverse()).getVertexArray(0);
 							}
@@ -1189,7 +1189,7 @@ namespace SolriNia.Dialoge
 							Vertex va2Havenewbr = new Vertex(retVa1Minu, retVa1Plus);
 							vaAxisNew.append(va2Havenewbr);
 							vla.append(vert2);
-							if(isFramePrev == 0 && leftMitreLine != null)
+							if(mullPrev == 0 && leftMitreLine != null)
 							{
 								Point3dArray tmpP3a = vaAxisNew.getVertex(0).intersectWith(leftMitreLine, VertexIntFlag.e);
 								if(tmpP3a.len() == 1)
@@ -1197,7 +1197,7 @@ namespace SolriNia.Dialoge
 									vaAxisNew.setStartPoint(tmpP3a.getPt(0));
 								}
 							}
-							if(num == isFrameNext && rightMitreLine != null)
+							if(num == mullNext && rightMitreLine != null)
 							{
 								Point3dArray tmpP3a1 = vaAxisNew.getVertex(vaAxisNew.len() - 1).intersectWith(rightMitreLine, VertexIntFlag.e);
 								if(tmpP3a1.len() == 1)
@@ -1268,9 +1268,9 @@ namespace SolriNia.Dialoge
 						numperY1 = headDataValueOut2;
 						if(headDataValueOut2 != null && numperY1.Length == 2)
 						{
-							int zInt3 = 1;
-							obj.lobjGet(new Object[] { "HEADWALL", numperY1[0], 0, "VER" }, ref zInt3);
-							numperY1[1] = Math.Max(sillDivi - zInt3 + 1, 0);
+							int headwallVer = 1;
+							obj.lobjGet(new Object[] { "HEADWALL", numperY1[0], 0, "VER" }, ref headwallVer);
+							numperY1[1] = Math.Max(sillDivi - headwallVer + 1, 0);
 						}
 						else
 						{
@@ -1393,7 +1393,7 @@ namespace SolriNia.Dialoge
 							}
 							vaHeadAxis.setStartPoint(retVa1Minu1);
 							vaHeadAxis.setEndPoint(retVa1Plus1);
-							VertexArray intIsHeadInt = new VertexArray(vaHeadAxis);
+							VertexArray headAxis = new VertexArray(vaHeadAxis);
 							Vertex2Array intVla2 = new Vertex2Array(m3dz);
 							// For each listed cell, the head outline and the head axis are cut
 							// away by the cell's DLO. The DLO is widened by a mullion width on the
@@ -1462,20 +1462,20 @@ namespace SolriNia.Dialoge
 									}
 									intVla2 = new Vertex2Array(headVllDiff);
 								}
-								if(intIsHeadInt.len() > 0)
+								if(headAxis.len() > 0)
 								{
-									Point3dArray headAxisPts = intIsHeadInt.intersectWith(cellDloOffset, VertexIntFlag.e);
+									Point3dArray headAxisPts = headAxis.intersectWith(cellDloOffset, VertexIntFlag.e);
 									VertexArray headAxisNew = new VertexArray();
-									for(int headAxisI = 0; headAxisI < intIsHeadInt.len(); headAxisI++)
+									for(int headAxisI = 0; headAxisI < headAxis.len(); headAxisI++)
 									{
 										Vertex2Array headAxisParts = new Vertex2Array();
 										if(headAxisPts.len() > 0)
 										{
-											headAxisParts = Main.gVlBreak(new VertexArray(intIsHeadInt.getVertex(headAxisI)), headAxisPts);
+											headAxisParts = Main.gVlBreak(new VertexArray(headAxis.getVertex(headAxisI)), headAxisPts);
 										}
 										else
 										{
-											headAxisParts = new Vertex2Array(new VertexArray(intIsHeadInt.getVertex(headAxisI)));
+											headAxisParts = new Vertex2Array(new VertexArray(headAxis.getVertex(headAxisI)));
 										}
 										for(int headAxisPartI = 0; headAxisPartI < headAxisParts.len(); headAxisPartI++)
 										{
@@ -1485,7 +1485,7 @@ namespace SolriNia.Dialoge
 											}
 										}
 									}
-									intIsHeadInt = new VertexArray(headAxisNew);
+									headAxis = new VertexArray(headAxisNew);
 								}
 							}
 							DataItem DataItemHead = erg.get(new DataKey(new Object[] { "ROUGH", "SPLICE", "HEAD" }));
@@ -1501,7 +1501,7 @@ namespace SolriNia.Dialoge
 								{
 									continue;
 								}
-								Point3dArray m3d1 = intIsHeadInt.intersectWith(new VertexArray(vaRoughSplice), VertexIntFlag.e);
+								Point3dArray m3d1 = headAxis.intersectWith(new VertexArray(vaRoughSplice), VertexIntFlag.e);
 								if(m3d1.len() != 1)
 								{
 									continue;
@@ -1509,35 +1509,35 @@ namespace SolriNia.Dialoge
 								// The splice line is turned to the axis tangent at the crossing
 								// point before it slices the head outline. Splices that do not
 								// cross the axis exactly once are ignored.
-								double isHeadInt2 = intIsHeadInt.getVertex(0).wTan(m3d1.getPt(0));
-								vaRoughSplice.rotate(isHeadInt2, m3d1.getPt(0));
-								for(int isHeadIntI = 0; isHeadIntI < intVla2.len(); isHeadIntI++)
+								double spliceAngle = headAxis.getVertex(0).wTan(m3d1.getPt(0));
+								vaRoughSplice.rotate(spliceAngle, m3d1.getPt(0));
+								for(int partI = 0; partI < intVla2.len(); partI++)
 								{
-									if(intVla2.getVertexArray(isHeadIntI).intersectWith(new VertexArray(vaRoughSplice), VertexIntFlag.e).len() > 0)
+									if(intVla2.getVertexArray(partI).intersectWith(new VertexArray(vaRoughSplice), VertexIntFlag.e).len() > 0)
 									{
 										Point3dArray intSize4 = vaHeadAxis0.intersectWith(vaRoughSplice, VertexIntFlag.e);
-										intIsHeadInt = Main.gVlSplit(intIsHeadInt, intSize4);
-										Vertex2Array intVlaSlice = new Vertex2Array(intVla2.getVertexArray(isHeadIntI));
-										intVla2.setVertexArrayAt(isHeadIntI, Main.gRegionSlice(intVlaSlice, vaRoughSplice.reverse()).getVertexArray(0));
-										intVla2.insertAt(isHeadIntI + 1, Main.gRegionSlice(intVlaSlice, vaRoughSplice).getVertexArray(0));
+										headAxis = Main.gVlSplit(headAxis, intSize4);
+										Vertex2Array intVlaSlice = new Vertex2Array(intVla2.getVertexArray(partI));
+										intVla2.setVertexArrayAt(partI, Main.gRegionSlice(intVlaSlice, vaRoughSplice.reverse()).getVertexArray(0));
+										intVla2.insertAt(partI + 1, Main.gRegionSlice(intVlaSlice, vaRoughSplice).getVertexArray(0));
 										break;
 									}
 								}
 							}
 							if(intFramePrev == 0 && (lineHead0 || tmpLeftMitre) && headVaLeftLine1 != null)
 							{
-								Point3dArray intIsHeadInt2 = intIsHeadInt.getVertex(0).intersectWith(headVaLeftLine1, VertexIntFlag.e);
-								if(intIsHeadInt2.len() == 1)
+								Point3dArray startHits = headAxis.getVertex(0).intersectWith(headVaLeftLine1, VertexIntFlag.e);
+								if(startHits.len() == 1)
 								{
-									intIsHeadInt.setStartPoint(intIsHeadInt2.getPt(0));
+									headAxis.setStartPoint(startHits.getPt(0));
 								}
 							}
 							if(num == intFrameNext && (lintRightTMP || tmpRightMitre) && headVaLeftLine2 != null)
 							{
-								Point3dArray intIsHeadInt3 = intIsHeadInt.getVertex(intIsHeadInt.len() - 1).intersectWith(headVaLeftLine2, VertexIntFlag.e);
-								if(intIsHeadInt3.len() == 1)
+								Point3dArray endHits = headAxis.getVertex(headAxis.len() - 1).intersectWith(headVaLeftLine2, VertexIntFlag.e);
+								if(endHits.len() == 1)
 								{
-									intIsHeadInt.setEndPoint(intIsHeadInt3.getPt(0));
+									headAxis.setEndPoint(endHits.getPt(0));
 								}
 							}
 							// numSelectKey is the same object as numKey, so this set also changes
@@ -1547,11 +1547,11 @@ namespace SolriNia.Dialoge
 							// Copies HEAD 0 into this run's index, then replaces its geometry. A
 							// run that ends up with neither outline nor axis gets IS_TRANSOM = 0.
 							erg.set(new Object[] { "HEAD", intFramePrev }, erg.get(numSelectKey));
-							erg.set(new Object[] { "HEAD", intFramePrev, "AXIS" }, intIsHeadInt);
+							erg.set(new Object[] { "HEAD", intFramePrev, "AXIS" }, headAxis);
 							erg.set(new Object[] { "HEAD", intFramePrev, "AXIS0" }, vaHeadAxis0);
 							erg.set(new Object[] { "HEAD", intFramePrev, "VLL" }, intVla2);
 							erg.set(new Object[] { "HEAD", intFramePrev, "IS_TRANSOM" }, null);
-							if(intVla2.len() == 0 && intIsHeadInt.len() == 0)
+							if(intVla2.len() == 0 && headAxis.len() == 0)
 							{
 								erg.set(new Object[] { "HEAD", intFramePrev, "IS_TRANSOM" }, 0);
 							}
@@ -1569,13 +1569,13 @@ namespace SolriNia.Dialoge
 							int numDelY4 = numCellHeadCon4[1];
 							int numHor4 = 1;
 							int numVer4 = 1;
-							bool zBool3 = obj.lobjGet(new Object[] { "FIELD", numDelX4, numDelY4, "HOR" }, ref numHor4);
-							if(!zBool3)
+							bool hasFieldHor = obj.lobjGet(new Object[] { "FIELD", numDelX4, numDelY4, "HOR" }, ref numHor4);
+							if(!hasFieldHor)
 							{
 								obj.lobjGet(new Object[] { "HEADWALL", numDelX4, 0, "HOR" }, ref numHor4);
 							}
-							bool zBool4 = obj.lobjGet(new Object[] { "FIELD", numDelX4, numDelY4, "VER" }, ref numVer4);
-							if(!zBool4)
+							bool hasFieldVer = obj.lobjGet(new Object[] { "FIELD", numDelX4, numDelY4, "VER" }, ref numVer4);
+							if(!hasFieldVer)
 							{
 								obj.lobjGet(new Object[] { "HEADWALL", numDelX4, 0, "VER" }, ref numVer4);
 							}
@@ -1588,32 +1588,32 @@ namespace SolriNia.Dialoge
 									VertexArray fa = new VertexArray();
 									if(erg.@get(new Object[] { "FIELD", numDelX4, numDelY4, "DLO" }, ref fa) && fa.len() > 0)
 									{
-										double axisL3 = 0.0;
-										double valueABx = 0.0;
+										double leftWidth = 0.0;
+										double rightWidth = 0.0;
 										if(numDelX4 <= 0)
 										{
-											erg.@get(new Object[] { "MULLION", 0, "WIDTH" }, ref axisL3);
+											erg.@get(new Object[] { "MULLION", 0, "WIDTH" }, ref leftWidth);
 										}
 										if(numDelX4 + numHor4 >= num)
 										{
-											erg.@get(new Object[] { "MULLION", num, "WIDTH" }, ref valueABx);
+											erg.@get(new Object[] { "MULLION", num, "WIDTH" }, ref rightWidth);
 										}
-										fa = apply_offset(fa, 0.0, valueABx, 0.0, axisL3, 0.0);
+										fa = apply_offset(fa, 0.0, rightWidth, 0.0, leftWidth, 0.0);
 										Vertex2Array va21Diff = new Vertex2Array();
-										for(int isDiffSillInset5 = 0; isDiffSillInset5 < va21.len(); isDiffSillInset5++)
+										for(int headPartI = 0; headPartI < va21.len(); headPartI++)
 										{
-											VertexArray zBool3Ma = va21.getVertexArray(isDiffSillInset5);
-											Vertex3Array isDiffSillInset4 = new Vertex3Array();
-											if(Main.gRegionDiff(new Vertex2Array(zBool3Ma), new Vertex2Array(fa), ref isDiffSillInset4))
+											VertexArray headPart = va21.getVertexArray(headPartI);
+											Vertex3Array partDiff = new Vertex3Array();
+											if(Main.gRegionDiff(new Vertex2Array(headPart), new Vertex2Array(fa), ref partDiff))
 											{
-												for(int isDiffSillInset6 = 0; isDiffSillInset6 < isDiffSillInset4.len(); isDiffSillInset6++)
+												for(int diffI = 0; diffI < partDiff.len(); diffI++)
 												{
-													va21Diff.append(isDiffSillInset4.getVertex2Array(isDiffSillInset6).getVertexArray(0));
+													va21Diff.append(partDiff.getVertex2Array(diffI).getVertexArray(0));
 												}
 											}
 											else
 											{
-												va21Diff.append(zBool3Ma);
+												va21Diff.append(headPart);
 											}
 										}
 										va21 = new Vertex2Array(va21Diff);
