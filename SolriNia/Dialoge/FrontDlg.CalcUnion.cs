@@ -1110,7 +1110,7 @@ namespace SolriNia.Dialoge
 								int[] cellPrev = cpl_front_cell_base(obj, "FIELD", mullPrev - 1, 0);
 								if(cellPrev.Length == 2)
 								{
-									bool zBool1 = obj.lobjGet(new Object[] { "FIELD", cellPrev[0], cellPrev[1], "IS_EXTEND" }, ref isExtendLeft);
+									obj.lobjGet(new Object[] { "FIELD", cellPrev[0], cellPrev[1], "IS_EXTEND" }, ref isExtendLeft);
 								}
 							}
 							if(mullNext < num)
@@ -1118,7 +1118,7 @@ namespace SolriNia.Dialoge
 								int[] cellNext = cpl_front_cell_base(obj, "FIELD", mullNext, 0);
 								if(cellNext.Length == 2)
 								{
-									bool zBool2 = obj.lobjGet(new Object[] { "FIELD", cellNext[0], cellNext[1], "IS_EXTEND" }, ref isExtendRight);
+									obj.lobjGet(new Object[] { "FIELD", cellNext[0], cellNext[1], "IS_EXTEND" }, ref isExtendRight);
 								}
 							}
 							Vertex vaMullPrev = new Vertex();
