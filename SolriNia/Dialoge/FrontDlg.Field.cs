@@ -882,13 +882,13 @@ public partial class FrontDlg : Basics.CplForm
 				int _idx_ver;
 				_idx_hor = _idx[0];
 				_idx_ver = _idx[1];
-				int[][] __cell = null;
-				// __cell holds the cells the active field covers now. _cell holds the cells it
+				int[][] act_cells = null;
+				// act_cells holds the cells the active field covers now. _cell holds the cells it
 				// would cover if placed at the click. Without an active field, _cell is a single
 				// 1×1 cell.
 				if (_tmp_field_obj!=null)
 					{
-					__cell = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor,act_field_ver);
+					act_cells = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor,act_field_ver);
 					}
 				int[][] _cell;
 				if (_tmp_field_obj!=null)
@@ -944,15 +944,15 @@ public partial class FrontDlg : Basics.CplForm
 						_act_field_obj = field_tbl.get(act_field_key);
 						if (_act_field_obj!=null)
 							{
-							int __afr1 = 0;
-							int __afr2 = 0;
-							_act_field_obj.get("LEFT", ref __afr1);
-							_act_field_obj.get("SILL", ref __afr2);
+							int act_left = 0;
+							int act_sill = 0;
+							_act_field_obj.get("LEFT", ref act_left);
+							_act_field_obj.get("SILL", ref act_sill);
 							bool _is_infill;
 							bool _is_frame;
-							args = new object[4] {"FIELD",__afr1,__afr2,"INFILL"};
+							args = new object[4] {"FIELD",act_left,act_sill,"INFILL"};
 							_is_infill = grf_dtaptr.get(args) != null;
-							args = new object[4] {"FIELD",__afr1,__afr2,"FRAME"};
+							args = new object[4] {"FIELD",act_left,act_sill,"FRAME"};
 							_is_frame = grf_dtaptr.get(args) != null;
 							act_field_has_group = _is_infill ? true : _is_frame;
 							}
@@ -973,9 +973,9 @@ public partial class FrontDlg : Basics.CplForm
 						// A click inside the active field's own area asks whether to move the
 						// field there. The move is offered only if the new position does not
 						// overlap cells that are already locked.
-						if (CplArray.Contains<int>(__cell,_idx))
+						if (CplArray.Contains<int>(act_cells,_idx))
 							{
-							bool _is_locked = cpl_front_cell_islocked(grf_dtaptr,__cell,cpl_front_cell_own(grf_dtaptr,field_class,_idx_hor,_idx_ver,act_field_hor,act_field_ver),ref _locked);
+							bool _is_locked = cpl_front_cell_islocked(grf_dtaptr,act_cells,cpl_front_cell_own(grf_dtaptr,field_class,_idx_hor,_idx_ver,act_field_hor,act_field_ver),ref _locked);
 							if (!_is_locked)
 								{
 								string msg;
@@ -1016,15 +1016,15 @@ public partial class FrontDlg : Basics.CplForm
 								ath_front_field_defaults();
 								}
 							}
-						 else if (cpl_front_cell_islocked(grf_dtaptr,__cell,_cell,ref _locked))
+						 else if (cpl_front_cell_islocked(grf_dtaptr,act_cells,_cell,ref _locked))
 							{
 							// The three growth targets are worked out from the field's current
 							// cells. _hor_dest_clip is the extra column, _ver_dest_clip the extra
 							// row, and _dest_clip the extra column, row and corner together.
 							_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor + 1,act_field_ver + 1);
-							_dest_clip = CplArray.SetDiff<int>(_dest,__cell);
+							_dest_clip = CplArray.SetDiff<int>(_dest,act_cells);
 							_hor_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor + 1,act_field_ver);
-							_hor_dest_clip = CplArray.SetDiff<int>(_hor_dest,__cell);
+							_hor_dest_clip = CplArray.SetDiff<int>(_hor_dest,act_cells);
 							if (_hor_dest_clip.Length > 0 && CplArray.Contains<int>(_hor_dest_clip,new int[2] {_idx_hor,_idx_ver}))
 								{
 								prev = CplArray.SetSect<int>(_hor_dest_clip,_locked).Length == 0;
@@ -1034,7 +1034,7 @@ public partial class FrontDlg : Basics.CplForm
 									}
 								}
 							_ver_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor,act_field_ver + 1);
-							_ver_dest_clip = CplArray.SetDiff<int>(_ver_dest,__cell);
+							_ver_dest_clip = CplArray.SetDiff<int>(_ver_dest,act_cells);
 							if (_ver_dest_clip.Length > 0 && CplArray.Contains<int>(_ver_dest_clip,new int[2] {_idx_hor,_idx_ver}))
 								{
 								next = CplArray.SetSect<int>(_ver_dest_clip,_locked).Length == 0;
@@ -1086,7 +1086,7 @@ public partial class FrontDlg : Basics.CplForm
 						 else
 							{
 							_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor + 1,act_field_ver + 1);
-							_dest_clip = CplArray.SetDiff<int>(_dest,__cell);
+							_dest_clip = CplArray.SetDiff<int>(_dest,act_cells);
 							if (_dest_clip.Length > 0 && CplArray.Contains<int>(_dest_clip,new int[2] {_idx_hor,_idx_ver}))
 								{
 								_cells_locked = cpl_front_cell_locked(grf_dtaptr);
@@ -1102,7 +1102,7 @@ public partial class FrontDlg : Basics.CplForm
 								_hor_locked = false;
 								_ver_locked = false;
 								_hor_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor + 1,act_field_ver);
-								_hor_dest_clip = CplArray.SetDiff<int>(_hor_dest,__cell);
+								_hor_dest_clip = CplArray.SetDiff<int>(_hor_dest,act_cells);
 								for (int i_1=0; i_1<_hor_dest_clip.Length; i_1++)
 									{
 									if (CplArray.Contains<int>(_cells_locked,_hor_dest_clip[i_1]))
@@ -1116,7 +1116,7 @@ public partial class FrontDlg : Basics.CplForm
 									prev = true;
 									}
 								_ver_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor,act_field_ver + 1);
-								_ver_dest_clip = CplArray.SetDiff<int>(_ver_dest,__cell);
+								_ver_dest_clip = CplArray.SetDiff<int>(_ver_dest,act_cells);
 								for (int i_1=0; i_1<_ver_dest_clip.Length; i_1++)
 									{
 									if (CplArray.Contains<int>(_cells_locked,_ver_dest_clip[i_1]))
@@ -1341,9 +1341,9 @@ public partial class FrontDlg : Basics.CplForm
 						}
 					 else if (!CplArray.Equals<int>(_idx,field_idx))
 						{
-						if (CplArray.Contains<int>(__cell,_idx))
+						if (CplArray.Contains<int>(act_cells,_idx))
 							{
-							bool _is_locked = cpl_front_cell_islocked(grf_dtaptr,__cell,cpl_front_cell_own(grf_dtaptr,field_class,_idx_hor,_idx_ver,act_field_hor,act_field_ver),ref _locked);
+							bool _is_locked = cpl_front_cell_islocked(grf_dtaptr,act_cells,cpl_front_cell_own(grf_dtaptr,field_class,_idx_hor,_idx_ver,act_field_hor,act_field_ver),ref _locked);
 							// A parapet can only be moved when the target is in row 0 and does not
 							// overlap locked cells.
 							if (_idx_ver == 0 && !_is_locked)
@@ -1383,12 +1383,12 @@ public partial class FrontDlg : Basics.CplForm
 								ath_front_field_defaults();
 								}
 							}
-						 else if (cpl_front_cell_islocked(grf_dtaptr,__cell,_cell,ref _locked))
+						 else if (cpl_front_cell_islocked(grf_dtaptr,act_cells,_cell,ref _locked))
 							{
 							_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor + 1,act_field_ver + 1);
-							_dest_clip = CplArray.SetDiff<int>(_dest,__cell);
+							_dest_clip = CplArray.SetDiff<int>(_dest,act_cells);
 							_hor_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor + 1,act_field_ver);
-							_hor_dest_clip = CplArray.SetDiff<int>(_hor_dest,__cell);
+							_hor_dest_clip = CplArray.SetDiff<int>(_hor_dest,act_cells);
 							if (_hor_dest_clip.Length > 0 && CplArray.Contains<int>(_hor_dest_clip,new int[2] {_idx_hor,_idx_ver}))
 								{
 								prev = CplArray.SetSect<int>(_hor_dest_clip,_locked).Length == 0;
@@ -1398,7 +1398,7 @@ public partial class FrontDlg : Basics.CplForm
 									}
 								}
 							_ver_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor,act_field_ver + 1);
-							_ver_dest_clip = CplArray.SetDiff<int>(_ver_dest,__cell);
+							_ver_dest_clip = CplArray.SetDiff<int>(_ver_dest,act_cells);
 							if (_ver_dest_clip.Length > 0 && CplArray.Contains<int>(_ver_dest_clip,new int[2] {_idx_hor,_idx_ver}))
 								{
 								next = CplArray.SetSect<int>(_ver_dest_clip,_locked).Length == 0;
@@ -1452,14 +1452,14 @@ public partial class FrontDlg : Basics.CplForm
 							_bar_redundant = cpl_front_chk_bar_redundant(grf_dtaptr,"KNEWALL",act_field_redir1,act_field_redir2,new Nullable<int>(_idx_hor),new Nullable<int>(_idx_ver),new Nullable<int>(),new Nullable<int>());
 							_opt_own = cpl_front_chk_bar_redundant(grf_dtaptr,field_class,_idx_hor,_idx_ver,new Nullable<int>(),new Nullable<int>(),new Nullable<int>(),new Nullable<int>());
 							_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor + 1,act_field_ver);
-							_dest_clip = CplArray.SetDiff<int>(_dest,__cell);
+							_dest_clip = CplArray.SetDiff<int>(_dest,act_cells);
 							if (_dest_clip.Length > 0 && CplArray.Contains<int>(_dest_clip,new int[2] {_idx_hor,0}))
 								{
 								_cells_locked = cpl_front_cell_locked(grf_dtaptr);
 								_hor_locked = false;
 								_ver_locked = false;
 								_hor_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor + 1,act_field_ver);
-								_hor_dest_clip = CplArray.SetDiff<int>(_hor_dest,__cell);
+								_hor_dest_clip = CplArray.SetDiff<int>(_hor_dest,act_cells);
 								for (int i_1=0; i_1<_hor_dest_clip.Length; i_1++)
 									{
 									if (CplArray.Contains<int>(_cells_locked,_hor_dest_clip[i_1]))
@@ -1473,7 +1473,7 @@ public partial class FrontDlg : Basics.CplForm
 									prev = true;
 									}
 								_ver_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor,act_field_ver + 1);
-								_ver_dest_clip = CplArray.SetDiff<int>(_ver_dest,__cell);
+								_ver_dest_clip = CplArray.SetDiff<int>(_ver_dest,act_cells);
 								for (int i_1=0; i_1<_ver_dest_clip.Length; i_1++)
 									{
 									if (CplArray.Contains<int>(_cells_locked,_ver_dest_clip[i_1]))
@@ -1530,7 +1530,7 @@ public partial class FrontDlg : Basics.CplForm
 						 else if (_idx_ver > 0)
 							{
 							_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor + 1,act_field_ver + 1);
-							_dest_clip = CplArray.SetDiff<int>(_dest,__cell);
+							_dest_clip = CplArray.SetDiff<int>(_dest,act_cells);
 							if (_dest_clip.Length > 0 && CplArray.Contains<int>(_dest_clip,new int[2] {_idx_hor,_idx_ver}))
 								{
 								// This path needs ACT_FIELD to be present in the configuration.
@@ -1561,7 +1561,7 @@ public partial class FrontDlg : Basics.CplForm
 										_hor_locked = false;
 										_ver_locked = false;
 										_hor_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor + 1,act_field_ver);
-										_hor_dest_clip = CplArray.SetDiff<int>(_hor_dest,__cell);
+										_hor_dest_clip = CplArray.SetDiff<int>(_hor_dest,act_cells);
 										for (int i_1=0; i_1<_hor_dest_clip.Length; i_1++)
 											{
 											if (CplArray.Contains<int>(_cells_locked,_hor_dest_clip[i_1]))
@@ -1575,7 +1575,7 @@ public partial class FrontDlg : Basics.CplForm
 											prev = true;
 											}
 										_ver_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor,act_field_ver + 1);
-										_ver_dest_clip = CplArray.SetDiff<int>(_ver_dest,__cell);
+										_ver_dest_clip = CplArray.SetDiff<int>(_ver_dest,act_cells);
 										for (int i_1=0; i_1<_ver_dest_clip.Length; i_1++)
 											{
 											if (CplArray.Contains<int>(_cells_locked,_ver_dest_clip[i_1]))
@@ -1763,9 +1763,9 @@ public partial class FrontDlg : Basics.CplForm
 						}
 					 else if (!CplArray.Equals<int>(_idx,field_idx))
 						{
-						if (CplArray.Contains<int>(__cell,_idx))
+						if (CplArray.Contains<int>(act_cells,_idx))
 							{
-							bool _is_locked = cpl_front_cell_islocked(grf_dtaptr,__cell,cpl_front_cell_own(grf_dtaptr,field_class,_idx_hor,_idx_ver,act_field_hor,act_field_ver),ref _locked);
+							bool _is_locked = cpl_front_cell_islocked(grf_dtaptr,act_cells,cpl_front_cell_own(grf_dtaptr,field_class,_idx_hor,_idx_ver,act_field_hor,act_field_ver),ref _locked);
 							if (transoms_nbr == _idx_ver && !_is_locked)
 								{
 								string msg;
@@ -1803,12 +1803,12 @@ public partial class FrontDlg : Basics.CplForm
 								ath_front_field_defaults();
 								}
 							}
-						 else if (transoms_nbr == _idx_ver && cpl_front_cell_islocked(grf_dtaptr,__cell,_cell,ref _locked))
+						 else if (transoms_nbr == _idx_ver && cpl_front_cell_islocked(grf_dtaptr,act_cells,_cell,ref _locked))
 							{
 							_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor + 1,act_field_ver + 1);
-							_dest_clip = CplArray.SetDiff<int>(_dest,__cell);
+							_dest_clip = CplArray.SetDiff<int>(_dest,act_cells);
 							_hor_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor + 1,act_field_ver);
-							_hor_dest_clip = CplArray.SetDiff<int>(_hor_dest,__cell);
+							_hor_dest_clip = CplArray.SetDiff<int>(_hor_dest,act_cells);
 							if (_hor_dest_clip.Length > 0 && CplArray.Contains<int>(_hor_dest_clip,new int[2] {_idx_hor,_idx_ver}))
 								{
 								prev = CplArray.SetSect<int>(_hor_dest_clip,_locked).Length == 0;
@@ -1818,7 +1818,7 @@ public partial class FrontDlg : Basics.CplForm
 									}
 								}
 							_ver_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor,act_field_ver + 1);
-							_ver_dest_clip = CplArray.SetDiff<int>(_ver_dest,__cell);
+							_ver_dest_clip = CplArray.SetDiff<int>(_ver_dest,act_cells);
 							if (_ver_dest_clip.Length > 0 && CplArray.Contains<int>(_ver_dest_clip,new int[2] {_idx_hor,_idx_ver}))
 								{
 								next = CplArray.SetSect<int>(_ver_dest_clip,_locked).Length == 0;
@@ -1871,7 +1871,7 @@ public partial class FrontDlg : Basics.CplForm
 							_bar_redundant = cpl_front_chk_bar_redundant(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,new Nullable<int>(_idx_hor),new Nullable<int>(0),new Nullable<int>(),new Nullable<int>());
 							_opt_own = cpl_front_chk_bar_redundant(grf_dtaptr,field_class,_idx_hor,_idx_ver,new Nullable<int>(),new Nullable<int>(),new Nullable<int>(),new Nullable<int>());
 							_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor + 1,act_field_ver);
-							_dest_clip = CplArray.SetDiff<int>(_dest,__cell);
+							_dest_clip = CplArray.SetDiff<int>(_dest,act_cells);
 							_opt_redundant = false;
 							if (_dest_clip.Length > 0 && CplArray.Contains<int>(_dest_clip,new int[2] {_idx_hor,_idx_ver}))
 								{
@@ -1879,7 +1879,7 @@ public partial class FrontDlg : Basics.CplForm
 								_hor_locked = false;
 								_ver_locked = false;
 								_hor_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor + 1,act_field_ver);
-								_hor_dest_clip = CplArray.SetDiff<int>(_hor_dest,__cell);
+								_hor_dest_clip = CplArray.SetDiff<int>(_hor_dest,act_cells);
 								for (int i_1=0; i_1<_hor_dest_clip.Length; i_1++)
 									{
 									if (CplArray.Contains<int>(_cells_locked,_hor_dest_clip[i_1]))
@@ -1893,7 +1893,7 @@ public partial class FrontDlg : Basics.CplForm
 									prev = true;
 									}
 								_ver_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor,act_field_ver + 1);
-								_ver_dest_clip = CplArray.SetDiff<int>(_ver_dest,__cell);
+								_ver_dest_clip = CplArray.SetDiff<int>(_ver_dest,act_cells);
 								for (int i_1=0; i_1<_ver_dest_clip.Length; i_1++)
 									{
 									if (CplArray.Contains<int>(_cells_locked,_ver_dest_clip[i_1]))
@@ -1949,7 +1949,7 @@ public partial class FrontDlg : Basics.CplForm
 						 else if (transoms_nbr > _idx_ver)
 							{
 							_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor + 1,act_field_ver + 1);
-							_dest_clip = CplArray.SetDiff<int>(_dest,__cell);
+							_dest_clip = CplArray.SetDiff<int>(_dest,act_cells);
 							if (_dest_clip.Length > 0 && CplArray.Contains<int>(_dest_clip,new int[2] {_idx_hor,_idx_ver}))
 								{
 								act_field_idx = int.MaxValue;
@@ -1984,7 +1984,7 @@ public partial class FrontDlg : Basics.CplForm
 										_hor_locked = false;
 										_ver_locked = false;
 										_hor_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor + 1,act_field_ver);
-										_hor_dest_clip = CplArray.SetDiff<int>(_hor_dest,__cell);
+										_hor_dest_clip = CplArray.SetDiff<int>(_hor_dest,act_cells);
 										for (int i_1=0; i_1<_hor_dest_clip.Length; i_1++)
 											{
 											if (CplArray.Contains<int>(_cells_locked,_hor_dest_clip[i_1]))
@@ -1998,7 +1998,7 @@ public partial class FrontDlg : Basics.CplForm
 											prev = true;
 											}
 										_ver_dest = cpl_front_cell_own(grf_dtaptr,field_class,act_field_redir1,act_field_redir2,act_field_hor,act_field_ver + 1);
-										_ver_dest_clip = CplArray.SetDiff<int>(_ver_dest,__cell);
+										_ver_dest_clip = CplArray.SetDiff<int>(_ver_dest,act_cells);
 										for (int i_1=0; i_1<_ver_dest_clip.Length; i_1++)
 											{
 											if (CplArray.Contains<int>(_cells_locked,_ver_dest_clip[i_1]))
