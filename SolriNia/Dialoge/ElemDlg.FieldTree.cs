@@ -19,7 +19,7 @@ namespace SolriNia.Dialoge
             // Builds the flat list of tree nodes in depth-first order: each path in the tree maps
             // to the field name stored under its empty key, and children follow their parent.
             // Compound fields are listed but their children are not descended into.
-            DataItem elem = (DataItem)Main.cfgGet("*ELEM*");
+            DataItem elem = Main.cfgGet("*ELEM*");
             if( elem == null || tree == null ) return new CplMap_Unsorted<string[],string>();
             // An empty path is treated as the root "0". A null stack is not handled here, because
             // Length is read before the null test below.

@@ -212,7 +212,7 @@ else if("BAR" == ptype)
 					data.get("NB1","VT",ref vt);
 					if(vt < 0.0)
 						{
-						double limit = (double)dt+(double)vt;
+						double limit = dt+vt;
 						p0 = new Vector3d(0.5*wd-rebate,-limit);
 						size[0] = rebate;
 						size[1] = limit;
@@ -220,7 +220,7 @@ else if("BAR" == ptype)
 						}
 					else
 						{
-						double limit = (double)dt-(double)vt;
+						double limit = dt-vt;
 						p0 = new Vector3d(0.5*wd-rebate,-dt);
 						size[0] = rebate;
 						size[1] = limit;
@@ -248,7 +248,7 @@ else if("BAR" == ptype)
 					data.get("NB2","VT",ref vt);
 					if(vt < 0.0)
 						{
-						double limit = (double)dt+(double)vt;
+						double limit = dt+vt;
 						p0 = new Vector3d(-0.5*wd,-limit);
 						size[0] = rebate;
 						size[1] = limit;
@@ -256,7 +256,7 @@ else if("BAR" == ptype)
 						}
 					else
 						{
-						double limit = (double)dt-((0.0 == vt) ? p : (double)vt);
+						double limit = dt-((0.0 == vt) ? p : vt);
 						p0 = new Vector3d(-0.5*wd,-dt);
 						size[0] = rebate;
 						size[1] = limit;

@@ -222,7 +222,7 @@ namespace SolriNia.Dialoge {
   // constructed pointer is used as is, and the reads below fall back to their zero or empty
   // defaults.
   if(Main.editObj(ref grid_e,"GRID"))
-    grid = DtaFilePointer.open((DtaType)((uint)DtaType.DXF),DtaFilePointer.kReadWrite,grid_e);
+    grid = DtaFilePointer.open(DtaType.DXF,DtaFilePointer.kReadWrite,grid_e);
   DataKey key2 = new DataKey();
   key2.set(new object[]{"GRID","GEN"});
   DataItem k = grid.get(key2);
@@ -235,7 +235,7 @@ namespace SolriNia.Dialoge {
   k.get("HATCH",ref hatch);
   if(key=="layer") {
       if(Main.editObj(ref grid_e,"GRID")) {
-        using(DtaFilePointer p = DtaFilePointer.open((DtaType)((uint)DtaType.DXF),DtaFilePointer.kReadWrite,grid_e,new object[]{"GRID","GEN"})) {
+        using(DtaFilePointer p = DtaFilePointer.open(DtaType.DXF,DtaFilePointer.kReadWrite,grid_e,new object[]{"GRID","GEN"})) {
           // Only a confirmed layer dialog redraws the preview. A cancelled dialog leaves the image
           // untouched.
           if(btn_layer.openDlg("GRID",p)) {
@@ -244,7 +244,7 @@ namespace SolriNia.Dialoge {
             // Preview is on unless PREVIEW is explicitly 0. A missing setting (null) counts as on.
             if(preview==null||preview!=0) {
               dp_img.Enabled=true;
-              DtaFilePointer gImg = DtaFilePointer.open((DtaType)((uint)DtaType.GRAPH),DtaFilePointer.kReadWrite);
+              DtaFilePointer gImg = DtaFilePointer.open(DtaType.GRAPH,DtaFilePointer.kReadWrite);
               key2 = new DataKey();
               key2.set("COORD");
               // COORD is set on the graphics pointer before cpl_dcl_image_grid draws into it.
@@ -259,13 +259,13 @@ namespace SolriNia.Dialoge {
       }
     } else if(key=="hatch") {
       if(Main.editObj(ref grid_e,"GRID")) {
-        using(DtaFilePointer p = DtaFilePointer.open((DtaType)((uint)DtaType.DXF),DtaFilePointer.kReadWrite,grid_e,new object[]{"GRID","GEN"})) {
+        using(DtaFilePointer p = DtaFilePointer.open(DtaType.DXF,DtaFilePointer.kReadWrite,grid_e,new object[]{"GRID","GEN"})) {
           if(btn_hatch.openDlg("GRID",p)) {
             int? preview=null;
             Main.cfgGet(new object[]{"*GRID*","PREVIEW"},ref preview);
             if(preview==null||preview!=0) {
               dp_img.Enabled=true;
-              DtaFilePointer gImg = DtaFilePointer.open((DtaType)((uint)DtaType.GRAPH),DtaFilePointer.kReadWrite);
+              DtaFilePointer gImg = DtaFilePointer.open(DtaType.GRAPH,DtaFilePointer.kReadWrite);
               key2 = new DataKey();
               key2.set("COORD");
               gImg.set(key2,1);
@@ -321,7 +321,7 @@ namespace SolriNia.Dialoge {
   Ename grid_e = new Ename();
   DtaFilePointer grid = new DtaFilePointer();
   if(Main.editObj(ref grid_e,"GRID"))
-    grid = DtaFilePointer.open((DtaType)((uint)DtaType.DXF),DtaFilePointer.kReadWrite,grid_e);
+    grid = DtaFilePointer.open(DtaType.DXF,DtaFilePointer.kReadWrite,grid_e);
   DataKey key = new DataKey();
   DataItem k = grid.get(new object[]{"GRID","GEN"});
   if(k==null)k=new DataItem();
@@ -339,7 +339,7 @@ namespace SolriNia.Dialoge {
   // whether the list option is forced below.
   if(orig!=null) {
     DtaFilePointer orig_orig = new DtaFilePointer();
-    orig_orig = DtaFilePointer.open((DtaType)((uint)DtaType.BNDRY_GENERATOR),DtaFilePointer.kReadWrite,orig);
+    orig_orig = DtaFilePointer.open(DtaType.BNDRY_GENERATOR,DtaFilePointer.kReadWrite,orig);
     b_g= orig_orig.get("LIST");
     DtaFilePointer.close(ref orig_orig);
   }
@@ -371,7 +371,7 @@ namespace SolriNia.Dialoge {
   Ename grid_e = new Ename();
   DtaFilePointer grid = new DtaFilePointer();
   if(Main.editObj(ref grid_e,"GRID"))
-    grid = DtaFilePointer.open((DtaType)((uint)DtaType.DXF),DtaFilePointer.kReadWrite,grid_e);
+    grid = DtaFilePointer.open(DtaType.DXF,DtaFilePointer.kReadWrite,grid_e);
   string o_label="";
   grid.lobjGet(new object[]{"GRID","MAT"},ref o_label);
   string o_label2="";
@@ -513,7 +513,7 @@ namespace SolriNia.Dialoge {
   Ename grid_e = new Ename();
   DtaFilePointer grid = new DtaFilePointer();
   if(Main.editObj(ref grid_e,"GRID"))
-    grid = DtaFilePointer.open((DtaType)((uint)DtaType.DXF),DtaFilePointer.kReadWrite,grid_e);
+    grid = DtaFilePointer.open(DtaType.DXF,DtaFilePointer.kReadWrite,grid_e);
   DataKey key = new DataKey();
   key.set(new object[]{"GRID","GEN"});
   DataItem k = grid.get(key);
@@ -637,7 +637,7 @@ namespace SolriNia.Dialoge {
   // Same rule as in ath_grid_action0: only an explicit PREVIEW of 0 disables the image.
   if(preview==null||preview!=0) {
     dp_img.Enabled=true;
-    DtaFilePointer gImg =DtaFilePointer.open((DtaType)((uint)DtaType.GRAPH),DtaFilePointer.kReadWrite);
+    DtaFilePointer gImg =DtaFilePointer.open(DtaType.GRAPH,DtaFilePointer.kReadWrite);
     key = new DataKey();
     key.set("COORD");
     gImg.set(key,1);
