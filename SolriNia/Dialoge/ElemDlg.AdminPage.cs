@@ -15,8 +15,6 @@ namespace SolriNia.Dialoge {
     public partial class ElemDlg : CplForm {
         #region Member Methods
 
-        #region Cpl_Net migration methods
-        #region TO_CHECK_pcl_migration.csv
         private void ath_elem_admin_action(string key) {
             // Changing the controls while the defaults are loading raises these events again; this
             // guard stops those events from writing back into the object.
@@ -218,8 +216,6 @@ namespace SolriNia.Dialoge {
 
             m_defaults_is_running = false;
         }
-        #endregion TO_CHECK_pcl_migration.csv
-        #endregion Cpl_Net migration methods
 
         #region Elem Common Methods
         /// <summary>
