@@ -470,18 +470,18 @@ namespace SolriNia.Dialoge {
                     Vertex2ArrayEx _l = erg.getVertex2ArrayEx(_l2);
                     for (int _l0 = 0; _l0 < _l.len(); _l0++) {
                         if (_l.getVertexArrayEx(_l0).getStr().GetType() == typeof(string)) {
-                            string[] ___fnm0 = _l.getVertexArrayEx(_l0).getStr().Split('\\');
-                            string[] _fnm0 = CplArray.RemoveAt(___fnm0, 0);
+                            string[] path_parts = _l.getVertexArrayEx(_l0).getStr().Split('\\');
+                            string[] field_stack = CplArray.RemoveAt(path_parts, 0);
                             var vl = _l.getVertexArrayEx(_l0).getVl();
-						    bool b0 = ("FIELD" == ___fnm0[0]);
+						    bool b0 = ("FIELD" == path_parts[0]);
 						    // Only panels exactly one level below stack0 are hit, e.g. stack0
 						    // {"A"} matches "FIELD\A\B" but not "FIELD\A\B\C".
-						    bool b1 = (_fnm0.Length == stack0.Length + 1);
+						    bool b1 = (field_stack.Length == stack0.Length + 1);
 						    bool b2 = Cpl.Main.gVlPtInside(vl, px);
                             // The last panel in draw order that holds the point wins; an empty
                             // result means nothing was hit, or stack0 is compound.
                             if (((b0 && b1) != false) && b2) {
-							    aSTACK = _fnm0;
+							    aSTACK = field_stack;
 						    }	//region  if .. match
 					    }	//region  if .. str
 				    }	//region  foreach _erg2 - _erg0

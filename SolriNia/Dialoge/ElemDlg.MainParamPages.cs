@@ -421,38 +421,38 @@ namespace SolriNia.Dialoge
 			DataItem data0 = cpl_elem_field_data(number);
 			bool tmp_is_b = cpl_elem_fb_equal("B", data0);
 			bool tmp_is_fb = cpl_elem_fb_equal("FB", data0);
-			DataItem KRRR = new DataItem();
+			DataItem key_tags = new DataItem();
 			// In view 1 the text boxes map straight to B/FB keys; in the other view the 2 and 4
 			// keys swap, presumably mirroring sides between views.
 			if (view == 1)
 			{
-				KRRR.set("b0", "B0");
-				KRRR.set("b1", "B1");
-				KRRR.set("b2", "B2");
-				KRRR.set("b3", "B3");
-				KRRR.set("b4", "B4");
-				KRRR.set("depth", "DEPTH");
-				KRRR.set("vt", "VT");
-				KRRR.set("fb0", "FB0");
-				KRRR.set("fb1", "FB1");
-				KRRR.set("fb2", "FB2");
-				KRRR.set("fb3", "FB3");
-				KRRR.set("fb4", "FB4");
+				key_tags.set("b0", "B0");
+				key_tags.set("b1", "B1");
+				key_tags.set("b2", "B2");
+				key_tags.set("b3", "B3");
+				key_tags.set("b4", "B4");
+				key_tags.set("depth", "DEPTH");
+				key_tags.set("vt", "VT");
+				key_tags.set("fb0", "FB0");
+				key_tags.set("fb1", "FB1");
+				key_tags.set("fb2", "FB2");
+				key_tags.set("fb3", "FB3");
+				key_tags.set("fb4", "FB4");
 			}
 			else
 			{
-				KRRR.set("b0", "B0");
-				KRRR.set("b1", "B1");
-				KRRR.set("b2", "B4");
-				KRRR.set("b3", "B3");
-				KRRR.set("b4", "B2");
-				KRRR.set("depth", "DEPTH");
-				KRRR.set("vt", "VT");
-				KRRR.set("fb0", "FB0");
-				KRRR.set("fb1", "FB1");
-				KRRR.set("fb2", "FB4");
-				KRRR.set("fb3", "FB3");
-				KRRR.set("fb4", "FB2");
+				key_tags.set("b0", "B0");
+				key_tags.set("b1", "B1");
+				key_tags.set("b2", "B4");
+				key_tags.set("b3", "B3");
+				key_tags.set("b4", "B2");
+				key_tags.set("depth", "DEPTH");
+				key_tags.set("vt", "VT");
+				key_tags.set("fb0", "FB0");
+				key_tags.set("fb1", "FB1");
+				key_tags.set("fb2", "FB4");
+				key_tags.set("fb3", "FB3");
+				key_tags.set("fb4", "FB2");
 			}
 
 			if (key == "b0")
@@ -539,7 +539,7 @@ namespace SolriNia.Dialoge
 			if (CplArray.Contains<string>(keys, key))
 			{
 				string tag = "";
-				KRRR.get(key, ref tag);
+				key_tags.get(key, ref tag);
 				double old_val = 0.0;
 				data0.get(tag, ref old_val);
 				double val2 = old_val;

@@ -21,7 +21,7 @@ namespace SolriNia.Dialoge
       double? baufbreit0, baufbreit1;
       double? ss, st, bs0, bs1, sash_depth, baufstockh0;
       bool ist_tuer;
-      DataItem dwz_un, un;
+      DataItem field_axes, un;
       object[] kl;
       object key;
       int ist_div;
@@ -70,8 +70,8 @@ namespace SolriNia.Dialoge
         if (!ist_tuer)
         {
           kl = new object[0];
-          if ((dwz_un = Main.cfgGet(new string[]{"*ELEM*", "FIELD", "0", "AXIS"})) != null && dwz_un.isDir() &&
-             dwz_un.getKeyList(ref kl) && kl.Length > 0)
+          if ((field_axes = Main.cfgGet(new string[]{"*ELEM*", "FIELD", "0", "AXIS"})) != null && field_axes.isDir() &&
+             field_axes.getKeyList(ref kl) && kl.Length > 0)
           {
             // The last qualifying axis in key order wins. An axis counts only when both B0 and
             // DEPTH are nonzero, unlike the sash loop below, which needs only B0.
@@ -80,13 +80,13 @@ namespace SolriNia.Dialoge
               key = key_loopVariable;
               ist_div = 1;
               // A missing IS_DIV counts as a divider; only an explicit 0 excludes the axis.
-              ok = !dwz_un.get(new object[]{key, "IS_DIV"}, ref ist_div) || ist_div != 0;
+              ok = !field_axes.get(new object[]{key, "IS_DIV"}, ref ist_div) || ist_div != 0;
               if (ok)
               {
                 frfl_b0 = 0;
                 frfl_depth = 0;
-                dwz_un.get(new object[]{key, "B0"}, ref frfl_b0);
-                dwz_un.get(new object[]{key, "DEPTH"}, ref frfl_depth);
+                field_axes.get(new object[]{key, "B0"}, ref frfl_b0);
+                field_axes.get(new object[]{key, "DEPTH"}, ref frfl_depth);
                 if (frfl_b0 != 0 && frfl_depth != 0)
                 {
                   baufbreit0 = frfl_b0;
@@ -157,21 +157,21 @@ namespace SolriNia.Dialoge
             un.get(new object[]{un_key, "VT"}, ref baufstockh0);
           }
           kl = new object[0];
-          if((dwz_un = Main.cfgGet (new object[]{"*ELEM*", "FIELD", un_key, "AXIS"})) != null && dwz_un.isDir() &&
-              dwz_un.getKeyList(ref kl) && kl.Length > 0)
+          if((field_axes = Main.cfgGet (new object[]{"*ELEM*", "FIELD", un_key, "AXIS"})) != null && field_axes.isDir() &&
+              field_axes.getKeyList(ref kl) && kl.Length > 0)
           {
             foreach(object key_loopVariable
               in kl)
             {
               key = key_loopVariable;
               ist_div = 1;
-              ok = !dwz_un.get(new object[]{key, "IS_DIV"}, ref ist_div) || ist_div != 0;
+              ok = !field_axes.get(new object[]{key, "IS_DIV"}, ref ist_div) || ist_div != 0;
               if(ok)
               {
                 frfl_b0 = 0;
                 frfl_depth = 0;
-                dwz_un.get(new object[]{key, "B0"}, ref frfl_b0);
-                dwz_un.get(new object[]{key, "DEPTH"}, ref frfl_depth);
+                field_axes.get(new object[]{key, "B0"}, ref frfl_b0);
+                field_axes.get(new object[]{key, "DEPTH"}, ref frfl_depth);
                 // Only B0 must be nonzero here, so a sash bar may be stored with DEPTH 0.
                 if(frfl_b0 != 0)
                 {
@@ -230,10 +230,10 @@ namespace SolriNia.Dialoge
     public static DataItem cpl_elem_cs_panel_data(double thick)
     {
       DataItem di = new DataItem();
-      DataItem dwz_m;
+      DataItem glass_mat;
       bool ist_glas;
       string mat_gl;
-      DataItem dwz_p;
+      DataItem panel_gen;
 
       // The empty key holds the record header, and SN/0 holds the single panel layer.
       di[new object[]{"", "TYPE"}] = "PANEL";
@@ -241,24 +241,24 @@ namespace SolriNia.Dialoge
       di[new object[]{"", "ORDER"}] = "";
       di[new object[]{"", "LABEL"}] = "";
       di[new object[]{"", "INSUNIT"}] = 4;
-      dwz_m = Main.cfgGet(new object[]{"*CPL_MAT*", "MAT", "GLASS"});
+      glass_mat = Main.cfgGet(new object[]{"*CPL_MAT*", "MAT", "GLASS"});
       // Glass is chosen only if the GLASS material entry exists as a directory. Otherwise the
       // panel is made of sheet aluminium.
-      ist_glas = dwz_m != null && dwz_m.isDir();
+      ist_glas = glass_mat != null && glass_mat.isDir();
       mat_gl = ist_glas ? "GLASS" : "AL";
       di["D"] = thick;
-      dwz_p = ist_glas ? Main.panelFoGen(mat_gl, thick, "") : Main.panelBlechGen(mat_gl, thick, "");
-      if(dwz_p != null && dwz_p.isDir())
+      panel_gen = ist_glas ? Main.panelFoGen(mat_gl, thick, "") : Main.panelBlechGen(mat_gl, thick, "");
+      if(panel_gen != null && panel_gen.isDir())
       {
         // The generated layer gets the same INSUNIT as the header. VERS is copied only when
         // generation returned a directory.
-        dwz_p["INSUNIT"] = 4;
-        di[new object[]{"", "VERS"}] = dwz_p["VERS"];
+        panel_gen["INSUNIT"] = 4;
+        di[new object[]{"", "VERS"}] = panel_gen["VERS"];
       }
       di[new object[]{"SN", 0, "D"}] = thick;
       di[new object[]{"SN", 0, "MAT"}] = mat_gl;
       // This may store null if generation failed, while D and MAT are still set.
-      di[new object[]{"SN", 0, "GEN"}] = dwz_p;
+      di[new object[]{"SN", 0, "GEN"}] = panel_gen;
       return di;
     }
 

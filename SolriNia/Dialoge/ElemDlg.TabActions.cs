@@ -248,7 +248,7 @@ namespace SolriNia.Dialoge
 				// below the top level and only when there is more than one option.
 				if(stack.Length>1 && fld_lst.Length>1) fld_lst = CplArray.InsertAt(fld_lst,0,""); 
 				}
-			DataItem varinto_cfgs = cpl_elem_variants(objects);
+			DataItem variant_cfgs = cpl_elem_variants(objects);
 			if(key=="weather") { Main.cfgSet(new object[] {"*ELEM*","VIEW"},0); cpl_elem_tree_set(new string[0],0); ath_elem_main_defaults();}
 				else if(key=="room") { Main.cfgSet(new object[] {"*ELEM*","VIEW"},1); cpl_elem_tree_set(new string[0],1); ath_elem_main_defaults(); }
 				else if(key=="obj") { 
@@ -299,7 +299,7 @@ namespace SolriNia.Dialoge
 					else if(key=="variant") 
 										{ int? idx = null; idx = cb_variant.SelectedIndex;
 										object[] varKeys = new object[0];
-										if(varinto_cfgs!=null) varinto_cfgs.getKeyList(ref varKeys);
+										if(variant_cfgs!=null) variant_cfgs.getKeyList(ref varKeys);
 										// The "" key is removed so that cb_variant indexes line up
 										// with the named variants only.
 										varKeys = CplArray.Remove(varKeys,"");
