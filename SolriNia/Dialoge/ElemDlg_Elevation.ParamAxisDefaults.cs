@@ -42,11 +42,11 @@ namespace SolriNia.Dialoge
 
       // pr?fen, ob ?berhaupt >FB< oder >B< als Song Bezeichnung vorhanden ist
       bool isFB=false;
-      int? aSongLen=null;
-      Cpl_Net.Main.elemGet(new object[] { aBez, aNamedSet, "", "COMPOUND" }, ref aSongLen);
-      // COMPOUND equal to 1 marks the selection as FB. A missing value leaves aSongLen null, which
+      int? aCompound=null;
+      Cpl_Net.Main.elemGet(new object[] { aBez, aNamedSet, "", "COMPOUND" }, ref aCompound);
+      // COMPOUND equal to 1 marks the selection as FB. A missing value leaves aCompound null, which
       // compares as false.
-      isFB=(aSongLen==1);
+      isFB=(aCompound==1);
       DataItem aFieldData=ath_elem_field_data(aNamedSetElem);  
 
       // ?berpr?fen, ob Belag mit oder ohne Frame vorhanden => vorerst nur ?nderung des Inhaltes des 
@@ -58,12 +58,12 @@ namespace SolriNia.Dialoge
       string[] aAthColin=cpl_elem_cogenial(aNamedSet);
       string[] aColinDef=new string[0];
       _elemData.att_get("CONGENIAL", ref aColinDef);          
-      int aCheckElemAlgo=1;
+      int aParmEdit=1;
       // Parameter editierbar?
-      Cpl_Net.Main.elemGet(new object[] { aBez, aNamedSet, "", "PARM_EDIT" }, ref aCheckElemAlgo);    
+      Cpl_Net.Main.elemGet(new object[] { aBez, aNamedSet, "", "PARM_EDIT" }, ref aParmEdit);    
       // PARM_EDIT defaults to 1, so the parameters count as editable unless the configuration sets
       // 0.
-      bool aIsParmEdit=(aCheckElemAlgo!=0);
+      bool aIsParmEdit=(aParmEdit!=0);
 
       // pr?fen, ob es sich um eine Absteckung bzw. den Eliste Profil Stoffentnahmen handelt.
       Ename aOrigElem=new Ename();
@@ -110,11 +110,11 @@ namespace SolriNia.Dialoge
         _fieldData.@get(new object[] { aStackMap.Values[i], "OBJ" }, ref aNamedSet0);
 
         // ist zus?tzliches Element zu w?hlbar?
-        int aCheckElemAlgoObj=1;
-        Cpl_Net.Main.elemGet(new object[] { aBez, aNamedSet0, "", "PARM_EDIT" }, ref aCheckElemAlgoObj);
+        int aParmEditObj=1;
+        Cpl_Net.Main.elemGet(new object[] { aBez, aNamedSet0, "", "PARM_EDIT" }, ref aParmEditObj);
         // Entries whose element forbids parameter editing are greyed out. When no element is
         // selected, every tree entry is greyed out.
-        if(aCheckElemAlgoObj==0 || aNamedSetElem=="") {
+        if(aParmEditObj==0 || aNamedSetElem=="") {
          if(!CplArray.Contains(aNames, i)) aNames=CplArray.Append(aNames, i);
         }
       }

@@ -613,14 +613,14 @@ namespace SolriNia.Dialoge
 
             // act_okt must be numeric text. Convert.ToInt32 throws FormatException otherwise and
             // returns 0 for null.
-            var a2act_okt = Convert.ToInt32(act_okt);
+            var act_okt_nr = Convert.ToInt32(act_okt);
             for (int k = 0; k < vl.len(); k++)
             {
                 var vx = vl.getVertex(k);
                 int okt = Main.gVxOktant(vx);
                 // Only the vertex whose octant matches act_okt is filled. The others are drawn
                 // with NONE.
-                var f1 = GdxBasics.flag_make(0, okt == a2act_okt? Gdx.color.MATERIAL: Gdx.color.NONE);
+                var f1 = GdxBasics.flag_make(0, okt == act_okt_nr? Gdx.color.MATERIAL: Gdx.color.NONE);
                 this.dp_img_okt1.gdx().imageVl(null, f1, new VertexArray(new[] { vx }));
             }
             this.dp_img_okt1.zoomExtents();

@@ -111,15 +111,15 @@ public partial class ElemDlg_Elevation : Basics.CplForm {
 					field_itd.get(new object[]{SASH,"DEPTH"},ref tDEPTH);
 					field_itd.get(new object[]{SASH,"VT"},ref tVT);
 				}
-				DataItem itd__=cfgGet(new object[]{"*ELEM*","FIELD",SASH,"AXIS"});
+				DataItem sash_axes=cfgGet(new object[]{"*ELEM*","FIELD",SASH,"AXIS"});
 				object[] obj_li={};
-				if(itd__!=null && itd__.isDir() && itd__.getKeyList(ref obj_li) && obj_li.Length>0) {
+				if(sash_axes!=null && sash_axes.isDir() && sash_axes.getKeyList(ref obj_li) && obj_li.Length>0) {
 					foreach(var obj in obj_li) {
 						int ax_divs=1;
-						if(itd__.get(new object[]{obj,"IS_DIV"},ref ax_divs) && ax_divs==0) continue;
+						if(sash_axes.get(new object[]{obj,"IS_DIV"},ref ax_divs) && ax_divs==0) continue;
 						double tax_B0=0,tax_DEPTH=0;
-						itd__.get(new object[]{obj,"B0"},ref tax_B0);
-						itd__.get(new object[]{obj,"DEPTH"},ref tax_DEPTH);
+						sash_axes.get(new object[]{obj,"B0"},ref tax_B0);
+						sash_axes.get(new object[]{obj,"DEPTH"},ref tax_DEPTH);
 			
 						// Unlike the frame bar above, only B0 has to be non-zero here, so a zero
 						// DEPTH can be stored with a non-null B0.
