@@ -392,8 +392,8 @@ namespace SolriNia.Dialoge
             /* erwirbt CFG GRID_LDR:source und gen-default-Werte */
             /* --> OPEN ist ein Objekt, GRID_LDR:source ein Config, CFG-default-Werte */
             /* HIDE */
-            bool ath_hide = false;
-            Main.cfgGet("LDR_HIDE", ref ath_hide);
+            bool ldr_hide = false;
+            Main.cfgGet("LDR_HIDE", ref ldr_hide);
             /* CFG:LDR */
             DataItem i_ldr = Main.ldrSubtypes();
             if (i_ldr == null)
@@ -466,7 +466,7 @@ namespace SolriNia.Dialoge
                 Main.matLayerMake(ldr_layer);
             // Without LDR_HIDE, a dimtfill of 1 becomes 0. Since ldr_dimtfill is always true at
             // this point, the test comes down to dimtfill == 1.
-            if (ath_hide == false
+            if (ldr_hide == false
             && (ldr_dimtfill == false
             || dimtfill == 1))
             {
@@ -474,7 +474,7 @@ namespace SolriNia.Dialoge
                 dimtfill = 0;
             }
             // Without LDR_HIDE, a missing SFILL or a value of 1 is stored as 0.
-            if (ath_hide == false
+            if (ldr_hide == false
             && (ldr_sfill == false
             || sfill == 1))
             {
@@ -530,8 +530,8 @@ namespace SolriNia.Dialoge
             /* erwirbt CFG GRID_LDR:source und gen-default-Werte */
             /* --> OPEN ist ein Objekt, GRID_LDR:source ein Config, CFG-default-Werte */
             /* HIDE */
-            bool ath_hide = false;
-            Main.cfgGet("LDR_HIDE", ref ath_hide);
+            bool ldr_hide = false;
+            Main.cfgGet("LDR_HIDE", ref ldr_hide);
             /* CFG:LDR */
             DataItem i_ldr = Main.ldrSubtypes();
             if (i_ldr == null)
@@ -600,14 +600,14 @@ namespace SolriNia.Dialoge
                 ldr_dimscale = (double)Main.acadGetVar("dimscale");  /* OPEN! */
             if (ldr_layer.Length > 0)
                 Main.matLayerMake(ldr_layer);
-            if (ath_hide == false
+            if (ldr_hide == false
             && (ldr_dimtfill == false
             || dimtfill == 1))
             {
                 ldr_dimtfill = true;
                 dimtfill = 0;  /* kein dimtfill */
             }
-            if (ath_hide == false
+            if (ldr_hide == false
             && (ldr_sfill == false
             || sfill == 1))
             {
