@@ -27,32 +27,32 @@ namespace SolriNia.Dialoge
 				"*ELEVATION*",
 				"ACT"
 			}, ref actIndex);
-			Ename[] array = new Ename[this.lstTv._treeMap.Values.Count];
+			Ename[] elevations = new Ename[this.lstTv._treeMap.Values.Count];
 			// Clamps the saved index into range, e.g. 7 with 3 entries gives 2. With no entries,
 			// Min yields -1 and Max lifts it to 0, and the length check below then keeps the
 			// default Ename.
-			actIndex = System.Math.Max(0, System.Math.Min(actIndex, array.Length - 1));
-			this.lstTv._treeMap.Values.CopyTo(array, 0);
+			actIndex = System.Math.Max(0, System.Math.Min(actIndex, elevations.Length - 1));
+			this.lstTv._treeMap.Values.CopyTo(elevations, 0);
 			Ename elevation = new Ename();
-			if (array != null && array.Length > actIndex)
+			if (elevations != null && elevations.Length > actIndex)
 			{
-				elevation = array[actIndex];
+				elevation = elevations[actIndex];
 			}
-			DtaFilePointer dtaFilePointer = new DtaFilePointer();
+			DtaFilePointer hdr_ptr = new DtaFilePointer();
 			// With no elevation the pointer stays default-constructed, yet the TYPE and SUBTYPE
 			// reads below still run on it.
 			if (!Ename.isNullOrEmpty(elevation))
 			{
-				dtaFilePointer = DtaFilePointer.open(DtaType.kAthHdrData, DtaFilePointer.kReadWrite, elevation, null);
+				hdr_ptr = DtaFilePointer.open(DtaType.kAthHdrData, DtaFilePointer.kReadWrite, elevation, null);
 			}
-			string text = "";
-			dtaFilePointer.get(new object[]
+			string type = "";
+			hdr_ptr.get(new object[]
 			{
 				"",
 				"TYPE"
-			}, ref text);
+			}, ref type);
 			string text2 = "";
-			dtaFilePointer.get(new object[]
+			hdr_ptr.get(new object[]
 			{
 				"",
 				"SUBTYPE"
@@ -93,11 +93,11 @@ namespace SolriNia.Dialoge
 			}, ref eval_mode);
 			// TYPE picks one of three control states: PROJECT disables the output controls,
 			// ELEVATION enables them, and anything else clears and disables them.
-			if ("PROJECT" == text)
+			if ("PROJECT" == type)
 			{
-				string text3 = "";
-				dtaFilePointer.get("NAME", ref text3);
-				this.labelLbl1.Text = this.labelLbl3.Text = this.labelLbl4.Text = text3;
+				string name = "";
+				hdr_ptr.get("NAME", ref name);
+				this.labelLbl1.Text = this.labelLbl3.Text = this.labelLbl4.Text = name;
 				this.isLabelChk.Enabled =
 					this.isDimChk.Enabled =
 					this.dimEditBtn.Enabled =
@@ -116,21 +116,21 @@ namespace SolriNia.Dialoge
 				this.cplErrorMsg1.Visible = this.errorMsg.Visible = false;
 				this.cplErrorMsg1.Text = this.errorMsg.Text = "";
 			}
-			else if ("ELEVATION" == text)
+			else if ("ELEVATION" == type)
 			{
-				string text4 = "";
-				dtaFilePointer.get("TAG", ref text4);
-				DtaFilePointer dtaFilePointer2 = new DtaFilePointer();
+				string tag = "";
+				hdr_ptr.get("TAG", ref tag);
+				DtaFilePointer data_ptr = new DtaFilePointer();
 				if (!Ename.isNullOrEmpty(elevation))
 				{
-					dtaFilePointer2 = DtaFilePointer.open(DtaType.kAthData, DtaFilePointer.kReadWrite, elevation, null);
-					DataItem dataItem = dtaFilePointer2.get(null);
+					data_ptr = DtaFilePointer.open(DtaType.kAthData, DtaFilePointer.kReadWrite, elevation, null);
+					DataItem data = data_ptr.get(null);
 					// Writes the elevation's TAG into CPOS on the data item before the label is
 					// built from it.
-					dataItem.set("CPOS", text4);
-					DataItem dataItem2 = dataItem.get("BUILD");
-					this.labelLbl1.Text = this.labelLbl3.Text = this.labelLbl4.Text = Main.objLabel(dataItem, "-1");
-					DtaFilePointer.close(ref dtaFilePointer2);
+					data.set("CPOS", tag);
+					DataItem build = data.get("BUILD");
+					this.labelLbl1.Text = this.labelLbl3.Text = this.labelLbl4.Text = Main.objLabel(data, "-1");
+					DtaFilePointer.close(ref data_ptr);
 				}
 				this.isLabelChk.Enabled =
 					this.isDimChk.Enabled =
@@ -168,22 +168,22 @@ namespace SolriNia.Dialoge
 			}
 			// Requires a non-empty TYPE. For a project the project itself is the map key,
 			// otherwise the PROJECT entry of the elevation is.
-			if ("ELEV" == eval_mode && text.Length > 0)
+			if ("ELEV" == eval_mode && type.Length > 0)
 			{
-				DataItem dataItem3 = Main.elevationMap();
+				DataItem elevation_map = Main.elevationMap();
 				Ename ename = new Ename();
-				if ("PROJECT" == text)
+				if ("PROJECT" == type)
 				{
 					ename = elevation;
 				}
 				else
 				{
-					dtaFilePointer.get("PROJECT", ref ename);
+					hdr_ptr.get("PROJECT", ref ename);
 				}
 				object[] key_list = new object[0];
-				dataItem3.getKeyList(ref key_list, ename);
-				int num = key_list.Length;
-				string text5 = "TAGGING";
+				elevation_map.getKeyList(ref key_list, ename);
+				int tag_count = key_list.Length;
+				string list_mode = "TAGGING";
 				// The default TAGGING applies only when no value is saved. Writing it back right
 				// away persists that default.
 				Main.cfgGet(new object[]
@@ -191,71 +191,69 @@ namespace SolriNia.Dialoge
 					"*ELEVATION*",
 					"EVAL",
 					"LIST"
-				}, ref text5);
+				}, ref list_mode);
 				Main.cfgSet(new object[]
 				{
 					"*ELEVATION*",
 					"EVAL",
 					"LIST"
-				}, text5);
-				this.tagsLbl4.Text = num.ToString() + " " + Main.getMsg("ATH_BIM_029", "Kennung");
+				}, list_mode);
+				this.tagsLbl4.Text = tag_count.ToString() + " " + Main.getMsg("ATH_BIM_029", "Kennung");
 				// At most one radio ends up checked. An unknown list value leaves all three
 				// unchecked.
-				this.taggingRadio.Checked = ("TAGGING" == text5);
-				this.positionRadio.Checked = ("POSITION" == text5);
-				this.tagPositionRadio.Checked = ("TAG_POSITION" == text5);
+				this.taggingRadio.Checked = ("TAGGING" == list_mode);
+				this.positionRadio.Checked = ("POSITION" == list_mode);
+				this.tagPositionRadio.Checked = ("TAG_POSITION" == list_mode);
 			}
-			else if ("PANEL" == eval_mode && "ELEVATION" == text)
+			else if ("PANEL" == eval_mode && "ELEVATION" == type)
 			{
 				this.isLabelChk.Checked = isLabel;
 				this.isDimChk.Checked = isDim;
-				DataItem dataItem4 = Main.elevationPanelMap(elevation);
-				int num2 = 0;
-				int num3 = 0;
-				object[] key_list2 = new object[0];
-				if (dataItem4 != null)
+				DataItem panel_map = Main.elevationPanelMap(elevation);
+				int panel_count = 0;
+				int tag_count = 0;
+				object[] indexes = new object[0];
+				if (panel_map != null)
 				{
-					dataItem4.getKeyList(ref key_list2);
+					panel_map.getKeyList(ref indexes);
 				}
-				object[] array2 = key_list2;
 				// Walks the map as index, then TAG, then tag key, then PANEL. The keys at each
 				// level are cast to int and string, so other key types throw.
-				for (int i = 0; i < array2.Length; i++)
+				for (int i = 0; i < indexes.Length; i++)
 				{
-					int num4 = (int)array2[i];
-					object[] key_list3 = new object[0];
-					if (dataItem4 != null)
+					int index = (int)indexes[i];
+					object[] tags = new object[0];
+					if (panel_map != null)
 					{
-						dataItem4.getKeyList(ref key_list3, new object[]
+						panel_map.getKeyList(ref tags, new object[]
 						{
-							num4,
+							index,
 							"TAG"
 						});
 					}
-					object[] array3 = key_list3;
-					for (int j = 0; j < array3.Length; j++)
+					for (int j = 0; j < tags.Length; j++)
 					{
-						string key = (string)array3[j];
-						// num3 counts tags across all indexes, and num2 sums the panels under each
-						// tag. For example, tags with 2 and 3 panels give num3=2 and num2=5.
-						num3++;
-						object[] key_list4 = new object[0];
-						if (dataItem4 != null)
+						string key = (string)tags[j];
+						// tag_count counts tags across all indexes, and panel_count sums the panels under
+						// each tag. For example, tags with 2 and 3 panels give tag_count=2 and panel_count=5.
+						tag_count++;
+						object[] panels = new object[0];
+						if (panel_map != null)
 						{
-							dataItem4.getKeyList(ref key_list4, new object[]
+							panel_map.getKeyList(ref panels, new object[]
 							{
-								num4,
+								index,
 								"TAG",
 								key,
 								"PANEL"
 							});
 						}
-						num2 += key_list4.Length;
+						panel_count += panels.Length;
 					}
 				}
 				// A single tag forces and saves SINGLE, which makes the horizontal and vertical
 				// arrangement choices meaningless.
-				if (num3 == 1)
+				if (tag_count == 1)
 				{
 					arrange = "SINGLE";
 					Main.cfgSet(new object[]
@@ -265,20 +263,20 @@ namespace SolriNia.Dialoge
 						"ARRANGE"
 					}, arrange);
 				}
-				this.infillsLbl3.Text = num2.ToString() + " " + Main.getMsg("ATH_BIM_028", "Objekt");
-				this.tagsLbl3.Text = num3.ToString() + " " + Main.getMsg("ATH_BIM_029", "Kennung");
+				this.infillsLbl3.Text = panel_count.ToString() + " " + Main.getMsg("ATH_BIM_028", "Objekt");
+				this.tagsLbl3.Text = tag_count.ToString() + " " + Main.getMsg("ATH_BIM_029", "Kennung");
 				this.view0Radio2.Checked = (view == 0);
 				this.view1Radio2.Checked = (view == 1);
 				// This block runs only for ELEVATION type, so this check always holds here. An
 				// unknown arrange value leaves the radios unchanged.
-				if (text.Length != 0 && "PROJECT" != text)
+				if (type.Length != 0 && "PROJECT" != type)
 				{
 					if ("SINGLE" == arrange)
 					{
 						this.singleRadio.Checked = true;
 						// Horizontal and vertical stay enabled unless there is exactly one tag.
-						this.horRadio.Enabled = (num3 != 1);
-						this.verRadio.Enabled = (num3 != 1);
+						this.horRadio.Enabled = (tag_count != 1);
+						this.verRadio.Enabled = (tag_count != 1);
 					}
 					else if ("HOR" == arrange)
 					{
@@ -292,7 +290,7 @@ namespace SolriNia.Dialoge
 					}
 				}
 			}
-			else if ("BAR" == eval_mode && "ELEVATION" == text)
+			else if ("BAR" == eval_mode && "ELEVATION" == type)
 			{
 				// For LOGI_ELEM the bar count is shown with an approximate-values warning, and
 				// output stays disabled while the list button keeps its earlier state.
@@ -301,14 +299,14 @@ namespace SolriNia.Dialoge
 					this.barOutputBtn.Enabled = false;
 					this.cplErrorMsg1.Visible = true;
 					this.cplErrorMsg1.Text = Main.getMsg("ATH_BIM_040", "Werte nur überschlägig");
-					Ename[] array4 = Main.elevationBars(elevation);
-					this.barsLbl1.Text = array4.Length.ToString() + " " + Main.getMsg("ATH_BIM_028", "Objekt");
+					Ename[] bars = Main.elevationBars(elevation);
+					this.barsLbl1.Text = bars.Length.ToString() + " " + Main.getMsg("ATH_BIM_028", "Objekt");
 					this.tagsLbl1.Text = "";
 				}
 				else if ("FRONT" == text2)
 				{
-					Ename[] array5 = Main.elevationBars(elevation);
-					this.barsLbl1.Text = array5.Length.ToString() + " " + Main.getMsg("ATH_BIM_028", "Objekt");
+					Ename[] bars = Main.elevationBars(elevation);
+					this.barsLbl1.Text = bars.Length.ToString() + " " + Main.getMsg("ATH_BIM_028", "Objekt");
 					this.tagsLbl1.Text = "";
 					// For FRONT, output and list depend on the elevationBarsChk result, and the
 					// message explains when they are off.
@@ -348,16 +346,15 @@ namespace SolriNia.Dialoge
 				this.elevListBtn.Enabled = (this.elevListBtn.Enabled && Main.dlAuthorized(AthenaProducts.kAthSystem));
 			}
 			// The popup shown follows the evaluation mode, and any other mode closes all popups.
-			string text6 = eval_mode;
-			if (text6 == "BAR")
+			if (eval_mode == "BAR")
 			{
 				this.cplFlowLayoutForPopup1.UpdateView(this.cplModalPopup1);
 			}
-			else if (text6 == "PANEL")
+			else if (eval_mode == "PANEL")
 			{
 				this.cplFlowLayoutForPopup1.UpdateView(this.cplModalPopup2);
 			}
-			else if (text6 == "ELEV")
+			else if (eval_mode == "ELEV")
 			{
 				this.cplFlowLayoutForPopup1.UpdateView(this.cplModalPopup3);
 			}
@@ -365,9 +362,9 @@ namespace SolriNia.Dialoge
 			{
 				this.cplFlowLayoutForPopup1.CloseAll();
 			}
-			// Only the header pointer is closed here. dtaFilePointer2, opened in the ELEVATION
+			// Only the header pointer is closed here. data_ptr, opened in the ELEVATION
 			// branch, is closed in that branch.
-			DtaFilePointer.close(ref dtaFilePointer);
+			DtaFilePointer.close(ref hdr_ptr);
 			this.m_defaults_is_running = false;
 		}
 
