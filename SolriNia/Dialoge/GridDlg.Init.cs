@@ -43,20 +43,20 @@ namespace SolriNia.Dialoge
             if (!fdb.lobjGet(new object[] { "GRID", "DY" }, ref (dy)))
                 fdb.lobjSet(new object[] { "GRID", "DY" }, 0.0);
 
-            double par1 = 0.0;
-            if (!fdb.lobjGet(new object[] { "GRID", "W" }, ref (par1)))
+            double w = 0.0;
+            if (!fdb.lobjGet(new object[] { "GRID", "W" }, ref (w)))
                 fdb.lobjSet(new object[] { "GRID", "W" }, 0.0);
 
-            double par2 = 0.0;
-            if (!fdb.lobjGet(new object[] { "GRID", "OFFSET" }, ref (par2)))
+            double offset = 0.0;
+            if (!fdb.lobjGet(new object[] { "GRID", "OFFSET" }, ref (offset)))
                 fdb.lobjSet(new object[] { "GRID", "OFFSET" }, 0.0);
 
-            double par3 = 0.0;
-            if (!fdb.lobjGet(new object[] { "GRID", "MOVX" }, ref (par3)))
+            double movx = 0.0;
+            if (!fdb.lobjGet(new object[] { "GRID", "MOVX" }, ref (movx)))
                 fdb.lobjSet(new object[] { "GRID", "MOVX" }, 0.0);
 
-            double par4 = 0.0;
-            if (!fdb.lobjGet(new object[] { "GRID", "MOVY" }, ref (par4)))
+            double movy = 0.0;
+            if (!fdb.lobjGet(new object[] { "GRID", "MOVY" }, ref (movy)))
                 fdb.lobjSet(new object[] { "GRID", "MOVY" }, 0.0);
 
             /*   Werkstoff des Linien-ID-Textes */
