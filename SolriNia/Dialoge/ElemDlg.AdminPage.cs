@@ -23,10 +23,10 @@ namespace SolriNia.Dialoge {
 
             // When no ELEM object is being edited, data stays an unopened pointer and the reads
             // below run against it.
-            Cpl_Net.Ename offset = new Ename();
+            Cpl_Net.Ename ename = new Ename();
             DtaFilePointer data = new DtaFilePointer();
-            if (Cpl_Net.Main.editObj(ref offset, "ELEM"))
-                data = DtaFilePointer.open(DtaType.OBJ, DtaFilePointer.kReadWrite, offset);
+            if (Cpl_Net.Main.editObj(ref ename, "ELEM"))
+                data = DtaFilePointer.open(DtaType.OBJ, DtaFilePointer.kReadWrite, ename);
 
             string country = "";
             Cpl_Net.Main.cfgGet(new object[] { "*ELEM*", "COUNTRY" }, ref country);
@@ -171,10 +171,10 @@ namespace SolriNia.Dialoge {
             // save back through ath_elem_admin_action.
             m_defaults_is_running = true;
 
-            Cpl_Net.Ename offset = new Ename();
+            Cpl_Net.Ename ename = new Ename();
             DtaFilePointer data = new DtaFilePointer();
-            if (Cpl_Net.Main.editObj(ref offset, "ELEM"))
-                data = DtaFilePointer.open(DtaType.OBJ, DtaFilePointer.kReadWrite, offset);
+            if (Cpl_Net.Main.editObj(ref ename, "ELEM"))
+                data = DtaFilePointer.open(DtaType.OBJ, DtaFilePointer.kReadWrite, ename);
 
             string order = "";
             data.lobjGet(new object[] { "", "ORDER" }, ref order);
@@ -230,9 +230,9 @@ namespace SolriNia.Dialoge {
 
             // These keys hold per-session editing state. They are cleared before the generic data
             // is stored in the object, and NBR is set to 1 when it is missing.
-            string[] xx = { "STACK", "VL", "MODE", "CONGENIAL", "FLD_LST", "FRM_LST", "AXIS", "PARM", "GDX", "MARK", "FIELD0" };
-            foreach (string x in xx)
-                gen.set(x, null);
+            string[] session_keys = { "STACK", "VL", "MODE", "CONGENIAL", "FLD_LST", "FRM_LST", "AXIS", "PARM", "GDX", "MARK", "FIELD0" };
+            foreach (string key in session_keys)
+                gen.set(key, null);
 
             int bNbr = 1;
             if (!gen.get("NBR", ref bNbr))
