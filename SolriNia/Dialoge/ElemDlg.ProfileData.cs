@@ -75,9 +75,9 @@ namespace SolriNia.Dialoge
           {
             // The last qualifying axis in key order wins. An axis counts only when both B0 and
             // DEPTH are nonzero, unlike the sash loop below, which needs only B0.
-            foreach(object key_loopVariable in kl)
+            foreach(object axis_key in kl)
             {
-              key = key_loopVariable;
+              key = axis_key;
               ist_div = 1;
               // A missing IS_DIV counts as a divider; only an explicit 0 excludes the axis.
               ok = !field_axes.get(new object[]{key, "IS_DIV"}, ref ist_div) || ist_div != 0;
@@ -121,10 +121,10 @@ namespace SolriNia.Dialoge
         if((un = Main.cfgGet (new string[]{"*ELEM*", "FIELD"})) != null && un.isDir() &&
             un.getKeyList(ref kl) && kl.Length > 0)
         {
-          foreach(object key_loopVariable
+          foreach(object field_key
             in kl)
           {
-            key = key_loopVariable;
+            key = field_key;
             dist = "";
             if(un.get(new object[]{key, "TYPE"}, ref dist) && dist == "SASH")
             {
@@ -160,10 +160,10 @@ namespace SolriNia.Dialoge
           if((field_axes = Main.cfgGet (new object[]{"*ELEM*", "FIELD", un_key, "AXIS"})) != null && field_axes.isDir() &&
               field_axes.getKeyList(ref kl) && kl.Length > 0)
           {
-            foreach(object key_loopVariable
+            foreach(object axis_key
               in kl)
             {
-              key = key_loopVariable;
+              key = axis_key;
               ist_div = 1;
               ok = !field_axes.get(new object[]{key, "IS_DIV"}, ref ist_div) || ist_div != 0;
               if(ok)
