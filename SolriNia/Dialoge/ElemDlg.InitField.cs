@@ -441,19 +441,19 @@ namespace SolriNia.Dialoge {
                 // matches that one within the _RNDL tolerance is returned, and -1 means none.
                 var vlPX = Cpl.Main.gVlNear(vlALL, px);
                 //
-                VertexArray __vl, _vl;
+                VertexArray near_vl, axis_vl;
                 double fRNDL;
                 foreach (object vFLD0 in aFLST) {
                     int iFLD0 = (int)vFLD0;
-                    __vl = new VertexArray(vlPX);
-                    _vl = new VertexArray();
-                    hAXIS.get(new object[] {skey0, iFLD0}, ref _vl);
-                    Cpl.Main.g2d(ref _vl);
+                    near_vl = new VertexArray(vlPX);
+                    axis_vl = new VertexArray();
+                    hAXIS.get(new object[] {skey0, iFLD0}, ref axis_vl);
+                    Cpl.Main.g2d(ref axis_vl);
                     fRNDL = Double.MaxValue;
                     // Without _RNDL, the tolerance stays at Double.MaxValue.
                     Cpl.Main.cfgGet("_RNDL", ref fRNDL);
                     // If several axes match, the last one in key order wins.
-                    if (__vl.Equal(_vl, fRNDL)) iAXIS = iFLD0;
+                    if (near_vl.Equal(axis_vl, fRNDL)) iAXIS = iFLD0;
                 }   //region  foreach vfld0
             }   //region  if .. vl.len .
             //
