@@ -391,7 +391,7 @@ public class ElemCutDlg:CplForm
 		string typ2="";
 		field.get(new object[]{act,"OBJ"},ref typ2);
 		
-		DataItem stc=field.get(act);
+		DataItem act_field=field.get(act);
 		string[] lst= ElemDlg.ath_elem_cogenial_lst(typ2);
 		string[] cog=null;
 		_elemData.att_get("CONGENIAL",ref cog);			
@@ -442,7 +442,7 @@ public class ElemCutDlg:CplForm
 			{
 				if (cog.Contains(typ3))
 				{
-					DataItem val=stc.get("CUT");
+					DataItem val=act_field.get("CUT");
 					field.set(new object[]{g,"CUT"},val);
 				}
 			}
@@ -455,7 +455,7 @@ public class ElemCutDlg:CplForm
 			{
 				if (cog.Contains(typ3))
 				{
-					DataItem val=stc.get("CUT");
+					DataItem val=act_field.get("CUT");
 					f0.set(new object[]{g,"CUT"},val);
 				}
 			}
