@@ -424,8 +424,7 @@ public class ElemCutDlg:CplForm
 				// "G" (mitre) when missing; corners that already have a value keep it.
 				if (!f0.get(new object[]{ct,"CUT","CUT"},ref g2)) g2="G";
 				cpg=new string[]{"CUT","TL","TR","BL","BR"};
-				string[] cps=cpg;
-				foreach (string cp in cps)
+				foreach (string cp in cpg)
 				{
 					string g="";
 					if (!f0.get(new object[]{ct,"CUT",cp},ref g)) f0.set(new object[]{ct,"CUT",cp},g2);
