@@ -256,7 +256,7 @@ namespace SolriNia.Controls
             {
                 DtaFilePointer eldp = DtaFilePointer.open(DtaType._BIM_LABEL,
                                                           DtaFilePointer.kReadWrite, e1, null);
-                eldp.@get("SUBTYPE", ref e1_subtype);
+                eldp.get("SUBTYPE", ref e1_subtype);
                 DtaFilePointer.close(ref eldp);
             }
 
@@ -443,7 +443,7 @@ namespace SolriNia.Controls
             {
                 DtaFilePointer eldp = DtaFilePointer.open(DtaType._BIM_LABEL,
                                                           DtaFilePointer.kReadWrite, e1_orig, null);
-                eldp.@get("SUBTYPE", ref e1_orig_subtype);
+                eldp.get("SUBTYPE", ref e1_orig_subtype);
                 DtaFilePointer.close(ref eldp);
             }
 
@@ -469,7 +469,7 @@ namespace SolriNia.Controls
                 DtaFilePointer eldp = DtaFilePointer.open(DtaType._BIM_MODEL,
                                                           DtaFilePointer.kReadWrite, e1_orig, null);
                 if (eldp != null)
-                    has_dim = eldp.@get("BIM_MODEL").getKeyList(ref keys,
+                    has_dim = eldp.get("BIM_MODEL").getKeyList(ref keys,
                                                                  new object[] { "DIMENSION", "DIM" });
                 DtaFilePointer.close(ref eldp);
             }
@@ -556,7 +556,7 @@ namespace SolriNia.Controls
                     {
                         Ename e1_label = new Ename();
 
-                        if (eldp.@get("BIM_MODEL", ref e1_label))
+                        if (eldp.get("BIM_MODEL", ref e1_label))
                         {
                             DtaFilePointer dp = DtaFilePointer.open(DtaType._BIM_MODEL,
                                                                     DtaFilePointer.kReadWrite, e1_label, null);

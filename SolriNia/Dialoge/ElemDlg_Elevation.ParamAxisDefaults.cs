@@ -34,11 +34,11 @@ namespace SolriNia.Dialoge
 
       // ausgew?hltes Object bestimmen: named set
       string aNamedSetElem="";
-      if(aStack!=null && aStack.Length>0) { _treeData.@get(CplArray.Append(aStack, ""), ref aNamedSetElem);}
+      if(aStack!=null && aStack.Length>0) { _treeData.get(CplArray.Append(aStack, ""), ref aNamedSetElem);}
 
       // ausgew?hlte Identit?t bestimmen 
       string aNamedSet="";
-      _fieldData.@get(new object[] { aNamedSetElem, "OBJ" }, ref aNamedSet);
+      _fieldData.get(new object[] { aNamedSetElem, "OBJ" }, ref aNamedSet);
 
       // pr?fen, ob ?berhaupt >FB< oder >B< als Song Bezeichnung vorhanden ist
       bool isFB=false;
@@ -107,7 +107,7 @@ namespace SolriNia.Dialoge
       for(int i=0; i<aStackMap.Count; i++)  {      
         // Identit?t des Objektes bestimmen
         string aNamedSet0="";
-        _fieldData.@get(new object[] { aStackMap.Values[i], "OBJ" }, ref aNamedSet0);
+        _fieldData.get(new object[] { aStackMap.Values[i], "OBJ" }, ref aNamedSet0);
 
         // ist zus?tzliches Element zu w?hlbar?
         int aParmEditObj=1;
@@ -149,7 +149,7 @@ namespace SolriNia.Dialoge
 
       // Oktant-Frame unterlagerten Eintrag bestimmen
       string aOktant="0";
-      if(_frameData!=null) _frameData.@get(new object[] { aNamedSetElem, "ACT_OKTANT" }, ref aOktant);
+      if(_frameData!=null) _frameData.get(new object[] { aNamedSetElem, "ACT_OKTANT" }, ref aOktant);
       string aOktantX="";
       // Octants 1–3 and 5–7 are mirrored as 1↔7, 2↔6 and 3↔5 for views other than 0, while 0 and 4
       // stay unchanged. For example, octant 2 in view 1 reads its frame width and overhang from
@@ -164,10 +164,10 @@ namespace SolriNia.Dialoge
       else aOktantX=aOktant;
 
       double aBreite=0, aOver=0, aTiefe=0, aVT=0;
-      _fieldData.@get(new object[] { aNamedSetElem, "FRAME", aOktantX, "WIDTH" }, ref aBreite);
-      _fieldData.@get(new object[] { aNamedSetElem, "FRAME", aOktantX, "OVER" }, ref aOver);
-      _fieldData.@get(new object[] { aNamedSetElem, "DEPTH" }, ref aTiefe);
-      _fieldData.@get(new object[] { aNamedSetElem, "VT" }, ref aVT);
+      _fieldData.get(new object[] { aNamedSetElem, "FRAME", aOktantX, "WIDTH" }, ref aBreite);
+      _fieldData.get(new object[] { aNamedSetElem, "FRAME", aOktantX, "OVER" }, ref aOver);
+      _fieldData.get(new object[] { aNamedSetElem, "DEPTH" }, ref aTiefe);
+      _fieldData.get(new object[] { aNamedSetElem, "VT" }, ref aVT);
 
       // Prj- Default ermitteln: High-Level-Aufruf kann nicht verwendet werden, weil aktuell
       // die Attribute noch undefiniert sind, aus denen die Defaults erzeugt werden. Deshalb
@@ -176,7 +176,7 @@ namespace SolriNia.Dialoge
       bool aOverDefEqual=cpl_elem_dlg_frame_param_equal( aNamedSetElem, "OVER"); // ?berstand
 
       // Tab Parameter
-      _frameData.@set(new object[] { aNamedSetElem, "ACT_OKTANT" }, aOktant);
+      _frameData.set(new object[] { aNamedSetElem, "ACT_OKTANT" }, aOktant);
       _elemData.att_set("FRAME", _frameData);
 
       imageElemOktant(aOktant);
@@ -293,10 +293,10 @@ namespace SolriNia.Dialoge
 
       // ausgew?hlter Eintrag in Baumstruktur 
       string aActObj="";
-      if(aStack!=null && aStack.Length>0) {  _treeData.@get(CplArray.Append(aStack, ""), ref aActObj);}
+      if(aStack!=null && aStack.Length>0) {  _treeData.get(CplArray.Append(aStack, ""), ref aActObj);}
 
       string aAxisIde="";
-      _fieldData.@get(new object[] { aActObj, "OBJ" }, ref aAxisIde);
+      _fieldData.get(new object[] { aActObj, "OBJ" }, ref aAxisIde);
 
       string aAthLabel="";
       Cpl_Net.Main.elemGet(new object[] { "ELEVATION", aAxisIde, "", "LABEL" }, ref aAthLabel );
@@ -319,7 +319,7 @@ namespace SolriNia.Dialoge
        " "+ Cpl_Net.Main.getMsg(aAthLabel, aAthLabel));
 
       // Achs-Struktur
-      _axisData.@set("VL0", aVertexCl);
+      _axisData.set("VL0", aVertexCl);
 
       _elemData.att_set("AXIS", _axisData );
       m_defaults_is_running = false;
@@ -339,7 +339,7 @@ namespace SolriNia.Dialoge
       string[] aStack=new string[0];
       _elemData.att_get("STACK", ref aStack);
       string aNamedSetElem="";
-      if(aStack!=null && aStack.Length>0) { _treeData.@get(CplArray.Append(aStack, ""), ref aNamedSetElem);}
+      if(aStack!=null && aStack.Length>0) { _treeData.get(CplArray.Append(aStack, ""), ref aNamedSetElem);}
 
       // Baumstruktur ermitteln
       CplMap_Unsorted<string[], string> aStackMap=new CplMap_Unsorted<string[], string>(); 
@@ -353,7 +353,7 @@ namespace SolriNia.Dialoge
 
       // Name des aktuellen Achsblattes holen
       string aAxisElem="";
-      _axisData.@get("ACT", ref aAxisElem);
+      _axisData.get("ACT", ref aAxisElem);
 
       // ist Achse gelistet?
       if(!CplArray.Contains(aAxisN, aAxisElem) && aAxisN!=null &&aAxisN.Length>0) aAxisElem=aAxisN[0];
@@ -392,19 +392,19 @@ namespace SolriNia.Dialoge
       // All axis parameters keep the defaults declared above when there is no axis sheet.
       if(aAxisElem.Length>0) { // Tree ist leer
 
-        DataItem aFieldElem=_fieldData.@get(new object[] { aNamedSetElem, "AXIS", aAxisElem });
+        DataItem aFieldElem=_fieldData.get(new object[] { aNamedSetElem, "AXIS", aAxisElem });
         if(aFieldElem==null) aFieldElem=new DataItem();
 
-        aFieldElem.@get("ANGLE", ref aAngle);
-        aFieldElem.@get("B0", ref aB0);
-        aFieldElem.@get("DEPTH", ref aCds);
-        aFieldElem.@get("VT", ref aDlZ);
+        aFieldElem.get("ANGLE", ref aAngle);
+        aFieldElem.get("B0", ref aB0);
+        aFieldElem.get("DEPTH", ref aCds);
+        aFieldElem.get("VT", ref aDlZ);
         // DIVIDE may be a string key, such as a division point name or CR/CL, or a number. The
         // second read retries with a double target, and if that also fails aDiv becomes null.
-        if(!aFieldElem.@get("DIVIDE", ref aDiv)) {
-          aDiv=0.0; if(!aFieldElem.@get("DIVIDE", ref aDiv)) aDiv=null;
+        if(!aFieldElem.get("DIVIDE", ref aDiv)) {
+          aDiv=0.0; if(!aFieldElem.get("DIVIDE", ref aDiv)) aDiv=null;
         }
-        aFieldElem.@get("OFFSET", ref aOffs);
+        aFieldElem.get("OFFSET", ref aOffs);
 
         DataItem aTrafoElem=cpl.dl_vl_base();
         if(aTrafoElem==null) aTrafoElem=new DataItem();
@@ -414,7 +414,7 @@ namespace SolriNia.Dialoge
         if(aTrafoElem!=null) aTrafoElem.getKeyList(ref aDlOA);
 
         // maximale Ausdehnung aus VL-0 ermitteln
-        _axisData.@get("VL0", ref aFirstSongP);
+        _axisData.get("VL0", ref aFirstSongP);
         aExtmax=Cpl_Net.Main.gVlExtmax(aFirstSongP);
         // The extent is measured perpendicular to the axis angle, which is why PI/2 is added. It
         // counts only when the extent gives exactly two corner points.
@@ -423,7 +423,7 @@ namespace SolriNia.Dialoge
 
         // Div-Wert aus der Konfiguration holen
         aObjActive="";
-        _fieldData.@get(new object[] { aNamedSetElem, "OBJ" }, ref aObjActive);
+        _fieldData.get(new object[] { aNamedSetElem, "OBJ" }, ref aObjActive);
         double aCdsOther=0;
         Cpl_Net.Main.elemGet(new object[] { "ELEVATION", aObjActive, "AXIS", aAxisElem, "DIVIDE" }, ref aCdsOther);
 
@@ -440,7 +440,7 @@ namespace SolriNia.Dialoge
 
         // 1 : n
         string[] aTrafo=cpl_elem_axis_parallel(_elemData.gen_from_cfg(true), aNamedSetElem, aAxisElem); 
-        if(aTrafo.Length>0)  _fieldData.@get(new object[] { aNamedSetElem, "AXIS", aTrafo[0], "DLO" }, ref aCombine);
+        if(aTrafo.Length>0)  _fieldData.get(new object[] { aNamedSetElem, "AXIS", aTrafo[0], "DLO" }, ref aCombine);
 
         // AXIS_COLIN and AXIS_ALL count as on unless they are explicitly stored as 0. aIsDiv is
         // reused here only as a scratch target.
@@ -448,7 +448,7 @@ namespace SolriNia.Dialoge
         aAllEqual=!(_elemData.att_get("AXIS_ALL", ref aIsDiv) && aIsDiv==0);
 
       }  
-      _axisData.@set("ACT", aAxisElem);
+      _axisData.set("ACT", aAxisElem);
 
       // Listbox mit der Baumstruktur f?llen und nicht zugeordnete Elemente ermitteln
       int[] aNames=new int[0];
@@ -467,7 +467,7 @@ namespace SolriNia.Dialoge
       for(int i=0; i<aStackMap.Count; i++)  {      
 
         string aAxisIde="";
-        _fieldData.@get(new object[] { aStackMap.Values[i], "OBJ" }, ref aAxisIde);
+        _fieldData.get(new object[] { aStackMap.Values[i], "OBJ" }, ref aAxisIde);
 
         object[] aDirA=Cpl_Net.Main.elemDir(new string[] { "ELEVATION", aAxisIde,"AXIS"});
         if(aDirA==null || aDirA.Length==0) { 
@@ -539,9 +539,9 @@ namespace SolriNia.Dialoge
             aLenOrg=aRel*aAbs;
           }
 
-          _axisData.@set("REL", aRel); 
-          _axisData.@set("LEN", aLenOrg);
-          _axisData.@set("LEN0",aAbs);
+          _axisData.set("REL", aRel); 
+          _axisData.set("LEN", aLenOrg);
+          _axisData.set("LEN0",aAbs);
 
           tb_rel.setVal(aRel);
           tb_abs.setVal(aLenOrg);

@@ -91,13 +91,13 @@ static public void cpl_front_calc (DtaFilePointer obj) {
     headWidth = 0.0;   sillWidth = 0.0;
 
     // A DIFFER entry at the head index overrides the general head width.
-    if (obj.@get(new DataKey(new object[] {"TRANSOM","DIFFER",ntp}))!=null)
+    if (obj.get(new DataKey(new object[] {"TRANSOM","DIFFER",ntp}))!=null)
         obj.lobjGet(new object[] {"TRANSOM","DIFFER",ntp,"WIDTH"},ref headWidth);
     else
         obj.lobjGet(new object[] {"TRANSOM","HEAD","WIDTH"},ref headWidth);
 
     // A DIFFER entry at index 0 overrides the general sill width.
-    if (obj.@get(new DataKey(new object[] {"TRANSOM","DIFFER",0}))!=null)
+    if (obj.get(new DataKey(new object[] {"TRANSOM","DIFFER",0}))!=null)
         obj.lobjGet(new object[] {"TRANSOM","DIFFER",0,"WIDTH"},ref sillWidth);
     else
         obj.lobjGet(new object[] {"TRANSOM","SILL","WIDTH"},ref sillWidth);
@@ -114,12 +114,12 @@ static public void cpl_front_calc (DtaFilePointer obj) {
 
     // The left and right frame members fall back to the outer mullion width when they have no
     // DIFFER entry of their own.
-    if (obj.@get(new DataKey(new object[] {"MULLION","DIFFER",0}))!=null)
+    if (obj.get(new DataKey(new object[] {"MULLION","DIFFER",0}))!=null)
         obj.lobjGet(new object[] {"MULLION","DIFFER",0,"WIDTH"},ref ml_width);
     else
         ml_width = m_width;
 
-    if (obj.@get(new DataKey(new object[] {"MULLION","DIFFER",nmp}))!=null)
+    if (obj.get(new DataKey(new object[] {"MULLION","DIFFER",nmp}))!=null)
         obj.lobjGet(new object[] {"MULLION","DIFFER",nmp,"WIDTH"},ref mr_width);
     else
         mr_width = m_width;
@@ -371,7 +371,7 @@ static public void cpl_front_calc (DtaFilePointer obj) {
         // gap.
         obj.lobjGet(new object[] {"TRANSOM","INT","SPLICE"},ref splice);
 
-        if (obj.@get(new DataKey(new object[] {"TRANSOM","DIFFER",i+1}))!=null) {
+        if (obj.get(new DataKey(new object[] {"TRANSOM","DIFFER",i+1}))!=null) {
             obj.lobjGet(new object[] {"TRANSOM","DIFFER",i+1,"WIDTH"},ref width_t);
             obj.lobjGet(new object[] {"TRANSOM","DIFFER",i+1,"DEPTH"},ref depth_t);
             obj.lobjGet(new object[] {"TRANSOM","DIFFER",i+1,"GAP"},ref gap);
@@ -389,14 +389,14 @@ static public void cpl_front_calc (DtaFilePointer obj) {
         for (int j=0;j<=nm;j++) {
             double dm = 0.0;
             Vertex axisL = new Vertex();
-            dnot.@get(new object[] {"MULLION",j,"AXIS0"},ref axisL);
-            dnot.@get(new object[] {"MULLION",j,"WIDTH"},ref dm);
+            dnot.get(new object[] {"MULLION",j,"AXIS0"},ref axisL);
+            dnot.get(new object[] {"MULLION",j,"WIDTH"},ref dm);
             // Bay edges are moved into the bay by the splice plus half the mullion width, on both
             // sides.
             Vertex edgeL = new Vertex(axisL).offset(splice + 0.5 * dm);
             Vertex axisR = new Vertex();
-            dnot.@get(new object[] {"MULLION",j+1,"AXIS0"},ref axisR);
-            dnot.@get(new object[] {"MULLION",j+1,"WIDTH"},ref dm);
+            dnot.get(new object[] {"MULLION",j+1,"AXIS0"},ref axisR);
+            dnot.get(new object[] {"MULLION",j+1,"WIDTH"},ref dm);
             Vertex edgeR = new Vertex(axisR).offset(-(splice + 0.5 * dm));
 
             Point3d ptL = new Point3d();
@@ -463,10 +463,10 @@ static public void cpl_front_calc (DtaFilePointer obj) {
             dnot.set(new object[] {"TRANSOM",j,i,"GLASS"},glass);
             if (error.HasValue)
                 dnot.set(new object[] {"TRANSOM",j,i,"ERROR"},error.Value);
-            dnot.set(new object[] {"TRANSOM",j,i,"BAR","OBJ"},obj.@get(new DataKey(new object[] {"TRANSOM","INT","BAR","OBJ"})));
-            dnot.set(new object[] {"TRANSOM",j,i,"BAR","PARM"},obj.@get(new DataKey(new object[] {"TRANSOM","INT","BAR","PARM"})));
-            dnot.set(new object[] {"TRANSOM",j,i,"GLAZING","OBJ"},obj.@get(new DataKey(new object[] {"TRANSOM","INT","GLAZING","OBJ"})));
-            dnot.set(new object[] {"TRANSOM",j,i,"GLAZING","PARM"},obj.@get(new DataKey(new object[] {"TRANSOM","INT","GLAZING","PARM"})));
+            dnot.set(new object[] {"TRANSOM",j,i,"BAR","OBJ"},obj.get(new DataKey(new object[] {"TRANSOM","INT","BAR","OBJ"})));
+            dnot.set(new object[] {"TRANSOM",j,i,"BAR","PARM"},obj.get(new DataKey(new object[] {"TRANSOM","INT","BAR","PARM"})));
+            dnot.set(new object[] {"TRANSOM",j,i,"GLAZING","OBJ"},obj.get(new DataKey(new object[] {"TRANSOM","INT","GLAZING","OBJ"})));
+            dnot.set(new object[] {"TRANSOM",j,i,"GLAZING","PARM"},obj.get(new DataKey(new object[] {"TRANSOM","INT","GLAZING","PARM"})));
         }
     }
 
@@ -506,7 +506,7 @@ static public void cpl_front_calc (DtaFilePointer obj) {
     width_t = 0.0; gap = 0.0; depth_t = 0.0; glass = 0.0; splice = 0.0;
     if (bh) {
         width_t = headWidth;
-        if (obj.@get(new DataKey(new object[] {"TRANSOM","DIFFER",ntp}))!=null) {
+        if (obj.get(new DataKey(new object[] {"TRANSOM","DIFFER",ntp}))!=null) {
             obj.lobjGet(new object[] {"TRANSOM","DIFFER",ntp,"GAP"},ref gap);
             obj.lobjGet(new object[] {"TRANSOM","DIFFER",ntp,"DEPTH"},ref depth_t);
         } else {
@@ -543,10 +543,10 @@ static public void cpl_front_calc (DtaFilePointer obj) {
         dnot.set(new object[] {"HEAD",0,"WIDTH"},width_t);
         dnot.set(new object[] {"HEAD",0,"GLASS"},glass);
         dnot.set(new object[] {"HEAD",0,"DEPTH"},depth_t);
-        dnot.set(new object[] {"HEAD",0,"BAR","OBJ"},obj.@get(new DataKey(new object[] {"TRANSOM","HEAD","BAR","OBJ"})));
-        dnot.set(new object[] {"HEAD",0,"BAR","PARM"},obj.@get(new DataKey(new object[] {"TRANSOM","HEAD","BAR","PARM"})));
-        dnot.set(new object[] {"HEAD",0,"GLAZING","OBJ"},obj.@get(new DataKey(new object[] {"TRANSOM","HEAD","GLAZING","OBJ"})));
-        dnot.set(new object[] {"HEAD",0,"GLAZING","PARM"},obj.@get(new DataKey(new object[] {"TRANSOM","HEAD","GLAZING","PARM"})));
+        dnot.set(new object[] {"HEAD",0,"BAR","OBJ"},obj.get(new DataKey(new object[] {"TRANSOM","HEAD","BAR","OBJ"})));
+        dnot.set(new object[] {"HEAD",0,"BAR","PARM"},obj.get(new DataKey(new object[] {"TRANSOM","HEAD","BAR","PARM"})));
+        dnot.set(new object[] {"HEAD",0,"GLAZING","OBJ"},obj.get(new DataKey(new object[] {"TRANSOM","HEAD","GLAZING","OBJ"})));
+        dnot.set(new object[] {"HEAD",0,"GLAZING","PARM"},obj.get(new DataKey(new object[] {"TRANSOM","HEAD","GLAZING","PARM"})));
     } else if (bh) {
         double inset = 0.0;
         obj.lobjGet(new object[] {"TRANSOM","HEAD","INSET"},ref inset);
@@ -555,12 +555,12 @@ static public void cpl_front_calc (DtaFilePointer obj) {
         for (int j=0;j<nmp;j++) {
             double dm = 0.0;
             Vertex axisL = new Vertex();
-            dnot.@get(new object[] {"MULLION",j,"AXIS0"},ref axisL);
-            dnot.@get(new object[] {"MULLION",j,"WIDTH"},ref dm);
+            dnot.get(new object[] {"MULLION",j,"AXIS0"},ref axisL);
+            dnot.get(new object[] {"MULLION",j,"WIDTH"},ref dm);
             Vertex edgeL = new Vertex(axisL).offset(splice + 0.5 * dm);
             Vertex axisR = new Vertex();
-            dnot.@get(new object[] {"MULLION",j+1,"AXIS0"},ref axisR);
-            dnot.@get(new object[] {"MULLION",j+1,"WIDTH"},ref dm);
+            dnot.get(new object[] {"MULLION",j+1,"AXIS0"},ref axisR);
+            dnot.get(new object[] {"MULLION",j+1,"WIDTH"},ref dm);
             Vertex edgeR = new Vertex(axisR).offset(-(splice + 0.5 * dm));
 
             Point3d ptL = new Point3d();
@@ -622,12 +622,12 @@ static public void cpl_front_calc (DtaFilePointer obj) {
 
             // These splice markers are the ones written at the head splice step above, so that
             // step must run first.
-            DataItem spliceDir = dnot.@get(new DataKey(new object[] {"ROUGH","SPLICE","HEAD"}));
+            DataItem spliceDir = dnot.get(new DataKey(new object[] {"ROUGH","SPLICE","HEAD"}));
             object[] spliceKeys = new object[0];
             if (spliceDir!=null && spliceDir.isDir()) spliceDir.getKeyList(ref spliceKeys);
             for (int k=0;k<spliceKeys.Length;k++) {
                 Vertex spliceVx = new Vertex();
-                if (!dnot.@get(new object[] {"ROUGH","SPLICE","HEAD",spliceKeys[k],"VX"},ref spliceVx)) continue;
+                if (!dnot.get(new object[] {"ROUGH","SPLICE","HEAD",spliceKeys[k],"VX"},ref spliceVx)) continue;
                 Point3dArray cut = axis.intersectWith(spliceVx,VertexIntFlag.Segment);
                 // Only markers that cross the bay axis exactly once are used. The marker is turned
                 // to the axis tangent before it cuts.
@@ -652,17 +652,17 @@ static public void cpl_front_calc (DtaFilePointer obj) {
             dnot.set(new object[] {"HEAD",j,"WIDTH"},width_t);
             dnot.set(new object[] {"HEAD",j,"DEPTH"},depth_t);
             dnot.set(new object[] {"HEAD",j,"GLASS"},glass);
-            dnot.set(new object[] {"HEAD",j,"BAR","OBJ"},obj.@get(new DataKey(new object[] {"TRANSOM","HEAD","BAR","OBJ"})));
-            dnot.set(new object[] {"HEAD",j,"BAR","PARM"},obj.@get(new DataKey(new object[] {"TRANSOM","HEAD","BAR","PARM"})));
-            dnot.set(new object[] {"HEAD",j,"GLAZING","OBJ"},obj.@get(new DataKey(new object[] {"TRANSOM","HEAD","GLAZING","OBJ"})));
-            dnot.set(new object[] {"HEAD",j,"GLAZING","PARM"},obj.@get(new DataKey(new object[] {"TRANSOM","HEAD","GLAZING","PARM"})));
+            dnot.set(new object[] {"HEAD",j,"BAR","OBJ"},obj.get(new DataKey(new object[] {"TRANSOM","HEAD","BAR","OBJ"})));
+            dnot.set(new object[] {"HEAD",j,"BAR","PARM"},obj.get(new DataKey(new object[] {"TRANSOM","HEAD","BAR","PARM"})));
+            dnot.set(new object[] {"HEAD",j,"GLAZING","OBJ"},obj.get(new DataKey(new object[] {"TRANSOM","HEAD","GLAZING","OBJ"})));
+            dnot.set(new object[] {"HEAD",j,"GLAZING","PARM"},obj.get(new DataKey(new object[] {"TRANSOM","HEAD","GLAZING","PARM"})));
         }
     } else {
         for (int j=0;j<nmp;j++) {
             Vertex axisL = new Vertex();
-            dnot.@get(new object[] {"MULLION",j,"AXIS0"},ref axisL);
+            dnot.get(new object[] {"MULLION",j,"AXIS0"},ref axisL);
             Vertex axisR = new Vertex();
-            dnot.@get(new object[] {"MULLION",j+1,"AXIS0"},ref axisR);
+            dnot.get(new object[] {"MULLION",j+1,"AXIS0"},ref axisR);
 
             Point3d ptL = new Point3d();
             Point3d ptR = new Point3d();
@@ -706,7 +706,7 @@ static public void cpl_front_calc (DtaFilePointer obj) {
     width_t = 0.0; gap = 0.0; depth_t = 0.0; glass = 0.0; splice = 0.0;
     if (bt) {
         width_t = sillWidth;
-        if (obj.@get(new DataKey(new object[] {"TRANSOM","DIFFER",0}))!=null) {
+        if (obj.get(new DataKey(new object[] {"TRANSOM","DIFFER",0}))!=null) {
             obj.lobjGet(new object[] {"TRANSOM","DIFFER",0,"GAP"},ref gap);
             obj.lobjGet(new object[] {"TRANSOM","DIFFER",0,"DEPTH"},ref depth_t);
         } else {
@@ -729,10 +729,10 @@ static public void cpl_front_calc (DtaFilePointer obj) {
         dnot.set(new object[] {"SILL",0,"WIDTH"},width_t);
         dnot.set(new object[] {"SILL",0,"GLASS"},glass);
         dnot.set(new object[] {"SILL",0,"DEPTH"},depth_t);
-        dnot.set(new object[] {"SILL",0,"BAR","OBJ"},obj.@get(new DataKey(new object[] {"TRANSOM","SILL","BAR","OBJ"})));
-        dnot.set(new object[] {"SILL",0,"BAR","PARM"},obj.@get(new DataKey(new object[] {"TRANSOM","SILL","BAR","PARM"})));
-        dnot.set(new object[] {"SILL",0,"GLAZING","OBJ"},obj.@get(new DataKey(new object[] {"TRANSOM","SILL","GLAZING","OBJ"})));
-        dnot.set(new object[] {"SILL",0,"GLAZING","PARM"},obj.@get(new DataKey(new object[] {"TRANSOM","SILL","GLAZING","PARM"})));
+        dnot.set(new object[] {"SILL",0,"BAR","OBJ"},obj.get(new DataKey(new object[] {"TRANSOM","SILL","BAR","OBJ"})));
+        dnot.set(new object[] {"SILL",0,"BAR","PARM"},obj.get(new DataKey(new object[] {"TRANSOM","SILL","BAR","PARM"})));
+        dnot.set(new object[] {"SILL",0,"GLAZING","OBJ"},obj.get(new DataKey(new object[] {"TRANSOM","SILL","GLAZING","OBJ"})));
+        dnot.set(new object[] {"SILL",0,"GLAZING","PARM"},obj.get(new DataKey(new object[] {"TRANSOM","SILL","GLAZING","PARM"})));
     } else if (bt) {
         Point3d sillPos = new Point3d(sillOrigin);
         // A normal sill axis sits above the origin by the inset plus half the width.
@@ -740,12 +740,12 @@ static public void cpl_front_calc (DtaFilePointer obj) {
         for (int j=0;j<nmp;j++) {
             double dm = 0.0;
             Vertex axisL = new Vertex();
-            dnot.@get(new object[] {"MULLION",j,"AXIS0"},ref axisL);
-            dnot.@get(new object[] {"MULLION",j,"WIDTH"},ref dm);
+            dnot.get(new object[] {"MULLION",j,"AXIS0"},ref axisL);
+            dnot.get(new object[] {"MULLION",j,"WIDTH"},ref dm);
             Vertex edgeL = new Vertex(axisL).offset(splice + 0.5 * dm);
             Vertex axisR = new Vertex();
-            dnot.@get(new object[] {"MULLION",j+1,"AXIS0"},ref axisR);
-            dnot.@get(new object[] {"MULLION",j+1,"WIDTH"},ref dm);
+            dnot.get(new object[] {"MULLION",j+1,"AXIS0"},ref axisR);
+            dnot.get(new object[] {"MULLION",j+1,"WIDTH"},ref dm);
             Vertex edgeR = new Vertex(axisR).offset(-(splice + 0.5 * dm));
 
             Point3d ptL = new Point3d();
@@ -787,12 +787,12 @@ static public void cpl_front_calc (DtaFilePointer obj) {
             Vertex2Array glassRegions = new Vertex2Array(region);
             if (spliceHits.len() > 0) axisSplit = Cpl_Net.Main.gVlSplit(axisSplit,spliceHits);
 
-            DataItem spliceDir = dnot.@get(new DataKey(new object[] {"ROUGH","SPLICE","SILL"}));
+            DataItem spliceDir = dnot.get(new DataKey(new object[] {"ROUGH","SPLICE","SILL"}));
             object[] spliceKeys = new object[0];
             if (spliceDir!=null && spliceDir.isDir()) spliceDir.getKeyList(ref spliceKeys);
             for (int k=0;k<spliceKeys.Length;k++) {
                 Vertex spliceVx = new Vertex();
-                if (!dnot.@get(new object[] {"ROUGH","SPLICE","SILL",spliceKeys[k],"VX"},ref spliceVx)) continue;
+                if (!dnot.get(new object[] {"ROUGH","SPLICE","SILL",spliceKeys[k],"VX"},ref spliceVx)) continue;
                 for (int l=0;l<glassRegions.len();l++) {
                     Point3d extLow = new Point3d();
                     Point3d extHigh = new Point3d();
@@ -815,17 +815,17 @@ static public void cpl_front_calc (DtaFilePointer obj) {
             dnot.set(new object[] {"SILL",j,"WIDTH"},width_t);
             dnot.set(new object[] {"SILL",j,"GLASS"},glass);
             dnot.set(new object[] {"SILL",j,"DEPTH"},depth_t);
-            dnot.set(new object[] {"SILL",j,"BAR","OBJ"},obj.@get(new DataKey(new object[] {"TRANSOM","SILL","BAR","OBJ"})));
-            dnot.set(new object[] {"SILL",j,"BAR","PARM"},obj.@get(new DataKey(new object[] {"TRANSOM","SILL","BAR","PARM"})));
-            dnot.set(new object[] {"SILL",j,"GLAZING","OBJ"},obj.@get(new DataKey(new object[] {"TRANSOM","SILL","GLAZING","OBJ"})));
-            dnot.set(new object[] {"SILL",j,"GLAZING","PARM"},obj.@get(new DataKey(new object[] {"TRANSOM","SILL","GLAZING","PARM"})));
+            dnot.set(new object[] {"SILL",j,"BAR","OBJ"},obj.get(new DataKey(new object[] {"TRANSOM","SILL","BAR","OBJ"})));
+            dnot.set(new object[] {"SILL",j,"BAR","PARM"},obj.get(new DataKey(new object[] {"TRANSOM","SILL","BAR","PARM"})));
+            dnot.set(new object[] {"SILL",j,"GLAZING","OBJ"},obj.get(new DataKey(new object[] {"TRANSOM","SILL","GLAZING","OBJ"})));
+            dnot.set(new object[] {"SILL",j,"GLAZING","PARM"},obj.get(new DataKey(new object[] {"TRANSOM","SILL","GLAZING","PARM"})));
         }
     } else {
         for (int j=0;j<nmp;j++) {
             Vertex axisL = new Vertex();
-            dnot.@get(new object[] {"MULLION",j,"AXIS0"},ref axisL);
+            dnot.get(new object[] {"MULLION",j,"AXIS0"},ref axisL);
             Vertex axisR = new Vertex();
-            dnot.@get(new object[] {"MULLION",j+1,"AXIS0"},ref axisR);
+            dnot.get(new object[] {"MULLION",j+1,"AXIS0"},ref axisR);
 
             Point3d ptL = new Point3d();
             Point3d ptR = new Point3d();
@@ -960,7 +960,7 @@ static public void cpl_front_calc (DtaFilePointer obj) {
                 foreach (int cell in cellsOpen) {
                     VertexArray maxis = new VertexArray();
                     Point3d pt = new Point3d();
-                    if (dnot.@get(new object[] {"MULLION",cell,"AXIS"},ref maxis) && maxis.len() > 0) {
+                    if (dnot.get(new object[] {"MULLION",cell,"AXIS"},ref maxis) && maxis.len() > 0) {
                         Vertex last = maxis.getVertex(maxis.len() - 1);
                         if (!headEdge.intNear(last,last.p1,ref pt)) continue;
                         last.setEndPoint(pt);
@@ -968,7 +968,7 @@ static public void cpl_front_calc (DtaFilePointer obj) {
                         dnot.set(new object[] {"MULLION",cell,"AXIS"},maxis);
                     }
                     Vertex2Array mvll = new Vertex2Array();
-                    if (dnot.@get(new object[] {"MULLION",cell,"VLL"},ref mvll) && mvll.len() > 0) {
+                    if (dnot.get(new object[] {"MULLION",cell,"VLL"},ref mvll) && mvll.len() > 0) {
                         VertexArray lastRgn = mvll.getVertexArray(mvll.len() - 1);
                         Point3d extLow = new Point3d();
                         Point3d extHigh = new Point3d();
@@ -988,7 +988,7 @@ static public void cpl_front_calc (DtaFilePointer obj) {
                 int col = headNotPlus[n][0];
                 int row = headNotPlus[n][1];
                 VertexArray dlo = new VertexArray();
-                if (!(dnot.@get(new object[] {"FIELD",col,row,"DLO"},ref dlo) && dlo.len() > 0)) continue;
+                if (!(dnot.get(new object[] {"FIELD",col,row,"DLO"},ref dlo) && dlo.len() > 0)) continue;
                 int hor = 1;
                 int ver = 1;
                 // Field spans fall back to the headwall span in that column when the field has no
@@ -1002,13 +1002,13 @@ static public void cpl_front_calc (DtaFilePointer obj) {
                 double offLeft = 0;
                 double offRight = 0;
                 if (col == 0)
-                    dnot.@get(new object[] {"MULLION",0,"WIDTH"},ref offLeft);
+                    dnot.get(new object[] {"MULLION",0,"WIDTH"},ref offLeft);
                 if (col == 0 && rl)
                     offLeft += rld;
                 // The right offset applies at the frame edge, or when the neighbouring column also
                 // has no head. Math.Min keeps the index at most nm + 1.
                 if (colEnd >= nm || headNot.Contains(colEnd+1) || CplArray.Contains(headNotPlus,new int[] {colEnd+1,row}))
-                    dnot.@get(new object[] {"MULLION",Math.Min(colEnd+1,nm+1),"WIDTH"},ref offRight);
+                    dnot.get(new object[] {"MULLION",Math.Min(colEnd+1,nm+1),"WIDTH"},ref offRight);
                 if (colEnd >= nm && rr)
                     offRight += rrd;
                 // The deduction is added at the top only for fields reaching the top row.
@@ -1071,9 +1071,9 @@ static public void cpl_front_calc (DtaFilePointer obj) {
         dnot.set(new object[] {"RECEPTOR","HEAD","WIDTH"},rht);
         dnot.set(new object[] {"RECEPTOR","HEAD","DEDUCTION"},rhd);
         key.set(new object[] {"RECEPTOR","HEAD","DEPTH"});
-        dnot.set(key,obj.@get(key));
+        dnot.set(key,obj.get(key));
         key.set(new object[] {"RECEPTOR","HEAD","OVER"});
-        dnot.set(key,obj.@get(key));
+        dnot.set(key,obj.get(key));
     }
 
     // The sill receptor mirrors the head, with left and right swapped so the inner line runs the
@@ -1150,7 +1150,7 @@ static public void cpl_front_calc (DtaFilePointer obj) {
                 foreach (int cell in cellsOpen) {
                     VertexArray maxis = new VertexArray();
                     Point3d pt = new Point3d();
-                    if (dnot.@get(new object[] {"MULLION",cell,"AXIS"},ref maxis) && maxis.len() > 0) {
+                    if (dnot.get(new object[] {"MULLION",cell,"AXIS"},ref maxis) && maxis.len() > 0) {
                         Vertex first = maxis.getVertex(0);
                         if (!sillEdge.intNear(first,first.p1,ref pt)) continue;
                         first.setStartPoint(pt);
@@ -1158,13 +1158,13 @@ static public void cpl_front_calc (DtaFilePointer obj) {
                         dnot.set(new object[] {"MULLION",cell,"AXIS"},maxis);
                     }
                     Vertex2Array mvll = new Vertex2Array();
-                    if (dnot.@get(new object[] {"MULLION",cell,"VLL"},ref mvll) && mvll.len() > 0) {
+                    if (dnot.get(new object[] {"MULLION",cell,"VLL"},ref mvll) && mvll.len() > 0) {
                         double mw = 0.0;
                         if (cell == 0)
                             mw = ml_width;
                         else if (cell == nmp)
                             mw = mr_width;
-                        else if (obj.@get(new DataKey(new object[] {"MULLION","DIFFER",cell}))!=null)
+                        else if (obj.get(new DataKey(new object[] {"MULLION","DIFFER",cell}))!=null)
                             obj.lobjGet(new object[] {"MULLION","DIFFER",cell,"WIDTH"},ref mw);
                         else
                             obj.lobjGet(new object[] {"MULLION","INT","WIDTH"},ref mw);
@@ -1210,8 +1210,8 @@ static public void cpl_front_calc (DtaFilePointer obj) {
                 if (colStart > 0) {
                     Vertex maxis0 = new Vertex();
                     double mw = 0.0;
-                    dnot.@get(new object[] {"MULLION",colStart,"AXIS0"},ref maxis0);
-                    dnot.@get(new object[] {"MULLION",colStart,"WIDTH"},ref mw);
+                    dnot.get(new object[] {"MULLION",colStart,"AXIS0"},ref maxis0);
+                    dnot.get(new object[] {"MULLION",colStart,"WIDTH"},ref mw);
                     // A fully extended field cuts to the far face of the mullion, otherwise to the
                     // near face. The frame sides use 0 and rough_width.
                     xl = maxis0.p1.x + (extendFull ? -0.5*mw : 0.5*mw);
@@ -1219,8 +1219,8 @@ static public void cpl_front_calc (DtaFilePointer obj) {
                 if (colEnd < nmp) {
                     Vertex maxis0 = new Vertex();
                     double mw = 0.0;
-                    dnot.@get(new object[] {"MULLION",colEnd,"AXIS0"},ref maxis0);
-                    dnot.@get(new object[] {"MULLION",colEnd,"WIDTH"},ref mw);
+                    dnot.get(new object[] {"MULLION",colEnd,"AXIS0"},ref maxis0);
+                    dnot.get(new object[] {"MULLION",colEnd,"WIDTH"},ref mw);
                     xr = maxis0.p1.x + (extendFull ? 0.5*mw : -0.5*mw);
                 }
                 VertexArray cutRgn = new VertexArray();
@@ -1283,9 +1283,9 @@ static public void cpl_front_calc (DtaFilePointer obj) {
         dnot.set(new object[] {"RECEPTOR","SILL","WIDTH"},rst);
         dnot.set(new object[] {"RECEPTOR","SILL","DEDUCTION"},rsd);
         key.set(new object[] {"RECEPTOR","SILL","DEPTH"});
-        dnot.set(key,obj.@get(key));
+        dnot.set(key,obj.get(key));
         key.set(new object[] {"RECEPTOR","SILL","OVER"});
-        dnot.set(key,obj.@get(key));
+        dnot.set(key,obj.get(key));
     }
 
     if (rl) {
@@ -1321,14 +1321,14 @@ static public void cpl_front_calc (DtaFilePointer obj) {
                     limTop = 0.0;
                 else {
                     Vertex vx = new Vertex();
-                    if (dnot.@get(new object[] {"SILL",0,"AXIS0"},ref vx))
+                    if (dnot.get(new object[] {"SILL",0,"AXIS0"},ref vx))
                         limTop = vx.p1.y + 0.5*sillWidth;
                 }
             } else {
                 Vertex vx = new Vertex();
                 double w = 0.0;
-                if (dnot.@get(new object[] {"TRANSOM",0,row,"AXIS0"},ref vx)) {
-                    dnot.@get(new object[] {"TRANSOM",0,row,"WIDTH"},ref w);
+                if (dnot.get(new object[] {"TRANSOM",0,row,"AXIS0"},ref vx)) {
+                    dnot.get(new object[] {"TRANSOM",0,row,"WIDTH"},ref w);
                     limTop = vx.p1.y + 0.5*w;
                 }
             }
@@ -1342,14 +1342,14 @@ static public void cpl_front_calc (DtaFilePointer obj) {
                     limBottom = rough_height;
                 else {
                     Vertex vx = new Vertex();
-                    if (dnot.@get(new object[] {"HEAD",0,"AXIS0"},ref vx))
+                    if (dnot.get(new object[] {"HEAD",0,"AXIS0"},ref vx))
                         limBottom = vx.p1.y - 0.5*headWidth;
                 }
             } else {
                 Vertex vx = new Vertex();
                 double w = 0.0;
-                if (dnot.@get(new object[] {"TRANSOM",0,row,"AXIS0"},ref vx)) {
-                    dnot.@get(new object[] {"TRANSOM",0,row,"WIDTH"},ref w);
+                if (dnot.get(new object[] {"TRANSOM",0,row,"AXIS0"},ref vx)) {
+                    dnot.get(new object[] {"TRANSOM",0,row,"WIDTH"},ref w);
                     limBottom = vx.p1.y - 0.5*w;
                 }
             }
@@ -1384,9 +1384,9 @@ static public void cpl_front_calc (DtaFilePointer obj) {
         dnot.set(new object[] {"RECEPTOR","LEFT","WIDTH"},rlt);
         dnot.set(new object[] {"RECEPTOR","LEFT","DEDUCTION"},rld);
         key.set(new object[] {"RECEPTOR","LEFT","DEPTH"});
-        dnot.set(key,obj.@get(key));
+        dnot.set(key,obj.get(key));
         key.set(new object[] {"RECEPTOR","LEFT","OVER"});
-        dnot.set(key,obj.@get(key));
+        dnot.set(key,obj.get(key));
     }
 
     if (rr) {
@@ -1415,12 +1415,12 @@ static public void cpl_front_calc (DtaFilePointer obj) {
             headWalls.getKeyList(ref keys);
             for (int n = 0; n < keys.Length; n++) {
                 key.set(keys[n]);
-                DataItem wall = headWalls.@get(key);
+                DataItem wall = headWalls.get(key);
                 if (wall != null && wall.isDir()) {
                     int hor = 0;
                     int left = 0;
-                    wall.@get("HOR",ref hor);
-                    wall.@get("LEFT",ref left);
+                    wall.get("HOR",ref hor);
+                    wall.get("LEFT",ref left);
                     // The first headwall or kneewall that reaches past the last interior mullion
                     // limits the right receptor.
                     if (left + hor > nm) {
@@ -1436,12 +1436,12 @@ static public void cpl_front_calc (DtaFilePointer obj) {
             kneeWalls.getKeyList(ref keys);
             for (int n = 0; n < keys.Length; n++) {
                 key.set(keys[n]);
-                DataItem wall = kneeWalls.@get(key);
+                DataItem wall = kneeWalls.get(key);
                 if (wall != null && wall.isDir()) {
                     int hor = 0;
                     int left = 0;
-                    wall.@get("HOR",ref hor);
-                    wall.@get("LEFT",ref left);
+                    wall.get("HOR",ref hor);
+                    wall.get("LEFT",ref left);
                     if (left + hor > nm) {
                         kneeCol = left;
                         break;
@@ -1460,14 +1460,14 @@ static public void cpl_front_calc (DtaFilePointer obj) {
                     limTop = 0.0;
                 else {
                     Vertex vx = new Vertex();
-                    if (dnot.@get(new object[] {"SILL",0,"AXIS0"},ref vx))
+                    if (dnot.get(new object[] {"SILL",0,"AXIS0"},ref vx))
                         limTop = vx.p1.y + 0.5*sillWidth;
                 }
             } else {
                 Vertex vx = new Vertex();
                 double w = 0.0;
-                if (dnot.@get(new object[] {"TRANSOM",0,row,"AXIS0"},ref vx)) {
-                    dnot.@get(new object[] {"TRANSOM",0,row,"WIDTH"},ref w);
+                if (dnot.get(new object[] {"TRANSOM",0,row,"AXIS0"},ref vx)) {
+                    dnot.get(new object[] {"TRANSOM",0,row,"WIDTH"},ref w);
                     limTop = vx.p1.y + 0.5*w;
                 }
             }
@@ -1479,14 +1479,14 @@ static public void cpl_front_calc (DtaFilePointer obj) {
                     limBottom = rough_height;
                 else {
                     Vertex vx = new Vertex();
-                    if (dnot.@get(new object[] {"HEAD",0,"AXIS0"},ref vx))
+                    if (dnot.get(new object[] {"HEAD",0,"AXIS0"},ref vx))
                         limBottom = vx.p1.y - 0.5*headWidth;
                 }
             } else {
                 Vertex vx = new Vertex();
                 double w = 0.0;
-                if (dnot.@get(new object[] {"TRANSOM",0,row,"AXIS0"},ref vx)) {
-                    dnot.@get(new object[] {"TRANSOM",0,row,"WIDTH"},ref w);
+                if (dnot.get(new object[] {"TRANSOM",0,row,"AXIS0"},ref vx)) {
+                    dnot.get(new object[] {"TRANSOM",0,row,"WIDTH"},ref w);
                     limBottom = vx.p1.y - 0.5*w;
                 }
             }
@@ -1520,9 +1520,9 @@ static public void cpl_front_calc (DtaFilePointer obj) {
         dnot.set(new object[] {"RECEPTOR","RIGHT","WIDTH"},rrt);
         dnot.set(new object[] {"RECEPTOR","RIGHT","DEDUCTION"},rrd);
         key.set(new object[] {"RECEPTOR","RIGHT","DEPTH"});
-        dnot.set(key,obj.@get(key));
+        dnot.set(key,obj.get(key));
         key.set(new object[] {"RECEPTOR","RIGHT","OVER"});
-        dnot.set(key,obj.@get(key));
+        dnot.set(key,obj.get(key));
     }
 
 

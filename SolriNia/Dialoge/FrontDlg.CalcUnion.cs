@@ -46,8 +46,8 @@ namespace SolriNia.Dialoge
 				{
 					bool headInset = obj.lobjGet(new Object[] { "TRANSOM", "HEAD", "INSET" }, ref headZE);
 				}
-				bool headR = erg.@get(new Object[] { "HEAD", 0, "WIDTH" }, ref headZL);
-				bool headGlI = erg.@get(new Object[] { "HEAD", 0, "GLASS" }, ref headGl);
+				bool headR = erg.get(new Object[] { "HEAD", 0, "WIDTH" }, ref headZL);
+				bool headGlI = erg.get(new Object[] { "HEAD", 0, "GLASS" }, ref headGl);
 			}
 			if(haveLeftRec)
 			{
@@ -57,8 +57,8 @@ namespace SolriNia.Dialoge
 				// Unlike the head, the sill INSET is read whatever the sill style is, so sillZE
 				// can be non-zero even when the sill style is STORE.
 				bool sillInset = obj.lobjGet(new Object[] { "TRANSOM", "SILL", "INSET" }, ref sillZE);
-				bool sillR = erg.@get(new Object[] { "SILL", 0, "WIDTH" }, ref sillZL);
-				bool sillGlI = erg.@get(new Object[] { "SILL", 0, "GLASS" }, ref sillGl);
+				bool sillR = erg.get(new Object[] { "SILL", 0, "WIDTH" }, ref sillZL);
+				bool sillGlI = erg.get(new Object[] { "SILL", 0, "GLASS" }, ref sillGl);
 			}
 			// num ends up as the largest integer key under MULLION, which is the index of the last
 			// mullion; it stays 0 when there are none. Right-hand mullion indices are capped at
@@ -197,7 +197,7 @@ namespace SolriNia.Dialoge
 						for(int numVrJ = 0; numVrJ < numVr; numVrJ++)
 						{
 							VertexArray vaTmp = new VertexArray();
-							if(erg.@get(new Object[] { "FIELD", numKeyVertI + numHzI, numKeyHorzI + numVrJ, "VL" }, ref vaTmp))
+							if(erg.get(new Object[] { "FIELD", numKeyVertI + numHzI, numKeyHorzI + numVrJ, "VL" }, ref vaTmp))
 							{
 								if(unionV2a.len() == 0)
 								{
@@ -394,7 +394,7 @@ namespace SolriNia.Dialoge
 							}
 							VertexArray numAxisMulFloat = (isMullion ? apply_offset(numVla2, 0.0, 0.0, 0.5 * numSillLa, 0.0, 0.5 * headZL) : numVla2);
 							VertexArray axis1Mull = new VertexArray();
-							erg.@get(new Object[] { "MULLION", numKeyVertI + numVertsJ, "AXIS" }, ref axis1Mull);
+							erg.get(new Object[] { "MULLION", numKeyVertI + numVertsJ, "AXIS" }, ref axis1Mull);
 							Point3dArray splitV2a = numAxisMulFloat.intersectWith(axis1Mull, VertexIntFlag.e);
 							if(splitV2a.len() > 0)
 							{
@@ -433,7 +433,7 @@ namespace SolriNia.Dialoge
 							erg.set(new Object[] { "MULLION", numKeyVertI + numVertsJ, "AXIS" }, axis1Mull);
 							Vertex2Array mulVla = new Vertex2Array();
 							Vertex2Array mulVlaDiff = new Vertex2Array();
-							erg.@get(new Object[] { "MULLION", numKeyVertI + numVertsJ, "VLL" }, ref mulVla);
+							erg.get(new Object[] { "MULLION", numKeyVertI + numVertsJ, "VLL" }, ref mulVla);
 							for(int numAxisI = 0; numAxisI < mulVla.len(); numAxisI++)
 							{
 								VertexArray mulVlaAtI = mulVla.getVertexArray(numAxisI);
@@ -473,7 +473,7 @@ namespace SolriNia.Dialoge
 								int numX2IJ = numX2I[numX2I2I];
 								VertexArray axis1Mull2 = new VertexArray();
 								Point3d numPt3d2 = new Point3d();
-								if(erg.@get(new Object[] { "MULLION", numKeyVertI + numX2IJ, "AXIS" }, ref axis1Mull2) && axis1Mull2.len() > 0)
+								if(erg.get(new Object[] { "MULLION", numKeyVertI + numX2IJ, "AXIS" }, ref axis1Mull2) && axis1Mull2.len() > 0)
 								{
 									Vertex va1 = axis1Mull2.getVertex(0);
 									// An edge mullion whose first segment does not meet the frame
@@ -487,7 +487,7 @@ namespace SolriNia.Dialoge
 									erg.set(new Object[] { "MULLION", numKeyVertI + numX2IJ, "AXIS" }, axis1Mull2);
 								}
 								Vertex2Array frameMulVll = new Vertex2Array();
-								if(erg.@get(new Object[] { "MULLION", numKeyVertI + numX2IJ, "VLL" }, ref frameMulVll) && frameMulVll.len() > 0)
+								if(erg.get(new Object[] { "MULLION", numKeyVertI + numX2IJ, "VLL" }, ref frameMulVll) && frameMulVll.len() > 0)
 								{
 									Point3d numPt3d3 = new Point3d(numPt3d2);
 									// The edge mullion outline is extended downward by sill width
@@ -600,7 +600,7 @@ namespace SolriNia.Dialoge
 						for(int numVrL2 = 0; numVrL2 < numVrL1; numVrL2++)
 						{
 							VertexArray numVla3 = new VertexArray();
-							if(erg.@get(new Object[] { "FIELD", numKeyVertI1 + numHzM, numKeyHorzI1J + numVrL2, "VL" }, ref numVla3))
+							if(erg.get(new Object[] { "FIELD", numKeyVertI1 + numHzM, numKeyHorzI1J + numVrL2, "VL" }, ref numVla3))
 							{
 								if(unionV2a1.len() == 0)
 								{
@@ -660,14 +660,14 @@ namespace SolriNia.Dialoge
 							int[] vla2Frame = cpl_front_cell_base(obj, "KNEWALL", numKeyVertI1 - 1, 0);
 							if(vla2Frame != null && vla2Frame.Length > 0)
 							{
-								headDataItem1.@get(new Object[] { vla2Frame[0], 0, "VER" }, ref numMulLeftI);
+								headDataItem1.get(new Object[] { vla2Frame[0], 0, "VER" }, ref numMulLeftI);
 							}
 						}
-						headDataItem1.@get(new Object[] { numMulNbr1O, 0, "VER" }, ref numMulRightI);
+						headDataItem1.get(new Object[] { numMulNbr1O, 0, "VER" }, ref numMulRightI);
 						if(numMulLeftI.HasValue)
 						{
 							Vertex vaMulLeft = new Vertex();
-							if(erg.@get(new Object[] { "MULLION", numKeyVertI1, "AXIS0" }, ref vaMulLeft))
+							if(erg.get(new Object[] { "MULLION", numKeyVertI1, "AXIS0" }, ref vaMulLeft))
 							{
 								// The mullion axis is dropped to y = 0 and thickened, so that its
 								// overlap with numVla5 gives the strip of mullion next to the
@@ -685,10 +685,10 @@ namespace SolriNia.Dialoge
 									if(numMulLeftI.Value < numVrL1)
 									{
 										Vertex integerPathVector = new Vertex();
-										if(erg.@get(new Object[] { "TRANSOM", numKeyVertI1, numMulLeftI.Value - 1, "AXIS0" }, ref integerPathVector))
+										if(erg.get(new Object[] { "TRANSOM", numKeyVertI1, numMulLeftI.Value - 1, "AXIS0" }, ref integerPathVector))
 										{
 											double valueMulLeft = 0.0;
-											erg.@get(new Object[] { "TRANSOM", numKeyVertI1, numMulLeftI.Value - 1, "WIDTH" }, ref valueMulLeft);
+											erg.get(new Object[] { "TRANSOM", numKeyVertI1, numMulLeftI.Value - 1, "WIDTH" }, ref valueMulLeft);
 											integerPathVector.p1.y -= 0.5 * valueMulLeft;
 											integerPathVector.p2.y -= 0.5 * valueMulLeft;
 											getVertexList2 = Main.gRegionSlice(getVertexList3.getVertex2Array(0), integerPathVector).getVertexArray(0);
@@ -705,7 +705,7 @@ namespace SolriNia.Dialoge
 						if(numMulRightI.HasValue)
 						{
 							Vertex vaMulRight = new Vertex();
-							if(erg.@get(new Object[] { "MULLION", numMulNbr1O, "AXIS0" }, ref vaMulRight))
+							if(erg.get(new Object[] { "MULLION", numMulNbr1O, "AXIS0" }, ref vaMulRight))
 							{
 								vaMulRight.p1.y = 0.0;
 								Vertex2Array getVertexList4 = Main.gVlThick(new VertexArray(vaMulRight), numMulAxis31);
@@ -716,10 +716,10 @@ namespace SolriNia.Dialoge
 									if(numMulRightI.Value < numVrL1)
 									{
 										Vertex tmpVaPt2 = new Vertex();
-										if(erg.@get(new Object[] { "TRANSOM", numMulNbr1O - 1, numMulRightI.Value - 1, "AXIS0" }, ref tmpVaPt2))
+										if(erg.get(new Object[] { "TRANSOM", numMulNbr1O - 1, numMulRightI.Value - 1, "AXIS0" }, ref tmpVaPt2))
 										{
 											double tmpF = 0.0;
-											erg.@get(new Object[] { "TRANSOM", numMulNbr1O - 1, numMulRightI.Value - 1, "WIDTH" }, ref tmpF);
+											erg.get(new Object[] { "TRANSOM", numMulNbr1O - 1, numMulRightI.Value - 1, "WIDTH" }, ref tmpF);
 											tmpVaPt2.p1.y -= 0.5 * tmpF;
 											tmpVaPt2.p2.y -= 0.5 * tmpF;
 											getVertexList6 = Main.gRegionSlice(getVertexList5.getVertex2Array(0), tmpVaPt2).getVertexArray(0);
@@ -751,7 +751,7 @@ namespace SolriNia.Dialoge
 							}
 							VertexArray numV1 = (recRight1 ? apply_offset(numVla4, 0.0, 0.0, 0.5 * numSillLa1, 0.0, 0.5 * headZL) : numVla4);
 							VertexArray numVlMulls = new VertexArray();
-							erg.@get(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "AXIS" }, ref numVlMulls);
+							erg.get(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "AXIS" }, ref numVlMulls);
 							Point3dArray vto = numV1.intersectWith(numVlMulls, VertexIntFlag.e);
 							numVlMulls = Main.gVlSplit(numVlMulls, vto);
 							for(int numVlMullsJ = 0; numVlMullsJ < numVlMulls.len(); numVlMullsJ++)
@@ -764,7 +764,7 @@ namespace SolriNia.Dialoge
 							erg.set(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "AXIS" }, numVlMulls);
 							Vertex2Array v2a2 = new Vertex2Array();
 							Vertex2Array v2a3 = new Vertex2Array();
-							erg.@get(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "VLL" }, ref v2a2);
+							erg.get(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "VLL" }, ref v2a2);
 							for(int numMullsI = 0; numMullsI < v2a2.len(); numMullsI++)
 							{
 								VertexArray numMullVA = v2a2.getVertexArray(numMullsI);
@@ -850,7 +850,7 @@ namespace SolriNia.Dialoge
 						for(int numVrHwJ = 0; numVrHwJ < numVrHw; numVrHwJ++)
 						{
 							VertexArray vaTmpHw = new VertexArray();
-							if(erg.@get(new Object[] { "FIELD", numKeyVertI2 + numHzHwI, numKeyHorzHw + numVrHwJ, "VL" }, ref vaTmpHw))
+							if(erg.get(new Object[] { "FIELD", numKeyVertI2 + numHzHwI, numKeyHorzHw + numVrHwJ, "VL" }, ref vaTmpHw))
 							{
 								if(unionV2a2.len() == 0)
 								{
@@ -905,10 +905,10 @@ namespace SolriNia.Dialoge
 							int[] cellLeftHw = cpl_front_cell_base(obj, "HEADWALL", numKeyVertI2 - 1, sillDivi);
 							if(cellLeftHw != null && cellLeftHw.Length > 0)
 							{
-								headwallDir.@get(new Object[] { cellLeftHw[0], 0, "VER" }, ref numMulLeftHw);
+								headwallDir.get(new Object[] { cellLeftHw[0], 0, "VER" }, ref numMulLeftHw);
 							}
 						}
-						headwallDir.@get(new Object[] { numMulNbrHw, 0, "VER" }, ref numMulRightHw);
+						headwallDir.get(new Object[] { numMulNbrHw, 0, "VER" }, ref numMulRightHw);
 						double roughHeight = 0.0;
 						// When a rough height is set, the mullion axis is stretched up to it, so
 						// that its thickened strip reaches the headwall's enlarged outline.
@@ -916,7 +916,7 @@ namespace SolriNia.Dialoge
 						if(numMulLeftHw.HasValue)
 						{
 							Vertex vaMulLeftHw = new Vertex();
-							if(erg.@get(new Object[] { "MULLION", numKeyVertI2, "AXIS0" }, ref vaMulLeftHw))
+							if(erg.get(new Object[] { "MULLION", numKeyVertI2, "AXIS0" }, ref vaMulLeftHw))
 							{
 								if(roughHeight > 0.0)
 								{
@@ -934,10 +934,10 @@ namespace SolriNia.Dialoge
 									if(numMulLeftHw.Value < numVrHw && numMulLeftHw.Value <= sillDivi)
 									{
 										Vertex transomLeftHw = new Vertex();
-										if(erg.@get(new Object[] { "TRANSOM", numKeyVertI2, sillDivi - numMulLeftHw.Value, "AXIS0" }, ref transomLeftHw))
+										if(erg.get(new Object[] { "TRANSOM", numKeyVertI2, sillDivi - numMulLeftHw.Value, "AXIS0" }, ref transomLeftHw))
 										{
 											double transomLeftWidth = 0.0;
-											erg.@get(new Object[] { "TRANSOM", numKeyVertI2, sillDivi - numMulLeftHw.Value, "WIDTH" }, ref transomLeftWidth);
+											erg.get(new Object[] { "TRANSOM", numKeyVertI2, sillDivi - numMulLeftHw.Value, "WIDTH" }, ref transomLeftWidth);
 											transomLeftHw.p1.y += 0.5 * transomLeftWidth;
 											transomLeftHw.p2.y += 0.5 * transomLeftWidth;
 											transomLeftHw.revert();
@@ -955,7 +955,7 @@ namespace SolriNia.Dialoge
 						if(numMulRightHw.HasValue)
 						{
 							Vertex vaMulRightHw = new Vertex();
-							if(erg.@get(new Object[] { "MULLION", numMulNbrHw, "AXIS0" }, ref vaMulRightHw))
+							if(erg.get(new Object[] { "MULLION", numMulNbrHw, "AXIS0" }, ref vaMulRightHw))
 							{
 								if(roughHeight > 0.0)
 								{
@@ -969,10 +969,10 @@ namespace SolriNia.Dialoge
 									if(numMulRightHw.Value < numVrHw && numMulRightHw.Value <= sillDivi)
 									{
 										Vertex transomRightHw = new Vertex();
-										if(erg.@get(new Object[] { "TRANSOM", numMulNbrHw - 1, sillDivi - numMulRightHw.Value, "AXIS0" }, ref transomRightHw))
+										if(erg.get(new Object[] { "TRANSOM", numMulNbrHw - 1, sillDivi - numMulRightHw.Value, "AXIS0" }, ref transomRightHw))
 										{
 											double transomRightWidth = 0.0;
-											erg.@get(new Object[] { "TRANSOM", numMulNbrHw - 1, sillDivi - numMulRightHw.Value, "WIDTH" }, ref transomRightWidth);
+											erg.get(new Object[] { "TRANSOM", numMulNbrHw - 1, sillDivi - numMulRightHw.Value, "WIDTH" }, ref transomRightWidth);
 											transomRightHw.p1.y += 0.5 * transomRightWidth;
 											transomRightHw.p2.y += 0.5 * transomRightWidth;
 											transomRightHw.revert();
@@ -1001,7 +1001,7 @@ namespace SolriNia.Dialoge
 							// it downward instead.
 							VertexArray numVHw = (isTransomOpen ? apply_offset(numVlaHw, 0.5 * numSillLaHw, 0.0, 0.0, 0.0, 0.0) : numVlaHw);
 							VertexArray mullAxisHw = new VertexArray();
-							erg.@get(new Object[] { "MULLION", numKeyVertI2 + numHMidHwJ, "AXIS" }, ref mullAxisHw);
+							erg.get(new Object[] { "MULLION", numKeyVertI2 + numHMidHwJ, "AXIS" }, ref mullAxisHw);
 							Point3dArray splitHw = numVHw.intersectWith(mullAxisHw, VertexIntFlag.e);
 							mullAxisHw = Main.gVlSplit(mullAxisHw, splitHw);
 							for(int mullAxisHwI = 0; mullAxisHwI < mullAxisHw.len(); mullAxisHwI++)
@@ -1014,7 +1014,7 @@ namespace SolriNia.Dialoge
 							erg.set(new Object[] { "MULLION", numKeyVertI2 + numHMidHwJ, "AXIS" }, mullAxisHw);
 							Vertex2Array mullVllHw = new Vertex2Array();
 							Vertex2Array mullVllHwDiff = new Vertex2Array();
-							erg.@get(new Object[] { "MULLION", numKeyVertI2 + numHMidHwJ, "VLL" }, ref mullVllHw);
+							erg.get(new Object[] { "MULLION", numKeyVertI2 + numHMidHwJ, "VLL" }, ref mullVllHw);
 							for(int mullVllHwI = 0; mullVllHwI < mullVllHw.len(); mullVllHwI++)
 							{
 								VertexArray mullVaHw = mullVllHw.getVertexArray(mullVllHwI);
@@ -1125,10 +1125,10 @@ namespace SolriNia.Dialoge
 							Vertex vaMullNext = new Vertex();
 							double valueMullPrev = 0.0;
 							double valueMullNext = 0.0;
-							erg.@get(new Object[] { "MULLION", mullPrev, "AXIS0" }, ref vaMullPrev);
-							erg.@get(new Object[] { "MULLION", mullNext, "AXIS0" }, ref vaMullNext);
-							erg.@get(new Object[] { "MULLION", mullPrev, "WIDTH" }, ref valueMullPrev);
-							erg.@get(new Object[] { "MULLION", mullNext, "WIDTH" }, ref valueMullNext);
+							erg.get(new Object[] { "MULLION", mullPrev, "AXIS0" }, ref vaMullPrev);
+							erg.get(new Object[] { "MULLION", mullNext, "AXIS0" }, ref vaMullNext);
+							erg.get(new Object[] { "MULLION", mullPrev, "WIDTH" }, ref valueMullPrev);
+							erg.get(new Object[] { "MULLION", mullNext, "WIDTH" }, ref valueMullNext);
 							Vertex va1Prev = new Vertex(vaMullPrev);
 							Vertex Va1Next = new Vertex(vaMullNext);
 							// Next to an extended neighbour, the sill end moves to that mullion's
@@ -1217,7 +1217,7 @@ namespace SolriNia.Dialoge
 						for(int numSpliceSpliceLI = 0; numSpliceSpliceLI < numSpliceSpliceL.Length; numSpliceSpliceLI++)
 						{
 							Vertex numSpliceVa1 = new Vertex();
-							if(!erg.@get(new Object[] { "ROUGH", "SPLICE", "SILL", numSpliceSpliceL[numSpliceSpliceLI], "VX" }, ref numSpliceVa1))
+							if(!erg.get(new Object[] { "ROUGH", "SPLICE", "SILL", numSpliceSpliceL[numSpliceSpliceLI], "VX" }, ref numSpliceVa1))
 							{
 								continue;
 							}
@@ -1321,10 +1321,10 @@ namespace SolriNia.Dialoge
 							Vertex vaMullNext1 = new Vertex();
 							double valueMullPrev1 = 0.0;
 							double valueMullNext1 = 0.0;
-							erg.@get(new Object[] { "MULLION", intFramePrev, "AXIS0" }, ref vaMullPrev1);
-							erg.@get(new Object[] { "MULLION", intFrameNext, "AXIS0" }, ref vaMullNext1);
-							erg.@get(new Object[] { "MULLION", intFramePrev, "WIDTH" }, ref valueMullPrev1);
-							erg.@get(new Object[] { "MULLION", intFrameNext, "WIDTH" }, ref valueMullNext1);
+							erg.get(new Object[] { "MULLION", intFramePrev, "AXIS0" }, ref vaMullPrev1);
+							erg.get(new Object[] { "MULLION", intFrameNext, "AXIS0" }, ref vaMullNext1);
+							erg.get(new Object[] { "MULLION", intFramePrev, "WIDTH" }, ref valueMullPrev1);
+							erg.get(new Object[] { "MULLION", intFrameNext, "WIDTH" }, ref valueMullNext1);
 							Vertex va1Prev1 = new Vertex(vaMullPrev1);
 							Vertex Va1Next1 = new Vertex(vaMullNext1);
 							va1Prev1.offset(-0.5 * valueMullPrev1);
@@ -1403,7 +1403,7 @@ namespace SolriNia.Dialoge
 								int numCellX = cpl_front_cell_head_not_plusX[numCellI][0];
 								int numCellY = cpl_front_cell_head_not_plusX[numCellI][1];
 								VertexArray cellDlo = new VertexArray();
-								if(!(erg.@get(new Object[] { "FIELD", numCellX, numCellY, "DLO" }, ref cellDlo) && cellDlo.len() > 0))
+								if(!(erg.get(new Object[] { "FIELD", numCellX, numCellY, "DLO" }, ref cellDlo) && cellDlo.len() > 0))
 								{
 									continue;
 								}
@@ -1419,7 +1419,7 @@ namespace SolriNia.Dialoge
 								}
 								int numCellEndX = numCellX + numCellHor - 1;
 								VertexArray cellDloOffset = new VertexArray();
-								if(!erg.@get(new Object[] { "FIELD", numCellX, numCellY, "DLO" }, ref cellDloOffset) || cellDloOffset.len() <= 0)
+								if(!erg.get(new Object[] { "FIELD", numCellX, numCellY, "DLO" }, ref cellDloOffset) || cellDloOffset.len() <= 0)
 								{
 									continue;
 								}
@@ -1437,7 +1437,7 @@ namespace SolriNia.Dialoge
 									if(!isNextOpen)
 									{
 										double numNextMullWidth = 0.0;
-										erg.@get(new Object[] { "MULLION", numCellEndX + 1, "WIDTH" }, ref numNextMullWidth);
+										erg.get(new Object[] { "MULLION", numCellEndX + 1, "WIDTH" }, ref numNextMullWidth);
 										cellDloOffset = apply_offset(cellDloOffset, 0.0, numNextMullWidth, 0.0, 0.0, 0.0);
 									}
 								}
@@ -1497,7 +1497,7 @@ namespace SolriNia.Dialoge
 							for(int DataItemHeadI = 0; DataItemHeadI < Otypev.Length; DataItemHeadI++)
 							{
 								Vertex vaRoughSplice = new Vertex();
-								if(!erg.@get(new Object[] { "ROUGH", "SPLICE", "HEAD", Otypev[DataItemHeadI], "VX" }, ref vaRoughSplice))
+								if(!erg.get(new Object[] { "ROUGH", "SPLICE", "HEAD", Otypev[DataItemHeadI], "VX" }, ref vaRoughSplice))
 								{
 									continue;
 								}
@@ -1583,20 +1583,20 @@ namespace SolriNia.Dialoge
 							for(int numStpHorzX4 = numDelX4; numStpHorzX4 <= numDelX4 + numHor4 - 1; numStpHorzX4++)
 							{
 								Vertex2Array va21 = new Vertex2Array();
-								if(erg.@get(new Object[] { "HEAD", numStpHorzX4, "VLL" }, ref va21) && va21.len() > 0)
+								if(erg.get(new Object[] { "HEAD", numStpHorzX4, "VLL" }, ref va21) && va21.len() > 0)
 								{
 									VertexArray fa = new VertexArray();
-									if(erg.@get(new Object[] { "FIELD", numDelX4, numDelY4, "DLO" }, ref fa) && fa.len() > 0)
+									if(erg.get(new Object[] { "FIELD", numDelX4, numDelY4, "DLO" }, ref fa) && fa.len() > 0)
 									{
 										double leftWidth = 0.0;
 										double rightWidth = 0.0;
 										if(numDelX4 <= 0)
 										{
-											erg.@get(new Object[] { "MULLION", 0, "WIDTH" }, ref leftWidth);
+											erg.get(new Object[] { "MULLION", 0, "WIDTH" }, ref leftWidth);
 										}
 										if(numDelX4 + numHor4 >= num)
 										{
-											erg.@get(new Object[] { "MULLION", num, "WIDTH" }, ref rightWidth);
+											erg.get(new Object[] { "MULLION", num, "WIDTH" }, ref rightWidth);
 										}
 										fa = apply_offset(fa, 0.0, rightWidth, 0.0, leftWidth, 0.0);
 										Vertex2Array va21Diff = new Vertex2Array();
@@ -1620,20 +1620,20 @@ namespace SolriNia.Dialoge
 									}
 								}
 								VertexArray va2MullAxix = new VertexArray();
-								if(erg.@get(new Object[] { "HEAD", numStpHorzX4, "AXIS" }, ref va2MullAxix) && va2MullAxix.len() > 0)
+								if(erg.get(new Object[] { "HEAD", numStpHorzX4, "AXIS" }, ref va2MullAxix) && va2MullAxix.len() > 0)
 								{
 									VertexArray va3Diff = new VertexArray();
-									if(erg.@get(new Object[] { "FIELD", numDelX4, numDelY4, "VL" }, ref va3Diff) && va3Diff.len() > 0)
+									if(erg.get(new Object[] { "FIELD", numDelX4, numDelY4, "VL" }, ref va3Diff) && va3Diff.len() > 0)
 									{
 										double numDrawX1Draw1 = 0.0;
 										double va3BigText = 0.0;
 										if(numDelY4 - 1 >= 0)
 										{
-											erg.@get(new Object[] { "TRANSOM", numStpHorzX4, numDelY4 - 1, "WIDTH" }, ref numDrawX1Draw1);
+											erg.get(new Object[] { "TRANSOM", numStpHorzX4, numDelY4 - 1, "WIDTH" }, ref numDrawX1Draw1);
 										}
 										if(numSilIY4 < sillDivi)
 										{
-											erg.@get(new Object[] { "TRANSOM", numStpHorzX4, numSilIY4, "WIDTH" }, ref va3BigText);
+											erg.get(new Object[] { "TRANSOM", numStpHorzX4, numSilIY4, "WIDTH" }, ref va3BigText);
 										}
 										// The cell's VL is inset by half the transom below and
 										// half the transom above, so only the axis over the glass

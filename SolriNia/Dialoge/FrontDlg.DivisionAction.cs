@@ -150,7 +150,7 @@ namespace SolriNia.Dialoge
 
           DataKey loc_key = new DataKey();
           loc_key.set(new object[] { "MULLION", "DIFFER" });
-          fmr.@set(loc_key, loc_new_differ);
+          fmr.set(loc_key, loc_new_differ);
 
           fmr.lobjSet(new object[] { "FIELD" }, loc_new_field);
           fmr.lobjSet(new object[] { "HEADWALL" }, loc_new_headwall);
@@ -557,7 +557,7 @@ namespace SolriNia.Dialoge
         loc_key.set(new object[] { "TRANSOM", "INT", "DIST" });
         // The whole DIST list is edited in memory and written back as a whole with fmr.set at the
         // end.
-        if (fmr != null) dataRayZero = fmr.@get(loc_key);
+        if (fmr != null) dataRayZero = fmr.get(loc_key);
         if (dataRayZero == null) dataRayZero = new DataItem();
 
         // An unset sill inset counts as 0 in this calculation, so double.MaxValue never reaches

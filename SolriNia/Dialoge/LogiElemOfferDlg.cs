@@ -436,7 +436,7 @@ namespace SolriNia.Dialoge
                 // Configuration data is copied into the drawing record before the dialog opens, so
                 // the dialog shows and edits the current values. This happens only when an OBJECT
                 // entry was found.
-                orig.@set(null, cfg.@get(null));
+                orig.set(null, cfg.get(null));
             }
 
             LogiElemOfferDlg dlg = new LogiElemOfferDlg();
@@ -470,9 +470,9 @@ namespace SolriNia.Dialoge
 					if (CplArray.Contains<string>(Main.dictDir("LOGI_OFFER"), new_name)) {
                         ram_data = null;
                         ram_key = new DataKey();
-                        ram_key.@set("ELEVATION");
+                        ram_key.set("ELEVATION");
                         	if (cfg != null) {
-                                ram_data = cfg.@get(ram_key);
+                                ram_data = cfg.get(ram_key);
                             }
                         elevations = new object[] { };
                         if ((ram_data != null)) {
@@ -487,7 +487,7 @@ namespace SolriNia.Dialoge
                         for (int pass = 0; pass < elevations.Length; pass++) {
                             {
                                 items = new Ename[]{};
-                                if (cfg.@get(new object[]{"ELEVATION", elevations[pass], "INSERT"}, ref items)) {
+                                if (cfg.get(new object[]{"ELEVATION", elevations[pass], "INSERT"}, ref items)) {
                                     if (CplArray.Contains<Ename>(items, cfg_orig)) {
                                         ghost_elevation = (int)elevations[pass];
                                     }
@@ -533,25 +533,25 @@ namespace SolriNia.Dialoge
                         }
 
                         // Kopiere Daten
-                        ram_key.@set(new object[] { "ELEVATION", ghost_elevation });
+                        ram_key.set(new object[] { "ELEVATION", ghost_elevation });
                         // The source elevation package is copied unchanged under the new index in
                         // the target prefix.
-                        ram_data = elev.@get(ram_key); // Paket besitzt keine Objektreferenzen
-                        ram_key.@set(new object[] { "ELEVATION", index });
-                        cfg.@set(ram_key, ram_data);
+                        ram_data = elev.get(ram_key); // Paket besitzt keine Objektreferenzen
+                        ram_key.set(new object[] { "ELEVATION", index });
+                        cfg.set(ram_key, ram_data);
                         cfg.lobjSet(new object[] { "ELEVATION", index, "NAME" }, cfg_cpos);
 						cfg.lobjSet("POSITION", cfg_cpos);
                         cobj = DtaFilePointer.open(DtaType.cref, DtaFilePointer.kReadWrite, cfg_orig, null);
                         // The insertion record gets the new position name, so the symbol matches
                         // the entry just written.
-                        cfg_ghost.@set("CPOS", cfg_cpos);
+                        cfg_ghost.set("CPOS", cfg_cpos);
 
-                        if (cfg.lobjGet("JOB", ref ccom)) { cobj.@set("CCOM", ccom); }
-                        if (cfg.lobjGet("OFFER", ref offer)) { cobj.@set("COFFER", offer); }
+                        if (cfg.lobjGet("JOB", ref ccom)) { cobj.set("CCOM", ccom); }
+                        if (cfg.lobjGet("OFFER", ref offer)) { cobj.set("COFFER", offer); }
                         
 						// The insertion now points at the target prefix object instead of the old
 						// one.
-						cobj.@set("OBJECT", cfg_dict);
+						cobj.set("OBJECT", cfg_dict);
                         // Redraws the insertion so the changed attributes become visible.
                         Main.objUpd(cfg_orig);
 						Main.cfgSet(new object[] { "*LOGI_ELEM*", "CPOS" }, cfg_cpos);
@@ -567,7 +567,7 @@ namespace SolriNia.Dialoge
                         // copied, so the data is moved, not duplicated.
                         elev.lobjSet(new object[] { "ELEVATION", ghost_elevation }, null);
                         
-                        all_data = cfg.@get(null);
+                        all_data = cfg.get(null);
                         new_data = Main.cfgGet("*LOGI_OFFER*");
                         if (new_data != null) {
                             // The prefix data is merged into the *LOGI_OFFER* configuration only
@@ -582,9 +582,9 @@ namespace SolriNia.Dialoge
                         // key changes to the new name.
                         Main.dictRename(old_dict, old_name, new_name);
                         // The edited drawing data is then written into the renamed prefix object.
-                        cfg.@set(null, orig.@get(null));
+                        cfg.set(null, orig.get(null));
 
-                        all_data = cfg.@get(null);
+                        all_data = cfg.get(null);
                         new_data = Main.cfgGet("*LOGI_OFFER*");
                         if (new_data != null) {
                             new_data.mergeFrom(all_data, true);
@@ -595,9 +595,9 @@ namespace SolriNia.Dialoge
 
                         ram_data = null;
                         ram_key = new DataKey();
-                        ram_key.@set("ELEVATION");
+                        ram_key.set("ELEVATION");
 						if (cfg != null) {
-                            ram_data = cfg.@get(ram_key);
+                            ram_data = cfg.get(ram_key);
                         }
                         elevations = new object[] { };
                         if ((ram_data != null)) {
@@ -611,12 +611,12 @@ namespace SolriNia.Dialoge
                         for (int pass = 0; pass < elevations.Length; pass++) {
                             {
                                 items = new Ename[]{};
-                                if (cfg.@get(new object[]{"ELEVATION", elevations[pass], "INSERT"}, ref items)) {
+                                if (cfg.get(new object[]{"ELEVATION", elevations[pass], "INSERT"}, ref items)) {
                                     for (int pass2 = 0; pass2 < items.Length; pass2++) {
                                         {
                                             cobj = DtaFilePointer.open(DtaType.cref, DtaFilePointer.kReadWrite, items[pass2], null);
-                                            if (cfg.lobjGet("JOB", ref ccom)) { cobj.@set("CCOM", ccom); }
-                                            if (cfg.lobjGet("OFFER", ref offer)) { cobj.@set("COFFER", offer); }
+                                            if (cfg.lobjGet("JOB", ref ccom)) { cobj.set("CCOM", ccom); }
+                                            if (cfg.lobjGet("OFFER", ref offer)) { cobj.set("COFFER", offer); }
 
                                             Main.objUpd(items[pass2]);
                                             DtaFilePointer.close(ref cobj);
@@ -629,9 +629,9 @@ namespace SolriNia.Dialoge
                         DtaFilePointer cfg_prefix = new DtaFilePointer();
                         ram_data = null;
                         ram_key = new DataKey();
-                        ram_key.@set("ELEVATION");
+                        ram_key.set("ELEVATION");
                         if (cfg != null) {
-                            ram_data = cfg.@get(ram_key);
+                            ram_data = cfg.get(ram_key);
                         }
                         elevations = new object[] { };
                         if ((ram_data != null)) {
@@ -643,7 +643,7 @@ namespace SolriNia.Dialoge
                         for (int pass = 0; pass < elevations.Length; pass++) {
                             {
                                 items = new Ename[]{};
-                                if (cfg.@get(new object[]{"ELEVATION", elevations[pass], "INSERT"}, ref items)) {
+                                if (cfg.get(new object[]{"ELEVATION", elevations[pass], "INSERT"}, ref items)) {
                                     if (CplArray.Contains<Ename>(items, cfg_orig)) {
                                         ghost_elevation = (int)elevations[pass];
                                     }
@@ -657,21 +657,21 @@ namespace SolriNia.Dialoge
                         // edited insertion.
                         Main.dictXRec(ref prefix_ghost, new string[]{"LOGI_OFFER", new_name}, true);
                         DtaFilePointer ghost = DtaFilePointer.open(DtaType.xrec, DtaFilePointer.kReadWrite, prefix_ghost);
-                        ghost.@set(null, orig.@get(null));
+                        ghost.set(null, orig.get(null));
                         // The copy always starts with elevation 1, since all inherited elevations
                         // are cleared on the next line before the single elevation is copied in.
                         index = 1;
-                        ghost.@set("ELEVATION", null);
+                        ghost.set("ELEVATION", null);
                         ram_key = new DataKey();
-                        ram_key.@set(new object[]{"ELEVATION", ghost_elevation});
-                        ram_data = cfg_prefix.@get(ram_key);
-                        ram_key.@set(new object[]{"ELEVATION", index});
-                        ghost.@set(ram_key, ram_data);
+                        ram_key.set(new object[]{"ELEVATION", ghost_elevation});
+                        ram_data = cfg_prefix.get(ram_key);
+                        ram_key.set(new object[]{"ELEVATION", index});
+                        ghost.set(ram_key, ram_data);
                         cobj = DtaFilePointer.open(DtaType.cref, DtaFilePointer.kReadWrite, cfg_orig, null);
-                        if (ghost.lobjGet("JOB", ref ccom)) { cobj.@set("CCOM", ccom); }
-                        if (ghost.lobjGet("OFFER", ref offer)) { cobj.@set("COFFER", offer); }
+                        if (ghost.lobjGet("JOB", ref ccom)) { cobj.set("CCOM", ccom); }
+                        if (ghost.lobjGet("OFFER", ref offer)) { cobj.set("COFFER", offer); }
 						if (found) {
-                            cobj.@set("OBJECT", prefix_ghost);
+                            cobj.set("OBJECT", prefix_ghost);
                         }
                         Main.objUpd(cfg_orig);
                         ccom = "";
@@ -686,7 +686,7 @@ namespace SolriNia.Dialoge
                         // source prefix, so the insertion is listed in exactly one prefix.
                         cfg_prefix.lobjSet(new object[] { "ELEVATION", ghost_elevation }, null);
 
-                        all_data = ghost.@get(null);
+                        all_data = ghost.get(null);
                         new_data = Main.cfgGet("*LOGI_OFFER*");
                         if (new_data != null) {
                             new_data.mergeFrom(all_data, true);
@@ -703,8 +703,8 @@ namespace SolriNia.Dialoge
                 } else {
                     // The prefix name is unchanged, so the edited drawing data is written straight
                     // back into the existing prefix object.
-                    cfg.@set(null, orig.@get(null));
-                    all_data = cfg.@get(null);
+                    cfg.set(null, orig.get(null));
+                    all_data = cfg.get(null);
                     new_data = Main.cfgGet("*LOGI_OFFER*");
                     if (new_data != null) {
                         new_data.mergeFrom(all_data, true);
@@ -713,9 +713,9 @@ namespace SolriNia.Dialoge
                     // Bezeichnung für Einfügepräfix wurde manuell geändert, bisherige Symbole aktualiseren
                     ram_data = null;
                     ram_key = new DataKey();
-                    ram_key.@set("ELEVATION");
+                    ram_key.set("ELEVATION");
                     if (cfg != null) {
-                        ram_data = cfg.@get(ram_key);
+                        ram_data = cfg.get(ram_key);
                     }
                     elevations = new object[] { };
                     if ((ram_data != null)) {
@@ -729,12 +729,12 @@ namespace SolriNia.Dialoge
                     for (int pass = 0; pass < elevations.Length; pass++) {
                         {
                             items = new Ename[]{};
-                            if (cfg.@get(new object[]{"ELEVATION", elevations[pass], "INSERT"}, ref items)) {
+                            if (cfg.get(new object[]{"ELEVATION", elevations[pass], "INSERT"}, ref items)) {
                                 for (int pass2 = 0; pass2 < items.Length; pass2++) {
                                     {
                                         cobj = DtaFilePointer.open(DtaType.cref, DtaFilePointer.kReadWrite, items[pass2], null);
-                                        if (cfg.lobjGet("JOB", ref ccom)) { cobj.@set("CCOM", ccom); }
-                                        if (cfg.lobjGet("OFFER", ref offer)) { cobj.@set("COFFER", offer); }
+                                        if (cfg.lobjGet("JOB", ref ccom)) { cobj.set("CCOM", ccom); }
+                                        if (cfg.lobjGet("OFFER", ref offer)) { cobj.set("COFFER", offer); }
 
                                         Main.objUpd(items[pass2]);
                                         DtaFilePointer.close(ref cobj);

@@ -43,7 +43,7 @@ namespace SolriNia.Dialoge {
         if (c2) {
           // we have only one sheet for all parts of one component
           var t1 = 0;
-          c.@get(n, "SHEET", ref t1);
+          c.get(n, "SHEET", ref t1);
           c4 += t1;
           continue;
         }
@@ -57,17 +57,17 @@ namespace SolriNia.Dialoge {
         if (!c3) {
           c4++;
           var t1 = 0;
-          c.@get(n, "SHEET", ref t1);
+          c.get(n, "SHEET", ref t1);
           c4 += t1;
           continue;
         }
 
         // With EVAL on, the EVAL value replaces the one panel per entry, whatever SHEET is set to.
         var t2 = 0;
-        c.@get(n, "EVAL", ref t2);
+        c.get(n, "EVAL", ref t2);
         c4 += t2;
         var t3 = 0;
-        c.@get(n, "SHEET", ref t3);
+        c.get(n, "SHEET", ref t3);
         c4 += t3;
 
       }

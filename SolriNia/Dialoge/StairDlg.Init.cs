@@ -387,7 +387,7 @@ namespace SolriNia.Dialoge
                 // This includes MOUNT and the START/END and DEPART/ARRIVE entries filled above.
                 // The DEFAULT blocks must therefore be completed before this point, or the course
                 // inherits gaps.
-                dfp.@set(new object[]{"C", c, "BEAM"}, dfp.@get(new object[]{"DEFAULT", "BEAM"}));
+                dfp.set(new object[]{"C", c, "BEAM"}, dfp.get(new object[]{"DEFAULT", "BEAM"}));
                 // MOUNT is read back from the copied subtree rather than taken from the local
                 // variable. The course is judged by what was actually stored for it.
                 dfp.lobjGet(new object[]{"C", c, "BEAM", "MOUNT"}, ref mount);
@@ -423,8 +423,8 @@ namespace SolriNia.Dialoge
                 // have no real child entries, so a course that has its own style keeps it.
                 if(0 == keylist.Length)
                    {
-                    DataItem depart = dfp.@get(new object[]{"DEFAULT", "BEAM", i_01, "DEPART"});
-                    dfp.@set(new object[]{"C", c, "BEAM", i_01, "DEPART"}, depart);
+                    DataItem depart = dfp.get(new object[]{"DEFAULT", "BEAM", i_01, "DEPART"});
+                    dfp.set(new object[]{"C", c, "BEAM", i_01, "DEPART"}, depart);
                    }
                 keylist = new object[0];
                 if(dfp != null)
@@ -434,8 +434,8 @@ namespace SolriNia.Dialoge
                    }
                 if(0 == keylist.Length)
                    {
-                    DataItem arrive = dfp.@get(new object[]{"DEFAULT", "BEAM", i_01, "ARRIVE"});
-                    dfp.@set(new object[]{"C", c, "BEAM", i_01, "ARRIVE"}, arrive);
+                    DataItem arrive = dfp.get(new object[]{"DEFAULT", "BEAM", i_01, "ARRIVE"});
+                    dfp.set(new object[]{"C", c, "BEAM", i_01, "ARRIVE"}, arrive);
                    }
                }
             keylist = new object[0];
@@ -448,8 +448,8 @@ namespace SolriNia.Dialoge
             // including the TYPE normalised above.
             if(0 == keylist.Length)
                {
-                DataItem spindle = dfp.@get(new object[]{"DEFAULT", "SPINDLE"});
-                dfp.@set(new object[]{"C", c, "SPINDLE"}, spindle);
+                DataItem spindle = dfp.get(new object[]{"DEFAULT", "SPINDLE"});
+                dfp.set(new object[]{"C", c, "SPINDLE"}, spindle);
                }
             keylist = new object[0];
             // keylist now holds the segment keys of course c. The rails are completed for every

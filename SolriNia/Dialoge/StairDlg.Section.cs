@@ -42,25 +42,25 @@ namespace SolriNia.Dialoge
                 if (keys[idx].GetType() != typeof(int)) continue;
                 int index = (int)keys[idx];
 
-                var course = obj.@get(new object[] { "C", index });
+                var course = obj.get(new object[] { "C", index });
                 if (null == course || !course.isDir()) continue;
 
                 var mtx = new Matrix3d();
-                erg.@get(new object[] { "C", index, "MTX" }, ref mtx);
+                erg.get(new object[] { "C", index, "MTX" }, ref mtx);
 
                 string type = "";
-                course.@get("TYPE", ref type);
+                course.get("TYPE", ref type);
                 if (type == "PLATFORM")
                 {
                     string cons = "";
-                    course.@get("CONS", ref cons);
+                    course.get("CONS", ref cons);
                     var outline = new VertexArray();
                     // A landing takes the outline of its first step (key 1) and the tread
                     // thickness; other platforms use their computed outline.
                     if (cons == "LANDING")
-                        erg.@get(new object[] { "C", index, "STEP", 1, "VL" }, ref outline);
+                        erg.get(new object[] { "C", index, "STEP", 1, "VL" }, ref outline);
                     else
-                        erg.@get(new object[] { "C", index, "OUTL" }, ref outline);
+                        erg.get(new object[] { "C", index, "OUTL" }, ref outline);
                     // Platforms without an outline add nothing to the solid.
                     if (outline.len() == 0) continue;
 
@@ -85,10 +85,10 @@ namespace SolriNia.Dialoge
                 else if (type == "COURSE" || type == "SPIRAL")
                 {
                     double rise = 0.0;
-                    erg.@get(new object[] { "C", index, "PROP", "S" }, ref rise);
+                    erg.get(new object[] { "C", index, "PROP", "S" }, ref rise);
 
                     object[] stepKeys = new object[0];
-                    var steps = erg.@get(new object[] { "C", index, "STEP" });
+                    var steps = erg.get(new object[] { "C", index, "STEP" });
                     if (steps != null && steps.isDir())
                     {
                         steps.getKeyList(ref stepKeys);
@@ -107,15 +107,15 @@ namespace SolriNia.Dialoge
 
                     for (int k = 0; k < stepKeys.Length; k++)
                     {
-                        var step = steps.@get(stepKeys[k]);
+                        var step = steps.get(stepKeys[k]);
                         if (step == null || !step.isDir()) continue;
 
                         var stepOutline = new VertexArray();
                         var riser = new VertexArray();
                         double stepHeight = 0;
-                        step.@get("VL", ref stepOutline);
-                        step.@get("RISER", ref riser);
-                        step.@get("HEIGHT", ref stepHeight);
+                        step.get("VL", ref stepOutline);
+                        step.get("RISER", ref riser);
+                        step.get("HEIGHT", ref stepHeight);
 
                         if (stepOutline.len() > 0)
                         {
@@ -196,9 +196,9 @@ namespace SolriNia.Dialoge
             string mode = "", view = "";
             if (parm != null)
             {
-                parm.@get("ACT", ref act);
-                parm.@get("MODE", ref mode);
-                parm.@get("VIEW", ref view);
+                parm.get("ACT", ref act);
+                parm.get("MODE", ref mode);
+                parm.get("VIEW", ref view);
             }
 
             var vertices = new VertexArray();
@@ -214,12 +214,12 @@ namespace SolriNia.Dialoge
                 var geo = cpl_stair_cs_vll(obj, act);
                 if (geo == null) return;
 
-                if (geo.@get("STEPS", ref vll))
+                if (geo.get("STEPS", ref vll))
                     for (int i = 0; i < vll.len(); i++)
                         gdx.imageVl(null, flagAxis, vll.getVertexArray(i));
 
                 var arriveOffset = new Vector3d();
-                if (geo.@get("PLATFORM", ref vll))
+                if (geo.get("PLATFORM", ref vll))
                 {
                     for (int i = 0; i < vll.len(); i++)
                         gdx.imageVl(null, flagAux, vll.getVertexArray(i));
@@ -227,7 +227,7 @@ namespace SolriNia.Dialoge
                     // notPlatform is true when there is no active course, its TYPE cannot be read,
                     // or it is not a platform; only for an active platform is the arrival line
                     // moved.
-                    bool notPlatform = act == null || !obj.@get(new object[] { "C", act.Value, "TYPE" }, ref courseType) || courseType != "PLATFORM";
+                    bool notPlatform = act == null || !obj.get(new object[] { "C", act.Value, "TYPE" }, ref courseType) || courseType != "PLATFORM";
                     if (!notPlatform)
                     {
                         // The arrival geometry is shifted by the second extents point of the
@@ -242,10 +242,10 @@ namespace SolriNia.Dialoge
                 // mode is chosen.
                 if (act != null || mode == "STRING" || mode == "LADDER" || mode == "GIRDER")
                 {
-                    if (geo.@get("DEPART", ref vll))
+                    if (geo.get("DEPART", ref vll))
                         for (int i = 0; i < vll.len(); i++)
                             gdx.imageVl(null, flagAux, vll.getVertexArray(i));
-                    if (geo.@get("ARRIVE", ref vll))
+                    if (geo.get("ARRIVE", ref vll))
                     {
                         vll.move(arriveOffset);
                         for (int i = 0; i < vll.len(); i++)
@@ -257,16 +257,16 @@ namespace SolriNia.Dialoge
                 {
                     // Girder mode draws the "BEAM" entry; string and ladder modes draw the entry
                     // named after the mode.
-                    if (geo.@get(mode == "GIRDER" ? "BEAM" : mode, ref vll))
+                    if (geo.get(mode == "GIRDER" ? "BEAM" : mode, ref vll))
                         for (int i = 0; i < vll.len(); i++)
                             gdx.imageVl(null, flagHl, vll.getVertexArray(i));
-                    if (mode == "GIRDER" && geo.@get("TRAV", ref vll))
+                    if (mode == "GIRDER" && geo.get("TRAV", ref vll))
                         for (int i = 0; i < vll.len(); i++)
                             gdx.imageReg(null, flagAux | 1U, new Vertex2Array(vll.getVertexArray(i)));
                 }
 
                 // The rail is drawn only when the parameters hold a "RAIL" entry.
-                if (parm.@get("RAIL") != null && geo.@get("RAIL", ref vll))
+                if (parm.get("RAIL") != null && geo.get("RAIL", ref vll))
                     for (int i = 0; i < vll.len(); i++)
                         gdx.imageVl(null, flagRef, vll.getVertexArray(i));
             }
@@ -287,35 +287,35 @@ namespace SolriNia.Dialoge
                 dashLong[3] = -5;
 
                 var color = new Color();
-                if (geo.@get("STEPS", ref vll))
+                if (geo.get("STEPS", ref vll))
                     for (int i = 0; i < vll.len(); i++)
                         gdx.imageVl(null, 0, vll.getVertexArray(i), color);
 
-                if (geo.@get("STEPS_U", ref vll))
+                if (geo.get("STEPS_U", ref vll))
                     for (int i = 0; i < vll.len(); i++)
                         gdx.imageVl(null, flagAux, vll.getVertexArray(i));
 
-                if (geo.@get("STEPS_S", ref vll))
+                if (geo.get("STEPS_S", ref vll))
                     for (int i = 0; i < vll.len(); i++)
                         gdx.imageVl(null, flagAxis, vll.getVertexArray(i), null, null, dashShort);
 
-                if (geo.@get("STRING", ref vll))
+                if (geo.get("STRING", ref vll))
                     for (int i = 0; i < vll.len(); i++)
                         gdx.imageVl(null, 0, vll.getVertexArray(i), color);
 
-                if (geo.@get("BEAM_AX", ref vll))
+                if (geo.get("BEAM_AX", ref vll))
                     for (int i = 0; i < vll.len(); i++)
                         gdx.imageVl(null, flagRef, vll.getVertexArray(i), null, null, dashLong);
-                if (geo.@get("BEAM", ref vll))
+                if (geo.get("BEAM", ref vll))
                     for (int i = 0; i < vll.len(); i++)
                         gdx.imageVl(null, flagAxis, vll.getVertexArray(i), null, null, dashShort);
 
-                if (parm.@get("RAIL") != null)
+                if (parm.get("RAIL") != null)
                 {
-                    if (geo.@get("RAIL_AX", ref vll))
+                    if (geo.get("RAIL_AX", ref vll))
                         for (int i = 0; i < vll.len(); i++)
                             gdx.imageVl(null, flagHl, vll.getVertexArray(i), null, null, dashLong);
-                    if (geo.@get("RAIL", ref vll))
+                    if (geo.get("RAIL", ref vll))
                         for (int i = 0; i < vll.len(); i++)
                             gdx.imageVl(null, flagHl, vll.getVertexArray(i));
                 }
@@ -359,12 +359,12 @@ namespace SolriNia.Dialoge
             if (obj == null) return new DataItem();
 
             double stepDepth = 0, sThick = 0, uDepth = 0;
-            var stepDefaults = obj.@get(new[] { "DEFAULT", "STEP" });
+            var stepDefaults = obj.get(new[] { "DEFAULT", "STEP" });
             if (stepDefaults != null && stepDefaults.isDir())
             {
-                stepDefaults.@get("A", ref stepDepth);
-                stepDefaults.@get("S_THICK", ref sThick);
-                stepDefaults.@get("U", ref uDepth);
+                stepDefaults.get("A", ref stepDepth);
+                stepDefaults.get("S_THICK", ref sThick);
+                stepDefaults.get("U", ref uDepth);
             }
 
             object[] courses = new object[0];
@@ -372,43 +372,43 @@ namespace SolriNia.Dialoge
             // A course index not found under "C" falls back to the stair defaults.
             if (c != null && !CplArray.Contains<object>(courses, c.Value)) c = null;
 
-            var source = obj.@get(c == null ? new object[] { "DEFAULT" } : new object[] { "C", c.Value });
+            var source = obj.get(c == null ? new object[] { "DEFAULT" } : new object[] { "C", c.Value });
             if (source == null || !source.isDir()) return null;
             double width = 0;
             // The defaults keep the width under COURSE; a single course keeps it at its top level.
-            source.@get(c == null ? new[] { "COURSE", "WIDTH" } : new[] { "WIDTH" }, ref width);
+            source.get(c == null ? new[] { "COURSE", "WIDTH" } : new[] { "WIDTH" }, ref width);
 
             string mount = "";
-            source.@get(new[] { "BEAM", "MOUNT" }, ref mount);
+            source.get(new[] { "BEAM", "MOUNT" }, ref mount);
 
             string girderType = "";
             double girderWidth = 0, girderLeft = 0, girderRight = 0, girderOff = 0;
             if (mount == "GIRDER")
             {
-                source.@get(new[] { "BEAM", "GIRDER", "TYPE" }, ref girderType);
-                source.@get(new[] { "BEAM", "GIRDER", "WIDTH" }, ref girderWidth);
-                source.@get(new[] { "BEAM", "GIRDER", "LEFT" }, ref girderLeft);
-                source.@get(new[] { "BEAM", "GIRDER", "RIGHT" }, ref girderRight);
-                source.@get(new[] { "BEAM", "GIRDER", "OFF" }, ref girderOff);
+                source.get(new[] { "BEAM", "GIRDER", "TYPE" }, ref girderType);
+                source.get(new[] { "BEAM", "GIRDER", "WIDTH" }, ref girderWidth);
+                source.get(new[] { "BEAM", "GIRDER", "LEFT" }, ref girderLeft);
+                source.get(new[] { "BEAM", "GIRDER", "RIGHT" }, ref girderRight);
+                source.get(new[] { "BEAM", "GIRDER", "OFF" }, ref girderOff);
             }
 
             double beamWidth = 0, beamDist = 0;
             if (mount == "STRING" || mount == "LADDER")
             {
-                source.@get(new[] { "BEAM", mount, "WIDTH" }, ref beamWidth);
-                source.@get(new[] { "BEAM", mount, "DIST" }, ref beamDist);
+                source.get(new[] { "BEAM", mount, "WIDTH" }, ref beamWidth);
+                source.get(new[] { "BEAM", mount, "DIST" }, ref beamDist);
             }
 
             double hrdFree = 0, hrdWall = 0, railDiameter = 0;
             string railRel = "", railSide = "";
-            var railDefaults = obj.@get(new[] { "DEFAULT", "RAIL" });
+            var railDefaults = obj.get(new[] { "DEFAULT", "RAIL" });
             if (railDefaults != null && railDefaults.isDir())
             {
-                railDefaults.@get("HRD_FREE", ref hrdFree);
-                railDefaults.@get("HRD_WALL", ref hrdWall);
-                railDefaults.@get("REL", ref railRel);
-                railDefaults.@get("SIDE", ref railSide);
-                railDefaults.@get("D", ref railDiameter);
+                railDefaults.get("HRD_FREE", ref hrdFree);
+                railDefaults.get("HRD_WALL", ref hrdWall);
+                railDefaults.get("REL", ref railRel);
+                railDefaults.get("SIDE", ref railSide);
+                railDefaults.get("D", ref railDiameter);
             }
 
             // rail stanchions
@@ -420,7 +420,7 @@ namespace SolriNia.Dialoge
                 // A single course without a width of its own takes the stair default, its beam
                 // width is overwritten with the stair default if it exists there, and the rails
                 // stay off; only the whole-stair view draws both rails.
-                if (!source.@get(new[] { "WIDTH" }, ref width))
+                if (!source.get(new[] { "WIDTH" }, ref width))
                     obj.lobjGet(new[] { "DEFAULT", "COURSE", "WIDTH" }, ref width);
                 if (mount == "STRING" || mount == "LADDER")
                     obj.lobjGet(new[] { "DEFAULT", "BEAM", mount, "WIDTH" }, ref beamWidth);
@@ -531,14 +531,14 @@ namespace SolriNia.Dialoge
             }
 
             var res = new DataItem();
-            res.@set("STEPS", steps);
-            res.@set("STEPS_U", stepsU);
-            res.@set("STEPS_S", stepsS);
-            res.@set("STRING", strings);
-            res.@set("BEAM_AX", beamAxes);
-            res.@set("BEAM", beams);
-            res.@set("RAIL", rails);
-            res.@set("RAIL_AX", railAxes);
+            res.set("STEPS", steps);
+            res.set("STEPS_U", stepsU);
+            res.set("STEPS_S", stepsS);
+            res.set("STRING", strings);
+            res.set("BEAM_AX", beamAxes);
+            res.set("BEAM", beams);
+            res.set("RAIL", rails);
+            res.set("RAIL_AX", railAxes);
             return res;
         }
     }

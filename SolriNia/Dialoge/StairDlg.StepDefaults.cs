@@ -32,7 +32,7 @@ namespace SolriNia.Dialoge {
 			int act_step = 0;
 
 			if (cfg_stair != null)
-				cfg_stair.@get("ACT", ref act_step);
+				cfg_stair.get("ACT", ref act_step);
 				
 			// A stored ACT that is no longer among the flights falls back to the lowest flight
 			// number; with no flights act_step stays at the stored value or 0.
@@ -65,7 +65,7 @@ namespace SolriNia.Dialoge {
 
 			string cs_view = "CS";
 			if (cfg_stair != null)
-				cfg_stair.@get("CS_VIEW", ref cs_view);
+				cfg_stair.get("CS_VIEW", ref cs_view);
 
 			int step_nbr = 0;
 			dfp.lobjGet(new object[] { "C", act_step, "STEP", "NBR" }, ref step_nbr);
@@ -82,16 +82,16 @@ namespace SolriNia.Dialoge {
 			DataItem dirp = cpl_stair_calc(dfp);
 
 			double walk_dy = 0;
-			dirp.@get(new object[] { "C", act_step, "PROP", "S" }, ref walk_dy);
+			dirp.get(new object[] { "C", act_step, "PROP", "S" }, ref walk_dy);
 
 			double walk_dx = 0;
-			dirp.@get(new object[] { "C", act_step, "PROP", "A" }, ref walk_dx);
+			dirp.get(new object[] { "C", act_step, "PROP", "A" }, ref walk_dx);
 
 			int nrs = 0;
-			dirp.@get(new object[] { "C", act_step, "PROP", "N" }, ref nrs);
+			dirp.get(new object[] { "C", act_step, "PROP", "N" }, ref nrs);
 
 			int nra = 0;
-			dirp.@get(new object[] { "C", act_step, "PROP", "NA" }, ref nra);
+			dirp.get(new object[] { "C", act_step, "PROP", "NA" }, ref nra);
 
 			// walk_dx comes back from cpl_stair_calc; if it is 0 the quotient is infinite or NaN,
 			// so Atan gives 90 degrees or NaN, and the pitch label shows that value.
@@ -111,7 +111,7 @@ namespace SolriNia.Dialoge {
 
 			Vertex2Array spline_array = new Vertex2Array();
 
-			dirp.@get(new object[] { "C", act_step, "WALK" }, ref spline_array);
+			dirp.get(new object[] { "C", act_step, "WALK" }, ref spline_array);
 
 			// The walk line is a list of vertex arrays; summing the bulge length of each vertex
 			// gives the total walk-line length, including arc segments.

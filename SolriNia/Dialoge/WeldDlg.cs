@@ -411,7 +411,7 @@ namespace SolriNia.Dialoge
             DataItem options = new DataItem();
             // COORD is passed only when a weld type is set. The same rule is repeated in every
             // handler that redraws the preview.
-            if (hasWeldId) options.@set("COORD", 1);
+            if (hasWeldId) options.set("COORD", 1);
             image(_weldData.gen_from_cfg(true), options);
             m_defaults_is_running = false;
         }
@@ -554,7 +554,7 @@ namespace SolriNia.Dialoge
             int weldID = 0;
             bool hasWeldId = _weldData.att_get("ID", ref weldID);
             DataItem options = new DataItem();
-            if (hasWeldId) options.@set("COORD", 1);
+            if (hasWeldId) options.set("COORD", 1);
             image(_weldData.gen_from_cfg(true), options);
         }
         private void saRadio_Click(System.Object sender, System.EventArgs e)
@@ -607,7 +607,7 @@ namespace SolriNia.Dialoge
             int weldID = 0;
             bool hasWeldId = _weldData.att_get("ID", ref weldID);
             DataItem options = new DataItem();
-            if (hasWeldId) options.@set("COORD", 1);
+            if (hasWeldId) options.set("COORD", 1);
             image(_weldData.gen_from_cfg(true), options);
         }
         private void eTb_Validating(object sender, System.ComponentModel.CancelEventArgs e)
@@ -626,7 +626,7 @@ namespace SolriNia.Dialoge
             int weldID = 0;
             bool hasWeldId = _weldData.att_get("ID", ref weldID);
             DataItem options = new DataItem();
-            if (hasWeldId) options.@set("COORD", 1);
+            if (hasWeldId) options.set("COORD", 1);
             image(_weldData.gen_from_cfg(true), options);
         }
         private void startRadio_Click(System.Object sender, System.EventArgs e)
@@ -636,7 +636,7 @@ namespace SolriNia.Dialoge
             bool hasWeldId = _weldData.att_get("ID", ref weldID);
             _weldData.att_set("ALI", "S");
             DataItem options = new DataItem();
-            if (hasWeldId) options.@set("COORD", 1);
+            if (hasWeldId) options.set("COORD", 1);
             image(_weldData.gen_from_cfg(true), options);
         }
         private void centerRadio_Click(System.Object sender, System.EventArgs e)
@@ -646,7 +646,7 @@ namespace SolriNia.Dialoge
             bool hasWeldId = _weldData.att_get("ID", ref weldID);
             _weldData.att_set("ALI", "C");
             DataItem options = new DataItem();
-            if (hasWeldId) options.@set("COORD", 1);
+            if (hasWeldId) options.set("COORD", 1);
             image(_weldData.gen_from_cfg(true), options);
         }
         private void endRadio_Click(System.Object sender, System.EventArgs e)
@@ -656,7 +656,7 @@ namespace SolriNia.Dialoge
             bool hasWeldId = _weldData.att_get("ID", ref weldID);
             _weldData.att_set("ALI", "E");
             DataItem options = new DataItem();
-            if (hasWeldId) options.@set("COORD", 1);
+            if (hasWeldId) options.set("COORD", 1);
             image(_weldData.gen_from_cfg(true), options);
         }
 
@@ -716,33 +716,33 @@ namespace SolriNia.Dialoge
             // Anzeige Oberflächenelement
             imgDp.gdx().clear();
             int cMode = 0;
-            parm.@get("CMODE", ref cMode);
+            parm.get("CMODE", ref cMode);
             Matrix3d mtx = new Matrix3d();
             // If no matrix is passed, the identity is used, so the preview is drawn untransformed.
-            if (!parm.@get("MTX", ref mtx)) mtx = mtx.setToIdentity();
+            if (!parm.get("MTX", ref mtx)) mtx = mtx.setToIdentity();
             int color = -1;
             double weldB = 0;
-            gen.@get("B", ref weldB);
+            gen.get("B", ref weldB);
             VertexArray vl = objWeldCalcVl();
             int[] orient = new int[] { 0 };
             // VL and ORIENT are written into the passed data, so the caller's DataItem is changed
             // as well.
-            gen.@set("VL", vl);
-            gen.@set("ORIENT", orient);
+            gen.set("VL", vl);
+            gen.set("ORIENT", orient);
 
             string drawMethod = "";
             // The draw method is copied to CONS only inside the preview data, not into the
             // instance attributes.
-            if (gen.@get("DRAW", ref drawMethod)) gen.@set("CONS", drawMethod);
+            if (gen.get("DRAW", ref drawMethod)) gen.set("CONS", drawMethod);
             if (color != -1)
             {
                 uint flags = 1280;
                 imgDp.gdx().imageVl((int[])null, flags, vl, new Color(), mtx);
             }
-            gen.@set("VL", vl);
+            gen.set("VL", vl);
             DataItem db = new DataItem();
-            db.@set("CMODE", cMode);
-            db.@set("MTX", mtx);
+            db.set("CMODE", cMode);
+            db.set("MTX", mtx);
             imgDp.gdx().AddDisplayList(Main.gdx_image_obj(gen, db));
             imgDp.zoomExtents();
         }
