@@ -13,7 +13,7 @@ using AcadApp = Autodesk.AutoCAD.ApplicationServices.Application;
 
 namespace NetCommands.Tests
 {
-	/// <summary>The Lisp commands of part 008 that no dialog's tests go through: the start, the update check, typed values.</summary>
+	/// <summary>The Lisp commands of NetCommands.AthCommands that no dialog's tests go through: the start, the update check, typed values.</summary>
 	public class CommandsTests
 	{
 		const int RTSTR = 5005, RTLB = 5016, RTLE = 5017, RTT = 5021, RTNIL = 5019, RTSHORT = 5003, RTREAL = 5001;
