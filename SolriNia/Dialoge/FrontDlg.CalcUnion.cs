@@ -222,9 +222,9 @@ namespace SolriNia.Dialoge
 					// its mullions and transoms are not trimmed here.
 					if(unionV2a.len() > 0 && unionV2a.getVertexArray(0).len() > 0)
 					{
-						VertexArray numVla2 = unionV2a.getVertexArray(0);
-						numVla2 = Main.gVlNormal(numVla2);
-						erg.set(new Object[] { "FIELD", numKeyVertI, numKeyHorzI, "VL" }, numVla2);
+						VertexArray spanVl = unionV2a.getVertexArray(0);
+						spanVl = Main.gVlNormal(spanVl);
+						erg.set(new Object[] { "FIELD", numKeyVertI, numKeyHorzI, "VL" }, spanVl);
 						// The top edge of the merged cell meets an intermediate transom when its
 						// top row is below sillDivi, and otherwise meets the head. Its width and
 						// glass values are taken from that member.
@@ -329,32 +329,32 @@ namespace SolriNia.Dialoge
 						{
 							headRecDeduction = recHeadZ;
 						}
-						// numVla2Plus is the outline enlarged over the bottom and top members. It
+						// spanVlPlus is the outline enlarged over the bottom and top members. It
 						// is used further down to cut the interior mullion outlines of the span.
-						VertexArray numVla2Plus = apply_offset(numVla2, (isLeftRecZ.HasValue ? isLeftRecZ.Value : (isLeftRectPlus ? 0.5 * numSillX1 : -0.5 * numSillX1)) + sillRecDeduction, 0.0, ((numHoriMaxNbr >= sillDivi && isYRightIni.HasValue) ? isYRightIni.Value : (isYRectPlus ? 0.5 * numSillLa : -0.5 * numSillLa)) + headRecDeduction, 0.0, (isYRightIni.HasValue ? isYRightIni.Value : (isYRectPlus ? 0.5 * headZL : -0.5 * headZL)) + headRecDeduction);
+						VertexArray spanVlPlus = apply_offset(spanVl, (isLeftRecZ.HasValue ? isLeftRecZ.Value : (isLeftRectPlus ? 0.5 * numSillX1 : -0.5 * numSillX1)) + sillRecDeduction, 0.0, ((numHoriMaxNbr >= sillDivi && isYRightIni.HasValue) ? isYRightIni.Value : (isYRectPlus ? 0.5 * numSillLa : -0.5 * numSillLa)) + headRecDeduction, 0.0, (isYRightIni.HasValue ? isYRightIni.Value : (isYRectPlus ? 0.5 * headZL : -0.5 * headZL)) + headRecDeduction);
 						// The DLO is inset by half the member width on all four sides. The right
 						// side uses the right-edge mullion (numMulAxis3) and the left side uses
 						// the left one (numMulAxis1).
-						VertexArray numVla2Minu = apply_offset(numVla2, (isLeftRecZ.HasValue ? isLeftRecZ.Value : -0.5 * numSillX1) + sillRecDeduction, -0.5 * numMulAxis3, (numHoriMaxNbr >= sillDivi ? (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headZL) : -0.5 * numSillLa) + headRecDeduction, -0.5 * numMulAxis1, (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headZL) + headRecDeduction);
+						VertexArray spanDlo = apply_offset(spanVl, (isLeftRecZ.HasValue ? isLeftRecZ.Value : -0.5 * numSillX1) + sillRecDeduction, -0.5 * numMulAxis3, (numHoriMaxNbr >= sillDivi ? (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headZL) : -0.5 * numSillLa) + headRecDeduction, -0.5 * numMulAxis1, (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headZL) + headRecDeduction);
 						// PANEL uses the same edge rules as the DLO, but with the members' GLASS
 						// values instead of WIDTH.
-						VertexArray vaTmp2MinuBig = apply_offset(numVla2, (isLeftRecZ.HasValue ? isLeftRecZ.Value : -0.5 * numSillX2) + sillRecDeduction, -0.5 * numMulAxis4, (numHoriMaxNbr >= sillDivi ? (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headGl) : -0.5 * numSillGl) + headRecDeduction, -0.5 * numMulAxis2, (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headGl) + headRecDeduction);
-						erg.set(new Object[] { "FIELD", numKeyVertI, numKeyHorzI, "DLO" }, numVla2Minu);
-						erg.set(new Object[] { "FIELD", numKeyVertI, numKeyHorzI, "PANEL" }, vaTmp2MinuBig);
-						Point3d numPt3d = new Point3d();
-						Statics rspStx = new Statics();
+						VertexArray spanPanel = apply_offset(spanVl, (isLeftRecZ.HasValue ? isLeftRecZ.Value : -0.5 * numSillX2) + sillRecDeduction, -0.5 * numMulAxis4, (numHoriMaxNbr >= sillDivi ? (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headGl) : -0.5 * numSillGl) + headRecDeduction, -0.5 * numMulAxis2, (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headGl) + headRecDeduction);
+						erg.set(new Object[] { "FIELD", numKeyVertI, numKeyHorzI, "DLO" }, spanDlo);
+						erg.set(new Object[] { "FIELD", numKeyVertI, numKeyHorzI, "PANEL" }, spanPanel);
+						Point3d panelCentroid = new Point3d();
+						Statics panelStatics = new Statics();
 						// PX is the centroid of the panel, with arcs sampled at a tolerance of
 						// 0.01. If the statics calculation fails, PX stays at the default point.
-						Point3dArray rspP3a = vaTmp2MinuBig.pts(true, 0.01);
-						if(Main.gPlStatics(rspP3a, ref rspStx))
+						Point3dArray panelPts = spanPanel.pts(true, 0.01);
+						if(Main.gPlStatics(panelPts, ref panelStatics))
 						{
-							numPt3d = new Point3d(rspStx.ps);
+							panelCentroid = new Point3d(panelStatics.ps);
 						}
-						erg.set(new Object[] { "FIELD", numKeyVertI, numKeyHorzI, "PX" }, numPt3d);
-						// numVla2 becomes the outline used to clip the inner mullions. It is
+						erg.set(new Object[] { "FIELD", numKeyVertI, numKeyHorzI, "PX" }, panelCentroid);
+						// spanVl becomes the outline used to clip the inner mullions. It is
 						// enlarged on the bottom and top edges only where those members run
 						// continuously, and is left on the axis otherwise.
-						numVla2 = apply_offset(numVla2, isLeftRecZ.HasValue ? isLeftRecZ.Value : (isLeftRectPlus ? 0.0 : -0.5 * numSillX1), 0.0, (numHoriMaxNbr >= sillDivi && isYRightIni.HasValue) ? isYRightIni.Value : (isYRectPlus ? 0.0 : -0.5 * numSillLa), 0.0, isYRightIni.HasValue ? isYRightIni.Value : 0.0);
+						spanVl = apply_offset(spanVl, isLeftRecZ.HasValue ? isLeftRecZ.Value : (isLeftRectPlus ? 0.0 : -0.5 * numSillX1), 0.0, (numHoriMaxNbr >= sillDivi && isYRightIni.HasValue) ? isYRightIni.Value : (isYRectPlus ? 0.0 : -0.5 * numSillLa), 0.0, isYRightIni.HasValue ? isYRightIni.Value : 0.0);
 						// For a continuous transom across several columns, the transom pieces
 						// below and above the span are joined. A STORE sill or head is left out
 						// because it is rebuilt separately further down.
@@ -392,45 +392,45 @@ namespace SolriNia.Dialoge
 									}
 								}
 							}
-							VertexArray numAxisMulFloat = (isMullion ? apply_offset(numVla2, 0.0, 0.0, 0.5 * numSillLa, 0.0, 0.5 * headZL) : numVla2);
-							VertexArray axis1Mull = new VertexArray();
-							erg.get(new Object[] { "MULLION", numKeyVertI + numVertsJ, "AXIS" }, ref axis1Mull);
-							Point3dArray splitV2a = numAxisMulFloat.intersectWith(axis1Mull, VertexIntFlag.e);
-							if(splitV2a.len() > 0)
+							VertexArray mullClipVl = (isMullion ? apply_offset(spanVl, 0.0, 0.0, 0.5 * numSillLa, 0.0, 0.5 * headZL) : spanVl);
+							VertexArray mullAxis = new VertexArray();
+							erg.get(new Object[] { "MULLION", numKeyVertI + numVertsJ, "AXIS" }, ref mullAxis);
+							Point3dArray mullAxisHits = mullClipVl.intersectWith(mullAxis, VertexIntFlag.e);
+							if(mullAxisHits.len() > 0)
 							{
 								// Sorting along pi/2 orders the crossing points from bottom to
 								// top, so the first point lies on the bottom edge and the last on
 								// the top edge.
-								splitV2a.sort(0.5 * Math.PI);
+								mullAxisHits.sort(0.5 * Math.PI);
 								// In row 0, the mullion start is moved onto the outline unless an
 								// inset non-STORE sill carries it. In the top row the end is moved
 								// the same way.
 								if(numKeyHorzI == 0 && (!haveLeftRec || isDiffSillInset || !(sillZE > 0.0)))
 								{
-									Vertex outV1 = axis1Mull.getVertex(0);
-									outV1.setStartPoint(splitV2a.getPt(0));
-									axis1Mull.setVertexAt(0, outV1);
+									Vertex mullFirstSeg = mullAxis.getVertex(0);
+									mullFirstSeg.setStartPoint(mullAxisHits.getPt(0));
+									mullAxis.setVertexAt(0, mullFirstSeg);
 								}
 								if(numHoriMaxNbr >= sillDivi && (!haveRightRec || isDiffHeadInset || !(headZE > 0.0)))
 								{
-									int numSetVer1 = axis1Mull.len() - 1;
-									Vertex outV2 = axis1Mull.getVertex(numSetVer1);
-									outV2.setEndPoint(splitV2a.getPt(splitV2a.len() - 1));
-									axis1Mull.setVertexAt(numSetVer1, outV2);
+									int numSetVer1 = mullAxis.len() - 1;
+									Vertex mullLastSeg = mullAxis.getVertex(numSetVer1);
+									mullLastSeg.setEndPoint(mullAxisHits.getPt(mullAxisHits.len() - 1));
+									mullAxis.setVertexAt(numSetVer1, mullLastSeg);
 								}
 							}
-							axis1Mull = Main.gVlSplit(axis1Mull, splitV2a);
+							mullAxis = Main.gVlSplit(mullAxis, mullAxisHits);
 							// Removes the axis pieces whose midpoints lie inside the merged cell.
 							// The index is decremented after remove so that the element shifted
 							// into this slot is checked too.
-							for(int numAxisI = 0; numAxisI < axis1Mull.len(); numAxisI++)
+							for(int numAxisI = 0; numAxisI < mullAxis.len(); numAxisI++)
 							{
-								if(Main.gVlPtInside(numAxisMulFloat, axis1Mull.getVertex(numAxisI).mid()))
+								if(Main.gVlPtInside(mullClipVl, mullAxis.getVertex(numAxisI).mid()))
 								{
-									axis1Mull.remove(numAxisI--);
+									mullAxis.remove(numAxisI--);
 								}
 							}
-							erg.set(new Object[] { "MULLION", numKeyVertI + numVertsJ, "AXIS" }, axis1Mull);
+							erg.set(new Object[] { "MULLION", numKeyVertI + numVertsJ, "AXIS" }, mullAxis);
 							Vertex2Array mulVla = new Vertex2Array();
 							Vertex2Array mulVlaDiff = new Vertex2Array();
 							erg.get(new Object[] { "MULLION", numKeyVertI + numVertsJ, "VLL" }, ref mulVla);
@@ -439,10 +439,10 @@ namespace SolriNia.Dialoge
 								VertexArray mulVlaAtI = mulVla.getVertexArray(numAxisI);
 								// Only mullion outlines that cross the merged region, or start
 								// inside it, are cut. Every other outline is copied unchanged.
-								if(mulVlaAtI.intersectWith(numAxisMulFloat, VertexIntFlag.e).len() > 0 || Main.gVlPtInside(numAxisMulFloat, mulVlaAtI.getVertex(0).p1))
+								if(mulVlaAtI.intersectWith(mullClipVl, VertexIntFlag.e).len() > 0 || Main.gVlPtInside(mullClipVl, mulVlaAtI.getVertex(0).p1))
 								{
 									Vertex3Array mulVla3 = new Vertex3Array();
-									Main.gRegionDiff(new Vertex2Array(mulVlaAtI), new Vertex2Array(numVla2Plus), ref mulVla3);
+									Main.gRegionDiff(new Vertex2Array(mulVlaAtI), new Vertex2Array(spanVlPlus), ref mulVla3);
 									for(int mulVlaDiffI = 0; mulVlaDiffI < mulVla3.len(); mulVlaDiffI++)
 									{
 										mulVlaDiff.append(mulVla3.getVertex2Array(mulVlaDiffI));
@@ -460,56 +460,56 @@ namespace SolriNia.Dialoge
 						// is first moved to the sill gap height.
 						if(numKeyHorzI == 0 && isEx && ((haveLeftRec && isDiffSillInset) || (isExFull && recSillZ > 0.0)))
 						{
-							VertexArray numFrameV1 = new VertexArray();
-							erg.get(new Object[] { "FRAME", "VL" }, ref numFrameV1);
-							Vertex outFrameVFar = numFrameV1.getVertex(0);
+							VertexArray frameVl = new VertexArray();
+							erg.get(new Object[] { "FRAME", "VL" }, ref frameVl);
+							Vertex frameFirstSeg = frameVl.getVertex(0);
 							if(isExFull)
 							{
-								outFrameVFar.p1.y = (outFrameVFar.p2.y = gapSillFrame);
+								frameFirstSeg.p1.y = (frameFirstSeg.p2.y = gapSillFrame);
 							}
 							int[] numX2I = new int[] { 0, numHz };
 							for(int numX2I2I = 0; numX2I2I < numX2I.Length; numX2I2I++)
 							{
 								int numX2IJ = numX2I[numX2I2I];
-								VertexArray axis1Mull2 = new VertexArray();
-								Point3d numPt3d2 = new Point3d();
-								if(erg.get(new Object[] { "MULLION", numKeyVertI + numX2IJ, "AXIS" }, ref axis1Mull2) && axis1Mull2.len() > 0)
+								VertexArray edgeMullAxis = new VertexArray();
+								Point3d frameHit = new Point3d();
+								if(erg.get(new Object[] { "MULLION", numKeyVertI + numX2IJ, "AXIS" }, ref edgeMullAxis) && edgeMullAxis.len() > 0)
 								{
-									Vertex va1 = axis1Mull2.getVertex(0);
+									Vertex edgeMullSeg = edgeMullAxis.getVertex(0);
 									// An edge mullion whose first segment does not meet the frame
 									// edge is left as it is, and its outline is not grown either.
-									if(!outFrameVFar.intNear(va1, va1.p1, ref numPt3d2))
+									if(!frameFirstSeg.intNear(edgeMullSeg, edgeMullSeg.p1, ref frameHit))
 									{
 										continue;
 									}
-									va1.setStartPoint(numPt3d2);
-									axis1Mull2.setVertexAt(0, va1);
-									erg.set(new Object[] { "MULLION", numKeyVertI + numX2IJ, "AXIS" }, axis1Mull2);
+									edgeMullSeg.setStartPoint(frameHit);
+									edgeMullAxis.setVertexAt(0, edgeMullSeg);
+									erg.set(new Object[] { "MULLION", numKeyVertI + numX2IJ, "AXIS" }, edgeMullAxis);
 								}
 								Vertex2Array frameMulVll = new Vertex2Array();
 								if(erg.get(new Object[] { "MULLION", numKeyVertI + numX2IJ, "VLL" }, ref frameMulVll) && frameMulVll.len() > 0)
 								{
-									Point3d numPt3d3 = new Point3d(numPt3d2);
+									Point3d extendEnd = new Point3d(frameHit);
 									// The edge mullion outline is extended downward by sill width
 									// plus sill inset, plus the sill receptor deduction when the
 									// extension is full. The left edge uses the left mullion's
 									// width and the right edge uses the right mullion's width.
-									numPt3d3.y += sillZL + sillZE;
+									extendEnd.y += sillZL + sillZE;
 									if(isExFull)
 									{
-										numPt3d3.y += recSillZ;
+										extendEnd.y += recSillZ;
 									}
-									Vertex VaBigTmp = new Vertex(numPt3d2, numPt3d3);
-									VertexArray numAxisMulBig = Main.gVlThick(new VertexArray(VaBigTmp), numX2IJ == 0 ? numMulAxis1 : numMulAxis3).getVertexArray(0);
+									Vertex extendSeg = new Vertex(frameHit, extendEnd);
+									VertexArray extendVl = Main.gVlThick(new VertexArray(extendSeg), numX2IJ == 0 ? numMulAxis1 : numMulAxis3).getVertexArray(0);
 									for(int numI = 0; numI < frameMulVll.len(); numI++)
 									{
-										VertexArray numAxisMulInt = frameMulVll.getVertexArray(numI);
-										if(numAxisMulBig.intersectWith(numAxisMulInt, VertexIntFlag.e).len() > 0)
+										VertexArray edgeMullVl = frameMulVll.getVertexArray(numI);
+										if(extendVl.intersectWith(edgeMullVl, VertexIntFlag.e).len() > 0)
 										{
-											Vertex3Array outFrameVaDiff = new Vertex3Array();
-											if(Main.gRegionUnion(new Vertex2Array(numAxisMulBig), new Vertex2Array(numAxisMulInt), ref outFrameVaDiff))
+											Vertex3Array edgeMullUnion = new Vertex3Array();
+											if(Main.gRegionUnion(new Vertex2Array(extendVl), new Vertex2Array(edgeMullVl), ref edgeMullUnion))
 											{
-												frameMulVll.setVertexArrayAt(numI, outFrameVaDiff.getVertex2Array(0).getVertexArray(0));
+												frameMulVll.setVertexArrayAt(numI, edgeMullUnion.getVertex2Array(0).getVertexArray(0));
 											}
 										}
 									}
@@ -599,17 +599,17 @@ namespace SolriNia.Dialoge
 					{
 						for(int numVrL2 = 0; numVrL2 < numVrL1; numVrL2++)
 						{
-							VertexArray numVla3 = new VertexArray();
-							if(erg.get(new Object[] { "FIELD", numKeyVertI1 + numHzM, numKeyHorzI1J + numVrL2, "VL" }, ref numVla3))
+							VertexArray cellVlKw = new VertexArray();
+							if(erg.get(new Object[] { "FIELD", numKeyVertI1 + numHzM, numKeyHorzI1J + numVrL2, "VL" }, ref cellVlKw))
 							{
 								if(unionV2a1.len() == 0)
 								{
-									unionV2a1.append(numVla3);
+									unionV2a1.append(cellVlKw);
 								}
 								else
 								{
 									Vertex3Array unionV3a1 = new Vertex3Array();
-									if(Main.gRegionUnion(unionV2a1, new Vertex2Array(numVla3), ref unionV3a1))
+									if(Main.gRegionUnion(unionV2a1, new Vertex2Array(cellVlKw), ref unionV3a1))
 									{
 										unionV2a1 = unionV3a1.getVertex2Array(0);
 									}
@@ -623,9 +623,9 @@ namespace SolriNia.Dialoge
 					}
 					if(unionV2a1.len() > 0 && unionV2a1.getVertexArray(0).len() > 0)
 					{
-						VertexArray numVla4 = unionV2a1.getVertexArray(0);
-						numVla4 = Main.gVlNormal(numVla4);
-						erg.set(new Object[] { "FIELD", numKeyVertI1, numKeyHorzI1J, "VL" }, numVla4);
+						VertexArray spanVlKw = unionV2a1.getVertexArray(0);
+						spanVlKw = Main.gVlNormal(spanVlKw);
+						erg.set(new Object[] { "FIELD", numKeyVertI1, numKeyHorzI1J, "VL" }, spanVlKw);
 						erg.set(new Object[] { "FIELD", numKeyVertI1, numKeyHorzI1J, "PX" }, null);
 						double numSillLa1 = 0.0;
 						if(numHoriMaxNbr1 < sillDivi)
@@ -644,12 +644,12 @@ namespace SolriNia.Dialoge
 						erg.get(new Object[] { "MULLION", numKeyVertI1, "WIDTH" }, ref numMulAxis12);
 						double numMulAxis31 = 0.0;
 						erg.get(new Object[] { "MULLION", numMulNbr1O, "WIDTH" }, ref numMulAxis31);
-						// numVla5 is open at interior mullions (offset 0), while numVla6 is inset
+						// spanVlKwPlus is open at interior mullions (offset 0), while spanDloKw is inset
 						// by half a mullion there. On the frame sides both are pushed out by the
 						// mullion, the gap and the receptor.
-						VertexArray numVla5 = apply_offset(numVla4, numKnewallY, (numMulNbr1O == num) ? (0.5 * numMulAxis31 + gapRightFrame + recRightZ) : 0.0, -0.5 * numSillLa1, (numKeyVertI1 == 0) ? (0.5 * numMulAxis12 + gapLeftFrame + recLeftZ) : 0.0, -0.5 * headZL);
-						VertexArray numVla6 = apply_offset(numVla4, numKnewallY, (numMulNbr1O == num) ? (0.5 * numMulAxis31 + gapRightFrame + recRightZ) : (-0.5 * numMulAxis31), -0.5 * numSillLa1, (numKeyVertI1 == 0) ? (0.5 * numMulAxis12 + gapLeftFrame + recLeftZ) : (-0.5 * numMulAxis12), -0.5 * headZL);
-						numVla4 = apply_offset(numVla4, numKnewallY, 0.5 * numMulAxis31, -0.5 * numSillLa1, 0.5 * numMulAxis12, -0.5 * headZL);
+						VertexArray spanVlKwPlus = apply_offset(spanVlKw, numKnewallY, (numMulNbr1O == num) ? (0.5 * numMulAxis31 + gapRightFrame + recRightZ) : 0.0, -0.5 * numSillLa1, (numKeyVertI1 == 0) ? (0.5 * numMulAxis12 + gapLeftFrame + recLeftZ) : 0.0, -0.5 * headZL);
+						VertexArray spanDloKw = apply_offset(spanVlKw, numKnewallY, (numMulNbr1O == num) ? (0.5 * numMulAxis31 + gapRightFrame + recRightZ) : (-0.5 * numMulAxis31), -0.5 * numSillLa1, (numKeyVertI1 == 0) ? (0.5 * numMulAxis12 + gapLeftFrame + recLeftZ) : (-0.5 * numMulAxis12), -0.5 * headZL);
+						spanVlKw = apply_offset(spanVlKw, numKnewallY, 0.5 * numMulAxis31, -0.5 * numSillLa1, 0.5 * numMulAxis12, -0.5 * headZL);
 						int? numMulLeftI = null;
 						int? numMulRightI = null;
 						// The VER of the neighbouring knewall on the left, and of the knewall that
@@ -670,34 +670,34 @@ namespace SolriNia.Dialoge
 							if(erg.get(new Object[] { "MULLION", numKeyVertI1, "AXIS0" }, ref vaMulLeft))
 							{
 								// The mullion axis is dropped to y = 0 and thickened, so that its
-								// overlap with numVla5 gives the strip of mullion next to the
+								// overlap with spanVlKwPlus gives the strip of mullion next to the
 								// knewall.
 								vaMulLeft.p1.y = 0.0;
-								Vertex2Array getVertexListOut = Main.gVlThick(new VertexArray(vaMulLeft), numMulAxis12);
-								Vertex3Array getVertexList3 = new Vertex3Array();
-								if(Main.gRegionSect(getVertexListOut, new Vertex2Array(numVla5), ref getVertexList3) && getVertexList3.len() > 0)
+								Vertex2Array thickLeftKw = Main.gVlThick(new VertexArray(vaMulLeft), numMulAxis12);
+								Vertex3Array sectLeftKw = new Vertex3Array();
+								if(Main.gRegionSect(thickLeftKw, new Vertex2Array(spanVlKwPlus), ref sectLeftKw) && sectLeftKw.len() > 0)
 								{
-									VertexArray getVertexList2 = getVertexList3.getVertex2Array(0).getVertexArray(0);
+									VertexArray partLeftKw = sectLeftKw.getVertex2Array(0).getVertexArray(0);
 									// If the neighbour is lower than this knewall, the strip is
 									// cut at the underside of the neighbour's top transom. The
 									// transom axis is shifted down by half the transom width for
 									// this cut.
 									if(numMulLeftI.Value < numVrL1)
 									{
-										Vertex integerPathVector = new Vertex();
-										if(erg.get(new Object[] { "TRANSOM", numKeyVertI1, numMulLeftI.Value - 1, "AXIS0" }, ref integerPathVector))
+										Vertex transomLeftKw = new Vertex();
+										if(erg.get(new Object[] { "TRANSOM", numKeyVertI1, numMulLeftI.Value - 1, "AXIS0" }, ref transomLeftKw))
 										{
 											double valueMulLeft = 0.0;
 											erg.get(new Object[] { "TRANSOM", numKeyVertI1, numMulLeftI.Value - 1, "WIDTH" }, ref valueMulLeft);
-											integerPathVector.p1.y -= 0.5 * valueMulLeft;
-											integerPathVector.p2.y -= 0.5 * valueMulLeft;
-											getVertexList2 = Main.gRegionSlice(getVertexList3.getVertex2Array(0), integerPathVector).getVertexArray(0);
+											transomLeftKw.p1.y -= 0.5 * valueMulLeft;
+											transomLeftKw.p2.y -= 0.5 * valueMulLeft;
+											partLeftKw = Main.gRegionSlice(sectLeftKw.getVertex2Array(0), transomLeftKw).getVertexArray(0);
 										}
 									}
-									getVertexList3 = new Vertex3Array();
-									if(Main.gRegionUnion(new Vertex2Array(numVla6), new Vertex2Array(getVertexList2), ref getVertexList3) && getVertexList3.len() > 0)
+									sectLeftKw = new Vertex3Array();
+									if(Main.gRegionUnion(new Vertex2Array(spanDloKw), new Vertex2Array(partLeftKw), ref sectLeftKw) && sectLeftKw.len() > 0)
 									{
-										numVla6 = getVertexList3.getVertex2Array(0).getVertexArray(0);
+										spanDloKw = sectLeftKw.getVertex2Array(0).getVertexArray(0);
 									}
 								}
 							}
@@ -708,32 +708,32 @@ namespace SolriNia.Dialoge
 							if(erg.get(new Object[] { "MULLION", numMulNbr1O, "AXIS0" }, ref vaMulRight))
 							{
 								vaMulRight.p1.y = 0.0;
-								Vertex2Array getVertexList4 = Main.gVlThick(new VertexArray(vaMulRight), numMulAxis31);
-								Vertex3Array getVertexList5 = new Vertex3Array();
-								if(Main.gRegionSect(getVertexList4, new Vertex2Array(numVla5), ref getVertexList5) && getVertexList5.len() > 0)
+								Vertex2Array thickRightKw = Main.gVlThick(new VertexArray(vaMulRight), numMulAxis31);
+								Vertex3Array sectRightKw = new Vertex3Array();
+								if(Main.gRegionSect(thickRightKw, new Vertex2Array(spanVlKwPlus), ref sectRightKw) && sectRightKw.len() > 0)
 								{
-									VertexArray getVertexList6 = getVertexList5.getVertex2Array(0).getVertexArray(0);
+									VertexArray partRightKw = sectRightKw.getVertex2Array(0).getVertexArray(0);
 									if(numMulRightI.Value < numVrL1)
 									{
-										Vertex tmpVaPt2 = new Vertex();
-										if(erg.get(new Object[] { "TRANSOM", numMulNbr1O - 1, numMulRightI.Value - 1, "AXIS0" }, ref tmpVaPt2))
+										Vertex transomRightKw = new Vertex();
+										if(erg.get(new Object[] { "TRANSOM", numMulNbr1O - 1, numMulRightI.Value - 1, "AXIS0" }, ref transomRightKw))
 										{
 											double tmpF = 0.0;
 											erg.get(new Object[] { "TRANSOM", numMulNbr1O - 1, numMulRightI.Value - 1, "WIDTH" }, ref tmpF);
-											tmpVaPt2.p1.y -= 0.5 * tmpF;
-											tmpVaPt2.p2.y -= 0.5 * tmpF;
-											getVertexList6 = Main.gRegionSlice(getVertexList5.getVertex2Array(0), tmpVaPt2).getVertexArray(0);
+											transomRightKw.p1.y -= 0.5 * tmpF;
+											transomRightKw.p2.y -= 0.5 * tmpF;
+											partRightKw = Main.gRegionSlice(sectRightKw.getVertex2Array(0), transomRightKw).getVertexArray(0);
 										}
 									}
-									getVertexList5 = new Vertex3Array();
-									if(Main.gRegionUnion(new Vertex2Array(numVla6), new Vertex2Array(getVertexList6), ref getVertexList5) && getVertexList5.len() > 0)
+									sectRightKw = new Vertex3Array();
+									if(Main.gRegionUnion(new Vertex2Array(spanDloKw), new Vertex2Array(partRightKw), ref sectRightKw) && sectRightKw.len() > 0)
 									{
-										numVla6 = getVertexList5.getVertex2Array(0).getVertexArray(0);
+										spanDloKw = sectRightKw.getVertex2Array(0).getVertexArray(0);
 									}
 								}
 							}
 						}
-						erg.set(new Object[] { "FIELD", numKeyVertI1, numKeyHorzI1J, "DLO" }, numVla6);
+						erg.set(new Object[] { "FIELD", numKeyVertI1, numKeyHorzI1J, "DLO" }, spanDloKw);
 						// The left edge mullion is trimmed only when it is interior and the
 						// neighbour is no taller. The right edge mullion is trimmed when it is the
 						// frame mullion or when the neighbour is at least as tall.
@@ -749,40 +749,40 @@ namespace SolriNia.Dialoge
 							{
 								recRight1 = (erg.get(new DataKey(new Object[] { "TRANSOM", numKeyVertI1 + numHMidJ, numHoriMaxNbr1, "AXIS" })) == null);
 							}
-							VertexArray numV1 = (recRight1 ? apply_offset(numVla4, 0.0, 0.0, 0.5 * numSillLa1, 0.0, 0.5 * headZL) : numVla4);
-							VertexArray numVlMulls = new VertexArray();
-							erg.get(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "AXIS" }, ref numVlMulls);
-							Point3dArray vto = numV1.intersectWith(numVlMulls, VertexIntFlag.e);
-							numVlMulls = Main.gVlSplit(numVlMulls, vto);
-							for(int numVlMullsJ = 0; numVlMullsJ < numVlMulls.len(); numVlMullsJ++)
+							VertexArray mullClipKw = (recRight1 ? apply_offset(spanVlKw, 0.0, 0.0, 0.5 * numSillLa1, 0.0, 0.5 * headZL) : spanVlKw);
+							VertexArray mullAxisKw = new VertexArray();
+							erg.get(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "AXIS" }, ref mullAxisKw);
+							Point3dArray mullAxisKwHits = mullClipKw.intersectWith(mullAxisKw, VertexIntFlag.e);
+							mullAxisKw = Main.gVlSplit(mullAxisKw, mullAxisKwHits);
+							for(int numVlMullsJ = 0; numVlMullsJ < mullAxisKw.len(); numVlMullsJ++)
 							{
-								if(Main.gVlPtInside(numV1, numVlMulls.getVertex(numVlMullsJ).mid()))
+								if(Main.gVlPtInside(mullClipKw, mullAxisKw.getVertex(numVlMullsJ).mid()))
 								{
-									numVlMulls.remove(numVlMullsJ--);
+									mullAxisKw.remove(numVlMullsJ--);
 								}
 							}
-							erg.set(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "AXIS" }, numVlMulls);
-							Vertex2Array v2a2 = new Vertex2Array();
-							Vertex2Array v2a3 = new Vertex2Array();
-							erg.get(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "VLL" }, ref v2a2);
-							for(int numMullsI = 0; numMullsI < v2a2.len(); numMullsI++)
+							erg.set(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "AXIS" }, mullAxisKw);
+							Vertex2Array mullVllKw = new Vertex2Array();
+							Vertex2Array mullVllKwDiff = new Vertex2Array();
+							erg.get(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "VLL" }, ref mullVllKw);
+							for(int numMullsI = 0; numMullsI < mullVllKw.len(); numMullsI++)
 							{
-								VertexArray numMullVA = v2a2.getVertexArray(numMullsI);
-								if(numMullVA.intersectWith(numV1, VertexIntFlag.e).len() > 0 || Main.gVlPtInside(numV1, numMullVA.getVertex(0).p1))
+								VertexArray mullVaKw = mullVllKw.getVertexArray(numMullsI);
+								if(mullVaKw.intersectWith(mullClipKw, VertexIntFlag.e).len() > 0 || Main.gVlPtInside(mullClipKw, mullVaKw.getVertex(0).p1))
 								{
-									Vertex3Array numMullVA3 = new Vertex3Array();
-									Main.gRegionDiff(new Vertex2Array(numMullVA), new Vertex2Array(numV1), ref numMullVA3);
-									for(int numMullsIk = 0; numMullsIk < numMullVA3.len(); numMullsIk++)
+									Vertex3Array mullDiffKw = new Vertex3Array();
+									Main.gRegionDiff(new Vertex2Array(mullVaKw), new Vertex2Array(mullClipKw), ref mullDiffKw);
+									for(int numMullsIk = 0; numMullsIk < mullDiffKw.len(); numMullsIk++)
 									{
-										v2a3.append(numMullVA3.getVertex2Array(numMullsIk));
+										mullVllKwDiff.append(mullDiffKw.getVertex2Array(numMullsIk));
 									}
 								}
 								else
 								{
-									v2a3.append(numMullVA);
+									mullVllKwDiff.append(mullVaKw);
 								}
 							}
-							erg.set(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "VLL" }, v2a3);
+							erg.set(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "VLL" }, mullVllKwDiff);
 						}
 					}
 					// Internal transoms of a knewall span are cleared with the same rule as for
@@ -873,9 +873,9 @@ namespace SolriNia.Dialoge
 					}
 					if(unionV2a2.len() > 0 && unionV2a2.getVertexArray(0).len() > 0)
 					{
-						VertexArray numVlaHw = unionV2a2.getVertexArray(0);
-						numVlaHw = Main.gVlNormal(numVlaHw);
-						erg.set(new Object[] { "FIELD", numKeyVertI2, numKeyHorzHw, "VL" }, numVlaHw);
+						VertexArray spanVlHw = unionV2a2.getVertexArray(0);
+						spanVlHw = Main.gVlNormal(spanVlHw);
+						erg.set(new Object[] { "FIELD", numKeyVertI2, numKeyHorzHw, "VL" }, spanVlHw);
 						erg.set(new Object[] { "FIELD", numKeyVertI2, numKeyHorzHw, "PX" }, null);
 						// The headwall's top edge is moved past the head by half the head width,
 						// the inset, the gap and the receptor. The bottom edge is inset by half
@@ -895,9 +895,9 @@ namespace SolriNia.Dialoge
 						erg.get(new Object[] { "MULLION", numKeyVertI2, "WIDTH" }, ref numMulAxisHw1);
 						double numMulAxisHw2 = 0.0;
 						erg.get(new Object[] { "MULLION", numMulNbrHw, "WIDTH" }, ref numMulAxisHw2);
-						VertexArray numVlaHwPlus = apply_offset(numVlaHw, -0.5 * numSillLaHw, (numMulNbrHw == num) ? (0.5 * numMulAxisHw2 + gapRightFrame + recRightZ) : 0.0, numHeadwallY, (numKeyVertI2 == 0) ? (0.5 * numMulAxisHw1 + gapLeftFrame + recLeftZ) : 0.0, numHeadwallY);
-						VertexArray numVlaHwDlo = apply_offset(numVlaHw, -0.5 * numSillLaHw, (numMulNbrHw == num) ? (0.5 * numMulAxisHw2 + gapRightFrame + recRightZ) : (-0.5 * numMulAxisHw2), numHeadwallY, (numKeyVertI2 == 0) ? (0.5 * numMulAxisHw1 + gapLeftFrame + recLeftZ) : (-0.5 * numMulAxisHw1), numHeadwallY);
-						numVlaHw = apply_offset(numVlaHw, -0.5 * numSillLaHw, 0.5 * numMulAxisHw2, numHeadwallY, 0.5 * numMulAxisHw1, numHeadwallY);
+						VertexArray spanVlHwPlus = apply_offset(spanVlHw, -0.5 * numSillLaHw, (numMulNbrHw == num) ? (0.5 * numMulAxisHw2 + gapRightFrame + recRightZ) : 0.0, numHeadwallY, (numKeyVertI2 == 0) ? (0.5 * numMulAxisHw1 + gapLeftFrame + recLeftZ) : 0.0, numHeadwallY);
+						VertexArray spanDloHw = apply_offset(spanVlHw, -0.5 * numSillLaHw, (numMulNbrHw == num) ? (0.5 * numMulAxisHw2 + gapRightFrame + recRightZ) : (-0.5 * numMulAxisHw2), numHeadwallY, (numKeyVertI2 == 0) ? (0.5 * numMulAxisHw1 + gapLeftFrame + recLeftZ) : (-0.5 * numMulAxisHw1), numHeadwallY);
+						spanVlHw = apply_offset(spanVlHw, -0.5 * numSillLaHw, 0.5 * numMulAxisHw2, numHeadwallY, 0.5 * numMulAxisHw1, numHeadwallY);
 						int? numMulLeftHw = null;
 						int? numMulRightHw = null;
 						if(numKeyVertI2 > 0)
@@ -924,7 +924,7 @@ namespace SolriNia.Dialoge
 								}
 								Vertex2Array thickLeftHw = Main.gVlThick(new VertexArray(vaMulLeftHw), numMulAxisHw1);
 								Vertex3Array sectLeftHw = new Vertex3Array();
-								if(Main.gRegionSect(thickLeftHw, new Vertex2Array(numVlaHwPlus), ref sectLeftHw) && sectLeftHw.len() > 0)
+								if(Main.gRegionSect(thickLeftHw, new Vertex2Array(spanVlHwPlus), ref sectLeftHw) && sectLeftHw.len() > 0)
 								{
 									VertexArray partLeftHw = sectLeftHw.getVertex2Array(0).getVertexArray(0);
 									// The transom index sillDivi - VER selects the neighbour's
@@ -945,9 +945,9 @@ namespace SolriNia.Dialoge
 										}
 									}
 									sectLeftHw = new Vertex3Array();
-									if(Main.gRegionUnion(new Vertex2Array(numVlaHwDlo), new Vertex2Array(partLeftHw), ref sectLeftHw) && sectLeftHw.len() > 0)
+									if(Main.gRegionUnion(new Vertex2Array(spanDloHw), new Vertex2Array(partLeftHw), ref sectLeftHw) && sectLeftHw.len() > 0)
 									{
-										numVlaHwDlo = sectLeftHw.getVertex2Array(0).getVertexArray(0);
+										spanDloHw = sectLeftHw.getVertex2Array(0).getVertexArray(0);
 									}
 								}
 							}
@@ -963,7 +963,7 @@ namespace SolriNia.Dialoge
 								}
 								Vertex2Array thickRightHw = Main.gVlThick(new VertexArray(vaMulRightHw), numMulAxisHw2);
 								Vertex3Array sectRightHw = new Vertex3Array();
-								if(Main.gRegionSect(thickRightHw, new Vertex2Array(numVlaHwPlus), ref sectRightHw) && sectRightHw.len() > 0)
+								if(Main.gRegionSect(thickRightHw, new Vertex2Array(spanVlHwPlus), ref sectRightHw) && sectRightHw.len() > 0)
 								{
 									VertexArray partRightHw = sectRightHw.getVertex2Array(0).getVertexArray(0);
 									if(numMulRightHw.Value < numVrHw && numMulRightHw.Value <= sillDivi)
@@ -980,14 +980,14 @@ namespace SolriNia.Dialoge
 										}
 									}
 									sectRightHw = new Vertex3Array();
-									if(Main.gRegionUnion(new Vertex2Array(numVlaHwDlo), new Vertex2Array(partRightHw), ref sectRightHw) && sectRightHw.len() > 0)
+									if(Main.gRegionUnion(new Vertex2Array(spanDloHw), new Vertex2Array(partRightHw), ref sectRightHw) && sectRightHw.len() > 0)
 									{
-										numVlaHwDlo = sectRightHw.getVertex2Array(0).getVertexArray(0);
+										spanDloHw = sectRightHw.getVertex2Array(0).getVertexArray(0);
 									}
 								}
 							}
 						}
-						erg.set(new Object[] { "FIELD", numKeyVertI2, numKeyHorzHw, "DLO" }, numVlaHwDlo);
+						erg.set(new Object[] { "FIELD", numKeyVertI2, numKeyHorzHw, "DLO" }, spanDloHw);
 						int numHMidHwI = (numKeyVertI2 != 0 && (!numMulLeftHw.HasValue || numMulLeftHw.Value <= numVrHw)) ? 1 : 0;
 						int numVSideHwI = (numMulNbrHw != num && (!numMulRightHw.HasValue || numMulRightHw.Value < numVrHw)) ? (numHzHw - 1) : numHzHw;
 						for(int numHMidHwJ = numHMidHwI; numHMidHwJ <= numVSideHwI; numHMidHwJ++)
@@ -999,14 +999,14 @@ namespace SolriNia.Dialoge
 							}
 							// Where the transom below has no AXIS, the clip outline is grown over
 							// it downward instead.
-							VertexArray numVHw = (isTransomOpen ? apply_offset(numVlaHw, 0.5 * numSillLaHw, 0.0, 0.0, 0.0, 0.0) : numVlaHw);
+							VertexArray mullClipHw = (isTransomOpen ? apply_offset(spanVlHw, 0.5 * numSillLaHw, 0.0, 0.0, 0.0, 0.0) : spanVlHw);
 							VertexArray mullAxisHw = new VertexArray();
 							erg.get(new Object[] { "MULLION", numKeyVertI2 + numHMidHwJ, "AXIS" }, ref mullAxisHw);
-							Point3dArray splitHw = numVHw.intersectWith(mullAxisHw, VertexIntFlag.e);
+							Point3dArray splitHw = mullClipHw.intersectWith(mullAxisHw, VertexIntFlag.e);
 							mullAxisHw = Main.gVlSplit(mullAxisHw, splitHw);
 							for(int mullAxisHwI = 0; mullAxisHwI < mullAxisHw.len(); mullAxisHwI++)
 							{
-								if(Main.gVlPtInside(numVHw, mullAxisHw.getVertex(mullAxisHwI).mid()))
+								if(Main.gVlPtInside(mullClipHw, mullAxisHw.getVertex(mullAxisHwI).mid()))
 								{
 									mullAxisHw.remove(mullAxisHwI--);
 								}
@@ -1018,10 +1018,10 @@ namespace SolriNia.Dialoge
 							for(int mullVllHwI = 0; mullVllHwI < mullVllHw.len(); mullVllHwI++)
 							{
 								VertexArray mullVaHw = mullVllHw.getVertexArray(mullVllHwI);
-								if(mullVaHw.intersectWith(numVHw, VertexIntFlag.e).len() > 0 || Main.gVlPtInside(numVHw, mullVaHw.getVertex(0).p1))
+								if(mullVaHw.intersectWith(mullClipHw, VertexIntFlag.e).len() > 0 || Main.gVlPtInside(mullClipHw, mullVaHw.getVertex(0).p1))
 								{
 									Vertex3Array mullDiffHw = new Vertex3Array();
-									Main.gRegionDiff(new Vertex2Array(mullVaHw), new Vertex2Array(numVHw), ref mullDiffHw);
+									Main.gRegionDiff(new Vertex2Array(mullVaHw), new Vertex2Array(mullClipHw), ref mullDiffHw);
 									for(int mullDiffHwI = 0; mullDiffHwI < mullDiffHw.len(); mullDiffHwI++)
 									{
 										mullVllHwDiff.append(mullDiffHw.getVertex2Array(mullDiffHwI));
@@ -1059,25 +1059,25 @@ namespace SolriNia.Dialoge
 				{
 					if(isDiffSillInset)
 					{
-						VertexArray numFrameV2 = new VertexArray();
+						VertexArray frameVlSill = new VertexArray();
 						bool lineBoolIsLeftMitre = false;
 						bool lineBoolIsRightMitre = false;
-						erg.get(new Object[] { "FRAME", "VL" }, ref numFrameV2);
+						erg.get(new Object[] { "FRAME", "VL" }, ref frameVlSill);
 						obj.lobjGet(new Object[] { "TRANSOM", "SILL", "MITRE", "LEFT" }, ref lineBoolIsLeftMitre);
 						obj.lobjGet(new Object[] { "TRANSOM", "SILL", "MITRE", "RIGHT" }, ref lineBoolIsRightMitre);
 						Vertex rightMitreLine = null;
 						Vertex leftMitreLine = null;
-						VertexArray numFrameV3 = new VertexArray(numFrameV2);
+						VertexArray frameVlSillInset = new VertexArray(frameVlSill);
 						// The frame outline is moved in by the sill inset before the mitre lines
 						// are computed.
-						numFrameV3.offset(new double[] { -sillZE, 0.0, 0.0, 0.0 });
+						frameVlSillInset.offset(new double[] { -sillZE, 0.0, 0.0, 0.0 });
 						if(lineBoolIsRightMitre)
 						{
-							cpl_front_sill_mitre(obj, numFrameV3, "RIGHT", ref rightMitreLine);
+							cpl_front_sill_mitre(obj, frameVlSillInset, "RIGHT", ref rightMitreLine);
 						}
 						if(lineBoolIsLeftMitre)
 						{
-							cpl_front_sill_mitre(obj, numFrameV3, "LEFT", ref leftMitreLine);
+							cpl_front_sill_mitre(obj, frameVlSillInset, "LEFT", ref leftMitreLine);
 						}
 						numKey.set("FIELD");
 						DataItem numFieldDir = erg.get(numKey);
@@ -1089,16 +1089,16 @@ namespace SolriNia.Dialoge
 						// Splits the field columns into runs, and each run becomes one sill piece
 						// between its outer mullions.
 						ArrayList headL2 = cpl_front_cell_segm(HeadFieldKeysL, ayIntList3);
-						Vertex va1Head = new Vertex();
+						Vertex sillAxis0 = new Vertex();
 						double valueHead1 = 0.0;
-						erg.get(new Object[] { "SILL", 0, "AXIS0" }, ref va1Head);
+						erg.get(new Object[] { "SILL", 0, "AXIS0" }, ref sillAxis0);
 						erg.get(new Object[] { "SILL", 0, "WIDTH" }, ref valueHead1);
-						Vertex va1Minu = new Vertex(va1Head);
-						Vertex va1Plus = new Vertex(va1Head);
-						va1Minu.offset(-0.5 * valueHead1);
-						va1Plus.offset(0.5 * valueHead1);
-						VertexArray vaAxisNew = new VertexArray();
-						Vertex2Array vla = new Vertex2Array();
+						Vertex sillAxis0Minu = new Vertex(sillAxis0);
+						Vertex sillAxis0Plus = new Vertex(sillAxis0);
+						sillAxis0Minu.offset(-0.5 * valueHead1);
+						sillAxis0Plus.offset(0.5 * valueHead1);
+						VertexArray sillAxis = new VertexArray();
+						Vertex2Array sillVll = new Vertex2Array();
 						foreach(int[] headL3 in headL2)
 						{
 							int mullPrev = headL3[0];
@@ -1142,67 +1142,67 @@ namespace SolriNia.Dialoge
 							Point3d retVa2Plus = new Point3d();
 							// When a mullion face does not meet the offset sill line, its own
 							// start point is used as the corner.
-							if(!va1Prev.intNear(va1Minu, va1Prev.p1, ref retVa1Minu))
+							if(!va1Prev.intNear(sillAxis0Minu, va1Prev.p1, ref retVa1Minu))
 							{
 								retVa1Minu = new Point3d(va1Prev.p1);
 							}
-							if(!va1Prev.intNear(va1Plus, va1Prev.p1, ref retVa1Plus))
+							if(!va1Prev.intNear(sillAxis0Plus, va1Prev.p1, ref retVa1Plus))
 							{
 								retVa1Plus = new Point3d(va1Prev.p1);
 							}
-							if(!Va1Next.intNear(va1Plus, Va1Next.p1, ref retVa2Minu))
+							if(!Va1Next.intNear(sillAxis0Plus, Va1Next.p1, ref retVa2Minu))
 							{
 								retVa2Minu = new Point3d(Va1Next.p1);
 							}
-							if(!Va1Next.intNear(va1Minu, Va1Next.p1, ref retVa2Plus))
+							if(!Va1Next.intNear(sillAxis0Minu, Va1Next.p1, ref retVa2Plus))
 							{
 								retVa2Plus = new Point3d(Va1Next.p1);
 							}
-							Point3dArray p3aPts3 = new Point3dArray();
-							p3aPts3.append(retVa1Minu);
-							p3aPts3.append(retVa1Plus);
-							p3aPts3.append(retVa2Minu);
-							p3aPts3.append(retVa2Plus);
-							VertexArray vert2 = new VertexArray();
-							vert2.fromPoints(p3aPts3, true);
+							Point3dArray sillPiecePts = new Point3dArray();
+							sillPiecePts.append(retVa1Minu);
+							sillPiecePts.append(retVa1Plus);
+							sillPiecePts.append(retVa2Minu);
+							sillPiecePts.append(retVa2Plus);
+							VertexArray sillPiece = new VertexArray();
+							sillPiece.fromPoints(sillPiecePts, true);
 							if(mullPrev == 0 && leftMitreLine != null)
 							{
 								// The first piece is cut by the left mitre and the last by the
 								// right mitre. The mitre is reversed so that the inner side is
 								// kept.
-								vert2 = Main.gRegionSlice(new Vertex2Array(vert2), leftMitreLine.reverse()).getVertexArray(0);
+								sillPiece = Main.gRegionSlice(new Vertex2Array(sillPiece), leftMitreLine.reverse()).getVertexArray(0);
 							}
 							if(num == mullNext && rightMitreLine != null)
 							{
-								vert2 = Main.gRegionSlice(new Vertex2Array(vert2), rightMitreLine.reverse()).getVertexArray(0);
+								sillPiece = Main.gRegionSlice(new Vertex2Array(sillPiece), rightMitreLine.reverse()).getVertexArray(0);
 							}
-							Vertex va1Havenewpr = new Vertex(isExtendLeft ? vaMullPrev : va1Prev);
-							Vertex va1Havenewpl = new Vertex(isExtendRight ? vaMullNext : Va1Next);
-							if(!va1Havenewpr.intNear(va1Head, va1Havenewpr.p1, ref retVa1Minu))
+							Vertex sillEndPrev = new Vertex(isExtendLeft ? vaMullPrev : va1Prev);
+							Vertex sillEndNext = new Vertex(isExtendRight ? vaMullNext : Va1Next);
+							if(!sillEndPrev.intNear(sillAxis0, sillEndPrev.p1, ref retVa1Minu))
 							{
-								retVa1Minu = new Point3d(va1Havenewpr.p1);
+								retVa1Minu = new Point3d(sillEndPrev.p1);
 							}
-							if(!va1Havenewpl.intNear(va1Head, va1Havenewpl.p1, ref retVa1Plus))
+							if(!sillEndNext.intNear(sillAxis0, sillEndNext.p1, ref retVa1Plus))
 							{
-								retVa1Plus = new Point3d(va1Havenewpl.p1);
+								retVa1Plus = new Point3d(sillEndNext.p1);
 							}
-							Vertex va2Havenewbr = new Vertex(retVa1Minu, retVa1Plus);
-							vaAxisNew.append(va2Havenewbr);
-							vla.append(vert2);
+							Vertex sillAxisPiece = new Vertex(retVa1Minu, retVa1Plus);
+							sillAxis.append(sillAxisPiece);
+							sillVll.append(sillPiece);
 							if(mullPrev == 0 && leftMitreLine != null)
 							{
-								Point3dArray tmpP3a = vaAxisNew.getVertex(0).intersectWith(leftMitreLine, VertexIntFlag.e);
-								if(tmpP3a.len() == 1)
+								Point3dArray sillStartHits = sillAxis.getVertex(0).intersectWith(leftMitreLine, VertexIntFlag.e);
+								if(sillStartHits.len() == 1)
 								{
-									vaAxisNew.setStartPoint(tmpP3a.getPt(0));
+									sillAxis.setStartPoint(sillStartHits.getPt(0));
 								}
 							}
 							if(num == mullNext && rightMitreLine != null)
 							{
-								Point3dArray tmpP3a1 = vaAxisNew.getVertex(vaAxisNew.len() - 1).intersectWith(rightMitreLine, VertexIntFlag.e);
-								if(tmpP3a1.len() == 1)
+								Point3dArray sillEndHits = sillAxis.getVertex(sillAxis.len() - 1).intersectWith(rightMitreLine, VertexIntFlag.e);
+								if(sillEndHits.len() == 1)
 								{
-									vaAxisNew.setEndPoint(tmpP3a1.getPt(0));
+									sillAxis.setEndPoint(sillEndHits.getPt(0));
 								}
 							}
 						}
@@ -1216,29 +1216,29 @@ namespace SolriNia.Dialoge
 						// both the axis and that piece in two. Only the first such piece is split.
 						for(int numSpliceSpliceLI = 0; numSpliceSpliceLI < numSpliceSpliceL.Length; numSpliceSpliceLI++)
 						{
-							Vertex numSpliceVa1 = new Vertex();
-							if(!erg.get(new Object[] { "ROUGH", "SPLICE", "SILL", numSpliceSpliceL[numSpliceSpliceLI], "VX" }, ref numSpliceVa1))
+							Vertex spliceLine = new Vertex();
+							if(!erg.get(new Object[] { "ROUGH", "SPLICE", "SILL", numSpliceSpliceL[numSpliceSpliceLI], "VX" }, ref spliceLine))
 							{
 								continue;
 							}
-							for(int numSli1 = 0; numSli1 < vla.len(); numSli1++)
+							for(int numSli1 = 0; numSli1 < sillVll.len(); numSli1++)
 							{
-								Point3d numSpliceV1 = new Point3d();
-								Point3d numSpliceV2 = new Point3d();
-								vla.getVertexArray(numSli1).extents(ref numSpliceV1, ref numSpliceV2);
-								if(numSpliceV1.x < numSpliceVa1.p1.x && numSpliceVa1.p1.x < numSpliceV2.x)
+								Point3d pieceMin = new Point3d();
+								Point3d pieceMax = new Point3d();
+								sillVll.getVertexArray(numSli1).extents(ref pieceMin, ref pieceMax);
+								if(pieceMin.x < spliceLine.p1.x && spliceLine.p1.x < pieceMax.x)
 								{
-									Point3dArray numSplicePts = vaAxisNew.intersectWith(new VertexArray(numSpliceVa1), VertexIntFlag.e);
-									vaAxisNew = Main.gVlSplit(vaAxisNew, numSplicePts);
-									Vertex2Array numSpliceVa2 = new Vertex2Array(vla.getVertexArray(numSli1));
-									vla.setVertexArrayAt(numSli1, Main.gRegionSlice(numSpliceVa2, numSpliceVa1.reverse()).getVertexArray(0));
-									vla.insertAt(numSli1 + 1, Main.gRegionSlice(numSpliceVa2, numSpliceVa1).getVertexArray(0));
+									Point3dArray sillSpliceHits = sillAxis.intersectWith(new VertexArray(spliceLine), VertexIntFlag.e);
+									sillAxis = Main.gVlSplit(sillAxis, sillSpliceHits);
+									Vertex2Array pieceToSlice = new Vertex2Array(sillVll.getVertexArray(numSli1));
+									sillVll.setVertexArrayAt(numSli1, Main.gRegionSlice(pieceToSlice, spliceLine.reverse()).getVertexArray(0));
+									sillVll.insertAt(numSli1 + 1, Main.gRegionSlice(pieceToSlice, spliceLine).getVertexArray(0));
 									break;
 								}
 							}
 						}
-						erg.set(new Object[] { "SILL", 0, "AXIS" }, vaAxisNew);
-						erg.set(new Object[] { "SILL", 0, "VLL" }, vla);
+						erg.set(new Object[] { "SILL", 0, "AXIS" }, sillAxis);
+						erg.set(new Object[] { "SILL", 0, "VLL" }, sillVll);
 						// Clearing IS_TRANSOM on sill 0 removes the flag, which is different from
 						// setting it to 0.
 						erg.set(new Object[] { "SILL", 0, "IS_TRANSOM" }, null);
@@ -1283,18 +1283,18 @@ namespace SolriNia.Dialoge
 					}
 					if(isDiffHeadInset)
 					{
-						VertexArray numFrameV4 = new VertexArray();
+						VertexArray frameVlHead = new VertexArray();
 						bool lineHead0 = false;
 						bool lintRightTMP = false;
-						erg.get(new Object[] { "FRAME", "VL" }, ref numFrameV4);
+						erg.get(new Object[] { "FRAME", "VL" }, ref frameVlHead);
 						obj.lobjGet(new Object[] { "TRANSOM", "HEAD", "MITRE", "LEFT" }, ref lineHead0);
 						obj.lobjGet(new Object[] { "TRANSOM", "HEAD", "MITRE", "RIGHT" }, ref lintRightTMP);
-						Vertex headVaLeftLine1 = null;
-						Vertex headVaLeftLine2 = null;
+						Vertex leftMitreLineHead = null;
+						Vertex rightMitreLineHead = null;
 						bool tmpRightMitre = false;
 						bool tmpLeftMitre = false;
-						cpl_front_head_mitre(obj, numFrameV4, "RIGHT", ref tmpRightMitre, ref headVaLeftLine2);
-						cpl_front_head_mitre(obj, numFrameV4, "LEFT", ref tmpLeftMitre, ref headVaLeftLine1);
+						cpl_front_head_mitre(obj, frameVlHead, "RIGHT", ref tmpRightMitre, ref rightMitreLineHead);
+						cpl_front_head_mitre(obj, frameVlHead, "LEFT", ref tmpLeftMitre, ref leftMitreLineHead);
 						numKey.set("FIELD");
 						DataItem headValue2 = erg.get(numKey);
 						object[] headKeyL1 = new object[0];
@@ -1303,16 +1303,16 @@ namespace SolriNia.Dialoge
 							headValue2.getKeyList(ref headKeyL1);
 						}
 						ArrayList cpl_front_cell_segmRet = cpl_front_cell_segm(headKeyL1, null);
-						Vertex firstPtHeadValue = new Vertex();
-						VertexArray axisL2 = new VertexArray();
+						Vertex head0Axis0 = new Vertex();
+						VertexArray head0Axis = new VertexArray();
 						double valueHead1L2 = 0.0;
-						erg.get(new Object[] { "HEAD", 0, "AXIS0" }, ref firstPtHeadValue);
-						erg.get(new Object[] { "HEAD", 0, "AXIS" }, ref axisL2);
+						erg.get(new Object[] { "HEAD", 0, "AXIS0" }, ref head0Axis0);
+						erg.get(new Object[] { "HEAD", 0, "AXIS" }, ref head0Axis);
 						erg.get(new Object[] { "HEAD", 0, "WIDTH" }, ref valueHead1L2);
-						Vertex firstPtHeadMinu = axisL2.getVertex(0);
-						Vertex firstPtHeadPlus = axisL2.getVertex(0);
-						firstPtHeadMinu.offset(-0.5 * valueHead1L2);
-						firstPtHeadPlus.offset(0.5 * valueHead1L2);
+						Vertex head0AxisMinu = head0Axis.getVertex(0);
+						Vertex head0AxisPlus = head0Axis.getVertex(0);
+						head0AxisMinu.offset(-0.5 * valueHead1L2);
+						head0AxisPlus.offset(0.5 * valueHead1L2);
 						foreach(int[] intIsWhile in cpl_front_cell_segmRet)
 						{
 							int intFramePrev = intIsWhile[0];
@@ -1335,54 +1335,54 @@ namespace SolriNia.Dialoge
 							Point3d retVa2Plus1 = new Point3d();
 							// The head runs between the outer faces of the prev and next mullions.
 							// Their upper ends (p2) are the hint points for the intersection.
-							if(!va1Prev1.intNear(firstPtHeadMinu, va1Prev1.p2, ref retVa1Minu1))
+							if(!va1Prev1.intNear(head0AxisMinu, va1Prev1.p2, ref retVa1Minu1))
 							{
 								retVa1Minu1 = new Point3d(va1Prev1.p1);
 							}
-							if(!va1Prev1.intNear(firstPtHeadPlus, va1Prev1.p2, ref retVa1Plus1))
+							if(!va1Prev1.intNear(head0AxisPlus, va1Prev1.p2, ref retVa1Plus1))
 							{
-								retVa1Plus1 = new Point3d(firstPtHeadPlus.p1);
+								retVa1Plus1 = new Point3d(head0AxisPlus.p1);
 							}
-							if(!Va1Next1.intNear(firstPtHeadPlus, Va1Next1.p2, ref retVa2Minu1))
+							if(!Va1Next1.intNear(head0AxisPlus, Va1Next1.p2, ref retVa2Minu1))
 							{
-								retVa2Minu1 = new Point3d(firstPtHeadPlus.p2);
+								retVa2Minu1 = new Point3d(head0AxisPlus.p2);
 							}
-							if(!Va1Next1.intNear(firstPtHeadMinu, Va1Next1.p2, ref retVa2Plus1))
+							if(!Va1Next1.intNear(head0AxisMinu, Va1Next1.p2, ref retVa2Plus1))
 							{
 								retVa2Plus1 = new Point3d(Va1Next1.p1);
 							}
-							VertexArray m3dz = new VertexArray();
-							Vertex va2leftMinu = new Vertex(firstPtHeadMinu);
-							Vertex va2leftPlus = new Vertex(firstPtHeadPlus);
-							va2leftMinu.setStartPoint(retVa1Minu1);
-							va2leftMinu.setEndPoint(retVa2Plus1);
-							va2leftPlus.setStartPoint(retVa1Plus1);
-							va2leftPlus.setEndPoint(retVa2Minu1);
-							m3dz.append(va2leftMinu);
-							m3dz.append(new Vertex(va2leftMinu.p2, va2leftPlus.p2));
-							m3dz.append(va2leftPlus.reverse());
-							m3dz.append(new Vertex(va2leftPlus.p1, va2leftMinu.p1));
+							VertexArray headPiece = new VertexArray();
+							Vertex headPieceMinu = new Vertex(head0AxisMinu);
+							Vertex headPiecePlus = new Vertex(head0AxisPlus);
+							headPieceMinu.setStartPoint(retVa1Minu1);
+							headPieceMinu.setEndPoint(retVa2Plus1);
+							headPiecePlus.setStartPoint(retVa1Plus1);
+							headPiecePlus.setEndPoint(retVa2Minu1);
+							headPiece.append(headPieceMinu);
+							headPiece.append(new Vertex(headPieceMinu.p2, headPiecePlus.p2));
+							headPiece.append(headPiecePlus.reverse());
+							headPiece.append(new Vertex(headPiecePlus.p1, headPieceMinu.p1));
 							// The left mitre applies to a run starting at mullion 0, and the right
 							// mitre to a run ending at num, when the flag is set or
 							// cpl_front_cell_head_mitre reports one.
-							if(intFramePrev == 0 && (lineHead0 || tmpLeftMitre) && headVaLeftLine1 != null)
+							if(intFramePrev == 0 && (lineHead0 || tmpLeftMitre) && leftMitreLineHead != null)
 							{
-								m3dz = Main.gRegionSlice(new Vertex2Array(m3dz), headVaLeftLine1.reverse()).getVertexArray(0);
+								headPiece = Main.gRegionSlice(new Vertex2Array(headPiece), leftMitreLineHead.reverse()).getVertexArray(0);
 							}
-							if(num == intFrameNext && (lintRightTMP || tmpRightMitre) && headVaLeftLine2 != null)
+							if(num == intFrameNext && (lintRightTMP || tmpRightMitre) && rightMitreLineHead != null)
 							{
-								m3dz = Main.gRegionSlice(new Vertex2Array(m3dz), headVaLeftLine2.reverse()).getVertexArray(0);
+								headPiece = Main.gRegionSlice(new Vertex2Array(headPiece), rightMitreLineHead.reverse()).getVertexArray(0);
 							}
-							if(!va1Prev1.intNear(firstPtHeadValue, va1Prev1.p2, ref retVa1Minu1))
+							if(!va1Prev1.intNear(head0Axis0, va1Prev1.p2, ref retVa1Minu1))
 							{
-								retVa1Minu1 = new Point3d(firstPtHeadValue.p1);
+								retVa1Minu1 = new Point3d(head0Axis0.p1);
 							}
-							if(!Va1Next1.intNear(firstPtHeadValue, Va1Next1.p2, ref retVa1Plus1))
+							if(!Va1Next1.intNear(head0Axis0, Va1Next1.p2, ref retVa1Plus1))
 							{
-								retVa1Plus1 = new Point3d(firstPtHeadValue.p2);
+								retVa1Plus1 = new Point3d(head0Axis0.p2);
 							}
 							Vertex vaHeadAxis0 = new Vertex(retVa1Minu1, retVa1Plus1);
-							Vertex vaHeadAxis = axisL2.getVertex(0);
+							Vertex vaHeadAxis = head0Axis.getVertex(0);
 							if(!va1Prev1.intNear(vaHeadAxis, va1Prev1.p2, ref retVa1Minu1))
 							{
 								retVa1Minu1 = new Point3d(vaHeadAxis.p1);
@@ -1394,7 +1394,7 @@ namespace SolriNia.Dialoge
 							vaHeadAxis.setStartPoint(retVa1Minu1);
 							vaHeadAxis.setEndPoint(retVa1Plus1);
 							VertexArray headAxis = new VertexArray(vaHeadAxis);
-							Vertex2Array intVla2 = new Vertex2Array(m3dz);
+							Vertex2Array headVll = new Vertex2Array(headPiece);
 							// For each listed cell, the head outline and the head axis are cut
 							// away by the cell's DLO. The DLO is widened by a mullion width on the
 							// frame sides, and also next to a neighbour that is not itself listed.
@@ -1441,12 +1441,12 @@ namespace SolriNia.Dialoge
 										cellDloOffset = apply_offset(cellDloOffset, 0.0, numNextMullWidth, 0.0, 0.0, 0.0);
 									}
 								}
-								if(intVla2.len() > 0)
+								if(headVll.len() > 0)
 								{
 									Vertex2Array headVllDiff = new Vertex2Array();
-									for(int headVllI = 0; headVllI < intVla2.len(); headVllI++)
+									for(int headVllI = 0; headVllI < headVll.len(); headVllI++)
 									{
-										VertexArray headVaI = intVla2.getVertexArray(headVllI);
+										VertexArray headVaI = headVll.getVertexArray(headVllI);
 										Vertex3Array headDiff3 = new Vertex3Array();
 										if(Main.gRegionDiff(new Vertex2Array(headVaI), new Vertex2Array(cellDloOffset), ref headDiff3))
 										{
@@ -1460,7 +1460,7 @@ namespace SolriNia.Dialoge
 											headVllDiff.append(headVaI);
 										}
 									}
-									intVla2 = new Vertex2Array(headVllDiff);
+									headVll = new Vertex2Array(headVllDiff);
 								}
 								if(headAxis.len() > 0)
 								{
@@ -1501,40 +1501,40 @@ namespace SolriNia.Dialoge
 								{
 									continue;
 								}
-								Point3dArray m3d1 = headAxis.intersectWith(new VertexArray(vaRoughSplice), VertexIntFlag.e);
-								if(m3d1.len() != 1)
+								Point3dArray headAxisHits = headAxis.intersectWith(new VertexArray(vaRoughSplice), VertexIntFlag.e);
+								if(headAxisHits.len() != 1)
 								{
 									continue;
 								}
 								// The splice line is turned to the axis tangent at the crossing
 								// point before it slices the head outline. Splices that do not
 								// cross the axis exactly once are ignored.
-								double spliceAngle = headAxis.getVertex(0).wTan(m3d1.getPt(0));
-								vaRoughSplice.rotate(spliceAngle, m3d1.getPt(0));
-								for(int partI = 0; partI < intVla2.len(); partI++)
+								double spliceAngle = headAxis.getVertex(0).wTan(headAxisHits.getPt(0));
+								vaRoughSplice.rotate(spliceAngle, headAxisHits.getPt(0));
+								for(int partI = 0; partI < headVll.len(); partI++)
 								{
-									if(intVla2.getVertexArray(partI).intersectWith(new VertexArray(vaRoughSplice), VertexIntFlag.e).len() > 0)
+									if(headVll.getVertexArray(partI).intersectWith(new VertexArray(vaRoughSplice), VertexIntFlag.e).len() > 0)
 									{
-										Point3dArray intSize4 = vaHeadAxis0.intersectWith(vaRoughSplice, VertexIntFlag.e);
-										headAxis = Main.gVlSplit(headAxis, intSize4);
-										Vertex2Array intVlaSlice = new Vertex2Array(intVla2.getVertexArray(partI));
-										intVla2.setVertexArrayAt(partI, Main.gRegionSlice(intVlaSlice, vaRoughSplice.reverse()).getVertexArray(0));
-										intVla2.insertAt(partI + 1, Main.gRegionSlice(intVlaSlice, vaRoughSplice).getVertexArray(0));
+										Point3dArray spliceAxis0Hits = vaHeadAxis0.intersectWith(vaRoughSplice, VertexIntFlag.e);
+										headAxis = Main.gVlSplit(headAxis, spliceAxis0Hits);
+										Vertex2Array headPieceToSlice = new Vertex2Array(headVll.getVertexArray(partI));
+										headVll.setVertexArrayAt(partI, Main.gRegionSlice(headPieceToSlice, vaRoughSplice.reverse()).getVertexArray(0));
+										headVll.insertAt(partI + 1, Main.gRegionSlice(headPieceToSlice, vaRoughSplice).getVertexArray(0));
 										break;
 									}
 								}
 							}
-							if(intFramePrev == 0 && (lineHead0 || tmpLeftMitre) && headVaLeftLine1 != null)
+							if(intFramePrev == 0 && (lineHead0 || tmpLeftMitre) && leftMitreLineHead != null)
 							{
-								Point3dArray startHits = headAxis.getVertex(0).intersectWith(headVaLeftLine1, VertexIntFlag.e);
+								Point3dArray startHits = headAxis.getVertex(0).intersectWith(leftMitreLineHead, VertexIntFlag.e);
 								if(startHits.len() == 1)
 								{
 									headAxis.setStartPoint(startHits.getPt(0));
 								}
 							}
-							if(num == intFrameNext && (lintRightTMP || tmpRightMitre) && headVaLeftLine2 != null)
+							if(num == intFrameNext && (lintRightTMP || tmpRightMitre) && rightMitreLineHead != null)
 							{
-								Point3dArray endHits = headAxis.getVertex(headAxis.len() - 1).intersectWith(headVaLeftLine2, VertexIntFlag.e);
+								Point3dArray endHits = headAxis.getVertex(headAxis.len() - 1).intersectWith(rightMitreLineHead, VertexIntFlag.e);
 								if(endHits.len() == 1)
 								{
 									headAxis.setEndPoint(endHits.getPt(0));
@@ -1549,9 +1549,9 @@ namespace SolriNia.Dialoge
 							erg.set(new Object[] { "HEAD", intFramePrev }, erg.get(numSelectKey));
 							erg.set(new Object[] { "HEAD", intFramePrev, "AXIS" }, headAxis);
 							erg.set(new Object[] { "HEAD", intFramePrev, "AXIS0" }, vaHeadAxis0);
-							erg.set(new Object[] { "HEAD", intFramePrev, "VLL" }, intVla2);
+							erg.set(new Object[] { "HEAD", intFramePrev, "VLL" }, headVll);
 							erg.set(new Object[] { "HEAD", intFramePrev, "IS_TRANSOM" }, null);
-							if(intVla2.len() == 0 && headAxis.len() == 0)
+							if(headVll.len() == 0 && headAxis.len() == 0)
 							{
 								erg.set(new Object[] { "HEAD", intFramePrev, "IS_TRANSOM" }, 0);
 							}
@@ -1582,11 +1582,11 @@ namespace SolriNia.Dialoge
 							int numSilIY4 = numDelY4 + numVer4 - 1;
 							for(int numStpHorzX4 = numDelX4; numStpHorzX4 <= numDelX4 + numHor4 - 1; numStpHorzX4++)
 							{
-								Vertex2Array va21 = new Vertex2Array();
-								if(erg.get(new Object[] { "HEAD", numStpHorzX4, "VLL" }, ref va21) && va21.len() > 0)
+								Vertex2Array colHeadVll = new Vertex2Array();
+								if(erg.get(new Object[] { "HEAD", numStpHorzX4, "VLL" }, ref colHeadVll) && colHeadVll.len() > 0)
 								{
-									VertexArray fa = new VertexArray();
-									if(erg.get(new Object[] { "FIELD", numDelX4, numDelY4, "DLO" }, ref fa) && fa.len() > 0)
+									VertexArray cellDloGrown = new VertexArray();
+									if(erg.get(new Object[] { "FIELD", numDelX4, numDelY4, "DLO" }, ref cellDloGrown) && cellDloGrown.len() > 0)
 									{
 										double leftWidth = 0.0;
 										double rightWidth = 0.0;
@@ -1598,32 +1598,32 @@ namespace SolriNia.Dialoge
 										{
 											erg.get(new Object[] { "MULLION", num, "WIDTH" }, ref rightWidth);
 										}
-										fa = apply_offset(fa, 0.0, rightWidth, 0.0, leftWidth, 0.0);
-										Vertex2Array va21Diff = new Vertex2Array();
-										for(int headPartI = 0; headPartI < va21.len(); headPartI++)
+										cellDloGrown = apply_offset(cellDloGrown, 0.0, rightWidth, 0.0, leftWidth, 0.0);
+										Vertex2Array colHeadVllDiff = new Vertex2Array();
+										for(int headPartI = 0; headPartI < colHeadVll.len(); headPartI++)
 										{
-											VertexArray headPart = va21.getVertexArray(headPartI);
+											VertexArray headPart = colHeadVll.getVertexArray(headPartI);
 											Vertex3Array partDiff = new Vertex3Array();
-											if(Main.gRegionDiff(new Vertex2Array(headPart), new Vertex2Array(fa), ref partDiff))
+											if(Main.gRegionDiff(new Vertex2Array(headPart), new Vertex2Array(cellDloGrown), ref partDiff))
 											{
 												for(int diffI = 0; diffI < partDiff.len(); diffI++)
 												{
-													va21Diff.append(partDiff.getVertex2Array(diffI).getVertexArray(0));
+													colHeadVllDiff.append(partDiff.getVertex2Array(diffI).getVertexArray(0));
 												}
 											}
 											else
 											{
-												va21Diff.append(headPart);
+												colHeadVllDiff.append(headPart);
 											}
 										}
-										va21 = new Vertex2Array(va21Diff);
+										colHeadVll = new Vertex2Array(colHeadVllDiff);
 									}
 								}
-								VertexArray va2MullAxix = new VertexArray();
-								if(erg.get(new Object[] { "HEAD", numStpHorzX4, "AXIS" }, ref va2MullAxix) && va2MullAxix.len() > 0)
+								VertexArray colHeadAxis = new VertexArray();
+								if(erg.get(new Object[] { "HEAD", numStpHorzX4, "AXIS" }, ref colHeadAxis) && colHeadAxis.len() > 0)
 								{
-									VertexArray va3Diff = new VertexArray();
-									if(erg.get(new Object[] { "FIELD", numDelX4, numDelY4, "VL" }, ref va3Diff) && va3Diff.len() > 0)
+									VertexArray cellVlInset = new VertexArray();
+									if(erg.get(new Object[] { "FIELD", numDelX4, numDelY4, "VL" }, ref cellVlInset) && cellVlInset.len() > 0)
 									{
 										double numDrawX1Draw1 = 0.0;
 										double va3BigText = 0.0;
@@ -1638,35 +1638,35 @@ namespace SolriNia.Dialoge
 										// The cell's VL is inset by half the transom below and
 										// half the transom above, so only the axis over the glass
 										// is removed.
-										va3Diff = apply_offset(va3Diff, -0.5 * numDrawX1Draw1, 0.0, -0.5 * va3BigText, 0.0, 0.0);
-										Point3dArray P3a = va2MullAxix.intersectWith(va3Diff, VertexIntFlag.e);
-										VertexArray va2MullAxixNew = new VertexArray();
-										for(int pt3d1 = 0; pt3d1 < va2MullAxix.len(); pt3d1++)
+										cellVlInset = apply_offset(cellVlInset, -0.5 * numDrawX1Draw1, 0.0, -0.5 * va3BigText, 0.0, 0.0);
+										Point3dArray colHeadAxisHits = colHeadAxis.intersectWith(cellVlInset, VertexIntFlag.e);
+										VertexArray colHeadAxisNew = new VertexArray();
+										for(int pt3d1 = 0; pt3d1 < colHeadAxis.len(); pt3d1++)
 										{
-											Vertex2Array v = new Vertex2Array();
-											if(P3a.len() > 0)
+											Vertex2Array colHeadAxisParts = new Vertex2Array();
+											if(colHeadAxisHits.len() > 0)
 											{
-												v = Main.gVlBreak(new VertexArray(va2MullAxix.getVertex(pt3d1)), P3a);
+												colHeadAxisParts = Main.gVlBreak(new VertexArray(colHeadAxis.getVertex(pt3d1)), colHeadAxisHits);
 											}
 											else
 											{
-												v = new Vertex2Array(new VertexArray(va2MullAxix.getVertex(pt3d1)));
+												colHeadAxisParts = new Vertex2Array(new VertexArray(colHeadAxis.getVertex(pt3d1)));
 											}
-											for(int numHeadMu = 0; numHeadMu < v.len(); numHeadMu++)
+											for(int numHeadMu = 0; numHeadMu < colHeadAxisParts.len(); numHeadMu++)
 											{
-												if(!Main.gVlPtInside(va3Diff, v.getVertexArray(numHeadMu).getVertex(0).mid()))
+												if(!Main.gVlPtInside(cellVlInset, colHeadAxisParts.getVertexArray(numHeadMu).getVertex(0).mid()))
 												{
-													va2MullAxixNew.append(v.getVertexArray(numHeadMu).getVertex(0));
+													colHeadAxisNew.append(colHeadAxisParts.getVertexArray(numHeadMu).getVertex(0));
 												}
 											}
 										}
-										va2MullAxix = new VertexArray(va2MullAxixNew);
+										colHeadAxis = new VertexArray(colHeadAxisNew);
 									}
 								}
-								if(va21.len() > 0 || va2MullAxix.len() > 0)
+								if(colHeadVll.len() > 0 || colHeadAxis.len() > 0)
 								{
-									erg.set(new Object[] { "HEAD", numStpHorzX4, "VLL" }, va21);
-									erg.set(new Object[] { "HEAD", numStpHorzX4, "AXIS" }, va2MullAxix);
+									erg.set(new Object[] { "HEAD", numStpHorzX4, "VLL" }, colHeadVll);
+									erg.set(new Object[] { "HEAD", numStpHorzX4, "AXIS" }, colHeadAxis);
 								}
 								else
 								{
