@@ -65,20 +65,20 @@ namespace SolriNia.Dialoge
 			// num. For example, a cell at column 3 that spans 2 columns with num = 4 gives
 			// Math.Min(5, 4) = 4, the frame-side mullion.
 			int num = 0;
-			DataKey numKey = new DataKey();
-			numKey.set("MULLION");
-			DataItem numDir = erg.get(numKey);
-			object[] numKeyL = new object[0];
-			if(numDir != null && numDir.isDir())
+			DataKey dataKey = new DataKey();
+			dataKey.set("MULLION");
+			DataItem mullionDir = erg.get(dataKey);
+			object[] mullionKeys = new object[0];
+			if(mullionDir != null && mullionDir.isDir())
 			{
-				numDir.getKeyList(ref numKeyL);
-				object[] numKeyLArray = numKeyL;
-				for(int i = 0; i < numKeyLArray.Length; i++)
+				mullionDir.getKeyList(ref mullionKeys);
+				object[] mullionKeyArray = mullionKeys;
+				for(int i = 0; i < mullionKeyArray.Length; i++)
 				{
-					object numKeyLArrayI = numKeyLArray[i];
-					if(numKeyLArrayI.GetType() == typeof(int) && num < (int)numKeyLArrayI)
+					object mullionKey = mullionKeyArray[i];
+					if(mullionKey.GetType() == typeof(int) && num < (int)mullionKey)
 					{
-						num = (int)numKeyLArrayI;
+						num = (int)mullionKey;
 					}
 				}
 			}
@@ -124,68 +124,68 @@ namespace SolriNia.Dialoge
 			{
 				bool recRight3 = obj.lobjGet(new Object[] { "RECEPTOR", "RIGHT", "DEDUCTION" }, ref recRightZ);
 			}
-			numKey.set("FIELD");
-			DataItem numDir2 = obj.get(numKey);
-			object[] numKeyL2 = new object[0];
-			if(numDir2 != null && numDir2.isDir())
+			dataKey.set("FIELD");
+			DataItem fieldDir = obj.get(dataKey);
+			object[] fieldKeys = new object[0];
+			if(fieldDir != null && fieldDir.isDir())
 			{
-				numDir2.getKeyList(ref numKeyL2);
+				fieldDir.getKeyList(ref fieldKeys);
 			}
 			// Walks every FIELD cell by column key and then by row key. Keys that are not ints,
 			// and entries that are not directories, are skipped rather than treated as errors.
-			for(int numKeyL2I = 0; numKeyL2I < numKeyL2.Length; numKeyL2I++)
+			for(int fieldI = 0; fieldI < fieldKeys.Length; fieldI++)
 			{
-				if(numKeyL2[numKeyL2I].GetType() != typeof(int))
+				if(fieldKeys[fieldI].GetType() != typeof(int))
 				{
 					continue;
 				}
-				int numKeyVertI = (int)numKeyL2[numKeyL2I];
-				numKey.set(numKeyL2[numKeyL2I]);
-				DataItem numDir3 = numDir2.get(numKey);
-				if(numDir3 == null || !numDir3.isDir())
+				int spanCol = (int)fieldKeys[fieldI];
+				dataKey.set(fieldKeys[fieldI]);
+				DataItem fieldVertDir = fieldDir.get(dataKey);
+				if(fieldVertDir == null || !fieldVertDir.isDir())
 				{
 					continue;
 				}
-				object[] numKeyHorzL = new object[0];
-				numDir3.getKeyList(ref numKeyHorzL);
-				for(int numKeyHorzLI = 0; numKeyHorzLI < numKeyHorzL.Length; numKeyHorzLI++)
+				object[] fieldHorzKeys = new object[0];
+				fieldVertDir.getKeyList(ref fieldHorzKeys);
+				for(int fieldHorzI = 0; fieldHorzI < fieldHorzKeys.Length; fieldHorzI++)
 				{
-					if(numKeyHorzL[numKeyHorzLI].GetType() != typeof(int))
+					if(fieldHorzKeys[fieldHorzI].GetType() != typeof(int))
 					{
 						continue;
 					}
-					int numKeyHorzI = (int)numKeyHorzL[numKeyHorzLI];
-					numKey.set(numKeyHorzL[numKeyHorzLI]);
-					DataItem numDir4 = numDir3.get(numKey);
-					if(numDir4 == null || !numDir4.isDir())
+					int spanRow = (int)fieldHorzKeys[fieldHorzI];
+					dataKey.set(fieldHorzKeys[fieldHorzI]);
+					DataItem fieldCell = fieldVertDir.get(dataKey);
+					if(fieldCell == null || !fieldCell.isDir())
 					{
 						continue;
 					}
 					int numHz = 0;
 					int numVr = 0;
-					numDir4.get("HOR", ref numHz);
-					numDir4.get("VER", ref numVr);
+					fieldCell.get("HOR", ref numHz);
+					fieldCell.get("VER", ref numVr);
 					bool isSill = false;
 					bool isHead = false;
-					numDir4.get("IS_SILL", ref isSill);
-					numDir4.get("IS_HEAD", ref isHead);
+					fieldCell.get("IS_SILL", ref isSill);
+					fieldCell.get("IS_HEAD", ref isHead);
 					bool isEx = false;
 					bool isExFull = false;
 					int transomCont = 1;
 					// A missing IS_TRANSOM_CONT counts as continuous; only an explicit 0 makes
 					// isTransomCont false.
-					bool isTransomCont = (!numDir4.get("IS_TRANSOM_CONT", ref transomCont) || transomCont != 0);
-					int numMulNbr = Math.Min(numKeyVertI + numHz, num);
-					numDir4.get("IS_EXTEND", ref isEx);
+					bool isTransomCont = (!fieldCell.get("IS_TRANSOM_CONT", ref transomCont) || transomCont != 0);
+					int numMulNbr = Math.Min(spanCol + numHz, num);
+					fieldCell.get("IS_EXTEND", ref isEx);
 					if(isEx)
 					{
-						numDir4.get("IS_EXTEND_FULL", ref isExFull);
+						fieldCell.get("IS_EXTEND_FULL", ref isExFull);
 					}
 					// numHoriMaxNbr is the top row the cell covers, and numHoriNbrBefore is the
 					// row below it, clamped at 0. For example, row 2 spanning 3 rows gives a top
 					// row of 4 and a row below of 1.
-					int numHoriMaxNbr = numKeyHorzI + numVr - 1;
-					int numHoriNbrBefore = (numKeyHorzI == 0 ? 0 : numKeyHorzI - 1);
+					int numHoriMaxNbr = spanRow + numVr - 1;
+					int numHoriNbrBefore = (spanRow == 0 ? 0 : spanRow - 1);
 					Vertex2Array unionV2a = new Vertex2Array();
 					// Joins the VL outlines of all covered cells into one region and clears VL,
 					// PX, DLO and PANEL on every covered cell, the base cell included. The base
@@ -197,7 +197,7 @@ namespace SolriNia.Dialoge
 						for(int numVrJ = 0; numVrJ < numVr; numVrJ++)
 						{
 							VertexArray vaTmp = new VertexArray();
-							if(erg.get(new Object[] { "FIELD", numKeyVertI + numHzI, numKeyHorzI + numVrJ, "VL" }, ref vaTmp))
+							if(erg.get(new Object[] { "FIELD", spanCol + numHzI, spanRow + numVrJ, "VL" }, ref vaTmp))
 							{
 								if(unionV2a.len() == 0)
 								{
@@ -212,10 +212,10 @@ namespace SolriNia.Dialoge
 									}
 								}
 							}
-							erg.set(new Object[] { "FIELD", numKeyVertI + numHzI, numKeyHorzI + numVrJ, "VL" }, null);
-							erg.set(new Object[] { "FIELD", numKeyVertI + numHzI, numKeyHorzI + numVrJ, "PX" }, null);
-							erg.set(new Object[] { "FIELD", numKeyVertI + numHzI, numKeyHorzI + numVrJ, "DLO" }, null);
-							erg.set(new Object[] { "FIELD", numKeyVertI + numHzI, numKeyHorzI + numVrJ, "PANEL" }, null);
+							erg.set(new Object[] { "FIELD", spanCol + numHzI, spanRow + numVrJ, "VL" }, null);
+							erg.set(new Object[] { "FIELD", spanCol + numHzI, spanRow + numVrJ, "PX" }, null);
+							erg.set(new Object[] { "FIELD", spanCol + numHzI, spanRow + numVrJ, "DLO" }, null);
+							erg.set(new Object[] { "FIELD", spanCol + numHzI, spanRow + numVrJ, "PANEL" }, null);
 						}
 					}
 					// When none of the covered cells had a VL, the whole span is left empty, and
@@ -224,7 +224,7 @@ namespace SolriNia.Dialoge
 					{
 						VertexArray spanVl = unionV2a.getVertexArray(0);
 						spanVl = Main.gVlNormal(spanVl);
-						erg.set(new Object[] { "FIELD", numKeyVertI, numKeyHorzI, "VL" }, spanVl);
+						erg.set(new Object[] { "FIELD", spanCol, spanRow, "VL" }, spanVl);
 						// The top edge of the merged cell meets an intermediate transom when its
 						// top row is below sillDivi, and otherwise meets the head. Its width and
 						// glass values are taken from that member.
@@ -248,7 +248,7 @@ namespace SolriNia.Dialoge
 						}
 						// Only row 0 sits on the sill. Any higher starting row takes its bottom
 						// member from the transom directly below, numHoriNbrBefore.
-						string stringSillY = (numKeyHorzI == 0 ? "SILL" : "INT");
+						string stringSillY = (spanRow == 0 ? "SILL" : "INT");
 						double numSillX1 = 0.0;
 						double numSillX2 = 0.0;
 						if(stringSillY == "INT")
@@ -268,10 +268,10 @@ namespace SolriNia.Dialoge
 						double numMulAxis2 = 0.0;
 						double numMulAxis3 = 0.0;
 						double numMulAxis4 = 0.0;
-						erg.get(new Object[] { "MULLION", numKeyVertI, "WIDTH" }, ref numMulAxis1);
-						erg.get(new Object[] { "MULLION", numKeyVertI, "GLASS" }, ref numMulAxis2);
+						erg.get(new Object[] { "MULLION", spanCol, "WIDTH" }, ref numMulAxis1);
+						erg.get(new Object[] { "MULLION", spanCol, "GLASS" }, ref numMulAxis2);
 						// numMulNbr is the mullion on the right edge of the span, while
-						// numKeyVertI is the one on the left edge.
+						// spanCol is the one on the left edge.
 						erg.get(new Object[] { "MULLION", numMulNbr, "WIDTH" }, ref numMulAxis3);
 						erg.get(new Object[] { "MULLION", numMulNbr, "GLASS" }, ref numMulAxis4);
 						// A null value here means the edge meets a member, and the offset falls
@@ -281,7 +281,7 @@ namespace SolriNia.Dialoge
 						// plus the sill inset.
 						double? isLeftRecZ = new Nullable<double>();
 						double? isYRightIni = new Nullable<double>();
-						if(numKeyHorzI == 0)
+						if(spanRow == 0)
 						{
 							if(!haveLeftRec)
 							{
@@ -315,13 +315,13 @@ namespace SolriNia.Dialoge
 						// being pulled in when the transom is continuous. They are also pushed out
 						// for a multi-column span sitting on a non-STORE sill or head with no
 						// inset, because that member is rejoined across the span further down.
-						bool isLeftRectPlus = (isTransomCont || (numKeyHorzI == 0 && numHz > 1 && haveLeftRec && isSill && !isDiffSillInset && sillZE == 0.0));
+						bool isLeftRectPlus = (isTransomCont || (spanRow == 0 && numHz > 1 && haveLeftRec && isSill && !isDiffSillInset && sillZE == 0.0));
 						bool isYRectPlus = (isTransomCont || (numHoriMaxNbr >= sillDivi && numHz > 1 && haveRightRec && isHead && !isDiffHeadInset && headZE == 0.0));
 						double sillRecDeduction = 0.0;
 						double headRecDeduction = 0.0;
 						// The receptor deduction is added only on frame edges that have no sill or
 						// head of their own.
-						if(recSill && numKeyHorzI == 0 && !isSill)
+						if(recSill && spanRow == 0 && !isSill)
 						{
 							sillRecDeduction = recSillZ;
 						}
@@ -339,8 +339,8 @@ namespace SolriNia.Dialoge
 						// PANEL uses the same edge rules as the DLO, but with the members' GLASS
 						// values instead of WIDTH.
 						VertexArray spanPanel = apply_offset(spanVl, (isLeftRecZ.HasValue ? isLeftRecZ.Value : -0.5 * numSillX2) + sillRecDeduction, -0.5 * numMulAxis4, (numHoriMaxNbr >= sillDivi ? (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headGl) : -0.5 * numSillGl) + headRecDeduction, -0.5 * numMulAxis2, (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headGl) + headRecDeduction);
-						erg.set(new Object[] { "FIELD", numKeyVertI, numKeyHorzI, "DLO" }, spanDlo);
-						erg.set(new Object[] { "FIELD", numKeyVertI, numKeyHorzI, "PANEL" }, spanPanel);
+						erg.set(new Object[] { "FIELD", spanCol, spanRow, "DLO" }, spanDlo);
+						erg.set(new Object[] { "FIELD", spanCol, spanRow, "PANEL" }, spanPanel);
 						Point3d panelCentroid = new Point3d();
 						Statics panelStatics = new Statics();
 						// PX is the centroid of the panel, with arcs sampled at a tolerance of
@@ -350,7 +350,7 @@ namespace SolriNia.Dialoge
 						{
 							panelCentroid = new Point3d(panelStatics.ps);
 						}
-						erg.set(new Object[] { "FIELD", numKeyVertI, numKeyHorzI, "PX" }, panelCentroid);
+						erg.set(new Object[] { "FIELD", spanCol, spanRow, "PX" }, panelCentroid);
 						// spanVl becomes the outline used to clip the inner mullions. It is
 						// enlarged on the bottom and top edges only where those members run
 						// continuously, and is left on the axis otherwise.
@@ -362,11 +362,11 @@ namespace SolriNia.Dialoge
 						{
 							if(stringSillY != "SILL" || !isDiffSillInset)
 							{
-								cpl_front_calc_transom_union(ref erg, stringSillY, numHoriNbrBefore, numKeyVertI, numHz);
+								cpl_front_calc_transom_union(ref erg, stringSillY, numHoriNbrBefore, spanCol, numHz);
 							}
 							if(stringSillX != "HEAD" || !isDiffHeadInset)
 							{
-								cpl_front_calc_transom_union(ref erg, stringSillX, numHoriMaxNbr, numKeyVertI, numHz);
+								cpl_front_calc_transom_union(ref erg, stringSillX, numHoriMaxNbr, spanCol, numHz);
 							}
 						}
 						// Handles the mullions inside the span, that is indices 1 to numHz - 1.
@@ -378,23 +378,23 @@ namespace SolriNia.Dialoge
 							// the mullion and its IS_TRANSOM_CONT differs from this cell's, the
 							// mullion keeps running above the span, and the clip outline is grown
 							// over the top member so the mullion is cut back to that member.
-							int[] mulNbrA = cpl_front_cell_base(obj, "FIELD", numKeyVertI + numVertsJ - 1, numHoriMaxNbr + 1);
-							if(mulNbrA != null && mulNbrA.Length == 2)
+							int[] aboveCell = cpl_front_cell_base(obj, "FIELD", spanCol + numVertsJ - 1, numHoriMaxNbr + 1);
+							if(aboveCell != null && aboveCell.Length == 2)
 							{
 								int mulHz = 1;
-								bool mulArr0 = obj.lobjGet(new Object[] { "FIELD", mulNbrA[0], mulNbrA[1], "HOR" }, ref mulHz);
+								bool mulArr0 = obj.lobjGet(new Object[] { "FIELD", aboveCell[0], aboveCell[1], "HOR" }, ref mulHz);
 								if(mulArr0)
 								{
-									if(mulNbrA[0] + mulHz - 1 >= numKeyVertI + numVertsJ)
+									if(aboveCell[0] + mulHz - 1 >= spanCol + numVertsJ)
 									{
-										bool recLeftMinu = (!obj.lobjGet(new Object[] { "FIELD", mulNbrA[0], mulNbrA[1], "IS_TRANSOM_CONT" }, ref transomCont) || transomCont != 0);
+										bool recLeftMinu = (!obj.lobjGet(new Object[] { "FIELD", aboveCell[0], aboveCell[1], "IS_TRANSOM_CONT" }, ref transomCont) || transomCont != 0);
 										isMullion = ((isTransomCont && !recLeftMinu) || (!isTransomCont && recLeftMinu));
 									}
 								}
 							}
 							VertexArray mullClipVl = (isMullion ? apply_offset(spanVl, 0.0, 0.0, 0.5 * numSillLa, 0.0, 0.5 * headZL) : spanVl);
 							VertexArray mullAxis = new VertexArray();
-							erg.get(new Object[] { "MULLION", numKeyVertI + numVertsJ, "AXIS" }, ref mullAxis);
+							erg.get(new Object[] { "MULLION", spanCol + numVertsJ, "AXIS" }, ref mullAxis);
 							Point3dArray mullAxisHits = mullClipVl.intersectWith(mullAxis, VertexIntFlag.e);
 							if(mullAxisHits.len() > 0)
 							{
@@ -405,7 +405,7 @@ namespace SolriNia.Dialoge
 								// In row 0, the mullion start is moved onto the outline unless an
 								// inset non-STORE sill carries it. In the top row the end is moved
 								// the same way.
-								if(numKeyHorzI == 0 && (!haveLeftRec || isDiffSillInset || !(sillZE > 0.0)))
+								if(spanRow == 0 && (!haveLeftRec || isDiffSillInset || !(sillZE > 0.0)))
 								{
 									Vertex mullFirstSeg = mullAxis.getVertex(0);
 									mullFirstSeg.setStartPoint(mullAxisHits.getPt(0));
@@ -430,10 +430,10 @@ namespace SolriNia.Dialoge
 									mullAxis.remove(numAxisI--);
 								}
 							}
-							erg.set(new Object[] { "MULLION", numKeyVertI + numVertsJ, "AXIS" }, mullAxis);
+							erg.set(new Object[] { "MULLION", spanCol + numVertsJ, "AXIS" }, mullAxis);
 							Vertex2Array mulVla = new Vertex2Array();
 							Vertex2Array mulVlaDiff = new Vertex2Array();
-							erg.get(new Object[] { "MULLION", numKeyVertI + numVertsJ, "VLL" }, ref mulVla);
+							erg.get(new Object[] { "MULLION", spanCol + numVertsJ, "VLL" }, ref mulVla);
 							for(int numAxisI = 0; numAxisI < mulVla.len(); numAxisI++)
 							{
 								VertexArray mulVlaAtI = mulVla.getVertexArray(numAxisI);
@@ -453,12 +453,12 @@ namespace SolriNia.Dialoge
 									mulVlaDiff.append(mulVlaAtI);
 								}
 							}
-							erg.set(new Object[] { "MULLION", numKeyVertI + numVertsJ, "VLL" }, mulVlaDiff);
+							erg.set(new Object[] { "MULLION", spanCol + numVertsJ, "VLL" }, mulVlaDiff);
 						}
 						// For extended cells in row 0, the two edge mullions (offsets 0 and numHz)
 						// are pulled down to the frame's first edge. With IS_EXTEND_FULL that edge
 						// is first moved to the sill gap height.
-						if(numKeyHorzI == 0 && isEx && ((haveLeftRec && isDiffSillInset) || (isExFull && recSillZ > 0.0)))
+						if(spanRow == 0 && isEx && ((haveLeftRec && isDiffSillInset) || (isExFull && recSillZ > 0.0)))
 						{
 							VertexArray frameVl = new VertexArray();
 							erg.get(new Object[] { "FRAME", "VL" }, ref frameVl);
@@ -473,7 +473,7 @@ namespace SolriNia.Dialoge
 								int numX2IJ = numX2I[numX2I2I];
 								VertexArray edgeMullAxis = new VertexArray();
 								Point3d frameHit = new Point3d();
-								if(erg.get(new Object[] { "MULLION", numKeyVertI + numX2IJ, "AXIS" }, ref edgeMullAxis) && edgeMullAxis.len() > 0)
+								if(erg.get(new Object[] { "MULLION", spanCol + numX2IJ, "AXIS" }, ref edgeMullAxis) && edgeMullAxis.len() > 0)
 								{
 									Vertex edgeMullSeg = edgeMullAxis.getVertex(0);
 									// An edge mullion whose first segment does not meet the frame
@@ -484,10 +484,10 @@ namespace SolriNia.Dialoge
 									}
 									edgeMullSeg.setStartPoint(frameHit);
 									edgeMullAxis.setVertexAt(0, edgeMullSeg);
-									erg.set(new Object[] { "MULLION", numKeyVertI + numX2IJ, "AXIS" }, edgeMullAxis);
+									erg.set(new Object[] { "MULLION", spanCol + numX2IJ, "AXIS" }, edgeMullAxis);
 								}
 								Vertex2Array frameMulVll = new Vertex2Array();
-								if(erg.get(new Object[] { "MULLION", numKeyVertI + numX2IJ, "VLL" }, ref frameMulVll) && frameMulVll.len() > 0)
+								if(erg.get(new Object[] { "MULLION", spanCol + numX2IJ, "VLL" }, ref frameMulVll) && frameMulVll.len() > 0)
 								{
 									Point3d extendEnd = new Point3d(frameHit);
 									// The edge mullion outline is extended downward by sill width
@@ -513,7 +513,7 @@ namespace SolriNia.Dialoge
 											}
 										}
 									}
-									erg.set(new Object[] { "MULLION", numKeyVertI + numX2IJ, "VLL" }, frameMulVll);
+									erg.set(new Object[] { "MULLION", spanCol + numX2IJ, "VLL" }, frameMulVll);
 								}
 							}
 						}
@@ -527,9 +527,9 @@ namespace SolriNia.Dialoge
 						{
 							for(int numVrL = 0; numVrL < numVr - 1; numVrL++)
 							{
-								if(numKeyHorzI + numVrL < sillDivi)
+								if(spanRow + numVrL < sillDivi)
 								{
-									erg.set(new Object[] { "TRANSOM", numKeyVertI + numHzK, numKeyHorzI + numVrL, "IS_TRANSOM" }, 0);
+									erg.set(new Object[] { "TRANSOM", spanCol + numHzK, spanRow + numVrL, "IS_TRANSOM" }, 0);
 								}
 							}
 						}
@@ -537,70 +537,70 @@ namespace SolriNia.Dialoge
 					// A non-continuous span on a flush, non-STORE sill or head still needs that
 					// member joined across the span, because the continuous case above did not do
 					// it.
-					if(numKeyHorzI == 0 && numHz > 1 && haveLeftRec && isSill && !isTransomCont && !isDiffSillInset && sillZE == 0.0)
+					if(spanRow == 0 && numHz > 1 && haveLeftRec && isSill && !isTransomCont && !isDiffSillInset && sillZE == 0.0)
 					{
-						cpl_front_calc_transom_union(ref erg, "SILL", 0, numKeyVertI, numHz);
+						cpl_front_calc_transom_union(ref erg, "SILL", 0, spanCol, numHz);
 					}
 					if(sillDivi <= numHoriMaxNbr && numHz > 1 && haveRightRec && isHead && !isTransomCont && !isDiffHeadInset && headZE == 0.0)
 					{
-						cpl_front_calc_transom_union(ref erg, "HEAD", numHoriMaxNbr, numKeyVertI, numHz);
+						cpl_front_calc_transom_union(ref erg, "HEAD", numHoriMaxNbr, spanCol, numHz);
 					}
 				}
 			}
 			// KNEWALL cells are merged the same way as FIELD cells, but the bottom edge is offset
 			// from the sill line by the sill, the gap and the receptor. On the frame sides the
 			// offset also covers half the mullion, the frame gap and the receptor.
-			numKey.set("KNEWALL");
-			DataItem headDataItem1 = obj.get(numKey);
-			object[] headDataKeys1 = new object[0];
-			if(headDataItem1 != null && headDataItem1.isDir())
+			dataKey.set("KNEWALL");
+			DataItem knewallDir = obj.get(dataKey);
+			object[] knewallKeys = new object[0];
+			if(knewallDir != null && knewallDir.isDir())
 			{
-				headDataItem1.getKeyList(ref headDataKeys1);
+				knewallDir.getKeyList(ref knewallKeys);
 			}
-			for(int i = 0; i < headDataKeys1.Length; i++)
+			for(int i = 0; i < knewallKeys.Length; i++)
 			{
-				if(headDataKeys1[i].GetType() != typeof(int))
+				if(knewallKeys[i].GetType() != typeof(int))
 				{
 					continue;
 				}
-				int numKeyVertI1 = (int)headDataKeys1[i];
-				numKey.set(headDataKeys1[i]);
-				DataItem numDir6 = headDataItem1.get(numKey);
-				if(numDir6 == null || !numDir6.isDir())
+				int spanColKw = (int)knewallKeys[i];
+				dataKey.set(knewallKeys[i]);
+				DataItem knewallVertDir = knewallDir.get(dataKey);
+				if(knewallVertDir == null || !knewallVertDir.isDir())
 				{
 					continue;
 				}
-				Object[] numKeyHorzL2 = new object[0];
-				numDir6.getKeyList(ref numKeyHorzL2);
-				for(int numKeyHorzL2I = 0; numKeyHorzL2I < numKeyHorzL2.Length; numKeyHorzL2I++)
+				Object[] knewallHorzKeys = new object[0];
+				knewallVertDir.getKeyList(ref knewallHorzKeys);
+				for(int knewallHorzI = 0; knewallHorzI < knewallHorzKeys.Length; knewallHorzI++)
 				{
-					if(numKeyHorzL2[numKeyHorzL2I].GetType() != typeof(int))
+					if(knewallHorzKeys[knewallHorzI].GetType() != typeof(int))
 					{
 						continue;
 					}
-					int numKeyHorzI1J = (int)numKeyHorzL2[numKeyHorzL2I];
-					numKey.set(numKeyHorzL2[numKeyHorzL2I]);
-					DataItem numDir7 = numDir6.get(numKey);
-					if(numDir7 == null || !numDir7.isDir())
+					int spanRowKw = (int)knewallHorzKeys[knewallHorzI];
+					dataKey.set(knewallHorzKeys[knewallHorzI]);
+					DataItem knewallCell = knewallVertDir.get(dataKey);
+					if(knewallCell == null || !knewallCell.isDir())
 					{
 						continue;
 					}
 					int numHzK1 = 0;
 					int numVrL1 = 0;
-					numDir7.get("HOR", ref numHzK1);
-					numDir7.get("VER", ref numVrL1);
+					knewallCell.get("HOR", ref numHzK1);
+					knewallCell.get("VER", ref numVrL1);
 					// For example, a knewall at row 0 spanning 2 rows has its top at row 1. That
 					// row then takes its width from TRANSOM row 1 if 1 < sillDivi, and from the
 					// head otherwise.
-					int numHoriMaxNbr1 = numKeyHorzI1J + numVrL1 - 1;
-					int numMulNbr1O = Math.Min(numKeyVertI1 + numHzK1, num);
+					int numHoriMaxNbr1 = spanRowKw + numVrL1 - 1;
+					int numMulNbr1O = Math.Min(spanColKw + numHzK1, num);
 					Vertex2Array unionV2a1 = new Vertex2Array();
 					for(int numHzM = 0; numHzM < numHzK1; numHzM++)
 					{
 						for(int numVrL2 = 0; numVrL2 < numVrL1; numVrL2++)
 						{
 							VertexArray cellVlKw = new VertexArray();
-							if(erg.get(new Object[] { "FIELD", numKeyVertI1 + numHzM, numKeyHorzI1J + numVrL2, "VL" }, ref cellVlKw))
+							if(erg.get(new Object[] { "FIELD", spanColKw + numHzM, spanRowKw + numVrL2, "VL" }, ref cellVlKw))
 							{
 								if(unionV2a1.len() == 0)
 								{
@@ -615,18 +615,18 @@ namespace SolriNia.Dialoge
 									}
 								}
 							}
-							erg.set(new Object[] { "FIELD", numKeyVertI1 + numHzM, numKeyHorzI1J + numVrL2, "VL" }, null);
-							erg.set(new Object[] { "FIELD", numKeyVertI1 + numHzM, numKeyHorzI1J + numVrL2, "PX" }, null);
-							erg.set(new Object[] { "FIELD", numKeyVertI1 + numHzM, numKeyHorzI1J + numVrL2, "DLO" }, null);
-							erg.set(new Object[] { "FIELD", numKeyVertI1 + numHzM, numKeyHorzI1J + numVrL2, "PANEL" }, null);
+							erg.set(new Object[] { "FIELD", spanColKw + numHzM, spanRowKw + numVrL2, "VL" }, null);
+							erg.set(new Object[] { "FIELD", spanColKw + numHzM, spanRowKw + numVrL2, "PX" }, null);
+							erg.set(new Object[] { "FIELD", spanColKw + numHzM, spanRowKw + numVrL2, "DLO" }, null);
+							erg.set(new Object[] { "FIELD", spanColKw + numHzM, spanRowKw + numVrL2, "PANEL" }, null);
 						}
 					}
 					if(unionV2a1.len() > 0 && unionV2a1.getVertexArray(0).len() > 0)
 					{
 						VertexArray spanVlKw = unionV2a1.getVertexArray(0);
 						spanVlKw = Main.gVlNormal(spanVlKw);
-						erg.set(new Object[] { "FIELD", numKeyVertI1, numKeyHorzI1J, "VL" }, spanVlKw);
-						erg.set(new Object[] { "FIELD", numKeyVertI1, numKeyHorzI1J, "PX" }, null);
+						erg.set(new Object[] { "FIELD", spanColKw, spanRowKw, "VL" }, spanVlKw);
+						erg.set(new Object[] { "FIELD", spanColKw, spanRowKw, "PX" }, null);
 						double numSillLa1 = 0.0;
 						if(numHoriMaxNbr1 < sillDivi)
 						{
@@ -641,33 +641,33 @@ namespace SolriNia.Dialoge
 						double numKnewallY = (haveLeftRec ? (0.5 * sillZL + sillZE) : 0.0);
 						numKnewallY += gapSillFrame + recSillZ;
 						double numMulAxis12 = 0.0;
-						erg.get(new Object[] { "MULLION", numKeyVertI1, "WIDTH" }, ref numMulAxis12);
+						erg.get(new Object[] { "MULLION", spanColKw, "WIDTH" }, ref numMulAxis12);
 						double numMulAxis31 = 0.0;
 						erg.get(new Object[] { "MULLION", numMulNbr1O, "WIDTH" }, ref numMulAxis31);
 						// spanVlKwPlus is open at interior mullions (offset 0), while spanDloKw is inset
 						// by half a mullion there. On the frame sides both are pushed out by the
 						// mullion, the gap and the receptor.
-						VertexArray spanVlKwPlus = apply_offset(spanVlKw, numKnewallY, (numMulNbr1O == num) ? (0.5 * numMulAxis31 + gapRightFrame + recRightZ) : 0.0, -0.5 * numSillLa1, (numKeyVertI1 == 0) ? (0.5 * numMulAxis12 + gapLeftFrame + recLeftZ) : 0.0, -0.5 * headZL);
-						VertexArray spanDloKw = apply_offset(spanVlKw, numKnewallY, (numMulNbr1O == num) ? (0.5 * numMulAxis31 + gapRightFrame + recRightZ) : (-0.5 * numMulAxis31), -0.5 * numSillLa1, (numKeyVertI1 == 0) ? (0.5 * numMulAxis12 + gapLeftFrame + recLeftZ) : (-0.5 * numMulAxis12), -0.5 * headZL);
+						VertexArray spanVlKwPlus = apply_offset(spanVlKw, numKnewallY, (numMulNbr1O == num) ? (0.5 * numMulAxis31 + gapRightFrame + recRightZ) : 0.0, -0.5 * numSillLa1, (spanColKw == 0) ? (0.5 * numMulAxis12 + gapLeftFrame + recLeftZ) : 0.0, -0.5 * headZL);
+						VertexArray spanDloKw = apply_offset(spanVlKw, numKnewallY, (numMulNbr1O == num) ? (0.5 * numMulAxis31 + gapRightFrame + recRightZ) : (-0.5 * numMulAxis31), -0.5 * numSillLa1, (spanColKw == 0) ? (0.5 * numMulAxis12 + gapLeftFrame + recLeftZ) : (-0.5 * numMulAxis12), -0.5 * headZL);
 						spanVlKw = apply_offset(spanVlKw, numKnewallY, 0.5 * numMulAxis31, -0.5 * numSillLa1, 0.5 * numMulAxis12, -0.5 * headZL);
 						int? numMulLeftI = null;
 						int? numMulRightI = null;
 						// The VER of the neighbouring knewall on the left, and of the knewall that
 						// starts at the right edge mullion, decide whether the piece of mullion
 						// between the two is given to this DLO.
-						if(numKeyVertI1 > 0)
+						if(spanColKw > 0)
 						{
-							int[] vla2Frame = cpl_front_cell_base(obj, "KNEWALL", numKeyVertI1 - 1, 0);
-							if(vla2Frame != null && vla2Frame.Length > 0)
+							int[] cellLeftKw = cpl_front_cell_base(obj, "KNEWALL", spanColKw - 1, 0);
+							if(cellLeftKw != null && cellLeftKw.Length > 0)
 							{
-								headDataItem1.get(new Object[] { vla2Frame[0], 0, "VER" }, ref numMulLeftI);
+								knewallDir.get(new Object[] { cellLeftKw[0], 0, "VER" }, ref numMulLeftI);
 							}
 						}
-						headDataItem1.get(new Object[] { numMulNbr1O, 0, "VER" }, ref numMulRightI);
+						knewallDir.get(new Object[] { numMulNbr1O, 0, "VER" }, ref numMulRightI);
 						if(numMulLeftI.HasValue)
 						{
 							Vertex vaMulLeft = new Vertex();
-							if(erg.get(new Object[] { "MULLION", numKeyVertI1, "AXIS0" }, ref vaMulLeft))
+							if(erg.get(new Object[] { "MULLION", spanColKw, "AXIS0" }, ref vaMulLeft))
 							{
 								// The mullion axis is dropped to y = 0 and thickened, so that its
 								// overlap with spanVlKwPlus gives the strip of mullion next to the
@@ -685,10 +685,10 @@ namespace SolriNia.Dialoge
 									if(numMulLeftI.Value < numVrL1)
 									{
 										Vertex transomLeftKw = new Vertex();
-										if(erg.get(new Object[] { "TRANSOM", numKeyVertI1, numMulLeftI.Value - 1, "AXIS0" }, ref transomLeftKw))
+										if(erg.get(new Object[] { "TRANSOM", spanColKw, numMulLeftI.Value - 1, "AXIS0" }, ref transomLeftKw))
 										{
 											double valueMulLeft = 0.0;
-											erg.get(new Object[] { "TRANSOM", numKeyVertI1, numMulLeftI.Value - 1, "WIDTH" }, ref valueMulLeft);
+											erg.get(new Object[] { "TRANSOM", spanColKw, numMulLeftI.Value - 1, "WIDTH" }, ref valueMulLeft);
 											transomLeftKw.p1.y -= 0.5 * valueMulLeft;
 											transomLeftKw.p2.y -= 0.5 * valueMulLeft;
 											partLeftKw = Main.gRegionSlice(sectLeftKw.getVertex2Array(0), transomLeftKw).getVertexArray(0);
@@ -733,11 +733,11 @@ namespace SolriNia.Dialoge
 								}
 							}
 						}
-						erg.set(new Object[] { "FIELD", numKeyVertI1, numKeyHorzI1J, "DLO" }, spanDloKw);
+						erg.set(new Object[] { "FIELD", spanColKw, spanRowKw, "DLO" }, spanDloKw);
 						// The left edge mullion is trimmed only when it is interior and the
 						// neighbour is no taller. The right edge mullion is trimmed when it is the
 						// frame mullion or when the neighbour is at least as tall.
-						int numHMidI = (numKeyVertI1 != 0 && (!numMulLeftI.HasValue || numMulLeftI.Value <= numVrL1)) ? 1 : 0;
+						int numHMidI = (spanColKw != 0 && (!numMulLeftI.HasValue || numMulLeftI.Value <= numVrL1)) ? 1 : 0;
 						int numVSideI = (numMulNbr1O != num && (!numMulRightI.HasValue || numMulRightI.Value < numVrL1)) ? (numHzK1 - 1) : numHzK1;
 						for(int numHMidJ = numHMidI; numHMidJ <= numVSideI; numHMidJ++)
 						{
@@ -745,13 +745,13 @@ namespace SolriNia.Dialoge
 							// Where the transom above this column exists but has no AXIS, the clip
 							// outline is grown over that member, so that the mullion is cut back
 							// to the next transom that is drawn.
-							if(erg.get(new DataKey(new Object[] { "TRANSOM", numKeyVertI1 + numHMidJ, numHoriMaxNbr1 })) != null)
+							if(erg.get(new DataKey(new Object[] { "TRANSOM", spanColKw + numHMidJ, numHoriMaxNbr1 })) != null)
 							{
-								recRight1 = (erg.get(new DataKey(new Object[] { "TRANSOM", numKeyVertI1 + numHMidJ, numHoriMaxNbr1, "AXIS" })) == null);
+								recRight1 = (erg.get(new DataKey(new Object[] { "TRANSOM", spanColKw + numHMidJ, numHoriMaxNbr1, "AXIS" })) == null);
 							}
 							VertexArray mullClipKw = (recRight1 ? apply_offset(spanVlKw, 0.0, 0.0, 0.5 * numSillLa1, 0.0, 0.5 * headZL) : spanVlKw);
 							VertexArray mullAxisKw = new VertexArray();
-							erg.get(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "AXIS" }, ref mullAxisKw);
+							erg.get(new Object[] { "MULLION", spanColKw + numHMidJ, "AXIS" }, ref mullAxisKw);
 							Point3dArray mullAxisKwHits = mullClipKw.intersectWith(mullAxisKw, VertexIntFlag.e);
 							mullAxisKw = Main.gVlSplit(mullAxisKw, mullAxisKwHits);
 							for(int numVlMullsJ = 0; numVlMullsJ < mullAxisKw.len(); numVlMullsJ++)
@@ -761,10 +761,10 @@ namespace SolriNia.Dialoge
 									mullAxisKw.remove(numVlMullsJ--);
 								}
 							}
-							erg.set(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "AXIS" }, mullAxisKw);
+							erg.set(new Object[] { "MULLION", spanColKw + numHMidJ, "AXIS" }, mullAxisKw);
 							Vertex2Array mullVllKw = new Vertex2Array();
 							Vertex2Array mullVllKwDiff = new Vertex2Array();
-							erg.get(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "VLL" }, ref mullVllKw);
+							erg.get(new Object[] { "MULLION", spanColKw + numHMidJ, "VLL" }, ref mullVllKw);
 							for(int numMullsI = 0; numMullsI < mullVllKw.len(); numMullsI++)
 							{
 								VertexArray mullVaKw = mullVllKw.getVertexArray(numMullsI);
@@ -782,7 +782,7 @@ namespace SolriNia.Dialoge
 									mullVllKwDiff.append(mullVaKw);
 								}
 							}
-							erg.set(new Object[] { "MULLION", numKeyVertI1 + numHMidJ, "VLL" }, mullVllKwDiff);
+							erg.set(new Object[] { "MULLION", spanColKw + numHMidJ, "VLL" }, mullVllKwDiff);
 						}
 					}
 					// Internal transoms of a knewall span are cleared with the same rule as for
@@ -793,17 +793,17 @@ namespace SolriNia.Dialoge
 						{
 							for(int numVlO = 0; numVlO < numVrL1 - 1; numVlO++)
 							{
-								if(numKeyHorzI1J + numVlO < sillDivi)
+								if(spanRowKw + numVlO < sillDivi)
 								{
-									erg.set(new Object[] { "TRANSOM", numKeyVertI1 + numHzN, numKeyHorzI1J + numVlO, "IS_TRANSOM" }, 0);
+									erg.set(new Object[] { "TRANSOM", spanColKw + numHzN, spanRowKw + numVlO, "IS_TRANSOM" }, 0);
 								}
 							}
 						}
 					}
 				}
 			}
-			numKey.set("HEADWALL");
-			DataItem headwallDir = obj.get(numKey);
+			dataKey.set("HEADWALL");
+			DataItem headwallDir = obj.get(dataKey);
 			object[] headwallKeys = new object[0];
 			if(headwallDir != null && headwallDir.isDir())
 			{
@@ -815,9 +815,9 @@ namespace SolriNia.Dialoge
 				{
 					continue;
 				}
-				int numKeyVertI2 = (int)headwallKeys[headwallI];
-				numKey.set(headwallKeys[headwallI]);
-				DataItem headwallVertDir = headwallDir.get(numKey);
+				int spanColHw = (int)headwallKeys[headwallI];
+				dataKey.set(headwallKeys[headwallI]);
+				DataItem headwallVertDir = headwallDir.get(dataKey);
 				if(headwallVertDir == null || !headwallVertDir.isDir())
 				{
 					continue;
@@ -830,8 +830,8 @@ namespace SolriNia.Dialoge
 					{
 						continue;
 					}
-					numKey.set(headwallHorzKeys[headwallHorzI]);
-					DataItem headwallCell = headwallVertDir.get(numKey);
+					dataKey.set(headwallHorzKeys[headwallHorzI]);
+					DataItem headwallCell = headwallVertDir.get(dataKey);
 					if(headwallCell == null || !headwallCell.isDir())
 					{
 						continue;
@@ -842,15 +842,15 @@ namespace SolriNia.Dialoge
 					headwallCell.get("VER", ref numVrHw);
 					// A headwall is anchored at the top. Its first row is sillDivi - (VER - 1),
 					// clamped at 0; for example, sillDivi 3 and VER 2 give row 2.
-					int numKeyHorzHw = Math.Max(sillDivi - (numVrHw - 1), 0);
-					int numMulNbrHw = Math.Min(numKeyVertI2 + numHzHw, num);
+					int spanRowHw = Math.Max(sillDivi - (numVrHw - 1), 0);
+					int numMulNbrHw = Math.Min(spanColHw + numHzHw, num);
 					Vertex2Array unionV2a2 = new Vertex2Array();
 					for(int numHzHwI = 0; numHzHwI < numHzHw; numHzHwI++)
 					{
 						for(int numVrHwJ = 0; numVrHwJ < numVrHw; numVrHwJ++)
 						{
 							VertexArray vaTmpHw = new VertexArray();
-							if(erg.get(new Object[] { "FIELD", numKeyVertI2 + numHzHwI, numKeyHorzHw + numVrHwJ, "VL" }, ref vaTmpHw))
+							if(erg.get(new Object[] { "FIELD", spanColHw + numHzHwI, spanRowHw + numVrHwJ, "VL" }, ref vaTmpHw))
 							{
 								if(unionV2a2.len() == 0)
 								{
@@ -865,44 +865,44 @@ namespace SolriNia.Dialoge
 									}
 								}
 							}
-							erg.set(new Object[] { "FIELD", numKeyVertI2 + numHzHwI, numKeyHorzHw + numVrHwJ, "VL" }, null);
-							erg.set(new Object[] { "FIELD", numKeyVertI2 + numHzHwI, numKeyHorzHw + numVrHwJ, "PX" }, null);
-							erg.set(new Object[] { "FIELD", numKeyVertI2 + numHzHwI, numKeyHorzHw + numVrHwJ, "DLO" }, null);
-							erg.set(new Object[] { "FIELD", numKeyVertI2 + numHzHwI, numKeyHorzHw + numVrHwJ, "PANEL" }, null);
+							erg.set(new Object[] { "FIELD", spanColHw + numHzHwI, spanRowHw + numVrHwJ, "VL" }, null);
+							erg.set(new Object[] { "FIELD", spanColHw + numHzHwI, spanRowHw + numVrHwJ, "PX" }, null);
+							erg.set(new Object[] { "FIELD", spanColHw + numHzHwI, spanRowHw + numVrHwJ, "DLO" }, null);
+							erg.set(new Object[] { "FIELD", spanColHw + numHzHwI, spanRowHw + numVrHwJ, "PANEL" }, null);
 						}
 					}
 					if(unionV2a2.len() > 0 && unionV2a2.getVertexArray(0).len() > 0)
 					{
 						VertexArray spanVlHw = unionV2a2.getVertexArray(0);
 						spanVlHw = Main.gVlNormal(spanVlHw);
-						erg.set(new Object[] { "FIELD", numKeyVertI2, numKeyHorzHw, "VL" }, spanVlHw);
-						erg.set(new Object[] { "FIELD", numKeyVertI2, numKeyHorzHw, "PX" }, null);
+						erg.set(new Object[] { "FIELD", spanColHw, spanRowHw, "VL" }, spanVlHw);
+						erg.set(new Object[] { "FIELD", spanColHw, spanRowHw, "PX" }, null);
 						// The headwall's top edge is moved past the head by half the head width,
 						// the inset, the gap and the receptor. The bottom edge is inset by half
 						// the transom below it, or by half the sill in row 0.
 						double numHeadwallY = (haveRightRec ? (0.5 * headZL + headZE) : 0.0);
 						numHeadwallY += gapHeadFrame + recHeadZ;
 						double numSillLaHw = 0.0;
-						if(numKeyHorzHw > 0)
+						if(spanRowHw > 0)
 						{
-							erg.get(new Object[] { "TRANSOM", 0, numKeyHorzHw - 1, "WIDTH" }, ref numSillLaHw);
+							erg.get(new Object[] { "TRANSOM", 0, spanRowHw - 1, "WIDTH" }, ref numSillLaHw);
 						}
 						else
 						{
 							numSillLaHw = sillZL;
 						}
 						double numMulAxisHw1 = 0.0;
-						erg.get(new Object[] { "MULLION", numKeyVertI2, "WIDTH" }, ref numMulAxisHw1);
+						erg.get(new Object[] { "MULLION", spanColHw, "WIDTH" }, ref numMulAxisHw1);
 						double numMulAxisHw2 = 0.0;
 						erg.get(new Object[] { "MULLION", numMulNbrHw, "WIDTH" }, ref numMulAxisHw2);
-						VertexArray spanVlHwPlus = apply_offset(spanVlHw, -0.5 * numSillLaHw, (numMulNbrHw == num) ? (0.5 * numMulAxisHw2 + gapRightFrame + recRightZ) : 0.0, numHeadwallY, (numKeyVertI2 == 0) ? (0.5 * numMulAxisHw1 + gapLeftFrame + recLeftZ) : 0.0, numHeadwallY);
-						VertexArray spanDloHw = apply_offset(spanVlHw, -0.5 * numSillLaHw, (numMulNbrHw == num) ? (0.5 * numMulAxisHw2 + gapRightFrame + recRightZ) : (-0.5 * numMulAxisHw2), numHeadwallY, (numKeyVertI2 == 0) ? (0.5 * numMulAxisHw1 + gapLeftFrame + recLeftZ) : (-0.5 * numMulAxisHw1), numHeadwallY);
+						VertexArray spanVlHwPlus = apply_offset(spanVlHw, -0.5 * numSillLaHw, (numMulNbrHw == num) ? (0.5 * numMulAxisHw2 + gapRightFrame + recRightZ) : 0.0, numHeadwallY, (spanColHw == 0) ? (0.5 * numMulAxisHw1 + gapLeftFrame + recLeftZ) : 0.0, numHeadwallY);
+						VertexArray spanDloHw = apply_offset(spanVlHw, -0.5 * numSillLaHw, (numMulNbrHw == num) ? (0.5 * numMulAxisHw2 + gapRightFrame + recRightZ) : (-0.5 * numMulAxisHw2), numHeadwallY, (spanColHw == 0) ? (0.5 * numMulAxisHw1 + gapLeftFrame + recLeftZ) : (-0.5 * numMulAxisHw1), numHeadwallY);
 						spanVlHw = apply_offset(spanVlHw, -0.5 * numSillLaHw, 0.5 * numMulAxisHw2, numHeadwallY, 0.5 * numMulAxisHw1, numHeadwallY);
 						int? numMulLeftHw = null;
 						int? numMulRightHw = null;
-						if(numKeyVertI2 > 0)
+						if(spanColHw > 0)
 						{
-							int[] cellLeftHw = cpl_front_cell_base(obj, "HEADWALL", numKeyVertI2 - 1, sillDivi);
+							int[] cellLeftHw = cpl_front_cell_base(obj, "HEADWALL", spanColHw - 1, sillDivi);
 							if(cellLeftHw != null && cellLeftHw.Length > 0)
 							{
 								headwallDir.get(new Object[] { cellLeftHw[0], 0, "VER" }, ref numMulLeftHw);
@@ -916,7 +916,7 @@ namespace SolriNia.Dialoge
 						if(numMulLeftHw.HasValue)
 						{
 							Vertex vaMulLeftHw = new Vertex();
-							if(erg.get(new Object[] { "MULLION", numKeyVertI2, "AXIS0" }, ref vaMulLeftHw))
+							if(erg.get(new Object[] { "MULLION", spanColHw, "AXIS0" }, ref vaMulLeftHw))
 							{
 								if(roughHeight > 0.0)
 								{
@@ -934,10 +934,10 @@ namespace SolriNia.Dialoge
 									if(numMulLeftHw.Value < numVrHw && numMulLeftHw.Value <= sillDivi)
 									{
 										Vertex transomLeftHw = new Vertex();
-										if(erg.get(new Object[] { "TRANSOM", numKeyVertI2, sillDivi - numMulLeftHw.Value, "AXIS0" }, ref transomLeftHw))
+										if(erg.get(new Object[] { "TRANSOM", spanColHw, sillDivi - numMulLeftHw.Value, "AXIS0" }, ref transomLeftHw))
 										{
 											double transomLeftWidth = 0.0;
-											erg.get(new Object[] { "TRANSOM", numKeyVertI2, sillDivi - numMulLeftHw.Value, "WIDTH" }, ref transomLeftWidth);
+											erg.get(new Object[] { "TRANSOM", spanColHw, sillDivi - numMulLeftHw.Value, "WIDTH" }, ref transomLeftWidth);
 											transomLeftHw.p1.y += 0.5 * transomLeftWidth;
 											transomLeftHw.p2.y += 0.5 * transomLeftWidth;
 											transomLeftHw.revert();
@@ -987,21 +987,21 @@ namespace SolriNia.Dialoge
 								}
 							}
 						}
-						erg.set(new Object[] { "FIELD", numKeyVertI2, numKeyHorzHw, "DLO" }, spanDloHw);
-						int numHMidHwI = (numKeyVertI2 != 0 && (!numMulLeftHw.HasValue || numMulLeftHw.Value <= numVrHw)) ? 1 : 0;
+						erg.set(new Object[] { "FIELD", spanColHw, spanRowHw, "DLO" }, spanDloHw);
+						int numHMidHwI = (spanColHw != 0 && (!numMulLeftHw.HasValue || numMulLeftHw.Value <= numVrHw)) ? 1 : 0;
 						int numVSideHwI = (numMulNbrHw != num && (!numMulRightHw.HasValue || numMulRightHw.Value < numVrHw)) ? (numHzHw - 1) : numHzHw;
 						for(int numHMidHwJ = numHMidHwI; numHMidHwJ <= numVSideHwI; numHMidHwJ++)
 						{
 							bool isTransomOpen = false;
-							if(erg.get(new DataKey(new Object[] { "TRANSOM", numKeyVertI2 + numHMidHwJ, numKeyHorzHw - 1 })) != null)
+							if(erg.get(new DataKey(new Object[] { "TRANSOM", spanColHw + numHMidHwJ, spanRowHw - 1 })) != null)
 							{
-								isTransomOpen = (erg.get(new DataKey(new Object[] { "TRANSOM", numKeyVertI2 + numHMidHwJ, numKeyHorzHw - 1, "AXIS" })) == null);
+								isTransomOpen = (erg.get(new DataKey(new Object[] { "TRANSOM", spanColHw + numHMidHwJ, spanRowHw - 1, "AXIS" })) == null);
 							}
 							// Where the transom below has no AXIS, the clip outline is grown over
 							// it downward instead.
 							VertexArray mullClipHw = (isTransomOpen ? apply_offset(spanVlHw, 0.5 * numSillLaHw, 0.0, 0.0, 0.0, 0.0) : spanVlHw);
 							VertexArray mullAxisHw = new VertexArray();
-							erg.get(new Object[] { "MULLION", numKeyVertI2 + numHMidHwJ, "AXIS" }, ref mullAxisHw);
+							erg.get(new Object[] { "MULLION", spanColHw + numHMidHwJ, "AXIS" }, ref mullAxisHw);
 							Point3dArray splitHw = mullClipHw.intersectWith(mullAxisHw, VertexIntFlag.e);
 							mullAxisHw = Main.gVlSplit(mullAxisHw, splitHw);
 							for(int mullAxisHwI = 0; mullAxisHwI < mullAxisHw.len(); mullAxisHwI++)
@@ -1011,10 +1011,10 @@ namespace SolriNia.Dialoge
 									mullAxisHw.remove(mullAxisHwI--);
 								}
 							}
-							erg.set(new Object[] { "MULLION", numKeyVertI2 + numHMidHwJ, "AXIS" }, mullAxisHw);
+							erg.set(new Object[] { "MULLION", spanColHw + numHMidHwJ, "AXIS" }, mullAxisHw);
 							Vertex2Array mullVllHw = new Vertex2Array();
 							Vertex2Array mullVllHwDiff = new Vertex2Array();
-							erg.get(new Object[] { "MULLION", numKeyVertI2 + numHMidHwJ, "VLL" }, ref mullVllHw);
+							erg.get(new Object[] { "MULLION", spanColHw + numHMidHwJ, "VLL" }, ref mullVllHw);
 							for(int mullVllHwI = 0; mullVllHwI < mullVllHw.len(); mullVllHwI++)
 							{
 								VertexArray mullVaHw = mullVllHw.getVertexArray(mullVllHwI);
@@ -1032,7 +1032,7 @@ namespace SolriNia.Dialoge
 									mullVllHwDiff.append(mullVaHw);
 								}
 							}
-							erg.set(new Object[] { "MULLION", numKeyVertI2 + numHMidHwJ, "VLL" }, mullVllHwDiff);
+							erg.set(new Object[] { "MULLION", spanColHw + numHMidHwJ, "VLL" }, mullVllHwDiff);
 						}
 					}
 					if(numHzHw != 1 || numVrHw != 1)
@@ -1041,9 +1041,9 @@ namespace SolriNia.Dialoge
 						{
 							for(int numVrHwL = 0; numVrHwL < numVrHw - 1; numVrHwL++)
 							{
-								if(numKeyHorzHw + numVrHwL >= 0)
+								if(spanRowHw + numVrHwL >= 0)
 								{
-									erg.set(new Object[] { "TRANSOM", numKeyVertI2 + numHzHwK, numKeyHorzHw + numVrHwL, "IS_TRANSOM" }, 0);
+									erg.set(new Object[] { "TRANSOM", spanColHw + numHzHwK, spanRowHw + numVrHwL, "IS_TRANSOM" }, 0);
 								}
 							}
 						}
@@ -1054,8 +1054,8 @@ namespace SolriNia.Dialoge
 			// or have their sill pieces switched off.
 			if(haveLeftRec)
 			{
-				ArrayList ayIntList3 = cpl_front_cell_sill_not(obj);
-				if(ayIntList3.Count > 0)
+				ArrayList sillNotCols = cpl_front_cell_sill_not(obj);
+				if(sillNotCols.Count > 0)
 				{
 					if(isDiffSillInset)
 					{
@@ -1079,16 +1079,16 @@ namespace SolriNia.Dialoge
 						{
 							cpl_front_sill_mitre(obj, frameVlSillInset, "LEFT", ref leftMitreLine);
 						}
-						numKey.set("FIELD");
-						DataItem numFieldDir = erg.get(numKey);
-						object[] HeadFieldKeysL = new object[0];
-						if(numFieldDir != null && numFieldDir.isDir())
+						dataKey.set("FIELD");
+						DataItem sillFieldDir = erg.get(dataKey);
+						object[] sillFieldKeys = new object[0];
+						if(sillFieldDir != null && sillFieldDir.isDir())
 						{
-							numFieldDir.getKeyList(ref HeadFieldKeysL);
+							sillFieldDir.getKeyList(ref sillFieldKeys);
 						}
 						// Splits the field columns into runs, and each run becomes one sill piece
 						// between its outer mullions.
-						ArrayList headL2 = cpl_front_cell_segm(HeadFieldKeysL, ayIntList3);
+						ArrayList sillRuns = cpl_front_cell_segm(sillFieldKeys, sillNotCols);
 						Vertex sillAxis0 = new Vertex();
 						double valueHead1 = 0.0;
 						erg.get(new Object[] { "SILL", 0, "AXIS0" }, ref sillAxis0);
@@ -1099,10 +1099,10 @@ namespace SolriNia.Dialoge
 						sillAxis0Plus.offset(0.5 * valueHead1);
 						VertexArray sillAxis = new VertexArray();
 						Vertex2Array sillVll = new Vertex2Array();
-						foreach(int[] headL3 in headL2)
+						foreach(int[] sillRun in sillRuns)
 						{
-							int mullPrev = headL3[0];
-							int mullNext = headL3[headL3.Length - 1] + 1;
+							int mullPrev = sillRun[0];
+							int mullNext = sillRun[sillRun.Length - 1] + 1;
 							bool isExtendLeft = false;
 							bool isExtendRight = false;
 							if(mullPrev > 0)
@@ -1206,33 +1206,33 @@ namespace SolriNia.Dialoge
 								}
 							}
 						}
-						DataItem numSpliceArray = erg.get(new DataKey(new Object[] { "ROUGH", "SPLICE", "SILL" }));
-						object[] numSpliceSpliceL = new object[0];
-						if(numSpliceArray != null && numSpliceArray.isDir())
+						DataItem sillSpliceDir = erg.get(new DataKey(new Object[] { "ROUGH", "SPLICE", "SILL" }));
+						object[] sillSpliceKeys = new object[0];
+						if(sillSpliceDir != null && sillSpliceDir.isDir())
 						{
-							numSpliceArray.getKeyList(ref numSpliceSpliceL);
+							sillSpliceDir.getKeyList(ref sillSpliceKeys);
 						}
 						// Each rough splice that falls strictly inside a piece's x extents splits
 						// both the axis and that piece in two. Only the first such piece is split.
-						for(int numSpliceSpliceLI = 0; numSpliceSpliceLI < numSpliceSpliceL.Length; numSpliceSpliceLI++)
+						for(int sillSpliceI = 0; sillSpliceI < sillSpliceKeys.Length; sillSpliceI++)
 						{
 							Vertex spliceLine = new Vertex();
-							if(!erg.get(new Object[] { "ROUGH", "SPLICE", "SILL", numSpliceSpliceL[numSpliceSpliceLI], "VX" }, ref spliceLine))
+							if(!erg.get(new Object[] { "ROUGH", "SPLICE", "SILL", sillSpliceKeys[sillSpliceI], "VX" }, ref spliceLine))
 							{
 								continue;
 							}
-							for(int numSli1 = 0; numSli1 < sillVll.len(); numSli1++)
+							for(int pieceI = 0; pieceI < sillVll.len(); pieceI++)
 							{
 								Point3d pieceMin = new Point3d();
 								Point3d pieceMax = new Point3d();
-								sillVll.getVertexArray(numSli1).extents(ref pieceMin, ref pieceMax);
+								sillVll.getVertexArray(pieceI).extents(ref pieceMin, ref pieceMax);
 								if(pieceMin.x < spliceLine.p1.x && spliceLine.p1.x < pieceMax.x)
 								{
 									Point3dArray sillSpliceHits = sillAxis.intersectWith(new VertexArray(spliceLine), VertexIntFlag.e);
 									sillAxis = Main.gVlSplit(sillAxis, sillSpliceHits);
-									Vertex2Array pieceToSlice = new Vertex2Array(sillVll.getVertexArray(numSli1));
-									sillVll.setVertexArrayAt(numSli1, Main.gRegionSlice(pieceToSlice, spliceLine.reverse()).getVertexArray(0));
-									sillVll.insertAt(numSli1 + 1, Main.gRegionSlice(pieceToSlice, spliceLine).getVertexArray(0));
+									Vertex2Array pieceToSlice = new Vertex2Array(sillVll.getVertexArray(pieceI));
+									sillVll.setVertexArrayAt(pieceI, Main.gRegionSlice(pieceToSlice, spliceLine.reverse()).getVertexArray(0));
+									sillVll.insertAt(pieceI + 1, Main.gRegionSlice(pieceToSlice, spliceLine).getVertexArray(0));
 									break;
 								}
 							}
@@ -1245,7 +1245,7 @@ namespace SolriNia.Dialoge
 					}
 					else
 					{
-						foreach(int numTransX in ayIntList3)
+						foreach(int numTransX in sillNotCols)
 						{
 							erg.set(new Object[] { "SILL", numTransX, "IS_TRANSOM" }, 0);
 						}
@@ -1254,31 +1254,31 @@ namespace SolriNia.Dialoge
 			}
 			if(haveRightRec)
 			{
-				ArrayList IntList4 = cpl_front_cell_head_not(obj);
-				int[][] cpl_front_cell_head_not_plusX = cpl_front_cell_head_not_plus(obj, erg);
-				if(IntList4.Count > 0 || cpl_front_cell_head_not_plusX.Length > 0)
+				ArrayList headNotCols = cpl_front_cell_head_not(obj);
+				int[][] headNotCells = cpl_front_cell_head_not_plus(obj, erg);
+				if(headNotCols.Count > 0 || headNotCells.Length > 0)
 				{
 					// Headwall columns are added with their bottom row, sillDivi - VER + 1,
 					// clamped at 0. Columns without a headwall use their FIELD base cell.
 					// Duplicates are skipped.
-					foreach(int numX3 in IntList4)
+					foreach(int headNotCol in headNotCols)
 					{
-						int[] numperY1 = null;
-						int[] headDataValueOut2 = cpl_front_cell_base(obj, "HEADWALL", numX3, sillDivi);
-						numperY1 = headDataValueOut2;
-						if(headDataValueOut2 != null && numperY1.Length == 2)
+						int[] addCell = null;
+						int[] headwallBase = cpl_front_cell_base(obj, "HEADWALL", headNotCol, sillDivi);
+						addCell = headwallBase;
+						if(headwallBase != null && addCell.Length == 2)
 						{
 							int headwallVer = 1;
-							obj.lobjGet(new Object[] { "HEADWALL", numperY1[0], 0, "VER" }, ref headwallVer);
-							numperY1[1] = Math.Max(sillDivi - headwallVer + 1, 0);
+							obj.lobjGet(new Object[] { "HEADWALL", addCell[0], 0, "VER" }, ref headwallVer);
+							addCell[1] = Math.Max(sillDivi - headwallVer + 1, 0);
 						}
 						else
 						{
-							numperY1 = cpl_front_cell_base(obj, "FIELD", numX3, sillDivi);
+							addCell = cpl_front_cell_base(obj, "FIELD", headNotCol, sillDivi);
 						}
-						if(numperY1.Length == 2 && !CplArray.Contains(cpl_front_cell_head_not_plusX, numperY1))
+						if(addCell.Length == 2 && !CplArray.Contains(headNotCells, addCell))
 						{
-							cpl_front_cell_head_not_plusX = CplArray.Append(cpl_front_cell_head_not_plusX, numperY1);
+							headNotCells = CplArray.Append(headNotCells, addCell);
 						}
 					}
 					if(isDiffHeadInset)
@@ -1295,14 +1295,14 @@ namespace SolriNia.Dialoge
 						bool tmpLeftMitre = false;
 						cpl_front_head_mitre(obj, frameVlHead, "RIGHT", ref tmpRightMitre, ref rightMitreLineHead);
 						cpl_front_head_mitre(obj, frameVlHead, "LEFT", ref tmpLeftMitre, ref leftMitreLineHead);
-						numKey.set("FIELD");
-						DataItem headValue2 = erg.get(numKey);
-						object[] headKeyL1 = new object[0];
-						if(headValue2 != null && headValue2.isDir())
+						dataKey.set("FIELD");
+						DataItem headFieldDir = erg.get(dataKey);
+						object[] headFieldKeys = new object[0];
+						if(headFieldDir != null && headFieldDir.isDir())
 						{
-							headValue2.getKeyList(ref headKeyL1);
+							headFieldDir.getKeyList(ref headFieldKeys);
 						}
-						ArrayList cpl_front_cell_segmRet = cpl_front_cell_segm(headKeyL1, null);
+						ArrayList headRuns = cpl_front_cell_segm(headFieldKeys, null);
 						Vertex head0Axis0 = new Vertex();
 						VertexArray head0Axis = new VertexArray();
 						double valueHead1L2 = 0.0;
@@ -1313,10 +1313,10 @@ namespace SolriNia.Dialoge
 						Vertex head0AxisPlus = head0Axis.getVertex(0);
 						head0AxisMinu.offset(-0.5 * valueHead1L2);
 						head0AxisPlus.offset(0.5 * valueHead1L2);
-						foreach(int[] intIsWhile in cpl_front_cell_segmRet)
+						foreach(int[] headRun in headRuns)
 						{
-							int intFramePrev = intIsWhile[0];
-							int intFrameNext = intIsWhile[intIsWhile.Length - 1] + 1;
+							int intFramePrev = headRun[0];
+							int intFrameNext = headRun[headRun.Length - 1] + 1;
 							Vertex vaMullPrev1 = new Vertex();
 							Vertex vaMullNext1 = new Vertex();
 							double valueMullPrev1 = 0.0;
@@ -1398,10 +1398,10 @@ namespace SolriNia.Dialoge
 							// For each listed cell, the head outline and the head axis are cut
 							// away by the cell's DLO. The DLO is widened by a mullion width on the
 							// frame sides, and also next to a neighbour that is not itself listed.
-							for(int numCellI = 0; numCellI < cpl_front_cell_head_not_plusX.Length; numCellI++)
+							for(int numCellI = 0; numCellI < headNotCells.Length; numCellI++)
 							{
-								int numCellX = cpl_front_cell_head_not_plusX[numCellI][0];
-								int numCellY = cpl_front_cell_head_not_plusX[numCellI][1];
+								int numCellX = headNotCells[numCellI][0];
+								int numCellY = headNotCells[numCellI][1];
 								VertexArray cellDlo = new VertexArray();
 								if(!(erg.get(new Object[] { "FIELD", numCellX, numCellY, "DLO" }, ref cellDlo) && cellDlo.len() > 0))
 								{
@@ -1433,7 +1433,7 @@ namespace SolriNia.Dialoge
 								}
 								else
 								{
-									bool isNextOpen = (!IntList4.Contains(numCellEndX + 1) ? !CplArray.Contains(cpl_front_cell_head_not_plusX, new int[] { numCellEndX + 1, numCellY }) : false);
+									bool isNextOpen = (!headNotCols.Contains(numCellEndX + 1) ? !CplArray.Contains(headNotCells, new int[] { numCellEndX + 1, numCellY }) : false);
 									if(!isNextOpen)
 									{
 										double numNextMullWidth = 0.0;
@@ -1488,16 +1488,16 @@ namespace SolriNia.Dialoge
 									headAxis = new VertexArray(headAxisNew);
 								}
 							}
-							DataItem DataItemHead = erg.get(new DataKey(new Object[] { "ROUGH", "SPLICE", "HEAD" }));
-							object[] Otypev = new object[0];
-							if(DataItemHead != null && DataItemHead.isDir())
+							DataItem headSpliceDir = erg.get(new DataKey(new Object[] { "ROUGH", "SPLICE", "HEAD" }));
+							object[] headSpliceKeys = new object[0];
+							if(headSpliceDir != null && headSpliceDir.isDir())
 							{
-								DataItemHead.getKeyList(ref Otypev);
+								headSpliceDir.getKeyList(ref headSpliceKeys);
 							}
-							for(int DataItemHeadI = 0; DataItemHeadI < Otypev.Length; DataItemHeadI++)
+							for(int headSpliceI = 0; headSpliceI < headSpliceKeys.Length; headSpliceI++)
 							{
 								Vertex vaRoughSplice = new Vertex();
-								if(!erg.get(new Object[] { "ROUGH", "SPLICE", "HEAD", Otypev[DataItemHeadI], "VX" }, ref vaRoughSplice))
+								if(!erg.get(new Object[] { "ROUGH", "SPLICE", "HEAD", headSpliceKeys[headSpliceI], "VX" }, ref vaRoughSplice))
 								{
 									continue;
 								}
@@ -1540,13 +1540,13 @@ namespace SolriNia.Dialoge
 									headAxis.setEndPoint(endHits.getPt(0));
 								}
 							}
-							// numSelectKey is the same object as numKey, so this set also changes
-							// numKey.
-							DataKey numSelectKey = numKey;
-							numSelectKey.set(new Object[] { "HEAD", 0 });
+							// head0Key is the same object as dataKey, so this set also changes
+							// dataKey.
+							DataKey head0Key = dataKey;
+							head0Key.set(new Object[] { "HEAD", 0 });
 							// Copies HEAD 0 into this run's index, then replaces its geometry. A
 							// run that ends up with neither outline nor axis gets IS_TRANSOM = 0.
-							erg.set(new Object[] { "HEAD", intFramePrev }, erg.get(numSelectKey));
+							erg.set(new Object[] { "HEAD", intFramePrev }, erg.get(head0Key));
 							erg.set(new Object[] { "HEAD", intFramePrev, "AXIS" }, headAxis);
 							erg.set(new Object[] { "HEAD", intFramePrev, "AXIS0" }, vaHeadAxis0);
 							erg.set(new Object[] { "HEAD", intFramePrev, "VLL" }, headVll);
@@ -1562,11 +1562,11 @@ namespace SolriNia.Dialoge
 						// For a head that is not STORE, each listed cell removes its DLO area from
 						// the head pieces above it, and removes the part of the head axis over its
 						// VL. A piece left with nothing gets IS_TRANSOM = 0.
-						for(int numDelX3 = 0; numDelX3 < cpl_front_cell_head_not_plusX.Length; numDelX3++)
+						for(int headNotCellI = 0; headNotCellI < headNotCells.Length; headNotCellI++)
 						{
-							int[] numCellHeadCon4 = cpl_front_cell_head_not_plusX[numDelX3];
-							int numDelX4 = numCellHeadCon4[0];
-							int numDelY4 = numCellHeadCon4[1];
+							int[] headNotCell = headNotCells[headNotCellI];
+							int numDelX4 = headNotCell[0];
+							int numDelY4 = headNotCell[1];
 							int numHor4 = 1;
 							int numVer4 = 1;
 							bool hasFieldHor = obj.lobjGet(new Object[] { "FIELD", numDelX4, numDelY4, "HOR" }, ref numHor4);
