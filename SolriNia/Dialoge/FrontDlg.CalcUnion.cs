@@ -228,13 +228,13 @@ namespace SolriNia.Dialoge
 						// The top edge of the merged cell meets an intermediate transom when its
 						// top row is below sillDivi, and otherwise meets the head. Its width and
 						// glass values are taken from that member.
-						string stringSillX = (numHoriMaxNbr < sillDivi ? "INT" : "HEAD");
-						double numSillLa = 0.0;
-						double numSillGl = 0.0;
-						if(stringSillX == "INT")
+						string topMember = (numHoriMaxNbr < sillDivi ? "INT" : "HEAD");
+						double topWidth = 0.0;
+						double topGlass = 0.0;
+						if(topMember == "INT")
 						{
-							erg.get(new Object[] { "TRANSOM", 0, numHoriMaxNbr, "WIDTH" }, ref numSillLa);
-							erg.get(new Object[] { "TRANSOM", 0, numHoriMaxNbr, "GLASS" }, ref numSillGl);
+							erg.get(new Object[] { "TRANSOM", 0, numHoriMaxNbr, "WIDTH" }, ref topWidth);
+							erg.get(new Object[] { "TRANSOM", 0, numHoriMaxNbr, "GLASS" }, ref topGlass);
 						}
 						else
 						{
@@ -242,50 +242,50 @@ namespace SolriNia.Dialoge
 							// member exists. Otherwise the top member width stays 0.
 							if(isHead && haveRightRec)
 							{
-								numSillLa = headZL;
-								numSillGl = headGl;
+								topWidth = headZL;
+								topGlass = headGl;
 							}
 						}
 						// Only row 0 sits on the sill. Any higher starting row takes its bottom
 						// member from the transom directly below, numHoriNbrBefore.
-						string stringSillY = (spanRow == 0 ? "SILL" : "INT");
-						double numSillX1 = 0.0;
-						double numSillX2 = 0.0;
-						if(stringSillY == "INT")
+						string bottomMember = (spanRow == 0 ? "SILL" : "INT");
+						double bottomWidth = 0.0;
+						double bottomGlass = 0.0;
+						if(bottomMember == "INT")
 						{
-							erg.get(new Object[] { "TRANSOM", 0, numHoriNbrBefore, "WIDTH" }, ref numSillX1);
-							erg.get(new Object[] { "TRANSOM", 0, numHoriNbrBefore, "GLASS" }, ref numSillX2);
+							erg.get(new Object[] { "TRANSOM", 0, numHoriNbrBefore, "WIDTH" }, ref bottomWidth);
+							erg.get(new Object[] { "TRANSOM", 0, numHoriNbrBefore, "GLASS" }, ref bottomGlass);
 						}
 						else
 						{
 							if(isSill && haveLeftRec)
 							{
-								numSillX1 = sillZL;
-								numSillX2 = sillGl;
+								bottomWidth = sillZL;
+								bottomGlass = sillGl;
 							}
 						}
-						double numMulAxis1 = 0.0;
-						double numMulAxis2 = 0.0;
-						double numMulAxis3 = 0.0;
-						double numMulAxis4 = 0.0;
-						erg.get(new Object[] { "MULLION", spanCol, "WIDTH" }, ref numMulAxis1);
-						erg.get(new Object[] { "MULLION", spanCol, "GLASS" }, ref numMulAxis2);
+						double leftMullWidth = 0.0;
+						double leftMullGlass = 0.0;
+						double rightMullWidth = 0.0;
+						double rightMullGlass = 0.0;
+						erg.get(new Object[] { "MULLION", spanCol, "WIDTH" }, ref leftMullWidth);
+						erg.get(new Object[] { "MULLION", spanCol, "GLASS" }, ref leftMullGlass);
 						// numMulNbr is the mullion on the right edge of the span, while
 						// spanCol is the one on the left edge.
-						erg.get(new Object[] { "MULLION", numMulNbr, "WIDTH" }, ref numMulAxis3);
-						erg.get(new Object[] { "MULLION", numMulNbr, "GLASS" }, ref numMulAxis4);
+						erg.get(new Object[] { "MULLION", numMulNbr, "WIDTH" }, ref rightMullWidth);
+						erg.get(new Object[] { "MULLION", numMulNbr, "GLASS" }, ref rightMullGlass);
 						// A null value here means the edge meets a member, and the offset falls
 						// back to half that member's width. 0.0 means there is no member on that
 						// side, so no offset is applied. The sill value is set only for row 0; a
 						// sill cell that is not flagged IS_SILL is offset by half the sill width
 						// plus the sill inset.
-						double? isLeftRecZ = new Nullable<double>();
-						double? isYRightIni = new Nullable<double>();
+						double? sillOffset = new Nullable<double>();
+						double? headOffset = new Nullable<double>();
 						if(spanRow == 0)
 						{
 							if(!haveLeftRec)
 							{
-								isLeftRecZ = new Nullable<double>(0.0);
+								sillOffset = new Nullable<double>(0.0);
 							}
 							else
 							{
@@ -293,7 +293,7 @@ namespace SolriNia.Dialoge
 								{
 									// For example, a sill width of 50 with an inset of 10 gives
 									// 0.5 * 50 + 10 = 35.
-									isLeftRecZ = new Nullable<double>(0.5 * sillZL + sillZE);
+									sillOffset = new Nullable<double>(0.5 * sillZL + sillZE);
 								}
 							}
 						}
@@ -302,21 +302,21 @@ namespace SolriNia.Dialoge
 						// it is used whenever it is set.
 						if(!haveRightRec)
 						{
-							isYRightIni = new Nullable<double>(0.0);
+							headOffset = new Nullable<double>(0.0);
 						}
 						else
 						{
 							if(!isHead)
 							{
-								isYRightIni = new Nullable<double>(0.5 * headZL + headZE);
+								headOffset = new Nullable<double>(0.5 * headZL + headZE);
 							}
 						}
 						// The bottom and top edges are pushed out by half a member instead of
 						// being pulled in when the transom is continuous. They are also pushed out
 						// for a multi-column span sitting on a non-STORE sill or head with no
 						// inset, because that member is rejoined across the span further down.
-						bool isLeftRectPlus = (isTransomCont || (spanRow == 0 && numHz > 1 && haveLeftRec && isSill && !isDiffSillInset && sillZE == 0.0));
-						bool isYRectPlus = (isTransomCont || (numHoriMaxNbr >= sillDivi && numHz > 1 && haveRightRec && isHead && !isDiffHeadInset && headZE == 0.0));
+						bool isBottomPlus = (isTransomCont || (spanRow == 0 && numHz > 1 && haveLeftRec && isSill && !isDiffSillInset && sillZE == 0.0));
+						bool isTopPlus = (isTransomCont || (numHoriMaxNbr >= sillDivi && numHz > 1 && haveRightRec && isHead && !isDiffHeadInset && headZE == 0.0));
 						double sillRecDeduction = 0.0;
 						double headRecDeduction = 0.0;
 						// The receptor deduction is added only on frame edges that have no sill or
@@ -331,14 +331,14 @@ namespace SolriNia.Dialoge
 						}
 						// spanVlPlus is the outline enlarged over the bottom and top members. It
 						// is used further down to cut the interior mullion outlines of the span.
-						VertexArray spanVlPlus = apply_offset(spanVl, (isLeftRecZ.HasValue ? isLeftRecZ.Value : (isLeftRectPlus ? 0.5 * numSillX1 : -0.5 * numSillX1)) + sillRecDeduction, 0.0, ((numHoriMaxNbr >= sillDivi && isYRightIni.HasValue) ? isYRightIni.Value : (isYRectPlus ? 0.5 * numSillLa : -0.5 * numSillLa)) + headRecDeduction, 0.0, (isYRightIni.HasValue ? isYRightIni.Value : (isYRectPlus ? 0.5 * headZL : -0.5 * headZL)) + headRecDeduction);
+						VertexArray spanVlPlus = apply_offset(spanVl, (sillOffset.HasValue ? sillOffset.Value : (isBottomPlus ? 0.5 * bottomWidth : -0.5 * bottomWidth)) + sillRecDeduction, 0.0, ((numHoriMaxNbr >= sillDivi && headOffset.HasValue) ? headOffset.Value : (isTopPlus ? 0.5 * topWidth : -0.5 * topWidth)) + headRecDeduction, 0.0, (headOffset.HasValue ? headOffset.Value : (isTopPlus ? 0.5 * headZL : -0.5 * headZL)) + headRecDeduction);
 						// The DLO is inset by half the member width on all four sides. The right
-						// side uses the right-edge mullion (numMulAxis3) and the left side uses
-						// the left one (numMulAxis1).
-						VertexArray spanDlo = apply_offset(spanVl, (isLeftRecZ.HasValue ? isLeftRecZ.Value : -0.5 * numSillX1) + sillRecDeduction, -0.5 * numMulAxis3, (numHoriMaxNbr >= sillDivi ? (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headZL) : -0.5 * numSillLa) + headRecDeduction, -0.5 * numMulAxis1, (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headZL) + headRecDeduction);
+						// side uses the right-edge mullion (rightMullWidth) and the left side uses
+						// the left one (leftMullWidth).
+						VertexArray spanDlo = apply_offset(spanVl, (sillOffset.HasValue ? sillOffset.Value : -0.5 * bottomWidth) + sillRecDeduction, -0.5 * rightMullWidth, (numHoriMaxNbr >= sillDivi ? (headOffset.HasValue ? headOffset.Value : -0.5 * headZL) : -0.5 * topWidth) + headRecDeduction, -0.5 * leftMullWidth, (headOffset.HasValue ? headOffset.Value : -0.5 * headZL) + headRecDeduction);
 						// PANEL uses the same edge rules as the DLO, but with the members' GLASS
 						// values instead of WIDTH.
-						VertexArray spanPanel = apply_offset(spanVl, (isLeftRecZ.HasValue ? isLeftRecZ.Value : -0.5 * numSillX2) + sillRecDeduction, -0.5 * numMulAxis4, (numHoriMaxNbr >= sillDivi ? (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headGl) : -0.5 * numSillGl) + headRecDeduction, -0.5 * numMulAxis2, (isYRightIni.HasValue ? isYRightIni.Value : -0.5 * headGl) + headRecDeduction);
+						VertexArray spanPanel = apply_offset(spanVl, (sillOffset.HasValue ? sillOffset.Value : -0.5 * bottomGlass) + sillRecDeduction, -0.5 * rightMullGlass, (numHoriMaxNbr >= sillDivi ? (headOffset.HasValue ? headOffset.Value : -0.5 * headGl) : -0.5 * topGlass) + headRecDeduction, -0.5 * leftMullGlass, (headOffset.HasValue ? headOffset.Value : -0.5 * headGl) + headRecDeduction);
 						erg.set(new Object[] { "FIELD", spanCol, spanRow, "DLO" }, spanDlo);
 						erg.set(new Object[] { "FIELD", spanCol, spanRow, "PANEL" }, spanPanel);
 						Point3d panelCentroid = new Point3d();
@@ -354,47 +354,47 @@ namespace SolriNia.Dialoge
 						// spanVl becomes the outline used to clip the inner mullions. It is
 						// enlarged on the bottom and top edges only where those members run
 						// continuously, and is left on the axis otherwise.
-						spanVl = apply_offset(spanVl, isLeftRecZ.HasValue ? isLeftRecZ.Value : (isLeftRectPlus ? 0.0 : -0.5 * numSillX1), 0.0, (numHoriMaxNbr >= sillDivi && isYRightIni.HasValue) ? isYRightIni.Value : (isYRectPlus ? 0.0 : -0.5 * numSillLa), 0.0, isYRightIni.HasValue ? isYRightIni.Value : 0.0);
+						spanVl = apply_offset(spanVl, sillOffset.HasValue ? sillOffset.Value : (isBottomPlus ? 0.0 : -0.5 * bottomWidth), 0.0, (numHoriMaxNbr >= sillDivi && headOffset.HasValue) ? headOffset.Value : (isTopPlus ? 0.0 : -0.5 * topWidth), 0.0, headOffset.HasValue ? headOffset.Value : 0.0);
 						// For a continuous transom across several columns, the transom pieces
 						// below and above the span are joined. A STORE sill or head is left out
 						// because it is rebuilt separately further down.
 						if(isTransomCont && numHz > 1)
 						{
-							if(stringSillY != "SILL" || !isDiffSillInset)
+							if(bottomMember != "SILL" || !isDiffSillInset)
 							{
-								cpl_front_calc_transom_union(ref erg, stringSillY, numHoriNbrBefore, spanCol, numHz);
+								cpl_front_calc_transom_union(ref erg, bottomMember, numHoriNbrBefore, spanCol, numHz);
 							}
-							if(stringSillX != "HEAD" || !isDiffHeadInset)
+							if(topMember != "HEAD" || !isDiffHeadInset)
 							{
-								cpl_front_calc_transom_union(ref erg, stringSillX, numHoriMaxNbr, spanCol, numHz);
+								cpl_front_calc_transom_union(ref erg, topMember, numHoriMaxNbr, spanCol, numHz);
 							}
 						}
 						// Handles the mullions inside the span, that is indices 1 to numHz - 1.
 						// Edge mullions are not touched here.
-						for(int numVertsJ = 1; numVertsJ < numHz; numVertsJ++)
+						for(int mullOffset = 1; mullOffset < numHz; mullOffset++)
 						{
-							bool isMullion = false;
+							bool isMullionAbove = false;
 							// Looks up the cell above the span in that column. If that cell covers
 							// the mullion and its IS_TRANSOM_CONT differs from this cell's, the
 							// mullion keeps running above the span, and the clip outline is grown
 							// over the top member so the mullion is cut back to that member.
-							int[] aboveCell = cpl_front_cell_base(obj, "FIELD", spanCol + numVertsJ - 1, numHoriMaxNbr + 1);
+							int[] aboveCell = cpl_front_cell_base(obj, "FIELD", spanCol + mullOffset - 1, numHoriMaxNbr + 1);
 							if(aboveCell != null && aboveCell.Length == 2)
 							{
-								int mulHz = 1;
-								bool mulArr0 = obj.lobjGet(new Object[] { "FIELD", aboveCell[0], aboveCell[1], "HOR" }, ref mulHz);
-								if(mulArr0)
+								int aboveHor = 1;
+								bool hasAboveHor = obj.lobjGet(new Object[] { "FIELD", aboveCell[0], aboveCell[1], "HOR" }, ref aboveHor);
+								if(hasAboveHor)
 								{
-									if(aboveCell[0] + mulHz - 1 >= spanCol + numVertsJ)
+									if(aboveCell[0] + aboveHor - 1 >= spanCol + mullOffset)
 									{
-										bool recLeftMinu = (!obj.lobjGet(new Object[] { "FIELD", aboveCell[0], aboveCell[1], "IS_TRANSOM_CONT" }, ref transomCont) || transomCont != 0);
-										isMullion = ((isTransomCont && !recLeftMinu) || (!isTransomCont && recLeftMinu));
+										bool isAboveTransomCont = (!obj.lobjGet(new Object[] { "FIELD", aboveCell[0], aboveCell[1], "IS_TRANSOM_CONT" }, ref transomCont) || transomCont != 0);
+										isMullionAbove = ((isTransomCont && !isAboveTransomCont) || (!isTransomCont && isAboveTransomCont));
 									}
 								}
 							}
-							VertexArray mullClipVl = (isMullion ? apply_offset(spanVl, 0.0, 0.0, 0.5 * numSillLa, 0.0, 0.5 * headZL) : spanVl);
+							VertexArray mullClipVl = (isMullionAbove ? apply_offset(spanVl, 0.0, 0.0, 0.5 * topWidth, 0.0, 0.5 * headZL) : spanVl);
 							VertexArray mullAxis = new VertexArray();
-							erg.get(new Object[] { "MULLION", spanCol + numVertsJ, "AXIS" }, ref mullAxis);
+							erg.get(new Object[] { "MULLION", spanCol + mullOffset, "AXIS" }, ref mullAxis);
 							Point3dArray mullAxisHits = mullClipVl.intersectWith(mullAxis, VertexIntFlag.e);
 							if(mullAxisHits.len() > 0)
 							{
@@ -413,10 +413,10 @@ namespace SolriNia.Dialoge
 								}
 								if(numHoriMaxNbr >= sillDivi && (!haveRightRec || isDiffHeadInset || !(headZE > 0.0)))
 								{
-									int numSetVer1 = mullAxis.len() - 1;
-									Vertex mullLastSeg = mullAxis.getVertex(numSetVer1);
+									int lastSegI = mullAxis.len() - 1;
+									Vertex mullLastSeg = mullAxis.getVertex(lastSegI);
 									mullLastSeg.setEndPoint(mullAxisHits.getPt(mullAxisHits.len() - 1));
-									mullAxis.setVertexAt(numSetVer1, mullLastSeg);
+									mullAxis.setVertexAt(lastSegI, mullLastSeg);
 								}
 							}
 							mullAxis = Main.gVlSplit(mullAxis, mullAxisHits);
@@ -430,10 +430,10 @@ namespace SolriNia.Dialoge
 									mullAxis.remove(numAxisI--);
 								}
 							}
-							erg.set(new Object[] { "MULLION", spanCol + numVertsJ, "AXIS" }, mullAxis);
+							erg.set(new Object[] { "MULLION", spanCol + mullOffset, "AXIS" }, mullAxis);
 							Vertex2Array mulVla = new Vertex2Array();
 							Vertex2Array mulVlaDiff = new Vertex2Array();
-							erg.get(new Object[] { "MULLION", spanCol + numVertsJ, "VLL" }, ref mulVla);
+							erg.get(new Object[] { "MULLION", spanCol + mullOffset, "VLL" }, ref mulVla);
 							for(int numAxisI = 0; numAxisI < mulVla.len(); numAxisI++)
 							{
 								VertexArray mulVlaAtI = mulVla.getVertexArray(numAxisI);
@@ -453,7 +453,7 @@ namespace SolriNia.Dialoge
 									mulVlaDiff.append(mulVlaAtI);
 								}
 							}
-							erg.set(new Object[] { "MULLION", spanCol + numVertsJ, "VLL" }, mulVlaDiff);
+							erg.set(new Object[] { "MULLION", spanCol + mullOffset, "VLL" }, mulVlaDiff);
 						}
 						// For extended cells in row 0, the two edge mullions (offsets 0 and numHz)
 						// are pulled down to the frame's first edge. With IS_EXTEND_FULL that edge
@@ -467,13 +467,13 @@ namespace SolriNia.Dialoge
 							{
 								frameFirstSeg.p1.y = (frameFirstSeg.p2.y = gapSillFrame);
 							}
-							int[] numX2I = new int[] { 0, numHz };
-							for(int numX2I2I = 0; numX2I2I < numX2I.Length; numX2I2I++)
+							int[] edgeOffsets = new int[] { 0, numHz };
+							for(int edgeOffsetI = 0; edgeOffsetI < edgeOffsets.Length; edgeOffsetI++)
 							{
-								int numX2IJ = numX2I[numX2I2I];
+								int edgeOffset = edgeOffsets[edgeOffsetI];
 								VertexArray edgeMullAxis = new VertexArray();
 								Point3d frameHit = new Point3d();
-								if(erg.get(new Object[] { "MULLION", spanCol + numX2IJ, "AXIS" }, ref edgeMullAxis) && edgeMullAxis.len() > 0)
+								if(erg.get(new Object[] { "MULLION", spanCol + edgeOffset, "AXIS" }, ref edgeMullAxis) && edgeMullAxis.len() > 0)
 								{
 									Vertex edgeMullSeg = edgeMullAxis.getVertex(0);
 									// An edge mullion whose first segment does not meet the frame
@@ -484,10 +484,10 @@ namespace SolriNia.Dialoge
 									}
 									edgeMullSeg.setStartPoint(frameHit);
 									edgeMullAxis.setVertexAt(0, edgeMullSeg);
-									erg.set(new Object[] { "MULLION", spanCol + numX2IJ, "AXIS" }, edgeMullAxis);
+									erg.set(new Object[] { "MULLION", spanCol + edgeOffset, "AXIS" }, edgeMullAxis);
 								}
 								Vertex2Array frameMulVll = new Vertex2Array();
-								if(erg.get(new Object[] { "MULLION", spanCol + numX2IJ, "VLL" }, ref frameMulVll) && frameMulVll.len() > 0)
+								if(erg.get(new Object[] { "MULLION", spanCol + edgeOffset, "VLL" }, ref frameMulVll) && frameMulVll.len() > 0)
 								{
 									Point3d extendEnd = new Point3d(frameHit);
 									// The edge mullion outline is extended downward by sill width
@@ -500,7 +500,7 @@ namespace SolriNia.Dialoge
 										extendEnd.y += recSillZ;
 									}
 									Vertex extendSeg = new Vertex(frameHit, extendEnd);
-									VertexArray extendVl = Main.gVlThick(new VertexArray(extendSeg), numX2IJ == 0 ? numMulAxis1 : numMulAxis3).getVertexArray(0);
+									VertexArray extendVl = Main.gVlThick(new VertexArray(extendSeg), edgeOffset == 0 ? leftMullWidth : rightMullWidth).getVertexArray(0);
 									for(int numI = 0; numI < frameMulVll.len(); numI++)
 									{
 										VertexArray edgeMullVl = frameMulVll.getVertexArray(numI);
@@ -513,7 +513,7 @@ namespace SolriNia.Dialoge
 											}
 										}
 									}
-									erg.set(new Object[] { "MULLION", spanCol + numX2IJ, "VLL" }, frameMulVll);
+									erg.set(new Object[] { "MULLION", spanCol + edgeOffset, "VLL" }, frameMulVll);
 								}
 							}
 						}
@@ -627,31 +627,31 @@ namespace SolriNia.Dialoge
 						spanVlKw = Main.gVlNormal(spanVlKw);
 						erg.set(new Object[] { "FIELD", spanColKw, spanRowKw, "VL" }, spanVlKw);
 						erg.set(new Object[] { "FIELD", spanColKw, spanRowKw, "PX" }, null);
-						double numSillLa1 = 0.0;
+						double topWidthKw = 0.0;
 						if(numHoriMaxNbr1 < sillDivi)
 						{
-							erg.get(new Object[] { "TRANSOM", 0, numHoriMaxNbr1, "WIDTH" }, ref numSillLa1);
+							erg.get(new Object[] { "TRANSOM", 0, numHoriMaxNbr1, "WIDTH" }, ref topWidthKw);
 						}
 						else
 						{
-							numSillLa1 = headZL;
+							topWidthKw = headZL;
 						}
 						// For example, sill width 50, inset 10, gap 5 and receptor 3 give 25 + 10
 						// + 5 + 3 = 43.
 						double numKnewallY = (haveLeftRec ? (0.5 * sillZL + sillZE) : 0.0);
 						numKnewallY += gapSillFrame + recSillZ;
-						double numMulAxis12 = 0.0;
-						erg.get(new Object[] { "MULLION", spanColKw, "WIDTH" }, ref numMulAxis12);
-						double numMulAxis31 = 0.0;
-						erg.get(new Object[] { "MULLION", numMulNbr1O, "WIDTH" }, ref numMulAxis31);
+						double leftMullWidthKw = 0.0;
+						erg.get(new Object[] { "MULLION", spanColKw, "WIDTH" }, ref leftMullWidthKw);
+						double rightMullWidthKw = 0.0;
+						erg.get(new Object[] { "MULLION", numMulNbr1O, "WIDTH" }, ref rightMullWidthKw);
 						// spanVlKwPlus is open at interior mullions (offset 0), while spanDloKw is inset
 						// by half a mullion there. On the frame sides both are pushed out by the
 						// mullion, the gap and the receptor.
-						VertexArray spanVlKwPlus = apply_offset(spanVlKw, numKnewallY, (numMulNbr1O == num) ? (0.5 * numMulAxis31 + gapRightFrame + recRightZ) : 0.0, -0.5 * numSillLa1, (spanColKw == 0) ? (0.5 * numMulAxis12 + gapLeftFrame + recLeftZ) : 0.0, -0.5 * headZL);
-						VertexArray spanDloKw = apply_offset(spanVlKw, numKnewallY, (numMulNbr1O == num) ? (0.5 * numMulAxis31 + gapRightFrame + recRightZ) : (-0.5 * numMulAxis31), -0.5 * numSillLa1, (spanColKw == 0) ? (0.5 * numMulAxis12 + gapLeftFrame + recLeftZ) : (-0.5 * numMulAxis12), -0.5 * headZL);
-						spanVlKw = apply_offset(spanVlKw, numKnewallY, 0.5 * numMulAxis31, -0.5 * numSillLa1, 0.5 * numMulAxis12, -0.5 * headZL);
-						int? numMulLeftI = null;
-						int? numMulRightI = null;
+						VertexArray spanVlKwPlus = apply_offset(spanVlKw, numKnewallY, (numMulNbr1O == num) ? (0.5 * rightMullWidthKw + gapRightFrame + recRightZ) : 0.0, -0.5 * topWidthKw, (spanColKw == 0) ? (0.5 * leftMullWidthKw + gapLeftFrame + recLeftZ) : 0.0, -0.5 * headZL);
+						VertexArray spanDloKw = apply_offset(spanVlKw, numKnewallY, (numMulNbr1O == num) ? (0.5 * rightMullWidthKw + gapRightFrame + recRightZ) : (-0.5 * rightMullWidthKw), -0.5 * topWidthKw, (spanColKw == 0) ? (0.5 * leftMullWidthKw + gapLeftFrame + recLeftZ) : (-0.5 * leftMullWidthKw), -0.5 * headZL);
+						spanVlKw = apply_offset(spanVlKw, numKnewallY, 0.5 * rightMullWidthKw, -0.5 * topWidthKw, 0.5 * leftMullWidthKw, -0.5 * headZL);
+						int? leftVerKw = null;
+						int? rightVerKw = null;
 						// The VER of the neighbouring knewall on the left, and of the knewall that
 						// starts at the right edge mullion, decide whether the piece of mullion
 						// between the two is given to this DLO.
@@ -660,11 +660,11 @@ namespace SolriNia.Dialoge
 							int[] cellLeftKw = cpl_front_cell_base(obj, "KNEWALL", spanColKw - 1, 0);
 							if(cellLeftKw != null && cellLeftKw.Length > 0)
 							{
-								knewallDir.get(new Object[] { cellLeftKw[0], 0, "VER" }, ref numMulLeftI);
+								knewallDir.get(new Object[] { cellLeftKw[0], 0, "VER" }, ref leftVerKw);
 							}
 						}
-						knewallDir.get(new Object[] { numMulNbr1O, 0, "VER" }, ref numMulRightI);
-						if(numMulLeftI.HasValue)
+						knewallDir.get(new Object[] { numMulNbr1O, 0, "VER" }, ref rightVerKw);
+						if(leftVerKw.HasValue)
 						{
 							Vertex vaMulLeft = new Vertex();
 							if(erg.get(new Object[] { "MULLION", spanColKw, "AXIS0" }, ref vaMulLeft))
@@ -673,7 +673,7 @@ namespace SolriNia.Dialoge
 								// overlap with spanVlKwPlus gives the strip of mullion next to the
 								// knewall.
 								vaMulLeft.p1.y = 0.0;
-								Vertex2Array thickLeftKw = Main.gVlThick(new VertexArray(vaMulLeft), numMulAxis12);
+								Vertex2Array thickLeftKw = Main.gVlThick(new VertexArray(vaMulLeft), leftMullWidthKw);
 								Vertex3Array sectLeftKw = new Vertex3Array();
 								if(Main.gRegionSect(thickLeftKw, new Vertex2Array(spanVlKwPlus), ref sectLeftKw) && sectLeftKw.len() > 0)
 								{
@@ -682,15 +682,15 @@ namespace SolriNia.Dialoge
 									// cut at the underside of the neighbour's top transom. The
 									// transom axis is shifted down by half the transom width for
 									// this cut.
-									if(numMulLeftI.Value < numVrL1)
+									if(leftVerKw.Value < numVrL1)
 									{
 										Vertex transomLeftKw = new Vertex();
-										if(erg.get(new Object[] { "TRANSOM", spanColKw, numMulLeftI.Value - 1, "AXIS0" }, ref transomLeftKw))
+										if(erg.get(new Object[] { "TRANSOM", spanColKw, leftVerKw.Value - 1, "AXIS0" }, ref transomLeftKw))
 										{
-											double valueMulLeft = 0.0;
-											erg.get(new Object[] { "TRANSOM", spanColKw, numMulLeftI.Value - 1, "WIDTH" }, ref valueMulLeft);
-											transomLeftKw.p1.y -= 0.5 * valueMulLeft;
-											transomLeftKw.p2.y -= 0.5 * valueMulLeft;
+											double transomLeftWidthKw = 0.0;
+											erg.get(new Object[] { "TRANSOM", spanColKw, leftVerKw.Value - 1, "WIDTH" }, ref transomLeftWidthKw);
+											transomLeftKw.p1.y -= 0.5 * transomLeftWidthKw;
+											transomLeftKw.p2.y -= 0.5 * transomLeftWidthKw;
 											partLeftKw = Main.gRegionSlice(sectLeftKw.getVertex2Array(0), transomLeftKw).getVertexArray(0);
 										}
 									}
@@ -702,26 +702,26 @@ namespace SolriNia.Dialoge
 								}
 							}
 						}
-						if(numMulRightI.HasValue)
+						if(rightVerKw.HasValue)
 						{
 							Vertex vaMulRight = new Vertex();
 							if(erg.get(new Object[] { "MULLION", numMulNbr1O, "AXIS0" }, ref vaMulRight))
 							{
 								vaMulRight.p1.y = 0.0;
-								Vertex2Array thickRightKw = Main.gVlThick(new VertexArray(vaMulRight), numMulAxis31);
+								Vertex2Array thickRightKw = Main.gVlThick(new VertexArray(vaMulRight), rightMullWidthKw);
 								Vertex3Array sectRightKw = new Vertex3Array();
 								if(Main.gRegionSect(thickRightKw, new Vertex2Array(spanVlKwPlus), ref sectRightKw) && sectRightKw.len() > 0)
 								{
 									VertexArray partRightKw = sectRightKw.getVertex2Array(0).getVertexArray(0);
-									if(numMulRightI.Value < numVrL1)
+									if(rightVerKw.Value < numVrL1)
 									{
 										Vertex transomRightKw = new Vertex();
-										if(erg.get(new Object[] { "TRANSOM", numMulNbr1O - 1, numMulRightI.Value - 1, "AXIS0" }, ref transomRightKw))
+										if(erg.get(new Object[] { "TRANSOM", numMulNbr1O - 1, rightVerKw.Value - 1, "AXIS0" }, ref transomRightKw))
 										{
-											double tmpF = 0.0;
-											erg.get(new Object[] { "TRANSOM", numMulNbr1O - 1, numMulRightI.Value - 1, "WIDTH" }, ref tmpF);
-											transomRightKw.p1.y -= 0.5 * tmpF;
-											transomRightKw.p2.y -= 0.5 * tmpF;
+											double transomRightWidthKw = 0.0;
+											erg.get(new Object[] { "TRANSOM", numMulNbr1O - 1, rightVerKw.Value - 1, "WIDTH" }, ref transomRightWidthKw);
+											transomRightKw.p1.y -= 0.5 * transomRightWidthKw;
+											transomRightKw.p2.y -= 0.5 * transomRightWidthKw;
 											partRightKw = Main.gRegionSlice(sectRightKw.getVertex2Array(0), transomRightKw).getVertexArray(0);
 										}
 									}
@@ -737,44 +737,44 @@ namespace SolriNia.Dialoge
 						// The left edge mullion is trimmed only when it is interior and the
 						// neighbour is no taller. The right edge mullion is trimmed when it is the
 						// frame mullion or when the neighbour is at least as tall.
-						int numHMidI = (spanColKw != 0 && (!numMulLeftI.HasValue || numMulLeftI.Value <= numVrL1)) ? 1 : 0;
-						int numVSideI = (numMulNbr1O != num && (!numMulRightI.HasValue || numMulRightI.Value < numVrL1)) ? (numHzK1 - 1) : numHzK1;
-						for(int numHMidJ = numHMidI; numHMidJ <= numVSideI; numHMidJ++)
+						int firstMullOffsetKw = (spanColKw != 0 && (!leftVerKw.HasValue || leftVerKw.Value <= numVrL1)) ? 1 : 0;
+						int lastMullOffsetKw = (numMulNbr1O != num && (!rightVerKw.HasValue || rightVerKw.Value < numVrL1)) ? (numHzK1 - 1) : numHzK1;
+						for(int mullOffsetKw = firstMullOffsetKw; mullOffsetKw <= lastMullOffsetKw; mullOffsetKw++)
 						{
-							bool recRight1 = false;
+							bool isTransomOpenKw = false;
 							// Where the transom above this column exists but has no AXIS, the clip
 							// outline is grown over that member, so that the mullion is cut back
 							// to the next transom that is drawn.
-							if(erg.get(new DataKey(new Object[] { "TRANSOM", spanColKw + numHMidJ, numHoriMaxNbr1 })) != null)
+							if(erg.get(new DataKey(new Object[] { "TRANSOM", spanColKw + mullOffsetKw, numHoriMaxNbr1 })) != null)
 							{
-								recRight1 = (erg.get(new DataKey(new Object[] { "TRANSOM", spanColKw + numHMidJ, numHoriMaxNbr1, "AXIS" })) == null);
+								isTransomOpenKw = (erg.get(new DataKey(new Object[] { "TRANSOM", spanColKw + mullOffsetKw, numHoriMaxNbr1, "AXIS" })) == null);
 							}
-							VertexArray mullClipKw = (recRight1 ? apply_offset(spanVlKw, 0.0, 0.0, 0.5 * numSillLa1, 0.0, 0.5 * headZL) : spanVlKw);
+							VertexArray mullClipKw = (isTransomOpenKw ? apply_offset(spanVlKw, 0.0, 0.0, 0.5 * topWidthKw, 0.0, 0.5 * headZL) : spanVlKw);
 							VertexArray mullAxisKw = new VertexArray();
-							erg.get(new Object[] { "MULLION", spanColKw + numHMidJ, "AXIS" }, ref mullAxisKw);
+							erg.get(new Object[] { "MULLION", spanColKw + mullOffsetKw, "AXIS" }, ref mullAxisKw);
 							Point3dArray mullAxisKwHits = mullClipKw.intersectWith(mullAxisKw, VertexIntFlag.e);
 							mullAxisKw = Main.gVlSplit(mullAxisKw, mullAxisKwHits);
-							for(int numVlMullsJ = 0; numVlMullsJ < mullAxisKw.len(); numVlMullsJ++)
+							for(int mullAxisKwI = 0; mullAxisKwI < mullAxisKw.len(); mullAxisKwI++)
 							{
-								if(Main.gVlPtInside(mullClipKw, mullAxisKw.getVertex(numVlMullsJ).mid()))
+								if(Main.gVlPtInside(mullClipKw, mullAxisKw.getVertex(mullAxisKwI).mid()))
 								{
-									mullAxisKw.remove(numVlMullsJ--);
+									mullAxisKw.remove(mullAxisKwI--);
 								}
 							}
-							erg.set(new Object[] { "MULLION", spanColKw + numHMidJ, "AXIS" }, mullAxisKw);
+							erg.set(new Object[] { "MULLION", spanColKw + mullOffsetKw, "AXIS" }, mullAxisKw);
 							Vertex2Array mullVllKw = new Vertex2Array();
 							Vertex2Array mullVllKwDiff = new Vertex2Array();
-							erg.get(new Object[] { "MULLION", spanColKw + numHMidJ, "VLL" }, ref mullVllKw);
-							for(int numMullsI = 0; numMullsI < mullVllKw.len(); numMullsI++)
+							erg.get(new Object[] { "MULLION", spanColKw + mullOffsetKw, "VLL" }, ref mullVllKw);
+							for(int mullVllKwI = 0; mullVllKwI < mullVllKw.len(); mullVllKwI++)
 							{
-								VertexArray mullVaKw = mullVllKw.getVertexArray(numMullsI);
+								VertexArray mullVaKw = mullVllKw.getVertexArray(mullVllKwI);
 								if(mullVaKw.intersectWith(mullClipKw, VertexIntFlag.e).len() > 0 || Main.gVlPtInside(mullClipKw, mullVaKw.getVertex(0).p1))
 								{
 									Vertex3Array mullDiffKw = new Vertex3Array();
 									Main.gRegionDiff(new Vertex2Array(mullVaKw), new Vertex2Array(mullClipKw), ref mullDiffKw);
-									for(int numMullsIk = 0; numMullsIk < mullDiffKw.len(); numMullsIk++)
+									for(int mullDiffKwI = 0; mullDiffKwI < mullDiffKw.len(); mullDiffKwI++)
 									{
-										mullVllKwDiff.append(mullDiffKw.getVertex2Array(numMullsIk));
+										mullVllKwDiff.append(mullDiffKw.getVertex2Array(mullDiffKwI));
 									}
 								}
 								else
@@ -782,7 +782,7 @@ namespace SolriNia.Dialoge
 									mullVllKwDiff.append(mullVaKw);
 								}
 							}
-							erg.set(new Object[] { "MULLION", spanColKw + numHMidJ, "VLL" }, mullVllKwDiff);
+							erg.set(new Object[] { "MULLION", spanColKw + mullOffsetKw, "VLL" }, mullVllKwDiff);
 						}
 					}
 					// Internal transoms of a knewall span are cleared with the same rule as for
@@ -882,38 +882,38 @@ namespace SolriNia.Dialoge
 						// the transom below it, or by half the sill in row 0.
 						double numHeadwallY = (haveRightRec ? (0.5 * headZL + headZE) : 0.0);
 						numHeadwallY += gapHeadFrame + recHeadZ;
-						double numSillLaHw = 0.0;
+						double bottomWidthHw = 0.0;
 						if(spanRowHw > 0)
 						{
-							erg.get(new Object[] { "TRANSOM", 0, spanRowHw - 1, "WIDTH" }, ref numSillLaHw);
+							erg.get(new Object[] { "TRANSOM", 0, spanRowHw - 1, "WIDTH" }, ref bottomWidthHw);
 						}
 						else
 						{
-							numSillLaHw = sillZL;
+							bottomWidthHw = sillZL;
 						}
-						double numMulAxisHw1 = 0.0;
-						erg.get(new Object[] { "MULLION", spanColHw, "WIDTH" }, ref numMulAxisHw1);
-						double numMulAxisHw2 = 0.0;
-						erg.get(new Object[] { "MULLION", numMulNbrHw, "WIDTH" }, ref numMulAxisHw2);
-						VertexArray spanVlHwPlus = apply_offset(spanVlHw, -0.5 * numSillLaHw, (numMulNbrHw == num) ? (0.5 * numMulAxisHw2 + gapRightFrame + recRightZ) : 0.0, numHeadwallY, (spanColHw == 0) ? (0.5 * numMulAxisHw1 + gapLeftFrame + recLeftZ) : 0.0, numHeadwallY);
-						VertexArray spanDloHw = apply_offset(spanVlHw, -0.5 * numSillLaHw, (numMulNbrHw == num) ? (0.5 * numMulAxisHw2 + gapRightFrame + recRightZ) : (-0.5 * numMulAxisHw2), numHeadwallY, (spanColHw == 0) ? (0.5 * numMulAxisHw1 + gapLeftFrame + recLeftZ) : (-0.5 * numMulAxisHw1), numHeadwallY);
-						spanVlHw = apply_offset(spanVlHw, -0.5 * numSillLaHw, 0.5 * numMulAxisHw2, numHeadwallY, 0.5 * numMulAxisHw1, numHeadwallY);
-						int? numMulLeftHw = null;
-						int? numMulRightHw = null;
+						double leftMullWidthHw = 0.0;
+						erg.get(new Object[] { "MULLION", spanColHw, "WIDTH" }, ref leftMullWidthHw);
+						double rightMullWidthHw = 0.0;
+						erg.get(new Object[] { "MULLION", numMulNbrHw, "WIDTH" }, ref rightMullWidthHw);
+						VertexArray spanVlHwPlus = apply_offset(spanVlHw, -0.5 * bottomWidthHw, (numMulNbrHw == num) ? (0.5 * rightMullWidthHw + gapRightFrame + recRightZ) : 0.0, numHeadwallY, (spanColHw == 0) ? (0.5 * leftMullWidthHw + gapLeftFrame + recLeftZ) : 0.0, numHeadwallY);
+						VertexArray spanDloHw = apply_offset(spanVlHw, -0.5 * bottomWidthHw, (numMulNbrHw == num) ? (0.5 * rightMullWidthHw + gapRightFrame + recRightZ) : (-0.5 * rightMullWidthHw), numHeadwallY, (spanColHw == 0) ? (0.5 * leftMullWidthHw + gapLeftFrame + recLeftZ) : (-0.5 * leftMullWidthHw), numHeadwallY);
+						spanVlHw = apply_offset(spanVlHw, -0.5 * bottomWidthHw, 0.5 * rightMullWidthHw, numHeadwallY, 0.5 * leftMullWidthHw, numHeadwallY);
+						int? leftVerHw = null;
+						int? rightVerHw = null;
 						if(spanColHw > 0)
 						{
 							int[] cellLeftHw = cpl_front_cell_base(obj, "HEADWALL", spanColHw - 1, sillDivi);
 							if(cellLeftHw != null && cellLeftHw.Length > 0)
 							{
-								headwallDir.get(new Object[] { cellLeftHw[0], 0, "VER" }, ref numMulLeftHw);
+								headwallDir.get(new Object[] { cellLeftHw[0], 0, "VER" }, ref leftVerHw);
 							}
 						}
-						headwallDir.get(new Object[] { numMulNbrHw, 0, "VER" }, ref numMulRightHw);
+						headwallDir.get(new Object[] { numMulNbrHw, 0, "VER" }, ref rightVerHw);
 						double roughHeight = 0.0;
 						// When a rough height is set, the mullion axis is stretched up to it, so
 						// that its thickened strip reaches the headwall's enlarged outline.
 						obj.lobjGet(new Object[] { "ROUGH", "HEIGHT" }, ref roughHeight);
-						if(numMulLeftHw.HasValue)
+						if(leftVerHw.HasValue)
 						{
 							Vertex vaMulLeftHw = new Vertex();
 							if(erg.get(new Object[] { "MULLION", spanColHw, "AXIS0" }, ref vaMulLeftHw))
@@ -922,7 +922,7 @@ namespace SolriNia.Dialoge
 								{
 									vaMulLeftHw.p2.y = roughHeight;
 								}
-								Vertex2Array thickLeftHw = Main.gVlThick(new VertexArray(vaMulLeftHw), numMulAxisHw1);
+								Vertex2Array thickLeftHw = Main.gVlThick(new VertexArray(vaMulLeftHw), leftMullWidthHw);
 								Vertex3Array sectLeftHw = new Vertex3Array();
 								if(Main.gRegionSect(thickLeftHw, new Vertex2Array(spanVlHwPlus), ref sectLeftHw) && sectLeftHw.len() > 0)
 								{
@@ -931,13 +931,13 @@ namespace SolriNia.Dialoge
 									// bottom transom. Its axis is raised by half the transom width
 									// and reversed before the slice, so that the part above it is
 									// kept.
-									if(numMulLeftHw.Value < numVrHw && numMulLeftHw.Value <= sillDivi)
+									if(leftVerHw.Value < numVrHw && leftVerHw.Value <= sillDivi)
 									{
 										Vertex transomLeftHw = new Vertex();
-										if(erg.get(new Object[] { "TRANSOM", spanColHw, sillDivi - numMulLeftHw.Value, "AXIS0" }, ref transomLeftHw))
+										if(erg.get(new Object[] { "TRANSOM", spanColHw, sillDivi - leftVerHw.Value, "AXIS0" }, ref transomLeftHw))
 										{
 											double transomLeftWidth = 0.0;
-											erg.get(new Object[] { "TRANSOM", spanColHw, sillDivi - numMulLeftHw.Value, "WIDTH" }, ref transomLeftWidth);
+											erg.get(new Object[] { "TRANSOM", spanColHw, sillDivi - leftVerHw.Value, "WIDTH" }, ref transomLeftWidth);
 											transomLeftHw.p1.y += 0.5 * transomLeftWidth;
 											transomLeftHw.p2.y += 0.5 * transomLeftWidth;
 											transomLeftHw.revert();
@@ -952,7 +952,7 @@ namespace SolriNia.Dialoge
 								}
 							}
 						}
-						if(numMulRightHw.HasValue)
+						if(rightVerHw.HasValue)
 						{
 							Vertex vaMulRightHw = new Vertex();
 							if(erg.get(new Object[] { "MULLION", numMulNbrHw, "AXIS0" }, ref vaMulRightHw))
@@ -961,18 +961,18 @@ namespace SolriNia.Dialoge
 								{
 									vaMulRightHw.p2.y = roughHeight;
 								}
-								Vertex2Array thickRightHw = Main.gVlThick(new VertexArray(vaMulRightHw), numMulAxisHw2);
+								Vertex2Array thickRightHw = Main.gVlThick(new VertexArray(vaMulRightHw), rightMullWidthHw);
 								Vertex3Array sectRightHw = new Vertex3Array();
 								if(Main.gRegionSect(thickRightHw, new Vertex2Array(spanVlHwPlus), ref sectRightHw) && sectRightHw.len() > 0)
 								{
 									VertexArray partRightHw = sectRightHw.getVertex2Array(0).getVertexArray(0);
-									if(numMulRightHw.Value < numVrHw && numMulRightHw.Value <= sillDivi)
+									if(rightVerHw.Value < numVrHw && rightVerHw.Value <= sillDivi)
 									{
 										Vertex transomRightHw = new Vertex();
-										if(erg.get(new Object[] { "TRANSOM", numMulNbrHw - 1, sillDivi - numMulRightHw.Value, "AXIS0" }, ref transomRightHw))
+										if(erg.get(new Object[] { "TRANSOM", numMulNbrHw - 1, sillDivi - rightVerHw.Value, "AXIS0" }, ref transomRightHw))
 										{
 											double transomRightWidth = 0.0;
-											erg.get(new Object[] { "TRANSOM", numMulNbrHw - 1, sillDivi - numMulRightHw.Value, "WIDTH" }, ref transomRightWidth);
+											erg.get(new Object[] { "TRANSOM", numMulNbrHw - 1, sillDivi - rightVerHw.Value, "WIDTH" }, ref transomRightWidth);
 											transomRightHw.p1.y += 0.5 * transomRightWidth;
 											transomRightHw.p2.y += 0.5 * transomRightWidth;
 											transomRightHw.revert();
@@ -988,20 +988,20 @@ namespace SolriNia.Dialoge
 							}
 						}
 						erg.set(new Object[] { "FIELD", spanColHw, spanRowHw, "DLO" }, spanDloHw);
-						int numHMidHwI = (spanColHw != 0 && (!numMulLeftHw.HasValue || numMulLeftHw.Value <= numVrHw)) ? 1 : 0;
-						int numVSideHwI = (numMulNbrHw != num && (!numMulRightHw.HasValue || numMulRightHw.Value < numVrHw)) ? (numHzHw - 1) : numHzHw;
-						for(int numHMidHwJ = numHMidHwI; numHMidHwJ <= numVSideHwI; numHMidHwJ++)
+						int firstMullOffsetHw = (spanColHw != 0 && (!leftVerHw.HasValue || leftVerHw.Value <= numVrHw)) ? 1 : 0;
+						int lastMullOffsetHw = (numMulNbrHw != num && (!rightVerHw.HasValue || rightVerHw.Value < numVrHw)) ? (numHzHw - 1) : numHzHw;
+						for(int mullOffsetHw = firstMullOffsetHw; mullOffsetHw <= lastMullOffsetHw; mullOffsetHw++)
 						{
 							bool isTransomOpen = false;
-							if(erg.get(new DataKey(new Object[] { "TRANSOM", spanColHw + numHMidHwJ, spanRowHw - 1 })) != null)
+							if(erg.get(new DataKey(new Object[] { "TRANSOM", spanColHw + mullOffsetHw, spanRowHw - 1 })) != null)
 							{
-								isTransomOpen = (erg.get(new DataKey(new Object[] { "TRANSOM", spanColHw + numHMidHwJ, spanRowHw - 1, "AXIS" })) == null);
+								isTransomOpen = (erg.get(new DataKey(new Object[] { "TRANSOM", spanColHw + mullOffsetHw, spanRowHw - 1, "AXIS" })) == null);
 							}
 							// Where the transom below has no AXIS, the clip outline is grown over
 							// it downward instead.
-							VertexArray mullClipHw = (isTransomOpen ? apply_offset(spanVlHw, 0.5 * numSillLaHw, 0.0, 0.0, 0.0, 0.0) : spanVlHw);
+							VertexArray mullClipHw = (isTransomOpen ? apply_offset(spanVlHw, 0.5 * bottomWidthHw, 0.0, 0.0, 0.0, 0.0) : spanVlHw);
 							VertexArray mullAxisHw = new VertexArray();
-							erg.get(new Object[] { "MULLION", spanColHw + numHMidHwJ, "AXIS" }, ref mullAxisHw);
+							erg.get(new Object[] { "MULLION", spanColHw + mullOffsetHw, "AXIS" }, ref mullAxisHw);
 							Point3dArray splitHw = mullClipHw.intersectWith(mullAxisHw, VertexIntFlag.e);
 							mullAxisHw = Main.gVlSplit(mullAxisHw, splitHw);
 							for(int mullAxisHwI = 0; mullAxisHwI < mullAxisHw.len(); mullAxisHwI++)
@@ -1011,10 +1011,10 @@ namespace SolriNia.Dialoge
 									mullAxisHw.remove(mullAxisHwI--);
 								}
 							}
-							erg.set(new Object[] { "MULLION", spanColHw + numHMidHwJ, "AXIS" }, mullAxisHw);
+							erg.set(new Object[] { "MULLION", spanColHw + mullOffsetHw, "AXIS" }, mullAxisHw);
 							Vertex2Array mullVllHw = new Vertex2Array();
 							Vertex2Array mullVllHwDiff = new Vertex2Array();
-							erg.get(new Object[] { "MULLION", spanColHw + numHMidHwJ, "VLL" }, ref mullVllHw);
+							erg.get(new Object[] { "MULLION", spanColHw + mullOffsetHw, "VLL" }, ref mullVllHw);
 							for(int mullVllHwI = 0; mullVllHwI < mullVllHw.len(); mullVllHwI++)
 							{
 								VertexArray mullVaHw = mullVllHw.getVertexArray(mullVllHwI);
@@ -1032,7 +1032,7 @@ namespace SolriNia.Dialoge
 									mullVllHwDiff.append(mullVaHw);
 								}
 							}
-							erg.set(new Object[] { "MULLION", spanColHw + numHMidHwJ, "VLL" }, mullVllHwDiff);
+							erg.set(new Object[] { "MULLION", spanColHw + mullOffsetHw, "VLL" }, mullVllHwDiff);
 						}
 					}
 					if(numHzHw != 1 || numVrHw != 1)
@@ -1060,22 +1060,22 @@ namespace SolriNia.Dialoge
 					if(isDiffSillInset)
 					{
 						VertexArray frameVlSill = new VertexArray();
-						bool lineBoolIsLeftMitre = false;
-						bool lineBoolIsRightMitre = false;
+						bool isLeftMitreSill = false;
+						bool isRightMitreSill = false;
 						erg.get(new Object[] { "FRAME", "VL" }, ref frameVlSill);
-						obj.lobjGet(new Object[] { "TRANSOM", "SILL", "MITRE", "LEFT" }, ref lineBoolIsLeftMitre);
-						obj.lobjGet(new Object[] { "TRANSOM", "SILL", "MITRE", "RIGHT" }, ref lineBoolIsRightMitre);
+						obj.lobjGet(new Object[] { "TRANSOM", "SILL", "MITRE", "LEFT" }, ref isLeftMitreSill);
+						obj.lobjGet(new Object[] { "TRANSOM", "SILL", "MITRE", "RIGHT" }, ref isRightMitreSill);
 						Vertex rightMitreLine = null;
 						Vertex leftMitreLine = null;
 						VertexArray frameVlSillInset = new VertexArray(frameVlSill);
 						// The frame outline is moved in by the sill inset before the mitre lines
 						// are computed.
 						frameVlSillInset.offset(new double[] { -sillZE, 0.0, 0.0, 0.0 });
-						if(lineBoolIsRightMitre)
+						if(isRightMitreSill)
 						{
 							cpl_front_sill_mitre(obj, frameVlSillInset, "RIGHT", ref rightMitreLine);
 						}
-						if(lineBoolIsLeftMitre)
+						if(isLeftMitreSill)
 						{
 							cpl_front_sill_mitre(obj, frameVlSillInset, "LEFT", ref leftMitreLine);
 						}
@@ -1090,13 +1090,13 @@ namespace SolriNia.Dialoge
 						// between its outer mullions.
 						ArrayList sillRuns = cpl_front_cell_segm(sillFieldKeys, sillNotCols);
 						Vertex sillAxis0 = new Vertex();
-						double valueHead1 = 0.0;
+						double sill0Width = 0.0;
 						erg.get(new Object[] { "SILL", 0, "AXIS0" }, ref sillAxis0);
-						erg.get(new Object[] { "SILL", 0, "WIDTH" }, ref valueHead1);
+						erg.get(new Object[] { "SILL", 0, "WIDTH" }, ref sill0Width);
 						Vertex sillAxis0Minu = new Vertex(sillAxis0);
 						Vertex sillAxis0Plus = new Vertex(sillAxis0);
-						sillAxis0Minu.offset(-0.5 * valueHead1);
-						sillAxis0Plus.offset(0.5 * valueHead1);
+						sillAxis0Minu.offset(-0.5 * sill0Width);
+						sillAxis0Plus.offset(0.5 * sill0Width);
 						VertexArray sillAxis = new VertexArray();
 						Vertex2Array sillVll = new Vertex2Array();
 						foreach(int[] sillRun in sillRuns)
@@ -1284,17 +1284,17 @@ namespace SolriNia.Dialoge
 					if(isDiffHeadInset)
 					{
 						VertexArray frameVlHead = new VertexArray();
-						bool lineHead0 = false;
-						bool lintRightTMP = false;
+						bool isLeftMitreHead = false;
+						bool isRightMitreHead = false;
 						erg.get(new Object[] { "FRAME", "VL" }, ref frameVlHead);
-						obj.lobjGet(new Object[] { "TRANSOM", "HEAD", "MITRE", "LEFT" }, ref lineHead0);
-						obj.lobjGet(new Object[] { "TRANSOM", "HEAD", "MITRE", "RIGHT" }, ref lintRightTMP);
+						obj.lobjGet(new Object[] { "TRANSOM", "HEAD", "MITRE", "LEFT" }, ref isLeftMitreHead);
+						obj.lobjGet(new Object[] { "TRANSOM", "HEAD", "MITRE", "RIGHT" }, ref isRightMitreHead);
 						Vertex leftMitreLineHead = null;
 						Vertex rightMitreLineHead = null;
-						bool tmpRightMitre = false;
-						bool tmpLeftMitre = false;
-						cpl_front_head_mitre(obj, frameVlHead, "RIGHT", ref tmpRightMitre, ref rightMitreLineHead);
-						cpl_front_head_mitre(obj, frameVlHead, "LEFT", ref tmpLeftMitre, ref leftMitreLineHead);
+						bool hasRightMitreHead = false;
+						bool hasLeftMitreHead = false;
+						cpl_front_head_mitre(obj, frameVlHead, "RIGHT", ref hasRightMitreHead, ref rightMitreLineHead);
+						cpl_front_head_mitre(obj, frameVlHead, "LEFT", ref hasLeftMitreHead, ref leftMitreLineHead);
 						dataKey.set("FIELD");
 						DataItem headFieldDir = erg.get(dataKey);
 						object[] headFieldKeys = new object[0];
@@ -1305,14 +1305,14 @@ namespace SolriNia.Dialoge
 						ArrayList headRuns = cpl_front_cell_segm(headFieldKeys, null);
 						Vertex head0Axis0 = new Vertex();
 						VertexArray head0Axis = new VertexArray();
-						double valueHead1L2 = 0.0;
+						double head0Width = 0.0;
 						erg.get(new Object[] { "HEAD", 0, "AXIS0" }, ref head0Axis0);
 						erg.get(new Object[] { "HEAD", 0, "AXIS" }, ref head0Axis);
-						erg.get(new Object[] { "HEAD", 0, "WIDTH" }, ref valueHead1L2);
+						erg.get(new Object[] { "HEAD", 0, "WIDTH" }, ref head0Width);
 						Vertex head0AxisMinu = head0Axis.getVertex(0);
 						Vertex head0AxisPlus = head0Axis.getVertex(0);
-						head0AxisMinu.offset(-0.5 * valueHead1L2);
-						head0AxisPlus.offset(0.5 * valueHead1L2);
+						head0AxisMinu.offset(-0.5 * head0Width);
+						head0AxisPlus.offset(0.5 * head0Width);
 						foreach(int[] headRun in headRuns)
 						{
 							int intFramePrev = headRun[0];
@@ -1365,11 +1365,11 @@ namespace SolriNia.Dialoge
 							// The left mitre applies to a run starting at mullion 0, and the right
 							// mitre to a run ending at num, when the flag is set or
 							// cpl_front_cell_head_mitre reports one.
-							if(intFramePrev == 0 && (lineHead0 || tmpLeftMitre) && leftMitreLineHead != null)
+							if(intFramePrev == 0 && (isLeftMitreHead || hasLeftMitreHead) && leftMitreLineHead != null)
 							{
 								headPiece = Main.gRegionSlice(new Vertex2Array(headPiece), leftMitreLineHead.reverse()).getVertexArray(0);
 							}
-							if(num == intFrameNext && (lintRightTMP || tmpRightMitre) && rightMitreLineHead != null)
+							if(num == intFrameNext && (isRightMitreHead || hasRightMitreHead) && rightMitreLineHead != null)
 							{
 								headPiece = Main.gRegionSlice(new Vertex2Array(headPiece), rightMitreLineHead.reverse()).getVertexArray(0);
 							}
@@ -1524,7 +1524,7 @@ namespace SolriNia.Dialoge
 									}
 								}
 							}
-							if(intFramePrev == 0 && (lineHead0 || tmpLeftMitre) && leftMitreLineHead != null)
+							if(intFramePrev == 0 && (isLeftMitreHead || hasLeftMitreHead) && leftMitreLineHead != null)
 							{
 								Point3dArray startHits = headAxis.getVertex(0).intersectWith(leftMitreLineHead, VertexIntFlag.e);
 								if(startHits.len() == 1)
@@ -1532,7 +1532,7 @@ namespace SolriNia.Dialoge
 									headAxis.setStartPoint(startHits.getPt(0));
 								}
 							}
-							if(num == intFrameNext && (lintRightTMP || tmpRightMitre) && rightMitreLineHead != null)
+							if(num == intFrameNext && (isRightMitreHead || hasRightMitreHead) && rightMitreLineHead != null)
 							{
 								Point3dArray endHits = headAxis.getVertex(headAxis.len() - 1).intersectWith(rightMitreLineHead, VertexIntFlag.e);
 								if(endHits.len() == 1)
@@ -1625,38 +1625,38 @@ namespace SolriNia.Dialoge
 									VertexArray cellVlInset = new VertexArray();
 									if(erg.get(new Object[] { "FIELD", numDelX4, numDelY4, "VL" }, ref cellVlInset) && cellVlInset.len() > 0)
 									{
-										double numDrawX1Draw1 = 0.0;
-										double va3BigText = 0.0;
+										double belowTransomWidth = 0.0;
+										double aboveTransomWidth = 0.0;
 										if(numDelY4 - 1 >= 0)
 										{
-											erg.get(new Object[] { "TRANSOM", numStpHorzX4, numDelY4 - 1, "WIDTH" }, ref numDrawX1Draw1);
+											erg.get(new Object[] { "TRANSOM", numStpHorzX4, numDelY4 - 1, "WIDTH" }, ref belowTransomWidth);
 										}
 										if(numSilIY4 < sillDivi)
 										{
-											erg.get(new Object[] { "TRANSOM", numStpHorzX4, numSilIY4, "WIDTH" }, ref va3BigText);
+											erg.get(new Object[] { "TRANSOM", numStpHorzX4, numSilIY4, "WIDTH" }, ref aboveTransomWidth);
 										}
 										// The cell's VL is inset by half the transom below and
 										// half the transom above, so only the axis over the glass
 										// is removed.
-										cellVlInset = apply_offset(cellVlInset, -0.5 * numDrawX1Draw1, 0.0, -0.5 * va3BigText, 0.0, 0.0);
+										cellVlInset = apply_offset(cellVlInset, -0.5 * belowTransomWidth, 0.0, -0.5 * aboveTransomWidth, 0.0, 0.0);
 										Point3dArray colHeadAxisHits = colHeadAxis.intersectWith(cellVlInset, VertexIntFlag.e);
 										VertexArray colHeadAxisNew = new VertexArray();
-										for(int pt3d1 = 0; pt3d1 < colHeadAxis.len(); pt3d1++)
+										for(int colHeadAxisI = 0; colHeadAxisI < colHeadAxis.len(); colHeadAxisI++)
 										{
 											Vertex2Array colHeadAxisParts = new Vertex2Array();
 											if(colHeadAxisHits.len() > 0)
 											{
-												colHeadAxisParts = Main.gVlBreak(new VertexArray(colHeadAxis.getVertex(pt3d1)), colHeadAxisHits);
+												colHeadAxisParts = Main.gVlBreak(new VertexArray(colHeadAxis.getVertex(colHeadAxisI)), colHeadAxisHits);
 											}
 											else
 											{
-												colHeadAxisParts = new Vertex2Array(new VertexArray(colHeadAxis.getVertex(pt3d1)));
+												colHeadAxisParts = new Vertex2Array(new VertexArray(colHeadAxis.getVertex(colHeadAxisI)));
 											}
-											for(int numHeadMu = 0; numHeadMu < colHeadAxisParts.len(); numHeadMu++)
+											for(int colHeadAxisPartI = 0; colHeadAxisPartI < colHeadAxisParts.len(); colHeadAxisPartI++)
 											{
-												if(!Main.gVlPtInside(cellVlInset, colHeadAxisParts.getVertexArray(numHeadMu).getVertex(0).mid()))
+												if(!Main.gVlPtInside(cellVlInset, colHeadAxisParts.getVertexArray(colHeadAxisPartI).getVertex(0).mid()))
 												{
-													colHeadAxisNew.append(colHeadAxisParts.getVertexArray(numHeadMu).getVertex(0));
+													colHeadAxisNew.append(colHeadAxisParts.getVertexArray(colHeadAxisPartI).getVertex(0));
 												}
 											}
 										}
