@@ -38,27 +38,27 @@ namespace SolriNia.Dialoge
 			if(haveRightRec)
 			{
 				string stringHeadStyle = "";
-				bool stringHeadStyle2 = obj.lobjGet(new Object[] { "TRANSOM", "HEAD", "STYLE" }, ref stringHeadStyle);
+				bool hasHeadStyle = obj.lobjGet(new Object[] { "TRANSOM", "HEAD", "STYLE" }, ref stringHeadStyle);
 				// A "STORE" head style turns on the separate inset handling. In that case the head
 				// INSET is never read, so headZE stays 0 for STORE heads.
 				isDiffHeadInset = (stringHeadStyle == "STORE");
 				if(!isDiffHeadInset)
 				{
-					bool headInset = obj.lobjGet(new Object[] { "TRANSOM", "HEAD", "INSET" }, ref headZE);
+					bool hasHeadInset = obj.lobjGet(new Object[] { "TRANSOM", "HEAD", "INSET" }, ref headZE);
 				}
-				bool headR = erg.get(new Object[] { "HEAD", 0, "WIDTH" }, ref headZL);
-				bool headGlI = erg.get(new Object[] { "HEAD", 0, "GLASS" }, ref headGl);
+				bool hasHeadWidth = erg.get(new Object[] { "HEAD", 0, "WIDTH" }, ref headZL);
+				bool hasHeadGlass = erg.get(new Object[] { "HEAD", 0, "GLASS" }, ref headGl);
 			}
 			if(haveLeftRec)
 			{
 				string stringSillStyle = "";
-				bool stringSillStyle2 = obj.lobjGet(new Object[] { "TRANSOM", "SILL", "STYLE" }, ref stringSillStyle);
+				bool hasSillStyle = obj.lobjGet(new Object[] { "TRANSOM", "SILL", "STYLE" }, ref stringSillStyle);
 				isDiffSillInset = (stringSillStyle == "STORE");
 				// Unlike the head, the sill INSET is read whatever the sill style is, so sillZE
 				// can be non-zero even when the sill style is STORE.
-				bool sillInset = obj.lobjGet(new Object[] { "TRANSOM", "SILL", "INSET" }, ref sillZE);
-				bool sillR = erg.get(new Object[] { "SILL", 0, "WIDTH" }, ref sillZL);
-				bool sillGlI = erg.get(new Object[] { "SILL", 0, "GLASS" }, ref sillGl);
+				bool hasSillInset = obj.lobjGet(new Object[] { "TRANSOM", "SILL", "INSET" }, ref sillZE);
+				bool hasSillWidth = erg.get(new Object[] { "SILL", 0, "WIDTH" }, ref sillZL);
+				bool hasSillGlass = erg.get(new Object[] { "SILL", 0, "GLASS" }, ref sillGl);
 			}
 			// num ends up as the largest integer key under MULLION, which is the index of the last
 			// mullion; it stays 0 when there are none. Right-hand mullion indices are capped at
