@@ -585,22 +585,22 @@ namespace SolriNia.Dialoge
 					{
 						continue;
 					}
-					int numHzK1 = 0;
-					int numVrL1 = 0;
-					knewallCell.get("HOR", ref numHzK1);
-					knewallCell.get("VER", ref numVrL1);
+					int numHzKw = 0;
+					int numVrKw = 0;
+					knewallCell.get("HOR", ref numHzKw);
+					knewallCell.get("VER", ref numVrKw);
 					// For example, a knewall at row 0 spanning 2 rows has its top at row 1. That
 					// row then takes its width from TRANSOM row 1 if 1 < sillDivi, and from the
 					// head otherwise.
-					int numHoriMaxNbr1 = spanRowKw + numVrL1 - 1;
-					int numMulNbr1O = Math.Min(spanColKw + numHzK1, num);
+					int numHoriMaxNbrKw = spanRowKw + numVrKw - 1;
+					int numMulNbrKw = Math.Min(spanColKw + numHzKw, num);
 					Vertex2Array unionV2a1 = new Vertex2Array();
-					for(int numHzM = 0; numHzM < numHzK1; numHzM++)
+					for(int numHzKwI = 0; numHzKwI < numHzKw; numHzKwI++)
 					{
-						for(int numVrL2 = 0; numVrL2 < numVrL1; numVrL2++)
+						for(int numVrKwJ = 0; numVrKwJ < numVrKw; numVrKwJ++)
 						{
 							VertexArray cellVlKw = new VertexArray();
-							if(erg.get(new Object[] { "FIELD", spanColKw + numHzM, spanRowKw + numVrL2, "VL" }, ref cellVlKw))
+							if(erg.get(new Object[] { "FIELD", spanColKw + numHzKwI, spanRowKw + numVrKwJ, "VL" }, ref cellVlKw))
 							{
 								if(unionV2a1.len() == 0)
 								{
@@ -615,10 +615,10 @@ namespace SolriNia.Dialoge
 									}
 								}
 							}
-							erg.set(new Object[] { "FIELD", spanColKw + numHzM, spanRowKw + numVrL2, "VL" }, null);
-							erg.set(new Object[] { "FIELD", spanColKw + numHzM, spanRowKw + numVrL2, "PX" }, null);
-							erg.set(new Object[] { "FIELD", spanColKw + numHzM, spanRowKw + numVrL2, "DLO" }, null);
-							erg.set(new Object[] { "FIELD", spanColKw + numHzM, spanRowKw + numVrL2, "PANEL" }, null);
+							erg.set(new Object[] { "FIELD", spanColKw + numHzKwI, spanRowKw + numVrKwJ, "VL" }, null);
+							erg.set(new Object[] { "FIELD", spanColKw + numHzKwI, spanRowKw + numVrKwJ, "PX" }, null);
+							erg.set(new Object[] { "FIELD", spanColKw + numHzKwI, spanRowKw + numVrKwJ, "DLO" }, null);
+							erg.set(new Object[] { "FIELD", spanColKw + numHzKwI, spanRowKw + numVrKwJ, "PANEL" }, null);
 						}
 					}
 					if(unionV2a1.len() > 0 && unionV2a1.getVertexArray(0).len() > 0)
@@ -628,9 +628,9 @@ namespace SolriNia.Dialoge
 						erg.set(new Object[] { "FIELD", spanColKw, spanRowKw, "VL" }, spanVlKw);
 						erg.set(new Object[] { "FIELD", spanColKw, spanRowKw, "PX" }, null);
 						double topWidthKw = 0.0;
-						if(numHoriMaxNbr1 < sillDivi)
+						if(numHoriMaxNbrKw < sillDivi)
 						{
-							erg.get(new Object[] { "TRANSOM", 0, numHoriMaxNbr1, "WIDTH" }, ref topWidthKw);
+							erg.get(new Object[] { "TRANSOM", 0, numHoriMaxNbrKw, "WIDTH" }, ref topWidthKw);
 						}
 						else
 						{
@@ -643,12 +643,12 @@ namespace SolriNia.Dialoge
 						double leftMullWidthKw = 0.0;
 						erg.get(new Object[] { "MULLION", spanColKw, "WIDTH" }, ref leftMullWidthKw);
 						double rightMullWidthKw = 0.0;
-						erg.get(new Object[] { "MULLION", numMulNbr1O, "WIDTH" }, ref rightMullWidthKw);
+						erg.get(new Object[] { "MULLION", numMulNbrKw, "WIDTH" }, ref rightMullWidthKw);
 						// spanVlKwPlus is open at interior mullions (offset 0), while spanDloKw is inset
 						// by half a mullion there. On the frame sides both are pushed out by the
 						// mullion, the gap and the receptor.
-						VertexArray spanVlKwPlus = apply_offset(spanVlKw, numKnewallY, (numMulNbr1O == num) ? (0.5 * rightMullWidthKw + gapRightFrame + recRightZ) : 0.0, -0.5 * topWidthKw, (spanColKw == 0) ? (0.5 * leftMullWidthKw + gapLeftFrame + recLeftZ) : 0.0, -0.5 * headZL);
-						VertexArray spanDloKw = apply_offset(spanVlKw, numKnewallY, (numMulNbr1O == num) ? (0.5 * rightMullWidthKw + gapRightFrame + recRightZ) : (-0.5 * rightMullWidthKw), -0.5 * topWidthKw, (spanColKw == 0) ? (0.5 * leftMullWidthKw + gapLeftFrame + recLeftZ) : (-0.5 * leftMullWidthKw), -0.5 * headZL);
+						VertexArray spanVlKwPlus = apply_offset(spanVlKw, numKnewallY, (numMulNbrKw == num) ? (0.5 * rightMullWidthKw + gapRightFrame + recRightZ) : 0.0, -0.5 * topWidthKw, (spanColKw == 0) ? (0.5 * leftMullWidthKw + gapLeftFrame + recLeftZ) : 0.0, -0.5 * headZL);
+						VertexArray spanDloKw = apply_offset(spanVlKw, numKnewallY, (numMulNbrKw == num) ? (0.5 * rightMullWidthKw + gapRightFrame + recRightZ) : (-0.5 * rightMullWidthKw), -0.5 * topWidthKw, (spanColKw == 0) ? (0.5 * leftMullWidthKw + gapLeftFrame + recLeftZ) : (-0.5 * leftMullWidthKw), -0.5 * headZL);
 						spanVlKw = apply_offset(spanVlKw, numKnewallY, 0.5 * rightMullWidthKw, -0.5 * topWidthKw, 0.5 * leftMullWidthKw, -0.5 * headZL);
 						int? leftVerKw = null;
 						int? rightVerKw = null;
@@ -663,7 +663,7 @@ namespace SolriNia.Dialoge
 								knewallDir.get(new Object[] { cellLeftKw[0], 0, "VER" }, ref leftVerKw);
 							}
 						}
-						knewallDir.get(new Object[] { numMulNbr1O, 0, "VER" }, ref rightVerKw);
+						knewallDir.get(new Object[] { numMulNbrKw, 0, "VER" }, ref rightVerKw);
 						if(leftVerKw.HasValue)
 						{
 							Vertex vaMulLeft = new Vertex();
@@ -682,7 +682,7 @@ namespace SolriNia.Dialoge
 									// cut at the underside of the neighbour's top transom. The
 									// transom axis is shifted down by half the transom width for
 									// this cut.
-									if(leftVerKw.Value < numVrL1)
+									if(leftVerKw.Value < numVrKw)
 									{
 										Vertex transomLeftKw = new Vertex();
 										if(erg.get(new Object[] { "TRANSOM", spanColKw, leftVerKw.Value - 1, "AXIS0" }, ref transomLeftKw))
@@ -705,7 +705,7 @@ namespace SolriNia.Dialoge
 						if(rightVerKw.HasValue)
 						{
 							Vertex vaMulRight = new Vertex();
-							if(erg.get(new Object[] { "MULLION", numMulNbr1O, "AXIS0" }, ref vaMulRight))
+							if(erg.get(new Object[] { "MULLION", numMulNbrKw, "AXIS0" }, ref vaMulRight))
 							{
 								vaMulRight.p1.y = 0.0;
 								Vertex2Array thickRightKw = Main.gVlThick(new VertexArray(vaMulRight), rightMullWidthKw);
@@ -713,13 +713,13 @@ namespace SolriNia.Dialoge
 								if(Main.gRegionSect(thickRightKw, new Vertex2Array(spanVlKwPlus), ref sectRightKw) && sectRightKw.len() > 0)
 								{
 									VertexArray partRightKw = sectRightKw.getVertex2Array(0).getVertexArray(0);
-									if(rightVerKw.Value < numVrL1)
+									if(rightVerKw.Value < numVrKw)
 									{
 										Vertex transomRightKw = new Vertex();
-										if(erg.get(new Object[] { "TRANSOM", numMulNbr1O - 1, rightVerKw.Value - 1, "AXIS0" }, ref transomRightKw))
+										if(erg.get(new Object[] { "TRANSOM", numMulNbrKw - 1, rightVerKw.Value - 1, "AXIS0" }, ref transomRightKw))
 										{
 											double transomRightWidthKw = 0.0;
-											erg.get(new Object[] { "TRANSOM", numMulNbr1O - 1, rightVerKw.Value - 1, "WIDTH" }, ref transomRightWidthKw);
+											erg.get(new Object[] { "TRANSOM", numMulNbrKw - 1, rightVerKw.Value - 1, "WIDTH" }, ref transomRightWidthKw);
 											transomRightKw.p1.y -= 0.5 * transomRightWidthKw;
 											transomRightKw.p2.y -= 0.5 * transomRightWidthKw;
 											partRightKw = Main.gRegionSlice(sectRightKw.getVertex2Array(0), transomRightKw).getVertexArray(0);
@@ -737,17 +737,17 @@ namespace SolriNia.Dialoge
 						// The left edge mullion is trimmed only when it is interior and the
 						// neighbour is no taller. The right edge mullion is trimmed when it is the
 						// frame mullion or when the neighbour is at least as tall.
-						int firstMullOffsetKw = (spanColKw != 0 && (!leftVerKw.HasValue || leftVerKw.Value <= numVrL1)) ? 1 : 0;
-						int lastMullOffsetKw = (numMulNbr1O != num && (!rightVerKw.HasValue || rightVerKw.Value < numVrL1)) ? (numHzK1 - 1) : numHzK1;
+						int firstMullOffsetKw = (spanColKw != 0 && (!leftVerKw.HasValue || leftVerKw.Value <= numVrKw)) ? 1 : 0;
+						int lastMullOffsetKw = (numMulNbrKw != num && (!rightVerKw.HasValue || rightVerKw.Value < numVrKw)) ? (numHzKw - 1) : numHzKw;
 						for(int mullOffsetKw = firstMullOffsetKw; mullOffsetKw <= lastMullOffsetKw; mullOffsetKw++)
 						{
 							bool isTransomOpenKw = false;
 							// Where the transom above this column exists but has no AXIS, the clip
 							// outline is grown over that member, so that the mullion is cut back
 							// to the next transom that is drawn.
-							if(erg.get(new DataKey(new Object[] { "TRANSOM", spanColKw + mullOffsetKw, numHoriMaxNbr1 })) != null)
+							if(erg.get(new DataKey(new Object[] { "TRANSOM", spanColKw + mullOffsetKw, numHoriMaxNbrKw })) != null)
 							{
-								isTransomOpenKw = (erg.get(new DataKey(new Object[] { "TRANSOM", spanColKw + mullOffsetKw, numHoriMaxNbr1, "AXIS" })) == null);
+								isTransomOpenKw = (erg.get(new DataKey(new Object[] { "TRANSOM", spanColKw + mullOffsetKw, numHoriMaxNbrKw, "AXIS" })) == null);
 							}
 							VertexArray mullClipKw = (isTransomOpenKw ? apply_offset(spanVlKw, 0.0, 0.0, 0.5 * topWidthKw, 0.0, 0.5 * headZL) : spanVlKw);
 							VertexArray mullAxisKw = new VertexArray();
@@ -787,15 +787,15 @@ namespace SolriNia.Dialoge
 					}
 					// Internal transoms of a knewall span are cleared with the same rule as for
 					// FIELD spans.
-					if(numHzK1 != 1 || numVrL1 != 1)
+					if(numHzKw != 1 || numVrKw != 1)
 					{
-						for(int numHzN = 0; numHzN < numHzK1; numHzN++)
+						for(int numHzKwK = 0; numHzKwK < numHzKw; numHzKwK++)
 						{
-							for(int numVlO = 0; numVlO < numVrL1 - 1; numVlO++)
+							for(int numVrKwL = 0; numVrKwL < numVrKw - 1; numVrKwL++)
 							{
-								if(spanRowKw + numVlO < sillDivi)
+								if(spanRowKw + numVrKwL < sillDivi)
 								{
-									erg.set(new Object[] { "TRANSOM", spanColKw + numHzN, spanRowKw + numVlO, "IS_TRANSOM" }, 0);
+									erg.set(new Object[] { "TRANSOM", spanColKw + numHzKwK, spanRowKw + numVrKwL, "IS_TRANSOM" }, 0);
 								}
 							}
 						}
