@@ -312,6 +312,17 @@ namespace NetCommands.Tests
 		});
 
 		[Fact]
+		public void MaterialFormatDialogShowsTheFormatOfAMaterialThatHasItsOwn() => With(() =>
+		{
+			// S235 stores DEC 1 and DIMZIN 8; the drawing has DIMDEC 2
+			Main.cfgSet(new object[] { "*CPL_MAT*", "MAT", "S235", "IS_FORM" }, 2);
+			(int, bool) shown = (0, false);
+			OnOpen<MatFormatDlg>(d => shown = (TestEnv.Ctl<ComboBox>(d, "dec_cb").SelectedIndex, TestEnv.Ctl<CheckBox>(d, "dimzin_chk").Checked));
+			Assert.True(MatFormatDlg.ath_mat_format());
+			Assert.Equal((1, true), shown);
+		});
+
+		[Fact]
 		public void MaterialHatchDialogTakesTheSystemHatchAndStoresTheChosenPattern() => With(() =>
 		{
 			string shown = null;

@@ -244,32 +244,32 @@ namespace SolriNia.Dialoge
       if (propMode == PropMode.Standard)
         dec = (int)Main.acadGetVar("DIMDEC");
       else
-        dec = (int)Main.acadGetVar("DIMDEC");
+        dec = m_matProp.dec;
       int adec;
       if (propMode == PropMode.Standard)
         adec = (int)Main.acadGetVar("DIMADEC");
       else
-        adec = (int)Main.acadGetVar("DIMADEC");
+        adec = m_matProp.adec;
       double linear;
       if (propMode == PropMode.Standard)
         linear = (double)Main.acadGetVar("DIMRND");
       else
-        linear = (double)Main.acadGetVar("DIMRND");
+        linear = m_matProp.rnd;
       double angular;
       if (propMode == PropMode.Standard)
         angular = (double)Main.acadGetVar("DIMRND");
       else
-        angular = (double)Main.acadGetVar("DIMRND");
+        angular = m_matProp.arnd;
       int dimzin;
       if (propMode == PropMode.Standard)
         dimzin = (int)Main.acadGetVar("DIMZIN");
       else
-        dimzin = (int)Main.acadGetVar("DIMZIN");
+        dimzin = m_matProp.dimzin;
       int dimazin;
       if (propMode == PropMode.Standard)
         dimazin = (int)Main.acadGetVar("DIMAZIN");
       else
-        dimazin = (int)Main.acadGetVar("DIMAZIN");
+        dimazin = m_matProp.dimazin;
       if (lUnit.FEET_INCH == acadUnit)
       {
         this.dimzin1_lbl.Text = " ";
