@@ -323,6 +323,19 @@ namespace NetCommands.Tests
 		});
 
 		[Fact]
+		public void MaterialFormatDialogKeepsTheImperialZeroSuppressionOfInchesOnly() => With(() =>
+		{
+			// feet and inches, DIMZIN 3: zero inches kept, zero feet suppressed (only the second box)
+			Main.cfgSet(new object[] { "*CPL_MAT*", "MAT", "S235", "IS_FORM" }, 0);
+			foreach (var kv in new (string, int)[] { ("INSUNITS", 1), ("LUNITS", 4), ("DIMZIN", 3) }) Main.acadSetVar(kv.Item1, kv.Item2);
+			(bool, bool) boxes = (true, false);
+			OnOpen<MatFormatDlg>(d => boxes = (TestEnv.Ctl<CheckBox>(d, "dimzin_chk").Checked, TestEnv.Ctl<CheckBox>(d, "dimzin_v_chk").Checked));
+			Assert.True(MatFormatDlg.ath_mat_format());
+			Assert.Equal((false, true), boxes);
+			Assert.Equal(3, Cfg<int>("*CPL_MAT*", "MAT", "S235", "FORMAT", "DIMZIN"));
+		});
+
+		[Fact]
 		public void MaterialHatchDialogTakesTheSystemHatchAndStoresTheChosenPattern() => With(() =>
 		{
 			string shown = null;

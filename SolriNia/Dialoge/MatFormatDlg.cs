@@ -275,13 +275,13 @@ namespace SolriNia.Dialoge
         this.dimzin1_lbl.Text = " ";
         this.dimzin2_lbl.Text = "'";
         this.dimzin3_lbl.Text = "\"";
-        // Imperial codes other than 0, 1 or 2 fall back to 0 before the boxes are set. A stored 3
-        // therefore shows as 0, and both boxes come up checked.
-        dimzin = CplArray.Contains<int>(new int[3]
+        // Imperial codes other than 0, 1, 2 or 3 fall back to 0 before the boxes are set.
+        dimzin = CplArray.Contains<int>(new int[4]
         {
           0,
           1,
-          2
+          2,
+          3
         }, dimzin) ? dimzin : 0;
       }
       else
