@@ -300,6 +300,39 @@ namespace NetCommands.Tests
 		static System.Collections.Generic.IEnumerable<Control> Controls(Control c) { return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x))); }
 
 		[Fact]
+		public void LibraryOpenedInTheDialogCanBeClosed()
+		{
+			OpenExample();
+			Main.cfgSet(new object[] { "*OBJ_LIB*", "TYPE" }, "BAR");
+			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
+			string file = CopyOfExampleLibrary();
+			var dlg = new ObjLibDlg();
+			ToolStripButton Btn(string name) => (ToolStripButton)typeof(ObjLibDlg).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg);
+			bool closable = false;
+			TestEnv.Run(dlg, () =>
+			{
+				using (var t = new Timer { Interval = 200 })
+				{
+					// the file dialog is given the library once Mono has listed its folder
+					t.Tick += (s, e) =>
+					{
+						Form m = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f != dlg);
+						if (m == null) return;
+						t.Stop();
+						for (var end = DateTime.Now.AddMilliseconds(500); DateTime.Now < end; System.Threading.Thread.Sleep(10)) Application.DoEvents();
+						foreach (Control c in Controls(m).Where(c => c is ComboBox && c.Text == "")) c.Text = file;
+						Controls(m).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+					};
+					t.Start();
+					Btn("lbrOpenBtn").PerformClick();
+				}
+				closable = Btn("lbrCloseBtn").Enabled;
+			});
+			Assert.True(closable);
+			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
+		}
+
+		[Fact]
 		public void LibraryLoadedAgainOverwritesAnObjectOfTheSameNameOnlyWhereConfirmed()
 		{
 			OpenExample();

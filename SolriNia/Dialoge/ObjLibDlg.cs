@@ -468,9 +468,9 @@ namespace SolriNia.Dialoge
                 // loaded file.
                 Cpl_Net.Main.cfgSet(new object[] { "*LIB_TREE*", lbrLstTv.LibType }, null);
 
-                // defaults() runs before CreateTree, so it still sees the old tree's node count.
-                defaults();
+                // CreateTree runs before defaults(), so defaults() sees the new tree's nodes.
                 lbrLstTv.CreateTree();
+                defaults();
 
             }
         }
