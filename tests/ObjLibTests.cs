@@ -299,13 +299,12 @@ namespace NetCommands.Tests
 
 		static System.Collections.Generic.IEnumerable<Control> Controls(Control c) { return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x))); }
 
-		[Fact]
-		public void LibraryOpenedInTheDialogCanBeClosed()
+		/// <summary>Opens the dialog with no library, chooses <paramref name="file"/> by the library button <paramref name="button"/>; whether the library can then be closed.</summary>
+		static bool ClosableAfterChoosing(string button, string file)
 		{
 			OpenExample();
 			Main.cfgSet(new object[] { "*OBJ_LIB*", "TYPE" }, "BAR");
 			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
-			string file = CopyOfExampleLibrary();
 			var dlg = new ObjLibDlg();
 			ToolStripButton Btn(string name) => (ToolStripButton)typeof(ObjLibDlg).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg);
 			bool closable = false;
@@ -324,12 +323,21 @@ namespace NetCommands.Tests
 						Controls(m).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
 					};
 					t.Start();
-					Btn("lbrOpenBtn").PerformClick();
+					Btn(button).PerformClick();
 				}
 				closable = Btn("lbrCloseBtn").Enabled;
 			});
-			Assert.True(closable);
 			Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
+			return closable;
+		}
+
+		[Fact]
+		public void LibraryOpenedOrAddedInTheDialogCanBeClosed()
+		{
+			Assert.True(ClosableAfterChoosing("lbrOpenBtn", CopyOfExampleLibrary()));
+			string olb = Path.ChangeExtension(CopyOfExampleLibrary(), ".olb");
+			File.Move(Path.ChangeExtension(olb, ".olbx"), olb);
+			Assert.True(ClosableAfterChoosing("lbrAddBtn", olb));
 		}
 
 		[Fact]

@@ -517,11 +517,12 @@ namespace SolriNia.Dialoge
                 return;
 
             Logic.AthObjectHandler athObjHdl = new Logic.AthObjectHandler(lbrLstTv.LibType);
-            if( athObjHdl.Add() )
-                defaults();
+            bool added = athObjHdl.Add();
 
-            // The tree is rebuilt even when Add fails.
+            // The tree is rebuilt even when Add fails, and before defaults() reads it.
             lbrLstTv.CreateTree();
+            if( added )
+                defaults();
         }
 
         private void importBtn_Click(object sender, EventArgs e)
