@@ -272,5 +272,37 @@ namespace NetCommands.Tests
 			Main.cfgSet(new object[] { "*LDR*", "MODE" }, null);
 			Main.cfgSet(new object[] { "*LDR*", "COUNTRY" }, null);
 		}
+
+		[Fact]
+		public void SectionSymbolWithoutItsOwnDimensionStyleTakesThePresetOne()
+		{
+			TestEnv.OpenDrawing(Drawing);
+			Main.cfgSet(new object[] { "*LDR*", "MODE" }, "SYMBOL");
+			Main.cfgSet(new object[] { "*LDR_SUBTYPES*", "CSSYM", "SOURCE" }, "*CSSYM*");
+			Main.cfgSet(new object[] { "*LDR_SUBTYPES*", "CSSYM", "LIB_TYPE" }, "CSSYM");
+			// the drawing's styles ISO-25 (current), ISO-35 (the section symbols' preset) and ISO-50 (the symbol's own)
+			foreach (string st in new[] { "ISO-25", "ISO-35", "ISO-50" })
+				foreach (var v in new[] { ("DIMTXT", 2.5), ("DIMASZ", 2.5), ("DIMGAP", 0.625), ("DIMSCALE", 1.0) }) Main.cfgSet(new object[] { "*ACAD*", "DIMSTYLE", st, v.Item1 }, v.Item2);
+			Main.cfgSet(new object[] { "*ATH_OBJ_PROP*", "*CSSYM*", "DIMSTYLE" }, "ISO-35");
+			Main.cfgSet("*CSSYM*", null);
+			Main.cfgSet(new object[] { "*CSSYM*", "DIMSTYLE" }, "ISO-50");
+			var dlg = new DimCssymDlg();
+			string style = null;
+			try
+			{
+				TestEnv.Run(dlg, () =>
+				{
+					TestEnv.Ctl<CheckBox>(dlg, "isDimstyleChk").Checked = false;
+					style = Main.cfgGet(new object[] { "*CSSYM*", "DIMSTYLE" }).Value as string;
+				}, "btn_Cancel");
+			}
+			finally
+			{
+				Main.cfgSet(new object[] { "*ACAD*", "DIMSTYLE" }, null);
+				Main.cfgSet(new object[] { "*ATH_OBJ_PROP*", "*CSSYM*" }, null);
+				Main.cfgSet(new object[] { "*LDR*", "MODE" }, null);
+			}
+			Assert.Equal("ISO-35", style);
+		}
 	}
 }

@@ -370,9 +370,9 @@ namespace SolriNia.Dialoge {
 					dimstyleCb.Enabled=true;
 				} else {
 					string dimstyle = "";
-					Main.cfgGet(new object[]{"*ATH_OPB_PROP*", cfgKey, "DIMSTYLE"}, ref dimstyle);
+					Main.cfgGet(new object[]{"*ATH_OBJ_PROP*", cfgKey, "DIMSTYLE"}, ref dimstyle);
 					// When the override is switched off, the dimension style falls back to the one
-					// in "*ATH_OPB_PROP*", or to the current DIMSTYLE variable if that name is
+					// in "*ATH_OBJ_PROP*", or to the current DIMSTYLE variable if that name is
 					// empty or not in the drawing. DIMTXT is cleared so the text height follows
 					// the new style.
 					if (!CplArray.Contains(dimNamLst, dimstyle) || dimstyle=="") dimstyle =(string)Main.acadGetVar("dimstyle");
