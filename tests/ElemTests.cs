@@ -275,6 +275,25 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
+		public void TabDrawnAsAFolderShowsItsCaptionOnTheBronzeFill()
+		{
+			using (var f = new Form())
+			{
+				var tc = new SolriNia.Controls.CplTabControl { _tabCtrlAsFolderSymbol = true, Size = new System.Drawing.Size(300, 100) };
+				tc.TabPages.Add("Element");
+				f.Controls.Add(tc);
+				f.Show();
+				var bmp = new System.Drawing.Bitmap(tc.Width, tc.Height);
+				tc.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, tc.Width, tc.Height));
+				System.Drawing.Rectangle r = tc.GetTabRect(0);
+				var bronze = System.Drawing.Color.FromArgb(255, 192, 128).ToArgb();
+				var shown = Enumerable.Range(r.Left + 1, r.Width - 2).SelectMany(x => Enumerable.Range(r.Top + 1, r.Height - 2).Select(y => bmp.GetPixel(x, y).ToArgb())).ToList();
+				Assert.Contains(bronze, shown);
+				Assert.Contains(shown, c => c != bronze);
+			}
+		}
+
+		[Fact]
 		public void WallLayersAreAddedAsCopiesAndRemovedToTheirNeighbour()
 		{
 			Open("wall.dwg");

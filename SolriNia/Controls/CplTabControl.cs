@@ -11,7 +11,7 @@ namespace SolriNia.Controls {
     public bool _tabCtrlAsFolderSymbol = false;
     /// <summary>
     /// Owner-drawn, so disabled pages are drawn in gray. With _tabCtrlAsFolderSymbol set, the fill
-    /// is painted after the text and may cover it.
+    /// is painted before the text.
     /// </summary>
     private void CplTabControl_DrawItem(object sender, DrawItemEventArgs e) {
 
@@ -20,7 +20,6 @@ namespace SolriNia.Controls {
         foreColor = SystemColors.GrayText;
 
       Rectangle tabBounds = this.GetTabRect(e.Index);
-      TextRenderer.DrawText(e.Graphics, this.TabPages[e.Index].Text, this.Font, tabBounds, foreColor);
 
       if (_tabCtrlAsFolderSymbol) {
         Color backColor = Color.FromArgb(255, 192, 128); // bronze
@@ -30,6 +29,8 @@ namespace SolriNia.Controls {
           e.Graphics.FillRectangle(backColorBrush, e.Bounds);
         }
       }
+
+      TextRenderer.DrawText(e.Graphics, this.TabPages[e.Index].Text, this.Font, tabBounds, foreColor);
     }
     /// <summary>
     /// Disabled pages cannot be entered by click or keyboard, and Enabled alone does not stop that.
