@@ -424,7 +424,9 @@ namespace SolriNia.Controls
 											break;
 
 										string get_Typ = string.Empty;
-										if (fp.get(NetBase.CFG.Path(new object[] { "GEN", "TYPE" }), ref get_Typ))
+										bool hasTyp = fp.get(NetBase.CFG.Path(new object[] { "GEN", "TYPE" }), ref get_Typ);
+										DtaFilePointer.close(ref fp);
+										if (hasTyp)
 										{
 											if (string.IsNullOrEmpty(filterObjType) || get_Typ.ToUpper() == filterObjType.ToUpper())
 											{ }

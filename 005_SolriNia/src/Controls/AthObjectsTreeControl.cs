@@ -425,7 +425,9 @@ namespace SolriNia.Controls
                                             if (entityDataFile != null)
                                             {
                                                 string enttTypeStr = String.Empty;
-                                                if (entityDataFile.get(CFG.Path("GEN", "TYPE"), ref enttTypeStr) && !String.IsNullOrEmpty(filterObjType) && enttTypeStr.ToUpper() != filterObjType.ToUpper())
+                                                bool hasTyp = entityDataFile.get(CFG.Path("GEN", "TYPE"), ref enttTypeStr);
+                                                DtaFilePointer.close(ref entityDataFile);
+                                                if (hasTyp && !String.IsNullOrEmpty(filterObjType) && enttTypeStr.ToUpper() != filterObjType.ToUpper())
                                                 {
                                                     return;
                                                 }
