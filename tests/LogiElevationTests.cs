@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Cpl_Net;
 using SolriNia.Controls;
@@ -11,7 +12,7 @@ namespace NetCommands.Tests
 	/// <summary>The elevation dialogs of the Lisp commands, on config/elevation.dwg and the shipped configuration's block for it.</summary>
 	public class LogiElevationTests
 	{
-		static readonly string[] Sections = { "*LOGI_ELEM*", "*LOGI_INPUT*", "_COUNTRY", "C3D", "*ELEVATION*", "*BUILD_MAP*", "*LOGI_ELEM_IMPORT*" };
+		static readonly string[] Sections = { "*LOGI_ELEM*", "*LOGI_INPUT*", "_COUNTRY", "C3D", "*ELEVATION*", "*BUILD_MAP*", "*LOGI_ELEM_IMPORT*", "*ATH_OBJ_PROP*" };
 
 		/// <summary>Runs the test on the example drawing (with <paramref name="more"/> added) and the configuration's sections as shipped, and sets them back after it.</summary>
 		static void With(Action test, string more = "")
@@ -69,6 +70,32 @@ namespace NetCommands.Tests
 			Assert.Equal("5", Cfg("", "*LOGI_ELEM*", "CPOS"));
 			Assert.Equal("5", Dwg(W1, "", "CPOS"));
 			Assert.Equal("5", Dwg(Main.dictObj("LOGI_OFFER", "A-7"), "", "ELEVATION", 1, "NAME"));
+		});
+
+		[Fact]
+		public void LogiElemPresetRemovedLeavesTheSettingsFileToo() => With(() =>
+		{
+			string file = Path.Combine((string)Main.acadGetVar("DWGPREFIX"), "ath_obj_prop.dex");
+			File.WriteAllText(file, "(\"*BAR*\" (\"DRAW\" . \"K\"))");
+			var dlg = new LogiElemDlg_Elevation();
+			// each message box is closed as the user does
+			EventHandler box = (s, e) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f != dlg && !(f is SolriNia.Basics.CplForm))?.Close();
+			Application.Idle += box;
+			string saved = null;
+			try
+			{
+				TestEnv.Run(dlg, () =>
+				{
+					TestEnv.Ctl<TabControl>(dlg, "TabCtrl").SelectedIndex = 3;
+					TestEnv.Ctl<Button>(dlg, "btn_preset").PerformClick();
+					saved = File.ReadAllText(file);
+					TestEnv.Ctl<Button>(dlg, "btn_preset_rem").PerformClick();
+				});
+				Assert.Contains("*LOGI_ELEM*", saved);
+				Assert.DoesNotContain("*LOGI_ELEM*", File.ReadAllText(file));
+				Assert.Contains("*BAR*", File.ReadAllText(file));
+			}
+			finally { Application.Idle -= box; File.Delete(file); }
 		});
 
 		[Fact]

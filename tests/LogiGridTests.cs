@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Cpl_Net;
@@ -41,7 +42,7 @@ namespace NetCommands.Tests
 (""DICTS"" (0 (""LOGI_OFFER"" . #e10)) (10 (""A-30 J-30"" . #e7) (""A-31 J-31"" . #e11)))";
 
 		static readonly string[] Sections = { "*LOGI_ELEM*", "*LOGI_INPUT*", "*LOGI_ELEM_IMPORT*", "*BUILD_MAP*", "*GRID*", "*GRID_CALC*", "*ACAD*",
-			"*QUICKSET*", "DIM_MODE", "*CPL_MAT*", "*CPL_LAYER*", "*ATH_MAT*", "*MAT_SYS*", "*NM*", "*NORM*", "*ATH_NORM_LOCK*" };
+			"*QUICKSET*", "DIM_MODE", "*CPL_MAT*", "*CPL_LAYER*", "*ATH_MAT*", "*MAT_SYS*", "*NM*", "*NORM*", "*ATH_NORM_LOCK*", "*ATH_OBJ_PROP*" };
 
 		/// <summary>Runs the test on the drawing above with the shipped configuration's sections, and sets them back after it.</summary>
 		static void With(Action test)
@@ -106,6 +107,33 @@ namespace NetCommands.Tests
 			Assert.Equal("4", Get<string>(E(8), "CPOS"));
 			Assert.Equal("4", Cfg<string>("*LOGI_ELEM*", "CPOS"));
 			Assert.Equal("4", Get<string>(E(7), new object[] { "ELEVATION", 1, "NAME" }));
+		});
+
+		[Fact]
+		public void LogiElemPresetRemovedLeavesTheSettingsFileToo() => With(() =>
+		{
+			string file = Path.Combine((string)Main.acadGetVar("DWGPREFIX"), "ath_obj_prop.dex");
+			File.WriteAllText(file, "(\"*BAR*\" (\"DRAW\" . \"K\"))");
+			var dlg = new LogiElemDlg();
+			// each message box is closed as the user does
+			EventHandler box = (s, e) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f != dlg && !(f is SolriNia.Basics.CplForm))?.Close();
+			Application.Idle += box;
+			string saved = null;
+			try
+			{
+				TestEnv.Run(dlg, () =>
+				{
+					TestEnv.Ctl<TabControl>(dlg, "TabCtrl").SelectedIndex = 3;
+					TestEnv.Ctl<Button>(dlg, "btn_preset").PerformClick();
+					saved = File.ReadAllText(file);
+					TestEnv.Ctl<Button>(dlg, "btn_preset_rem").PerformClick();
+				});
+				Assert.Contains("*LOGI_ELEM*", saved);
+				Assert.DoesNotContain("*LOGI_ELEM*", File.ReadAllText(file));
+				Assert.Contains("*BAR*", File.ReadAllText(file));
+				Assert.Null(Main.cfgGet(new object[] { "*ATH_OBJ_PROP*", "*LOGI_ELEM*" }));
+			}
+			finally { Application.Idle -= box; File.Delete(file); }
 		});
 
 		[Fact]

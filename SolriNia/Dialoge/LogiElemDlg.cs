@@ -1523,6 +1523,7 @@ namespace SolriNia.Dialoge
 
             #region remove session
             Main.cfgSet(new object[] { "*ATH_OBJ_PROP*", key }, null);
+            if (gen != null) gen.set(key, null);
             #endregion
 
             #region transfer gen to product data

@@ -1424,9 +1424,10 @@ namespace SolriNia.Dialoge
             if (cfg_file.Length > 0)
                 data_target = Main.d_bread(null, cfg_file);
 
-            // Only the preset in the configuration is cleared; the data read from the file is
-            // written back unchanged.
+            // The preset is cleared in the configuration and in the data read from the file,
+            // which is then written back.
             Main.cfgSet(new object[] { "*ATH_OBJ_PROP*", cfg_key }, null);
+            if (data_target != null) data_target.set(cfg_key, null);
 
             Main.d_bwrite(null, cfg_file, data_target);
 
