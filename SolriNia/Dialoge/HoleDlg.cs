@@ -361,6 +361,7 @@ namespace SolriNia.Dialoge
                 edo3.set("COORD", 1);
             }
             imgDp.gdx().AddDisplayList(Cpl_Net.Main.gdx_image_hole(_editObjData, edo3));
+            Cpl_Net.DtaFilePointer.close(ref edo3);
             imgDp.zoomExtents();
 
 
