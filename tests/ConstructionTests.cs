@@ -67,6 +67,21 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
+		public void HoleWithoutAHatchTakesTheSystemLayersHatchAngleAndScale()
+		{
+			TestEnv.OpenDrawing(Drawing);
+			Main.cfgSet("*HOLE*", null);
+			DataItem hatch = Main.cfgGet(new object[] { "*CPL_LAYER*", "SYSTEM", "*HATCH" });
+			Main.cfgSet(new object[] { "*CPL_LAYER*", "SYSTEM", "*HATCH", 50 }, 0.5);
+			Main.cfgSet(new object[] { "*CPL_LAYER*", "SYSTEM", "*HATCH", 40 }, 2.0);
+			try { TestEnv.Run(new HoleDlg()); }
+			finally { Main.cfgSet(new object[] { "*CPL_LAYER*", "SYSTEM", "*HATCH" }, hatch); }
+			TestEnv.OpenDrawing(TestEnv.SaveDrawing());
+			Assert.Equal(0.5, Obj("HOLE").get(new object[] { "", "HPANG" }).Value);
+			Assert.Equal(2.0, Obj("HOLE").get(new object[] { "", "HPSCALE" }).Value);
+		}
+
+		[Fact]
 		public void HoleContoursAreNumberedAnewWhenOneIsRemoved()
 		{
 			TestEnv.OpenDrawing(Drawing);
