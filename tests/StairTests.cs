@@ -88,6 +88,25 @@ namespace NetCommands.Tests
 			Assert.Single(keys);
 		}
 
+		[Theory]
+		[InlineData("COURSE", "PLATFORM")]
+		[InlineData("PLATFORM", "COURSE")]
+		public void AnEntryAddedAfterEntriesStoredOutOfOrderTakesTheNextNumber(string last, string added)
+		{
+			// the entries stored as 2, 0, 1, the last one a flight (a platform is added) or a platform
+			foreach (var c in new[] { 0, 1 })
+			{
+				var entry = _stair.get(new object[] { "C", c });
+				_stair.set(new object[] { "C", c }, null);
+				_stair.set(new object[] { "C", c }, entry);
+			}
+			_stair.set(new object[] { "C", 2, "TYPE" }, last);
+			var dlg = new StairDlg();
+			var add = (ToolStripMenuItem)typeof(StairDlg).GetField("add_context_item", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+			TestEnv.Run(dlg, () => add.PerformClick());
+			Assert.Equal(new[] { last, added }, new[] { Get<string>("C", 2, "TYPE"), Get<string>("C", 3, "TYPE") });
+		}
+
 		[Fact]
 		public void StepPageShowsTheFlightsHeightAndInclinationInDegrees()
 		{

@@ -30,7 +30,7 @@ namespace SolriNia.Dialoge
 			else if ( 1 < arr.Length )
 			{
 				for( int ii = 0; ii<arr.Length-1; ii++ )
-					c = Math.Max( (int)arr[ii], (int)arr[ii+1] );
+					c = Math.Max( c, Math.Max( (int)arr[ii], (int)arr[ii+1] ) );
 				c++;
 			}
 			
@@ -45,7 +45,7 @@ namespace SolriNia.Dialoge
 			else if ( 1 < arr.Length )
 			{
 				for( int ii = 0; ii<arr.Length-1; ii++ )
-					s1 = Math.Max( (int)arr[ii], (int)arr[ii+1] );
+					s1 = Math.Max( s1 ?? 0, Math.Max( (int)arr[ii], (int)arr[ii+1] ) );
 			}
 			
 			string side = "R";
@@ -196,7 +196,7 @@ namespace SolriNia.Dialoge
 			else if ( 1 < arr.Length )
 			{
 				for( int ii = 0; ii<arr.Length-1; ii++ )
-					drow = Math.Max( (int)arr[ii], (int)arr[ii+1] );
+					drow = Math.Max( drow, Math.Max( (int)arr[ii], (int)arr[ii+1] ) );
 				drow++;
 			}
 			
@@ -254,7 +254,7 @@ namespace SolriNia.Dialoge
 			else if ( 1 < arr.Length )
 			{
 				for( int ii = 0; ii<arr.Length-1; ii++ )
-					drow = Math.Max( (int)arr[ii], (int)arr[ii+1] );
+					drow = Math.Max( drow, Math.Max( (int)arr[ii], (int)arr[ii+1] ) );
 				drow++;
 			}
 			

@@ -466,7 +466,7 @@ namespace SolriNia.Dialoge
             else if (c_l.Length == 1) course = (int)c_l[0] + 1;
             else if (c_l.Length > 1)
             {
-                for (int i = 0; i < c_l.Length - 1; i++) course = Math.Max((int)c_l[i], (int)c_l[i + 1]);
+                for (int i = 0; i < c_l.Length - 1; i++) course = Math.Max(course, Math.Max((int)c_l[i], (int)c_l[i + 1]));
                 course++;
             }
             // course type

@@ -23,7 +23,7 @@ public partial class StairDlg : CplForm
 		else if (aC.Length>1)
 		{
 			// The new course number follows the existing C keys. With none, it starts at 1.
-			for (int cKey=0; cKey<aC.Length-1; cKey++) c = Math.Max((int)aC[cKey],(int)aC[cKey+1]);
+			for (int cKey=0; cKey<aC.Length-1; cKey++) c = Math.Max(c,Math.Max((int)aC[cKey],(int)aC[cKey+1]));
 			++c;
 		}
 		int? cnext = null;
@@ -35,7 +35,7 @@ public partial class StairDlg : CplForm
 		{
 			// cnext stays null when the previous course has no segments, so the width read below
 			// uses a null key.
-			for (int cKey=0; cKey<aK.Length-1; cKey++) cnext = Math.Max((int)aK[cKey],(int)aK[cKey+1]);
+			for (int cKey=0; cKey<aK.Length-1; cKey++) cnext = Math.Max(cnext ?? 0,Math.Max((int)aK[cKey],(int)aK[cKey+1]));
 		}
 
 		string mount = cpl_stair_segment_sides(obj,c-1);
@@ -162,7 +162,7 @@ public partial class StairDlg : CplForm
 		else if (aK.Length==1) pos = (int)aK[0]+1;
 		else if (aK.Length>1)
 		{
-			for (int cKey=0; cKey<aK.Length-1; cKey++) pos = Math.Max((int)aK[cKey],(int)aK[cKey+1]);
+			for (int cKey=0; cKey<aK.Length-1; cKey++) pos = Math.Max(pos,Math.Max((int)aK[cKey],(int)aK[cKey+1]));
 			++pos;
 		}
 
@@ -206,7 +206,7 @@ public partial class StairDlg : CplForm
 		else if (aK.Length==1) pos = (int)aK[0]+1;
 		else if (aK.Length>1)
 		{
-			for (int cKey=0; cKey<aK.Length-1; cKey++) pos = Math.Max((int)aK[cKey],(int)aK[cKey+1]);
+			for (int cKey=0; cKey<aK.Length-1; cKey++) pos = Math.Max(pos,Math.Max((int)aK[cKey],(int)aK[cKey+1]));
 			++pos;
 		}
 
