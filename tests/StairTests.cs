@@ -200,6 +200,39 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
+		public void ALandingIsOneOfTheTreadsOfASpindleOrASpiral()
+		{
+			// flight 0 as a spindle or a spiral of three quarters with a quarter landing: the top tread
+			// lies where it lies without a landing, a riser below the flight's height or, where the
+			// flight ends with a tread, at it; the treads and the landing fill the flight's angle
+			foreach (var type in new[] { "SPINDLE", "SPIRAL" })
+				foreach (var end in new[] { "S", "A" })
+				{
+					_stair.set(new object[] { "C", 0, "TYPE" }, type);
+					_stair.set(new object[] { "C", 0, "RC" }, 1000.0);
+					_stair.set(new object[] { "C", 0, "END", "STEP" }, end);
+					_stair.set(new object[] { "C", 0, "LANDING", 0, "ANGLE" }, Math.PI / 2);
+					_stair.set(new object[] { "C", 0, "LANDING", 0, "DIR" }, Math.PI / 2);
+					DataItem erg = type == "SPINDLE" ? StairDlg.cpl_stair_calc_spindle(_stair, 0) : StairDlg.cpl_stair_calc_spiral(_stair, 0);
+					double s = 0, ang = 0, top = 0;
+					int na = 0;
+					erg.get(new object[] { "PROP", "S" }, ref s);
+					erg.get(new object[] { "PROP", "ANG" }, ref ang);
+					erg.get(new object[] { "PROP", "NA" }, ref na);
+					object[] steps = null;
+					erg.get("STEP").getKeyList(ref steps);
+					foreach (var step in steps)
+					{
+						double h = 0;
+						erg.get(new object[] { "STEP", step, "HEIGHT" }, ref h);
+						top = Math.Max(top, h);
+					}
+					Assert.Equal(end == "A" ? 3000 : 3000 - s, top, 6);
+					Assert.Equal(1.5 * Math.PI, (na - 1) * ang + Math.PI / 2, 6);
+				}
+		}
+
+		[Fact]
 		public void CourseTypeAndStringWidthFollowTheCourseData()
 		{
 			Assert.Equal("LIN", StairDlg.cpl_stair_segment_ctype(_stair, 0));

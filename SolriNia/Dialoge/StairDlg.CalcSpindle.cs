@@ -353,10 +353,10 @@ namespace SolriNia.Dialoge
                 for(var i1 = n_max; i1 <= n_min; i1++)
                 {
                     // Treads on the walking line are one fewer than risers, plus one for each
-                    // start or end step marked "A" and one per landing. A landing takes one tread
-                    // division of the angle.
-                    var i_n = (i1 - 1) + ((a1_s) ? 1 : 0) + ((ae_s) ? 1 : 0) + landings;
-                    var a_pos = ang / ((i_n == 0) ? 1 : i_n);
+                    // start or end step marked "A". A landing is one of them, so the angle, which
+                    // leaves the landings out, is divided among the others.
+                    var i_n = (i1 - 1) + ((a1_s) ? 1 : 0) + ((ae_s) ? 1 : 0);
+                    var a_pos = ang / ((i_n <= landings) ? 1 : i_n - landings);
                     var a_len = Main.gSecLen(w_r, a_pos);
                     var s_h = height / i1;
                     // Step rule value: twice the riser height plus the tread length on the walking

@@ -226,11 +226,10 @@ namespace SolriNia.Dialoge
             double s_h = reduce_first_step ? 0.0 : stepHei;
             Vertex2Array cut_arr = new Vertex2Array();
             // Steps before the landing get svo pieces, the landing arc stays one piece and the
-            // rest get n - svo pieces, so the total stays n plus one landing when a landing
-            // exists.
+            // rest get n - svo - 1 pieces, as n already counts the landing, so the total stays n.
             cut_arr.append(cpl.g_vl_divide_arc(r_plat, svo));
             if (l_plat != null) cut_arr.append(l_plat);
-            if (m_plat != null) cut_arr.append(cpl.g_vl_divide_arc(m_plat, n - svo));
+            if (m_plat != null) cut_arr.append(cpl.g_vl_divide_arc(m_plat, n - svo - 1));
             // Steps are numbered from 1 so that index 0 stays free for the extra riser under the
             // first step written below.
             for (int i = 1; i <= cut_arr.len(); i++)

@@ -372,13 +372,13 @@ namespace SolriNia.Dialoge
         // the loop never runs and an empty DataItem is returned.
         for (int n = n_min; n <= n_max; n++)          // Alle Schleiflinienzahlen, die Auftritt zwischen h_max und h_min ergeben
           {
-          // Treads are one fewer than risers. A start or end step of type "A" adds one tread each,
-          // and every landing also takes a share of the angle. Example: n = 16 with both ends "A"
-          // and one landing gives n_u = 18.
-          int n_u = n - 1 + (start_a ? 1 : 0) + (end_a ? 1 : 0)             // Anzahl der Winkelstufen
-                          + landings;
-          // A zero tread count is divided as one so the angle is never divided by zero.
-          double ang_st = ang / (n_u==0?1:n_u);
+          // Treads are one fewer than risers. A start or end step of type "A" adds one tread each.
+          // A landing is one of them, so the angle, which leaves the landings out, is divided
+          // among the others. Example: n = 16 with both ends "A" gives n_u = 17.
+          int n_u = n - 1 + (start_a ? 1 : 0) + (end_a ? 1 : 0);            // Anzahl der Winkelstufen
+          // A tread count of no more than the landings is divided as one so the angle is never
+          // divided by zero.
+          double ang_st = ang / (n_u<=landings?1:n_u-landings);
           double w_st     = Main.gSecLen (w_r, ang_st);     // Winkelstufenbreite
           double h_st     = h_ges / n;                       // Stufenhöhe
           // The pace rule is compared as 2 * riser + tread against the VAL default, e.g. 2 * 0.175

@@ -179,10 +179,11 @@ namespace SolriNia.Dialoge {
       double hgt       = st_set_s? 0: h_step;
       Vertex2Array vl_div = new Vertex2Array();
       // Order matters: treads before the landing, then the landing as one piece, then the
-      // remaining stp_n-nstp_n treads, so the step index i follows the climb.
+      // remaining stp_n-nstp_n-1 treads (stp_n counts the landing), so the step index i follows
+      // the climb.
       vl_div.append(cpl.g_vl_divide_arc(vl_st1, nstp_n));
       if( vl_pl1 != null)   vl_div.append(vl_pl1);
-      if( vl_st0 != null) vl_div.append(cpl.g_vl_divide_arc(vl_st0, stp_n -nstp_n));
+      if( vl_st0 != null) vl_div.append(cpl.g_vl_divide_arc(vl_st0, stp_n -nstp_n -1));
       for(int i = 1; i<=vl_div.len(); i++) {
         VertexArray vlc = vl_div.getVertexArray(i-1).norm();
         double angb = Main.angle(vlc.getVertex(0).p1, arc_ln);
