@@ -77,6 +77,31 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
+		public void FewerTransomsTakeTheHeadwallsAndParapetsAlong()
+		{
+			// three rows, a headwall and a parapet in row 2 of column 1; the dialog removes a transom
+			FrontDlg.cpl_front_axis_add(_fp, "TRANSOM", "DIST", 1);
+			_fp.lobjSet(new object[] { "FIELD" }, null);
+			foreach (string wall in new[] { "HEADWALL", "KNEWALL" })
+			{
+				_fp.lobjSet(new object[] { wall, 1, 2, "HOR" }, 1);
+				_fp.lobjSet(new object[] { wall, 1, 2, "VER" }, 1);
+			}
+			var dlg = new FrontDlg();
+			TestEnv.Run(dlg, () =>
+			{
+				var tb = TestEnv.Ctl<cplTextBox>(dlg, "tb_ver_nbr");
+				tb.Text = "2"; tb.Modified = true;
+				Leave(tb);
+			});
+			int nbr = 0;
+			_fp.lobjGet(new object[] { "TRANSOM", "INT", "NBR" }, ref nbr);
+			Assert.Equal(1, nbr);
+			Assert.Null(_fp.get(new object[] { "HEADWALL", 1, 2 }));
+			Assert.Null(_fp.get(new object[] { "KNEWALL", 1, 2 }));
+		}
+
+		[Fact]
 		public void DimensionDialogSwitchesTheProfileWidthsOn()
 		{
 			FrontDlg.cpl_front_calc(_fp);

@@ -226,11 +226,11 @@ namespace SolriNia.Dialoge
 
           cpl_front_recalc_transom(fmr, loc_ret - 1);
 
-          // Unlike the mullion branch, only DIFFER and FIELD are stored here. The headwall and
-          // knewall results are computed but not written.
           fmr.lobjSet(new object[] { "TRANSOM", "DIFFER" }, loc_new_differ);
 
           fmr.lobjSet(new object[] { "FIELD" }, loc_new_field);
+          fmr.lobjSet(new object[] { "HEADWALL" }, loc_new_headwall);
+          fmr.lobjSet(new object[] { "KNEWALL" }, loc_new_knewall);
 
           ath_front_main_div_defaults();
         }
