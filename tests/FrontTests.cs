@@ -146,6 +146,20 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
+		public void TheHorizontalSectionDrawsEachRailWithItsOwnDepth()
+		{
+			// two inner transoms, the upper one 200 deep; the section of each bay cuts the lower one, 120 deep
+			FrontDlg.cpl_front_axis_add(_fp, "TRANSOM", "DIST", 1);
+			_fp.lobjSet(new object[] { "TRANSOM", "DIFFER", 2, "DEPTH" }, 200.0);
+			_fp.lobjSet(new object[] { "SETTING", "DRAW", "SECT_HOR" }, 1);
+			FrontDlg.cpl_front_calc(_fp);
+			var vl = new VertexArray();
+			Assert.True(Main.cfgGet("*FRONT_CALC*").get(new object[] { "SECT_HOR", "TRANSOM", 0, "VL" }, ref vl));
+			ArrayList ext = Main.gVlExtmax(vl);
+			Assert.Equal(120.0, Math.Round(((Point3d)ext[1]).y - ((Point3d)ext[0]).y, 6));
+		}
+
+		[Fact]
 		public void AReceptorNoWiderThanItsDeductionIsClosedAlongItsInnerLine()
 		{
 			// the head receptor (over the field without a head member) and a left one, each 20 wide with a deduction of 20

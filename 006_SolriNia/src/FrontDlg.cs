@@ -748,6 +748,12 @@ namespace SolriNia
                         {
                             vx = axis.getVertex(0);
                         }
+                        // A rail of another depth is drawn in the pass of its own depth.
+                        double own = depth;
+                        if (type == "TRANSOM" && erg.get(new object[] { type, nbr, 0, "DEPTH" }, ref own) && own != depth)
+                        {
+                            continue;
+                        }
                         double mul_width, mul_width1;
                         mul_width = mul_width1 = 0;
                         erg.get(new object[] { "MULLION", nbr, "WIDTH" }, ref mul_width);

@@ -177,8 +177,7 @@ namespace SolriNia.Dialoge
 				double[] depthsOther = new double[]{};
 				data_depth.get(new object[]{"INT","DEPTH"}, ref depths);
 				data_depth.get(new object[]{"INT","SPLICE"}, ref splice);
-				// Every transom depth gets its own section, and each pass writes the same index
-				// keys, so a later depth overwrites an earlier one.
+				// Every transom depth gets its own pass, which draws the rails of that depth.
 				foreach (double depth in depths)
 				{
 					calc_sect_hor_other(ref erg, vx_project, "TRANSOM", depth, splice);
@@ -295,6 +294,10 @@ namespace SolriNia.Dialoge
 					erg.get(new object[]{type,n,0,"AXIS0"}, ref vx_axis);
 				else if (erg.get(new object[]{type,n,"AXIS"},ref vl_axis))
 					vx_axis = vl_axis.getVertex(0);
+				// A rail of another depth is drawn in the pass of its own depth.
+				double own = depth;
+				if (type == "TRANSOM" && erg.get(new object[]{type,n,0,"DEPTH"}, ref own) && own != depth)
+					continue;
 				double left=0,right=0;
 				erg.get(new object[]{"MULLION",n,"WIDTH"}, ref left);
 				// The width between mullion n and mullion n+1 is reduced by half of each mullion
