@@ -1055,7 +1055,7 @@ namespace SolriNia.Dialoge
 
 			} else if(key == "label_edit") {
 
-				btn_label_edit.Clicked(label, country);
+				label = btn_label_edit.Clicked(label, country);
 
 				// The stored label is updated only when it is non-empty after editing.
 				if(label.Length > 0) {
