@@ -179,6 +179,28 @@ namespace NetCommands.Tests
 			Assert.Equal(new[] { 353.333, 746.667, 353.333 }, new[] { d1, d2, d3 }.Select(d => Math.Round(d * 1120, 3)));
 		}
 
+		/// <summary>An element dialog made and dropped before it was set up (DlgInit).</summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		static WeakReference MakeAndDrop()
+		{
+			return new WeakReference(new ElemDlg_Elevation());
+		}
+
+		[Fact]
+		public void ADialogNeverSetUpWritesNothingBackWhenCollected()
+		{
+			var open = new ElemDlg_Elevation();
+			open.DlgInit();
+			WeakReference dropped = MakeAndDrop();
+			// the element changes while the first dialog is open
+			Main.cfgSet(new object[] { "*ELEM*", "FIELD", "0", "CUT", "TL" }, "V");
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
+			Assert.False(dropped.IsAlive);
+			Assert.Equal("V", Elem("FIELD", "0", "CUT", "TL"));
+			GC.KeepAlive(open);
+		}
+
 		[Fact]
 		public void FieldRulesCompareCutsAndWidthsAndMapVariantsAndTreeOrder()
 		{

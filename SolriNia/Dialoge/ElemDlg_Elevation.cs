@@ -173,6 +173,10 @@ namespace SolriNia.Dialoge
 		CplElemListbox lb_obj_tab_axis;
 		CplTxtgenButton btn_panel_ldr;
 		private bool m_action_is_running = false;
+		/// <summary>
+		/// The shared field data as DlgInit read it; null until then.
+		/// </summary>
+		private DataItem m_readFieldData = null;
 		private IContainer components = null;
 		/// <summary>
 		/// Attribute store for the element. The "MODE" value and the FIELD, FIELD0, FRAME, TREE,
@@ -194,11 +198,13 @@ namespace SolriNia.Dialoge
 
 		/// <summary>
 		/// The finalizer writes the shared data items back to _elemData. It runs at garbage
-		/// collection, not when the dialog closes.
+		/// collection, not when the dialog closes, and only while the shared items are still the
+		/// ones this dialog's DlgInit read.
 		/// </summary>
 		~ElemDlg_Elevation()
 		{
-			writeDataItems();
+			if (m_readFieldData != null && m_readFieldData == _fieldData)
+				writeDataItems();
 		}
 		/// <summary>
 		/// Dialog: Inhalte setzen Init
@@ -284,6 +290,7 @@ namespace SolriNia.Dialoge
 
 			// Data items must be loaded before any of the defaults routines run.
 			readDataItems();
+			m_readFieldData = _fieldData;
 			string str = "";
 			_elemData.att_get("MODE", ref str);
 			defaults0();
