@@ -260,6 +260,17 @@ namespace NetCommands.Tests
 		}, Panel(Layer("GLASS", 6), Layer("SPACE", 16), Layer("GLASS", 6)));
 
 		[Fact]
+		public void LowestSheetOnASpaceCanBeASandwich() => With(() =>
+		{
+			Main.cfgSet(new object[] { "*PANEL_EDIT*", "SNR" }, 0);
+			var dlg = new PanelEditDlg();
+			bool enabled = false;
+			TestEnv.Run(dlg, () => enabled = TestEnv.Ctl<CheckBox>(dlg, "is_sandwich_chk").Enabled);
+			Assert.True(enabled);
+		}, Panel(Layer("AL", 2, " (\"GEN\" (\"TYPE\" . \"BLECH\") (\"MAT\" . \"AL\") (\"D\" . 2.0) (\"R\" . 2.0))"),
+			Layer("SPACE", 16), Layer("GLASS", 6), Layer("GLASS", 6)));
+
+		[Fact]
 		public void SpaceFilledGetsTheFoilOfItsFilling() => With(() =>
 		{
 			Main.cfgSet(new object[] { "*PANEL_EDIT*", "MODE" }, "EXTEND");

@@ -50,8 +50,8 @@ namespace SolriNia.Dialoge
             bool max_sn_csr0_enable = Main.sheetCsR0(ref csr0, max_sn_gen);
 
             bool max_sn_prev_is_space = false;
-            // Reverse()[1] is the second-highest key, which is the layer next to the top one. It
-            // is used the same way for both ends below.
+            // Reverse()[1] is the second-highest key, which is the layer next to the top one; the
+            // lowest end below tests sn_key[1], the layer next to the bottom one.
             if (sn_key.Length > 1) max_sn_prev_is_space = sn_data.get(new object[] { sn_key.Reverse()[1], "MAT" }, ref new_sn_mat) && (new_sn_mat == "SPACE");
 
             // Each end that qualifies is inserted at index 0. When both qualify, the result reads
@@ -69,7 +69,7 @@ namespace SolriNia.Dialoge
             max_sn_csr0_enable = Main.sheetCsR0(ref csr0, max_sn_gen);
 
             max_sn_prev_is_space = false;
-            if (sn_key.Length > 1) max_sn_prev_is_space = sn_data.get(new object[] { sn_key.Reverse()[1], "MAT" }, ref new_sn_mat) && (new_sn_mat == "SPACE");
+            if (sn_key.Length > 1) max_sn_prev_is_space = sn_data.get(new object[] { sn_key[1], "MAT" }, ref new_sn_mat) && (new_sn_mat == "SPACE");
 
             if (max_mor_min && max_sn_is_din && max_sn_mat_enable && max_sn_csr0_enable && max_sn_prev_is_space) ret = ret.InsertAt(0, min_sn_key);
             DtaFilePointer.close(ref p);
