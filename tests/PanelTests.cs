@@ -210,6 +210,25 @@ namespace NetCommands.Tests
 			Assert.Equal("30", total);
 		});
 
+		[Fact]
+		public void DoubleSealOfASingleSpaceBecomesItsSingleSeal() => With(() =>
+		{
+			Main.cfgSet(new object[] { "*PANEL_EDIT*", "SNR" }, 1);
+			var dlg = new PanelEditDlg();
+			TestEnv.Run(dlg, () =>
+			{
+				var grid = TestEnv.Ctl<SolriNia.Controls.CplDataGridView>(dlg, "sn_lst_dgv");
+				grid.CurrentCell = grid.Rows[1].Cells[0];
+				grid.setVal(1, 0, 18.0);
+				typeof(DataGridView).GetMethod("OnCellEndEdit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 1) });
+			});
+			double szr = 0;
+			Assert.True(Layers().get(1, "SEAL", "SZR", ref szr));
+			Assert.Equal(18.0, szr);
+			Assert.Equal("ITS", Layers().get(new object[] { 1, "SEAL", "NAME" }).Value);
+		}, Panel(Layer("GLASS", 6), Layer("SPACE", 16, " (\"SEAL\" (\"TYPE\" . \"SEAL\") (\"NAME\" . \"ITS_3\") (\"SZR\" . 16.0))"), Layer("GLASS", 6)));
+
 		[Theory]
 		[InlineData("SPACE", "GLASS", "GLASS", "SZR als äußere Schicht")]
 		[InlineData("GLASS", "SPACE", "SPACE", "SZR als äußere Schicht")]

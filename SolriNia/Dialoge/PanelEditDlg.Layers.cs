@@ -293,6 +293,7 @@ namespace SolriNia.Dialoge
                             obj.set(new object[] { "SN", snr, "SEAL", ky }, val);
                         }
                     }
+                    obj.set(new object[] { "SN", snr, "SEAL", "NAME" }, ass);
                 }
                 else if ((szr1 != (double)new_szr1) || (2 == szr)// not-define && szr=0 (new) (set: 2==szr)
                     || (!Ath.panelTestSeal(CplArray.RemoveAt(ret, 0), szr1, ge1, gd1, szr2))

@@ -185,6 +185,7 @@ namespace SolriNia.Dialoge
                         if (ndata.get(key, ref d))
                             obj.set(new object[] { "SN", snr, "SEAL", key }, d);
                     }
+                    obj.set(new object[] { "SN", snr, "SEAL", "NAME" }, assoc);
                     return;
                 }
                 // Otherwise the stored values are only rewritten when SZR differs from the

@@ -104,6 +104,7 @@ namespace SolriNia.Dialoge
 					data.set("GE1",   ge1_gen);
 					data.set("GD1",   gd1_gen);
 					data.set("SZR2",  szr_nr_gen);
+					obj.set(new object[]{"SN", snr, "SEAL", "NAME"}, article);
 				}
 				else if (
 					szr_old != szr_s2_gen ||
@@ -127,7 +128,7 @@ namespace SolriNia.Dialoge
 				}
 
 				// Only keys set above are copied back; when neither branch ran, data is empty and
-				// obj stays unchanged. NAME is prepared but never written.
+				// obj stays unchanged. NAME is written above, where the associated article is taken.
 				foreach (string item1 in new string[]{"SZR", "GD1", "GE1", "SZR2"})
 				{
 					double item_val = 0;
