@@ -365,7 +365,7 @@ namespace SolriNia.Dialoge
                 else if (d1 != 0 && e0.e0 != 0L && e0.e1 != 0L)
                 {
                     /** Erste Dicke */
-                    iSnr = 1;
+                    iSnr = 0;
                     sn.set(new object[] { iSnr, "MAT" }, matName);
                     sn.set(new object[] { iSnr, "D" }, d1);
                     f1.set("SN", sn);
