@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using Cpl_Net;
 using SolriNia.Controls;
@@ -75,27 +74,10 @@ namespace NetCommands.Tests
 		[Fact]
 		public void LogiElemPresetRemovedLeavesTheSettingsFileToo() => With(() =>
 		{
-			string file = Path.Combine((string)Main.acadGetVar("DWGPREFIX"), "ath_obj_prop.dex");
-			File.WriteAllText(file, "(\"*BAR*\" (\"DRAW\" . \"K\"))");
-			var dlg = new LogiElemDlg_Elevation();
-			// each message box is closed as the user does
-			EventHandler box = (s, e) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f != dlg && !(f is SolriNia.Basics.CplForm))?.Close();
-			Application.Idle += box;
-			string saved = null;
-			try
-			{
-				TestEnv.Run(dlg, () =>
-				{
-					TestEnv.Ctl<TabControl>(dlg, "TabCtrl").SelectedIndex = 3;
-					TestEnv.Ctl<Button>(dlg, "btn_preset").PerformClick();
-					saved = File.ReadAllText(file);
-					TestEnv.Ctl<Button>(dlg, "btn_preset_rem").PerformClick();
-				});
-				Assert.Contains("*LOGI_ELEM*", saved);
-				Assert.DoesNotContain("*LOGI_ELEM*", File.ReadAllText(file));
-				Assert.Contains("*BAR*", File.ReadAllText(file));
-			}
-			finally { Application.Idle -= box; File.Delete(file); }
+			var (saved, removed) = TestEnv.SaveAndRemovePreset(new LogiElemDlg_Elevation());
+			Assert.Contains("*LOGI_ELEM*", saved);
+			Assert.DoesNotContain("*LOGI_ELEM*", removed);
+			Assert.Contains("*BAR*", removed);
 		});
 
 		[Fact]

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Cpl_Net;
@@ -112,28 +111,11 @@ namespace NetCommands.Tests
 		[Fact]
 		public void LogiElemPresetRemovedLeavesTheSettingsFileToo() => With(() =>
 		{
-			string file = Path.Combine((string)Main.acadGetVar("DWGPREFIX"), "ath_obj_prop.dex");
-			File.WriteAllText(file, "(\"*BAR*\" (\"DRAW\" . \"K\"))");
-			var dlg = new LogiElemDlg();
-			// each message box is closed as the user does
-			EventHandler box = (s, e) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f != dlg && !(f is SolriNia.Basics.CplForm))?.Close();
-			Application.Idle += box;
-			string saved = null;
-			try
-			{
-				TestEnv.Run(dlg, () =>
-				{
-					TestEnv.Ctl<TabControl>(dlg, "TabCtrl").SelectedIndex = 3;
-					TestEnv.Ctl<Button>(dlg, "btn_preset").PerformClick();
-					saved = File.ReadAllText(file);
-					TestEnv.Ctl<Button>(dlg, "btn_preset_rem").PerformClick();
-				});
-				Assert.Contains("*LOGI_ELEM*", saved);
-				Assert.DoesNotContain("*LOGI_ELEM*", File.ReadAllText(file));
-				Assert.Contains("*BAR*", File.ReadAllText(file));
-				Assert.Null(Main.cfgGet(new object[] { "*ATH_OBJ_PROP*", "*LOGI_ELEM*" }));
-			}
-			finally { Application.Idle -= box; File.Delete(file); }
+			var (saved, removed) = TestEnv.SaveAndRemovePreset(new LogiElemDlg());
+			Assert.Contains("*LOGI_ELEM*", saved);
+			Assert.DoesNotContain("*LOGI_ELEM*", removed);
+			Assert.Contains("*BAR*", removed);
+			Assert.Null(Main.cfgGet(new object[] { "*ATH_OBJ_PROP*", "*LOGI_ELEM*" }));
 		});
 
 		[Fact]

@@ -58,5 +58,31 @@ namespace NetCommands.Tests
 			};
 			return dlg.ShowDialog();
 		}
+
+		/// <summary>
+		/// Saves the preset of a logical element dialog (tab 3) into the drawing folder's settings file, which
+		/// first holds a *BAR* preset, then removes it, closing each message box as the user does; returns the
+		/// file's text after each step and deletes the file.
+		/// </summary>
+		public static (string saved, string removed) SaveAndRemovePreset(Form dlg)
+		{
+			string file = Path.Combine((string)Cpl_Net.Main.acadGetVar("DWGPREFIX"), "ath_obj_prop.dex");
+			File.WriteAllText(file, "(\"*BAR*\" (\"DRAW\" . \"K\"))");
+			EventHandler box = (s, e) => System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f != dlg && !(f is SolriNia.Basics.CplForm))?.Close();
+			System.Windows.Forms.Application.Idle += box;
+			string saved = null;
+			try
+			{
+				Run(dlg, () =>
+				{
+					Ctl<TabControl>(dlg, "TabCtrl").SelectedIndex = 3;
+					Ctl<Button>(dlg, "btn_preset").PerformClick();
+					saved = File.ReadAllText(file);
+					Ctl<Button>(dlg, "btn_preset_rem").PerformClick();
+				});
+				return (saved, File.ReadAllText(file));
+			}
+			finally { System.Windows.Forms.Application.Idle -= box; File.Delete(file); }
+		}
 	}
 }
