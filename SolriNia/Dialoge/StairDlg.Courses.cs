@@ -536,7 +536,7 @@ namespace SolriNia.Dialoge
 
             // BEAM SIDE variable
             DataItem beam=null;
-            beam = obj.get("DEFAULT", "BEAM");
+            beam = new DataItem(obj.get("DEFAULT", "BEAM"));
             beam.set("SIDE","BOTH");
             // Setting SIDE to "BOTH" makes cpl_stair_string_width report the stringer on whichever
             // side is asked for.
