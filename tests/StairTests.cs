@@ -262,6 +262,18 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
+		public void AFlightsTurnLeavesOutItsFirstSegmentWhereverItIsStored()
+		{
+			// segment 1, a quarter turn to the right, stored before segment 0
+			var s0 = _stair.get(new object[] { "C", 0, "SEGM", 0 });
+			_stair.set(new object[] { "C", 0, "SEGM" }, null);
+			_stair.set(new object[] { "C", 0, "SEGM", 1 }, s0);
+			_stair.set(new object[] { "C", 0, "SEGM", 1, "DIR" }, -Math.PI / 2);
+			_stair.set(new object[] { "C", 0, "SEGM", 0 }, s0);
+			Assert.Equal(-Math.PI / 2, new StairDlg().cpl_stair_segment_dir(_stair, 0), 6);
+		}
+
+		[Fact]
 		public void PresetsPageWritesTheValueToTheOpenSection()
 		{
 			Main.cfgSet(new object[] { "*STAIR*", "MODE" }, "PRESET");

@@ -402,8 +402,9 @@ namespace SolriNia.Dialoge
             object[] segms = new object[0];
             DataItem d = obj.get("C",c,"SEGM");
             if (null != d) d.getKeyList(ref segms);
-            // The loop starts at 1, so the first segment's DIR is left out and only the turns of
-            // the following segments are summed. Key order does not change the sum.
+            Array.Sort(segms);
+            // The keys are sorted and the loop starts at 1, so the DIR of the first segment by key
+            // is left out and only the turns of the following segments are summed.
             for (int i = 1; i < segms.Length; i++)
             {
                 double i_angle = 0;
