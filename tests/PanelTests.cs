@@ -260,6 +260,16 @@ namespace NetCommands.Tests
 		}, Panel(Layer("GLASS", 4), Layer("GLASS", 4, " (\"RESIN\" . \"GH\")"), Layer("GLASS", 4, " (\"RESIN\" . \"GH\")")));
 
 		[Fact]
+		public void RestoredOlderPanelMovesItsLabelIntoItsSection() => With(() =>
+		{
+			// init() runs where the CAD side's library restores the panel (LspDlg.ObjRestore gives 1), which it is not here.
+			typeof(PanelEditDlg).GetMethod("init", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(new PanelEditDlg(), null);
+			Ename e = new Ename();
+			Main.editObj(ref e, "PANEL");
+			Assert.Equal("Süd", DtaFilePointer.open(DtaType.kOBJ, DtaFilePointer.kRead, e).get(new object[] { "", "LABEL" }).Value);
+		}, Panel(Layer("GLASS", 6), Layer("SPACE", 16), Layer("GLASS", 6)).Replace("(\"SN\"", "(\"LABEL\" . \"Süd\") (\"SN\""));
+
+		[Fact]
 		public void GlassEdgeComesWithItsAngleAndGoesWithItsChamfer() => With(() =>
 		{
 			Main.cfgSet(new object[] { "*PANEL_EDIT*", "MODE" }, "EXTEND");

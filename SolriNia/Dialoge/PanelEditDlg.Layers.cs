@@ -425,11 +425,11 @@ namespace SolriNia.Dialoge
             if (Main.editObj(ref obj_ename, "PANEL"))
                 obj = DtaFilePointer.open(DtaType.kDCL, DtaFilePointer.kReadWrite, obj_ename, null);
 
-            // NAME and ORDER are read from the "" sub-item first and fall back to the top level.
+            // NAME, LABEL and ORDER are read from the "" sub-item first and fall back to the top level.
             // They are then stored only under "" and cleared at the top level, which moves the old
             // layout into the new one.
             string name = ""; if (!obj.get( new object[] { "", "NAME" }, ref name)) obj.get("NAME", ref name);
-            string label = ""; obj.get( new object[] { "", "LABEL" }, ref label);
+            string label = ""; if (!obj.get( new object[] { "", "LABEL" }, ref label)) obj.get("LABEL", ref label);
             string order = ""; if (!obj.get( new object[] { "", "ORDER" }, ref order)) obj.get("ORDER", ref order);
             lUnit u = lUnit.CM;
             if (!obj.get( new object[] { "", "INSUNIT" }, ref u)) u = Main.acadUnitGet();

@@ -304,7 +304,8 @@ namespace SolriNia.Dialoge
             if (!tm_obj.get(new object[] { "", "NAME" }, ref tmp))
                 tm_obj.get("NAME", ref tmp);
             string label = "";
-            tm_obj.get(new object[] { "", "LABEL" }, ref label);
+            if (!tm_obj.get(new object[] { "", "LABEL" }, ref label))
+                tm_obj.get("LABEL", ref label);
             string order = "";
             if (!tm_obj.get(new object[] { "", "ORDER" }, ref order))
                 tm_obj.get("ORDER", ref order);

@@ -303,7 +303,8 @@ namespace SolriNia.Dialoge
 			unit.get("NAME", ref orig_name);
 
 			string volume; volume = "";
-			unit.get(new object[]{"", "LABEL"}, ref volume);
+			if (!unit.get(new object[]{"", "LABEL"}, ref volume))
+			unit.get("LABEL", ref volume);
 
 			string order_num; order_num = "";
 			if (!unit.get(new object[]{"", "ORDER"}, ref order_num))
