@@ -181,6 +181,19 @@ namespace NetCommands.Tests
 		});
 
 		[Fact]
+		public void LeavingTheUnchangedOfferKeepsTheChosenStart() => With(1, () =>
+		{
+			foreach (var kv in new object[][] { new object[] { "ORDER", "P-200" }, new object[] { "OFFER", "AN-20" }, new object[] { "APP", 0 }, new object[] { "TASK", "POS" }, new object[] { "POSITION", "7" } })
+				Main.cfgSet(new[] { "*RENUMBER*", kv[0] }, kv[1]);
+			Main.cfgSet(new object[] { "*RENUMBER*", "REF", "P-200", "AN-20", "POS" }, new[] { "2", "1" });
+			var dlg = new C3dRenumberDlg();
+			TestEnv.Run(dlg, () => { TestEnv.Ctl<TextBox>(dlg, "offer_tb").Focus(); TestEnv.Ctl<TextBox>(dlg, "lot_tb").Focus(); }, "btn_Cancel");
+			string pos = "";
+			Assert.True(Main.cfgGet(new object[] { "*RENUMBER*", "POSITION" }, ref pos));
+			Assert.Equal("7", pos);
+		});
+
+		[Fact]
 		public void ImportReadsTheProjectOfAnotherDrawingWithItsLots()
 		{
 			string other = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid().ToString("N") + ".dwg");

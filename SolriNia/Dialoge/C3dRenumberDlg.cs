@@ -310,9 +310,9 @@ namespace SolriNia.Dialoge
                 object[] liste = {};
                 DataItem my_lst = myREF != null ? myREF.get(new object[] { myORDER, my }) : null;
                 if (my_lst != null) my_lst.getKeyList(ref liste);
-                // This compares the new offer against the stored order, not against the stored
-                // offer.
-                if (myAPP == 0 && my != myORDER && liste.Length > 0) cysator_c3d_renumber_recalc();
+                // Positions are recalculated only in "new" mode (APP 0), only when the offer
+                // changed, and only when the reference data already holds entries for it.
+                if (myAPP == 0 && my != myOFFER && liste.Length > 0) cysator_c3d_renumber_recalc();
                 // The controls are refilled only when the offer really changed. This keeps
                 // Validating from reloading the dialog on every focus change.
                 if (my != myOFFER) cysator_c3d_renumber_defaults();
