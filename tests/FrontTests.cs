@@ -204,6 +204,13 @@ namespace NetCommands.Tests
 		}
 
 		[Fact]
+		public void ATransomAxisBesideALockedTransomFieldCannotBeRemoved()
+		{
+			_fp.lobjSet(new object[] { "TRANSOM", "LOCK", "DLO" }, new[] { 1 });
+			Assert.False(FrontDlg.cpl_front_chk_axis_removable(_fp, "TRANSOM", 1));
+		}
+
+		[Fact]
 		public void TheSillOffsetStaysInTheLowestTransomSpacing()
 		{
 			// splitting the upper field leaves the transom 1240 above the sill gap (the sill's half width included)

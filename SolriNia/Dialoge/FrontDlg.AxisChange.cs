@@ -493,7 +493,7 @@ public static Boolean cpl_front_chk_axis_removable
  
   Int32 [] lock1 = new Int32[0];
   if (obj != null)
-    obj.lobjGet (new Object[] {"MULLION", "LOCK", "DLO"}, ref lock1);
+    obj.lobjGet (new Object[] {typ, "LOCK", "DLO"}, ref lock1);
    	
   Int32[]	locks = new Int32[0];
   locks = CplArray.Append(locks, lock_dist);
