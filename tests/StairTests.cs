@@ -351,5 +351,23 @@ namespace NetCommands.Tests
 			});
 			Assert.Equal(new object[] { "0", 50.0, 200.0 }, new object[] { shown, Get<double>("C", 0, "BEAM", "GIRDER", "OFF"), Get<double>("C", 0, "BEAM", "GIRDER", "LEFT") });
 		}
+
+		[Fact]
+		public void ALaterFlightStartingWithATreadStartsAtItsFloor()
+		{
+			// flight 2 starts with a tread (flight 0 does not), as a spiral and as a quarter turn laid
+			// out by evolute: its first tread lies at the flight's floor with no riser before it
+			_stair.set(new object[] { "C", 2, "START", "STEP" }, "A");
+			_stair.set(new object[] { "DEFAULT", "DISTORT", "METHOD" }, "EVOLUTE");
+			_stair.set(new object[] { "C", 2, "SEGM", 1 }, _stair.get(new object[] { "C", 2, "SEGM", 0 }));
+			foreach (var type in new[] { "SPIRAL", "COURSE" })
+			{
+				_stair.set(new object[] { "C", 2, "TYPE" }, type);
+				DataItem erg = type == "SPIRAL" ? StairDlg.cpl_stair_calc_spiral(_stair, 2) : StairDlg.cpl_stair_calc_course(_stair, 2);
+				double h = -1;
+				erg.get(new object[] { "STEP", 1, "HEIGHT" }, ref h);
+				Assert.Equal(new object[] { 0.0, false }, new object[] { h, erg.get(new object[] { "STEP", 0 }) != null });
+			}
+		}
 	}
 }

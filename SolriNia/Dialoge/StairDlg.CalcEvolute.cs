@@ -39,11 +39,10 @@ namespace SolriNia.Dialoge
       obj.lobjGet(new string[] { "DEFAULT", "STEP", "S_MAX" }, ref s_max);
       obj.lobjGet(new string[] { "DEFAULT", "DISTORT", "STAIRWELL" }, ref dist_wendelabsatz);
       obj.lobjGet(new string[] { "DEFAULT", "STEP", "U" }, ref U);
-      // The start and end step flags are read from segment group 0 for the whole staircase, while
-      // isAstart1 and isAend1 below come from group c; only the group-0 flags decide the first
-      // step's height and the riser flags written to the steps.
-      isAstart = obj.lobjGet(new object[] { "C", 0, "START", "STEP" }, ref as1) && as1 == "A";
-      isAend = obj.lobjGet(new object[] { "C", 0, "END", "STEP" }, ref as2) && as2 == "A";
+      // The start and end step flags of group c decide the first step's height and the riser flags
+      // written to the steps; isAstart1 and isAend1 below read the same flags for the step count.
+      isAstart = obj.lobjGet(new object[] { "C", c, "START", "STEP" }, ref as1) && as1 == "A";
+      isAend = obj.lobjGet(new object[] { "C", c, "END", "STEP" }, ref as2) && as2 == "A";
       obj.lobjGet(new string[] { "DEFAULT", "STEP", "S_INTER" }, ref isSchaetzungIntermediate);
       obj.lobjGet(new string[] { "DEFAULT", "STEP", "S_THICK" }, ref dS_INTERMEDIATE);
       // When intermediate steps are enabled, the step thickness is added to U, for example U 0.02

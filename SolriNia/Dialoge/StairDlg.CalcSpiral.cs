@@ -36,8 +36,8 @@ namespace SolriNia.Dialoge
             bool     reduce_first_step = false;
             bool     reduce_last_step = false;
             string   reduce_mode = "";
-            if (fi.lobjGet(new object[] { "C", 0, "START", "STEP" }, ref reduce_mode) && reduce_mode == "A") reduce_first_step = true;
-            if (fi.lobjGet(new object[] { "C", 0, "END", "STEP" }, ref reduce_mode) && reduce_mode == "A") reduce_last_step = true;
+            if (fi.lobjGet(new object[] { "C", c, "START", "STEP" }, ref reduce_mode) && reduce_mode == "A") reduce_first_step = true;
+            if (fi.lobjGet(new object[] { "C", c, "END", "STEP" }, ref reduce_mode) && reduce_mode == "A") reduce_last_step = true;
 
             // calc data
             double beam_w_stroke = 0;

@@ -39,10 +39,10 @@ obj.lobjGet(new string[]{"DEFAULT","STEP","U"},ref u);
 
 string ctype1="";
 string ctype2="";
-// The start and end types are read from flight 0, not from flight c. Each flag is true only when
-// the value exists and equals "A".
-a_start=obj.lobjGet(new object[]{"C",0,"START","STEP"},ref ctype1) && ctype1=="A";
-a_end=obj.lobjGet(new object[]{"C",0,"END","STEP"},ref ctype2) && ctype2=="A";
+// The start and end types are read from flight c. Each flag is true only when the value exists and
+// equals "A".
+a_start=obj.lobjGet(new object[]{"C",c,"START","STEP"},ref ctype1) && ctype1=="A";
+a_end=obj.lobjGet(new object[]{"C",c,"END","STEP"},ref ctype2) && ctype2=="A";
 
 obj.lobjGet(new string[]{"DEFAULT","STEP","S_INTER"},ref s_inter);
 obj.lobjGet(new string[]{"DEFAULT","STEP","S_THICK"},ref s_thick);

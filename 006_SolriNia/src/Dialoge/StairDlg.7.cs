@@ -31,10 +31,10 @@ namespace SolriNia.Dialoge {
       double thic_f = cb_s_intr? slen + thic : slen;
       bool st_set_s = false, en_set_s = false;
       string _tmp_s = "";
-      // The START and END step flags are always read from flight 0, not from flight c; "A" means
-      // the first or last tread is taken over by the adjoining part.
-      st_set_s = obj.lobjGet(new object[]{"C",0,"START","STEP"}, ref _tmp_s) && _tmp_s=="A";
-      en_set_s = obj.lobjGet(new object[]{"C",0,"END","STEP"},   ref _tmp_s) && _tmp_s=="A";
+      // The START and END step flags are read from flight c; "A" means the first or last tread is
+      // taken over by the adjoining part.
+      st_set_s = obj.lobjGet(new object[]{"C",c,"START","STEP"}, ref _tmp_s) && _tmp_s=="A";
+      en_set_s = obj.lobjGet(new object[]{"C",c,"END","STEP"},   ref _tmp_s) && _tmp_s=="A";
       double wid = 0;
       string _par_s = "";
       object[] keys = new object[0]; 
