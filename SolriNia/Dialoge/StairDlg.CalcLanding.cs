@@ -32,11 +32,11 @@ namespace SolriNia.Dialoge {
             obj.lobjGet(new string[] { "DEFAULT", "STEP", "U" }, ref dDefU);
             string sDefAStart = "";
             string sDefAEnd = "";
-            // The start and end "A" flags for the step values come from flight 0, while bCrsAStart
-            // and bCrsAEnd further down come from flight c. The riser count uses the flight-c
-            // flags. The first riser, the start height and the last riser use the flight-0 flags.
-            bDefAStart = obj.lobjGet(new object[] { "C", 0, "START", "STEP" }, ref sDefAStart) && sDefAStart == "A";
-            bDefAEnd = obj.lobjGet(new object[] { "C", 0, "END", "STEP" }, ref sDefAEnd) && sDefAEnd == "A";
+            // The start and end "A" flags for the step values come from flight c, as do bCrsAStart
+            // and bCrsAEnd further down for the riser count. They decide the first riser, the
+            // start height and the last riser.
+            bDefAStart = obj.lobjGet(new object[] { "C", c, "START", "STEP" }, ref sDefAStart) && sDefAStart == "A";
+            bDefAEnd = obj.lobjGet(new object[] { "C", c, "END", "STEP" }, ref sDefAEnd) && sDefAEnd == "A";
             obj.lobjGet(new string[] { "DEFAULT", "STEP", "S_INTER" }, ref bDefSInter);
             obj.lobjGet(new string[] { "DEFAULT", "STEP", "S_THICK" }, ref dDefSThick);
             obj.lobjGet(new string[] { "DEFAULT", "STEP", "A_THICK" }, ref dDefAThick);

@@ -52,11 +52,11 @@ namespace SolriNia.Dialoge
             string pstr_startstep = "";
             string pstr_endstep = "";
 
-            // These flags read course 0, not course c. They drive the first riser-only step, the
-            // starting height and the last IS_RISER_END, while the _c flags read later from course
-            // c only feed the rise and count calculation.
-            is_a_start = (obj.lobjGet((object)new object[] { "C", (object)0, "START", "STEP" }, ref pstr_startstep) && pstr_startstep == "A");
-            is_a_end = (obj.lobjGet((object)new object[] { "C", (object)0, "END", "STEP" }, ref pstr_endstep) && pstr_endstep == "A");
+            // These flags read course c. They drive the first riser-only step, the starting height
+            // and the last IS_RISER_END, while the _c flags read later from course c feed the rise
+            // and count calculation.
+            is_a_start = (obj.lobjGet((object)new object[] { "C", (object)c, "START", "STEP" }, ref pstr_startstep) && pstr_startstep == "A");
+            is_a_end = (obj.lobjGet((object)new object[] { "C", (object)c, "END", "STEP" }, ref pstr_endstep) && pstr_endstep == "A");
 
             // ...CONST
             bool is_s_inter = false;
