@@ -158,12 +158,18 @@ namespace NetCommands.Tests
 			Assert.Equal("2", pos);
 		});
 
+		/// <summary>Sets *RENUMBER* to new mode (APP 0) on order P-200, offer AN-20, whose reference holds positions 2 and 1, and then the given settings.</summary>
+		static void NewOfferWithTwoPositions(params object[][] settings)
+		{
+			foreach (var kv in new object[][] { new object[] { "ORDER", "P-200" }, new object[] { "OFFER", "AN-20" }, new object[] { "APP", 0 } }.Concat(settings))
+				Main.cfgSet(new[] { "*RENUMBER*", kv[0] }, kv[1]);
+			Main.cfgSet(new object[] { "*RENUMBER*", "REF", "P-200", "AN-20", "POS" }, new[] { "2", "1" });
+		}
+
 		[Fact]
 		public void PositioningDuplicatesRenumbersTheRepeatedNumber() => With(1, () =>
 		{
-			foreach (var kv in new object[][] { new object[] { "ORDER", "P-200" }, new object[] { "OFFER", "AN-20" }, new object[] { "APP", 0 }, new object[] { "OBJ", 3 }, new object[] { "POSITION", "1" } })
-				Main.cfgSet(new[] { "*RENUMBER*", kv[0] }, kv[1]);
-			Main.cfgSet(new object[] { "*RENUMBER*", "REF", "P-200", "AN-20", "POS" }, new[] { "2", "1" });
+			NewOfferWithTwoPositions(new object[] { "OBJ", 3 }, new object[] { "POSITION", "1" });
 			Main.cfgSet(new object[] { "*RENUMBER*", "REF", "P-200", "AN-20", "DUPLICATE" }, new[] { "2" });
 			var dlg = new C3dRenumberDlg();
 			bool offered = false;
@@ -183,9 +189,7 @@ namespace NetCommands.Tests
 		[Fact]
 		public void LeavingTheUnchangedOfferKeepsTheChosenStart() => With(1, () =>
 		{
-			foreach (var kv in new object[][] { new object[] { "ORDER", "P-200" }, new object[] { "OFFER", "AN-20" }, new object[] { "APP", 0 }, new object[] { "TASK", "POS" }, new object[] { "POSITION", "7" } })
-				Main.cfgSet(new[] { "*RENUMBER*", kv[0] }, kv[1]);
-			Main.cfgSet(new object[] { "*RENUMBER*", "REF", "P-200", "AN-20", "POS" }, new[] { "2", "1" });
+			NewOfferWithTwoPositions(new object[] { "TASK", "POS" }, new object[] { "POSITION", "7" });
 			var dlg = new C3dRenumberDlg();
 			TestEnv.Run(dlg, () => { TestEnv.Ctl<TextBox>(dlg, "offer_tb").Focus(); TestEnv.Ctl<TextBox>(dlg, "lot_tb").Focus(); }, "btn_Cancel");
 			string pos = "";

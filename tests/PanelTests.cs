@@ -36,13 +36,16 @@ namespace NetCommands.Tests
 
 		static string Layer(string mat, double d, string more = "") => "(\"MAT\" . \"" + mat + "\") (\"D\" . " + d.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture) + ")" + more;
 
-		/// <summary>The layers of the picked panel.</summary>
-		static DataItem Layers()
+		/// <summary>The picked panel's data at the path.</summary>
+		static DataItem PanelData(params object[] path)
 		{
 			Ename e = new Ename();
 			Assert.True(Main.editObj(ref e, "PANEL"));
-			return DtaFilePointer.open(DtaType.kOBJ, DtaFilePointer.kRead, e).get("SN");
+			return DtaFilePointer.open(DtaType.kOBJ, DtaFilePointer.kRead, e).get(path);
 		}
+
+		/// <summary>The layers of the picked panel.</summary>
+		static DataItem Layers() => PanelData("SN");
 
 		static T Get<T>(params object[] path) { T v = default(T); Main.cfgGet(path, ref v); return v; }
 
@@ -67,9 +70,7 @@ namespace NetCommands.Tests
 			int eval = 1;
 			Assert.True(Layers().get(0, "EVAL", ref eval));
 			Assert.Equal(0, eval);
-			Ename e = new Ename();
-			Main.editObj(ref e, "PANEL");
-			Assert.Equal("G-430", DtaFilePointer.open(DtaType.kOBJ, DtaFilePointer.kRead, e).get(new object[] { "", "ORDER" }).Value);
+			Assert.Equal("G-430", PanelData("", "ORDER").Value);
 		});
 
 		[Fact]
@@ -264,9 +265,7 @@ namespace NetCommands.Tests
 		{
 			// init() runs where the CAD side's library restores the panel (LspDlg.ObjRestore gives 1), which it is not here.
 			typeof(PanelEditDlg).GetMethod("init", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(new PanelEditDlg(), null);
-			Ename e = new Ename();
-			Main.editObj(ref e, "PANEL");
-			Assert.Equal("Süd", DtaFilePointer.open(DtaType.kOBJ, DtaFilePointer.kRead, e).get(new object[] { "", "LABEL" }).Value);
+			Assert.Equal("Süd", PanelData("", "LABEL").Value);
 		}, Panel(Layer("GLASS", 6), Layer("SPACE", 16), Layer("GLASS", 6)).Replace("(\"SN\"", "(\"LABEL\" . \"Süd\") (\"SN\""));
 
 		[Fact]

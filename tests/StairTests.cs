@@ -254,10 +254,11 @@ namespace NetCommands.Tests
 		[Fact]
 		public void AnAddedFlightTakesAStringOnBothSidesOfItsOwnWithOrWithoutADefault()
 		{
-			int c = new StairDlg().ath_stair_course_course_add(_stair);
+			var dlg = new StairDlg();
+			int c = dlg.ath_stair_course_course_add(_stair);
 			Assert.Equal(new[] { "BOTH", null }, new[] { Get<string>("C", c, "BEAM", "SIDE"), Get<string>("DEFAULT", "BEAM", "SIDE") });
 			_stair.set(new object[] { "DEFAULT", "BEAM" }, null);
-			c = new StairDlg().ath_stair_course_course_add(_stair);
+			c = dlg.ath_stair_course_course_add(_stair);
 			Assert.Equal("BOTH", Get<string>("C", c, "BEAM", "SIDE"));
 		}
 
