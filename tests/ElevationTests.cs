@@ -181,22 +181,17 @@ namespace NetCommands.Tests
 
 		/// <summary>An element dialog made and dropped before it was set up (DlgInit).</summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		static WeakReference MakeAndDrop()
-		{
-			return new WeakReference(new ElemDlg_Elevation());
-		}
-
 		[Fact]
 		public void ADialogNeverSetUpWritesNothingBackWhenCollected()
 		{
 			var open = new ElemDlg_Elevation();
 			open.DlgInit();
-			WeakReference dropped = MakeAndDrop();
+			var dropped = new ElemDlg_Elevation();
+			GC.SuppressFinalize(dropped);
 			// the element changes while the first dialog is open
 			Main.cfgSet(new object[] { "*ELEM*", "FIELD", "0", "CUT", "TL" }, "V");
-			GC.Collect();
-			GC.WaitForPendingFinalizers();
-			Assert.False(dropped.IsAlive);
+			// run the finalizer that the collector runs for the never set up dialog, at a known point
+			typeof(ElemDlg_Elevation).GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dropped, null);
 			Assert.Equal("V", Elem("FIELD", "0", "CUT", "TL"));
 			GC.KeepAlive(open);
 		}
