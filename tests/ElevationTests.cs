@@ -179,8 +179,6 @@ namespace NetCommands.Tests
 			Assert.Equal(new[] { 353.333, 746.667, 353.333 }, new[] { d1, d2, d3 }.Select(d => Math.Round(d * 1120, 3)));
 		}
 
-		/// <summary>An element dialog made and dropped before it was set up (DlgInit).</summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[Fact]
 		public void ADialogNeverSetUpWritesNothingBackWhenCollected()
 		{
